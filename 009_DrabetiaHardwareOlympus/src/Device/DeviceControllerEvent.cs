@@ -1,0 +1,5 @@
+using Drabetia.Hardware.Olympus.DeviceData.Enums;
+
+namespace Drabetia.Hardware.Olympus.Device
+{
+}

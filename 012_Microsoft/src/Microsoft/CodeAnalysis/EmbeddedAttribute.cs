@@ -1,0 +1,9 @@
+namespace Microsoft.CodeAnalysis
+{
+	internal sealed class EmbeddedAttribute : System.Attribute
+	{
+		public EmbeddedAttribute()
+		{
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Module, AllowMultiple = false, Inherited = false)]
+    internal sealed class RefSafetyRulesAttribute : Attribute
+    {
+        public RefSafetyRulesAttribute(int version)
+        {
+            this.Version = version;
+        }
+        public int Version { get; }
+    }
+
+}

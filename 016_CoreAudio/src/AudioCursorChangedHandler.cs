@@ -1,0 +1,4 @@
+namespace Core.Audio
+{
+    public delegate void AudioCursorChangedHandler(object sender, AudioCursorChangedEventArgs audioLengthOrPositionChangedEventArgs);
+}

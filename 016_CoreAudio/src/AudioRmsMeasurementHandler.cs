@@ -1,0 +1,4 @@
+namespace Core.Audio
+{
+    public delegate void AudioRmsMeasurementHandler(object sender, AudioRmsMeasurementEventArgs audioRmsMesurementEventArgs);
+}

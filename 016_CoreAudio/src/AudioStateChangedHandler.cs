@@ -1,0 +1,4 @@
+namespace Core.Audio
+{
+    public delegate void AudioStateChangedHandler(object sender, AudioStateChangedEventArgs audioStateChangedEventArgs);
+}

@@ -1,0 +1,4 @@
+namespace Core.Audio
+{
+    public delegate void HardwareDeviceChangedEventHandler(object sender, HardwareDeviceChangedArgs e);
+}

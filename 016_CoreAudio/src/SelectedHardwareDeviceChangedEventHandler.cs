@@ -1,0 +1,4 @@
+namespace Core.Audio
+{
+    public delegate void SelectedHardwareDeviceChangedEventHandler(object sender, SelectedHardwareDeviceChangedArgs e);
+}

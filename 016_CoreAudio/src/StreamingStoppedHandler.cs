@@ -1,0 +1,4 @@
+namespace Core.Audio
+{
+    public delegate void StreamingStoppedHandler(object sender, StreamingStoppedEventArgs audioLengthOrPositionChangedEventArgs);
+}

@@ -1,0 +1,10 @@
+namespace Core.Audio
+{
+    public enum StreamingStoppedReason
+    {
+        StopRequested,
+        EndOfStream,
+        UnknownError,
+        DeviceRemoved
+    }
+}

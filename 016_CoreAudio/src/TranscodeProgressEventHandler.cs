@@ -1,0 +1,4 @@
+namespace Core.Audio
+{
+    public delegate void TranscodeProgressEventHandler(object sender, TranscodeProgressEventArgs transcodeProgressEventArgs);
+}
