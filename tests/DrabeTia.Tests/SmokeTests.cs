@@ -1,0 +1,10 @@
+using Xunit;
+
+namespace DrabeTia.Tests
+{
+    public class SmokeTests
+    {
+        [Fact]
+        public void TestsRun() { Assert.True(true); }
+    }
+}
