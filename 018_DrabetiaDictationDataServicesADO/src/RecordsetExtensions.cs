@@ -39,7 +39,7 @@ namespace Drabetia.Dictation.Data.Services.ADODB
         /// <param name="recordset">Current recordset.</param>
         /// <param name="response">Destination stream.</param>
         /// <param name="format">Format to save the recordset against.</param>
-        public static void Save(this Recordset recordset, Stream response,
+        public static void Save(this Recordset recordset, System.IO.Stream response,
             PersistFormatEnum format)
         {
             if (format == PersistFormatEnum.adPersistADTG)
