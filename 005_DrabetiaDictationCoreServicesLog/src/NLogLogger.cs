@@ -127,7 +127,7 @@ namespace Drabetia.Dictation.Core.Services.Logging.NLog
                     return global::NLog.LogLevel.Debug;
                 case Core.Services.Logging.LogLevel.Info:
                     return global::NLog.LogLevel.Info;
-                case Core.Services.Logging.LogLevel.Warn:
+                case Core.Services.Logging.LogLevel.Warning:
                     return global::NLog.LogLevel.Warn;
                 case Core.Services.Logging.LogLevel.Error:
                     return global::NLog.LogLevel.Error;

@@ -7,6 +7,6 @@ namespace Drabetia.Dictation.Core.Services.Logging.NLog
         /// <summary>
         /// Each call creates a new wrapper around the NLog logger with this name.
         /// </summary>
-        public ILogger LoggerFor(string name) => new NLogLogger(LogManager.GetLogger(name));
+        public ILogger LoggerFor(string name) => new NLogLogger(global::NLog.LogManager.GetLogger(name));
     }
 }

@@ -123,18 +123,6 @@ namespace Drabetia.Dictation.Core.Data
         private readonly object _indexListLock;
     }
 
-    public interface IIndex<T>
-    {
-        void IndexValue(T value);
-        void UnindexValue(T value);
-        void ClearIndex();
-    }
-    public interface IKeyedIndex<TKey, TValue> : IIndex<TValue>
-    {
-        TValue this[TKey index] { get; }
-        bool ContainsKey(TKey key);
-        bool TryGetValue(TKey key, out TValue value);
-    }
 
     /// <summary>
     /// A unique key TKey gets mapped to an output value TValue
