@@ -88,7 +88,16 @@ namespace Drabetia.Dictation.Core.Services.Virtualization.TerminalServices
       // Any session other than the active console session counts as remote. For example, a process
       // in session 2 with the console in session 1 returns true.
       int sessionId = Process.GetCurrentProcess().SessionId;
-      int activeConsoleSessionId = TerminalServicesApi.WTSGetActiveConsoleSessionId();
+      int activeConsoleSessionId;
+      try
+      {
+        activeConsoleSessionId = TerminalServicesApi.WTSGetActiveConsoleSessionId();
+      }
+      catch (EntryPointNotFoundException)
+      {
+        // Without the Terminal Services entry point there is no remote session to be in.
+        return false;
+      }
       Logger.Debug("Terminal Services Session Identifier = {0}", sessionId);
       return sessionId != activeConsoleSessionId;
     }
