@@ -56,6 +56,7 @@ namespace Drabetia.Dictation.Core.Services.Media.Vox
 					}
 					if (file.Header.Segments[seg].Length > 0)
 					{
+					    input.Seek(file.Header.Segments[seg].StartLocation, SeekOrigin.Begin);
 					    foreach (var chunk in input.ReadChunks(SegmentChunkSize))
 					    {
 					        output.Write(chunk, 0, chunk.Length);
