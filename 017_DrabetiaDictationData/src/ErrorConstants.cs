@@ -1,5 +1,4 @@
 using Drabetia.Dictation.Core.Globalization;
-using EnumStringAttribute = Drabetia.Dictation.Core.Services.Errors.EnumStringAttribute;
 
 namespace Drabetia.Dictation.Data
 {

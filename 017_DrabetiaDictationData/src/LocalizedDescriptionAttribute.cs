@@ -4,7 +4,6 @@ namespace Drabetia.Dictation.Data
     using System.ComponentModel;
     using System.Reflection;
     using Drabetia.Dictation.Core;
-    using Drabetia.Dictation.Core.Attributes;
     using Drabetia.Dictation.Data.Configuration;
 
     /// <summary>

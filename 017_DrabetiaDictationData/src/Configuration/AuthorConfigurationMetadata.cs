@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using Drabetia.Dictation.Configuration;
 using Drabetia.Dictation.Data.Enums;
 
 namespace Drabetia.Dictation.Data.Configuration

@@ -1,4 +1,3 @@
-using Drabetia.Dictation.Core.Base;
 
 namespace Drabetia.Dictation.Data.Configuration
 {

@@ -1,5 +1,4 @@
 using System;
-using Drabetia.Dictation.Core.Diagnostics;
 using Drabetia.Dictation.Core.Services;
 using Drabetia.Dictation.Core.Services.Serialization;
 using Drabetia.Dictation.Data.Enums;

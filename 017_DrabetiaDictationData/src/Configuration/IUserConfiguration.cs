@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Win32;
-using Drabetia.Dictation.Core.Diagnostics;
 using Drabetia.Dictation.Core.Services;
 using Drabetia.Dictation.Core.Services.Serialization;
 using Drabetia.Dictation.Data.Enums;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
 
-using Drabetia.Dictation.Data.Contracts.Validation;
 
 namespace Drabetia.Dictation.Data.Contracts
 {

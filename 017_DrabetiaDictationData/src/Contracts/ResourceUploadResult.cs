@@ -1,7 +1,6 @@
 namespace Drabetia.Dictation.Data.Contracts
 {
 	using System.ServiceModel;
-	using Drabetia.Dictation.Data.Contracts.Upload;
 	
 	/// <summary>
 	/// A message contract, not a data contract, so Hash travels as a SOAP header rather than in the

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Drabetia.Dictation.Data.Contracts.Validation;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
 

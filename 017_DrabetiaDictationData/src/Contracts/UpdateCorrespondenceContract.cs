@@ -3,7 +3,6 @@ namespace Drabetia.Dictation.Data.Contracts
 	using System;
 	using System.ComponentModel.DataAnnotations;
 	using System.Runtime.Serialization;
-	using Drabetia.Dictation.Data.Contracts.Validation;
 
 	/// <summary>
 	/// An update request for one correspondence. It inherits its site scoping from

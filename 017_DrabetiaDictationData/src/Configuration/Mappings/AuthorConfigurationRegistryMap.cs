@@ -3,7 +3,6 @@ namespace Drabetia.Dictation.Data.Configuration.Mappings
     using System.Linq.Expressions;
 
     using Core.Services.Mapping;
-    using Core.Enumerations;
     using Core.Services.Security.Cryptography;
     using Core.Services.Serialization;
 

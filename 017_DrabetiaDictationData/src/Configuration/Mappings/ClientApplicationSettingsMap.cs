@@ -1,11 +1,9 @@
 using Drabetia.Dictation.Core.Services;
-using Drabetia.Dictation.Core.Services.Errors;
 using Drabetia.Dictation.Core.Services.Mapping;
 using Drabetia.Dictation.Core.Services.Serialization;
 using Drabetia.Dictation.Data.Properties;
 using System.Xml.XPath;
 using System.Configuration;
-using Drabetia.Dictation.Core.Services.Web;
 
 namespace Drabetia.Dictation.Data.Configuration.Mappings
 {

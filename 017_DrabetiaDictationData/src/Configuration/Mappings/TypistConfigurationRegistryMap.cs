@@ -1,7 +1,5 @@
 using System.Security;
 using Drabetia.Dictation.Core.Services.Mapping;
-using Drabetia.Dictation.Core.Services.Web;
-using Drabetia.Dictation.Data.Constructs;
 using Drabetia.Dictation.Data.Properties;
 using Drabetia.Dictation.Core;
 using Drabetia.Dictation.Core.Services.Security;

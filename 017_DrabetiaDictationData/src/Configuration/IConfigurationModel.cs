@@ -1,0 +1,9 @@
+namespace Drabetia.Dictation.Data.Configuration
+{
+	/// <summary>
+	/// Marks a configuration model.
+	/// </summary>
+	public interface IConfigurationModel
+	{
+	}
+}
