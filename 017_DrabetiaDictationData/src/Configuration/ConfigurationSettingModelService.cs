@@ -128,8 +128,8 @@ namespace Drabetia.Dictation.Data.Configuration
 
 			metadata.ControlType = settingAttribute.ControlType;
 			// An explicit control type on the attribute always wins; inference runs only for
-			// Unspecified.
-			if (metadata.ControlType == DisplayControlType.Unspecified)
+			// None.
+			if (metadata.ControlType == DisplayControlType.None)
 			{
 				// Resolve the control type by using known values
 				metadata.ControlType = DisplayControlType.Textbox;

@@ -71,7 +71,7 @@ namespace Drabetia.Dictation.Data.Configuration
         {
             get { return this.language; }
             // The setter keeps one rule: once a real language is set, it can no longer be cleared
-            // back to NotSet.
+            // back to None.
             set 
             {
                 // Assigning the current value again changes nothing and returns at once.
@@ -80,16 +80,16 @@ namespace Drabetia.Dictation.Data.Configuration
                     return;
                 }
 
-                // A NotSet assignment is ignored when a language is already set. For example,
-                // after setting a real language, assigning NotSet leaves that language in place.
-                // When the current value is itself NotSet, assigning NotSet has already returned
+                // A None assignment is ignored when a language is already set. For example,
+                // after setting a real language, assigning None leaves that language in place.
+                // When the current value is itself None, assigning None has already returned
                 // through the equality check above.
-                if (value == Languages.NotSet && this.language != Languages.NotSet)
+                if (value == Languages.None && this.language != Languages.None)
                 {
                     return;
                 }
 
-                // Any value other than NotSet is stored, so switching from one real language to
+                // Any value other than None is stored, so switching from one real language to
                 // another always takes effect.
                 this.language = value; 
             }

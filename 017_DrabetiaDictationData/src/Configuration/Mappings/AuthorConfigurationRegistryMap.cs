@@ -83,9 +83,9 @@ namespace Drabetia.Dictation.Data.Configuration.Mappings
             // encryption or existing entries will no longer read back.
             Map(x => x.SpeechKitPartnerCode).TransformWith(
                 (value, x) => SpeechKitPartnerCodeEncryption.Encrypt((string) value),
-                SerializationDirection.Serialize).TransformWith(
+                SerializationDirection.Serialization).TransformWith(
                     (value, x) => SpeechKitPartnerCodeEncryption.Decrypt((string)value),
-                SerializationDirection.Deserialize);
+                SerializationDirection.Deserialization);
 
             // These entry names differ from the property names and must be kept exactly as
             // written, including their spelling, because existing stored values are found only

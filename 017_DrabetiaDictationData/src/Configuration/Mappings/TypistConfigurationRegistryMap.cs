@@ -94,8 +94,8 @@ namespace Drabetia.Dictation.Data.Configuration.Mappings
             // The partner code is encrypted on store and decrypted on load, so the registry never
             // holds it in plain text. Both casts assume the value is a string.
             Map(x => x.SpeechKitPartnerCode)
-                .TransformWith((value, _) => SpeechKitPartnerCodeEncryption.Encrypt((string)value), SerializationDirection.Store)
-                .TransformWith((value, _) => SpeechKitPartnerCodeEncryption.Decrypt((string)value), SerializationDirection.Load);
+                .TransformWith((value, _) => SpeechKitPartnerCodeEncryption.Encrypt((string)value), SerializationDirection.Serialization)
+                .TransformWith((value, _) => SpeechKitPartnerCodeEncryption.Decrypt((string)value), SerializationDirection.Deserialization);
         }
     }
 }

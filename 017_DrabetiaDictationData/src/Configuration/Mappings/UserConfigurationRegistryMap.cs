@@ -57,8 +57,8 @@ namespace Drabetia.Dictation.Data.Configuration.Mappings
             // The security code is encrypted on store and decrypted on load. The model is passed
             // so encryption can read the typist's offline setting.
             Map(x => x.SecurityCode)
-                .TransformWith((object value, object model) => EncryptPassword(value, (T)model), SerializationDirection.Store)
-                .TransformWith((object value, object model) => DecryptPassword(value, (T)model), SerializationDirection.Load);
+                .TransformWith((object value, object model) => EncryptPassword(value, (T)model), SerializationDirection.Serialization)
+                .TransformWith((object value, object model) => DecryptPassword(value, (T)model), SerializationDirection.Deserialization);
 			Map(x => x.SecurityExpiry);
 			Map(x => x.SettingsLoaded);
 			Map(x => x.Speed);
