@@ -3,7 +3,6 @@ namespace Drabetia.Dictation.Data.Configuration.Mappings
     using System.Linq.Expressions;
 
     using Core.Services.Mapping;
-    using Core.Enumerations;
     using Core.Services.Security.Cryptography;
     using Core.Services.Serialization;
 
@@ -84,9 +83,9 @@ namespace Drabetia.Dictation.Data.Configuration.Mappings
             // encryption or existing entries will no longer read back.
             Map(x => x.SpeechKitPartnerCode).TransformWith(
                 (value, x) => SpeechKitPartnerCodeEncryption.Encrypt((string) value),
-                SerializationDirection.Serialize).TransformWith(
+                SerializationDirection.Serialization).TransformWith(
                     (value, x) => SpeechKitPartnerCodeEncryption.Decrypt((string)value),
-                SerializationDirection.Deserialize);
+                SerializationDirection.Deserialization);
 
             // These entry names differ from the property names and must be kept exactly as
             // written, including their spelling, because existing stored values are found only
