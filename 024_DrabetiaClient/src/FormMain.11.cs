@@ -747,7 +747,7 @@ namespace DrabeTia.Client
 
                     try
                     {
-                        var adapter = new System.Data.OleDb.OleDbDataAdapter();
+                        var adapter = new RecordsetDataAdapter();
                         var onlineDataTable = new System.Data.DataTable("Job");
 
 

@@ -61,7 +61,7 @@ namespace DrabeTia.Client
 			}
 			using (System.Data.DataTable dataTable = new System.Data.DataTable())
 			{
-				using (System.Data.OleDb.OleDbDataAdapter oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter())
+				using (RecordsetDataAdapter oleDbDataAdapter = new RecordsetDataAdapter())
 				{
 					oleDbDataAdapter.Fill(dataTable, result.ResultValue.InnerRecordset);
 				}

@@ -124,7 +124,7 @@ namespace DrabeTia.Client
 							}
 							else
 							{
-								var oleDa = new System.Data.OleDb.OleDbDataAdapter();
+								var oleDa = new RecordsetDataAdapter();
 								DataTable dt = new DataTable("Job");
 								// The adapter copies the recordset into a table named Job, which
 								// is the name the local data set and grid expect.

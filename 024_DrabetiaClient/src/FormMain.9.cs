@@ -293,7 +293,7 @@ namespace DrabeTia.Client
 					return null;
 				}
 				
-				var adapter = new OleDbDataAdapter();
+				var adapter = new RecordsetDataAdapter();
 				var table = new DataTable();
 				adapter.Fill(table, rs.ResultValue.InnerRecordset);
 

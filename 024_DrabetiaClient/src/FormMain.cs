@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Security;
-using System.AddIn.Hosting;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
@@ -631,7 +630,7 @@ namespace DrabeTia.Client
             {
                 if (importerManager == null)
                 {
-                    importerManager = new ImporterManager(addInsManager, AddInSecurityLevel.Host);
+                    importerManager = new ImporterManager(addInsManager);
                 }
                 if (importerManager.IsInitialized)
                     return;

@@ -20,7 +20,6 @@ using DrabeTia.Libraries.Diagnostics;
 using System.ServiceModel.Configuration;
 using DrabeTia.Client.Properties;
 using LangStrings = DrabeTia.Client.Resources.LangStrings;
-using System.Windows.Forms.Integration;
 using DrabeTia.Client;
 
 #endregion Namespaces
@@ -73,8 +72,6 @@ namespace DrabeTia.Client
       // Both calls must come before the first window is created.
       Application.EnableVisualStyles();
       Application.SetCompatibleTextRenderingDefault(false);
-
-      var host = new ElementHost();
 
       var argvector = Environment.GetCommandLineArgs();
       Application.ApplicationExit += (sender, eventArgs) => HideSplashScreen();

@@ -249,7 +249,7 @@ namespace DrabeTia.Client
 				currentMilliPosition = 0;
 				if (audioMethodHandler != null)
 				{
-                    if (audioMethodHandler.Mode != AudioStates.Closed)
+                    if ((AudioStates)audioMethodHandler.Mode != AudioStates.Closed)
                     {
                         // The position is saved before close, so CreateWSVoxClass can restore it
                         // later.

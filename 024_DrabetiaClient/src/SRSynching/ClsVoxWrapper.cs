@@ -23,24 +23,18 @@ namespace DrabeTia.Client.SRSynching
         #region Events
 
         /// <summary>
-        /// Events are hooked through ComAwareEventInfo so handlers attach to the COM object's
-        /// connection point instead of a managed event.
+        /// Events are hooked through the player's events interface, which for the COM object attaches
+        /// the handlers to its connection point.
         /// </summary>
         internal event MelteMex._IWSVoxEvents_NotifyEventHandler notify
         {
             add
             {
-                ComAwareEventInfo
-                    info = new ComAwareEventInfo(typeof(MelteMex._IWSVoxEvents_Event),
-                                                 "Notify");
-                info.AddEventHandler(clsVox, value);
+                ((MelteMex._IWSVoxEvents_Event) clsVox).Notify += value;
             }
             remove
             {
-                ComAwareEventInfo
-                    info = new ComAwareEventInfo(typeof(MelteMex._IWSVoxEvents_Event),
-                                                 "Notify");
-                info.RemoveEventHandler(clsVox, value);
+                ((MelteMex._IWSVoxEvents_Event) clsVox).Notify -= value;
             }
         }
 
@@ -48,17 +42,11 @@ namespace DrabeTia.Client.SRSynching
         {
             add
             {
-                ComAwareEventInfo
-                    info = new ComAwareEventInfo(typeof(MelteMex._IWSVoxEvents_Event),
-                                                 "PositionChanged");
-                info.AddEventHandler(clsVox, value);
+                ((MelteMex._IWSVoxEvents_Event) clsVox).PositionChanged += value;
             }
             remove
             {
-                ComAwareEventInfo
-                    info = new ComAwareEventInfo(typeof(MelteMex._IWSVoxEvents_Event),
-                                                 "PositionChanged");
-                info.RemoveEventHandler(clsVox, value);
+                ((MelteMex._IWSVoxEvents_Event) clsVox).PositionChanged -= value;
             }
         }
 
@@ -367,7 +355,7 @@ namespace DrabeTia.Client.SRSynching
             Logger.Debug("ClsVoxWrapper Dispose(2)");
             // FinalReleaseComObject drops every reference count, so the same WSVox object becomes
             // unusable anywhere else it is still held.
-            Marshal.FinalReleaseComObject(clsVox);
+            if (Marshal.IsComObject(clsVox)) Marshal.FinalReleaseComObject(clsVox);
         }
 
         /// <summary>
