@@ -147,7 +147,7 @@ namespace DrabeTia.Client
                     UserId = dataProviderClient.WsUserId,
                     Password = dataProviderClient.WsPassword,
                     UserType = dataProviderClient.UserType,
-                    JobDownloadReason = JobDownloadReason.FindScripts,
+                    JobDownloadReason = JobDownloadReason.wsJobDownloadUpgrade,
                     SourceFileName = filename,
                     DestinationFileName = string.Empty,
                     Parameter7 = false,

@@ -534,7 +534,7 @@ namespace DrabeTia.Client
 			}
 
 			int jobNumber = Utility.GetSafeInt(jobRow["J_JNUMBER"]);
-			var downloadReason = JobDownloadReason.RefreshQueue;
+			var downloadReason = JobDownloadReason.wsJobDownloadForTyping;
 
 			// A download is skipped when the local file is as new as or newer than the server
 			// date.
@@ -638,7 +638,7 @@ namespace DrabeTia.Client
 			{
 				var progressProcessor = new Progress<JobDownloadProgress>(DownloadJobProgress);
 				Logger.Debug("DownloadJobFile Await job " + jobNumberToDownload.ToString() + " started");
-				var result = await dataProviderClient.DownloadJobAsync(jobNumberToDownload, JobDownloadReason.Preview, progressProcessor, System.Threading.CancellationToken.None);
+				var result = await dataProviderClient.DownloadJobAsync(jobNumberToDownload, JobDownloadReason.wsJobDownloadForTypingPreview, progressProcessor, System.Threading.CancellationToken.None);
 				Logger.Debug("DownloadJobFile Await job " + jobNumberToDownload.ToString() + " completed");
 				if (result != null)
 				{

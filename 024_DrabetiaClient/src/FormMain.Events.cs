@@ -135,7 +135,7 @@ private void StartJob(int jobNumber, DataRow jobRow)
             }
 
             // This reason is passed unchanged to every DownloadJobFiles call below.
-            JobDownloadReason reason = JobDownloadReason.PATSwait; // default is downloaded by ourselves and we wait for it
+            JobDownloadReason reason = JobDownloadReason.wsJobDownloadForTyping; // default is downloaded by ourselves and we wait for it
 
             if (clsTypistSettings.OnLine)
             {

@@ -16,6 +16,10 @@ namespace Drabetia.Dictation.Data.Requests
 		/// </summary>
 		wsJobDownloadForReviewAPI = 7,
 		wsJobDownloadForReviewReadOnlyAPI = 8,
-		wsJobDownloadForTypingPreview = 9
+		wsJobDownloadForTypingPreview = 9,
+		/// <summary>
+		/// Client side only: DownloadJobAsync sends it as wsJobDownloadForReview.
+		/// </summary>
+		wsJobDownloadAnyFileNoCache = 10
 	}
 }

@@ -14,6 +14,7 @@ namespace Drabetia.Client.Services.DataProvider
     using System.Threading.Tasks;
 
     using ADODB;
+    using Stream = System.IO.Stream;
 
     using Drabetia.Client.Services.DataProvider.Delegates;
     using Drabetia.Client.Services.DataProvider.Enums;
@@ -104,9 +105,9 @@ namespace Drabetia.Client.Services.DataProvider
         public DataProviderClient(ClientRequestHeaders headers)
             :this(new DataProviderWebRequest(headers))
         {
-            // An upgrade-code client id signs in as a system administrator; every other id signs
-            // in as a client. The other constructor leaves UserType at its default value.
-            UserType = headers.ClientId == Clients.UpgradeCodeClientGuid ? UserType.SystemAdmin : UserType.Client;
+            // The typist client's id (its upgrade code) signs in as a typist; every other id signs
+            // in as an author. The other constructor leaves UserType at its default value.
+            UserType = headers.ClientId == Clients.UpgradeCodeClientGuid ? UserType.Typist : UserType.Author;
         }
 
         /// <summary>
@@ -195,7 +196,7 @@ namespace Drabetia.Client.Services.DataProvider
             // which hides the static field of the same name.
             var parameters = new AuthenticateParameters()
             {
-                DataFormat = DataFormat.ADODB,
+                DataFormat = DataFormat.wsDataFormatADO,
                 ClientVersion = version,
                 RecordsetType = recordsetType,
                 LoggedOnComputer = Environment.MachineName,
@@ -219,7 +220,7 @@ namespace Drabetia.Client.Services.DataProvider
         {
             var parameters = new GetDataQueryParameters
             {
-                RecordsetType = RecordsetType.RecGetNextJob,
+                RecordsetType = RecordsetType.wsRecordsetNextJob,
                 QueryParameters = excludeJobNumbers,
                 MachineName = Environment.MachineName,
             };
@@ -235,7 +236,7 @@ namespace Drabetia.Client.Services.DataProvider
         /// </returns>
         public async Task<IDataProviderResult<SafeRecordset>> GetPersonalQueueAsync()
         {
-            return await GetRecordsetAsync(RecordsetType.PersonalQueue);
+            return await GetRecordsetAsync(RecordsetType.wsRecordsetPersonalQueue);
         }
 
         /// <summary>
@@ -246,7 +247,7 @@ namespace Drabetia.Client.Services.DataProvider
         /// </returns>
         public async Task<IDataProviderResult<SafeRecordset>> GetDepartmentsAsync()
         {
-            return await GetRecordsetAsync(RecordsetType.Departments);
+            return await GetRecordsetAsync(RecordsetType.wsRecordsetDepartment);
         }
 
         /// <summary>
@@ -262,7 +263,7 @@ namespace Drabetia.Client.Services.DataProvider
         {
             var parameters = new GetDataQueryParameters
             {
-                RecordsetType = RecordsetType.GetTypistList,
+                RecordsetType = RecordsetType.wsRecordsetTypistList,
                 QueryParameters = listName,
                 MachineName = Environment.MachineName
             };
@@ -278,7 +279,7 @@ namespace Drabetia.Client.Services.DataProvider
         /// </returns>
         public async Task<IDataProviderResult<SafeRecordset>> GetDepartmentJobTypesAsync()
         {
-            return await GetRecordsetAsync(RecordsetType.GetDeptJobType);
+            return await GetRecordsetAsync(RecordsetType.wsRecordsetDeptJobType);
         }
 
         /// <summary>
@@ -289,7 +290,7 @@ namespace Drabetia.Client.Services.DataProvider
         /// </returns>
         public async Task<IDataProviderResult<SafeRecordset>> GetJobTypesAsync()
         {
-            return await GetRecordsetAsync(RecordsetType.JobTypes);
+            return await GetRecordsetAsync(RecordsetType.wsRecordsetJobType);
         }
 
         /// <summary>
@@ -305,7 +306,7 @@ namespace Drabetia.Client.Services.DataProvider
         {
             var parameters = new GetDataQueryParameters
             {
-                RecordsetType = RecordsetType.RecGetJobStatus,
+                RecordsetType = RecordsetType.wsRecordsetStatusList,
                 QueryParameters = days.ToString(System.Globalization.CultureInfo.InvariantCulture),
                 MachineName = Environment.MachineName
             };
@@ -326,7 +327,7 @@ namespace Drabetia.Client.Services.DataProvider
         {
             var parameters = new GetDataJobParameters()
             {
-                RecordsetType = RecordsetType.SrConverted,
+                RecordsetType = RecordsetType.wsRecordsetJob,
                 JobNumber = jobNumber
             };
 
@@ -337,7 +338,7 @@ namespace Drabetia.Client.Services.DataProvider
         {
             var parameters = new GetDataJobParameters()
             {
-                RecordsetType = RecordsetType.SpeechRecWords,
+                RecordsetType = RecordsetType.wsRecordsetSpeechRec,
                 JobNumber = dummy
             };
 
@@ -348,7 +349,7 @@ namespace Drabetia.Client.Services.DataProvider
         {
             var parameters = new GetDataJobParameters()
             {
-                RecordsetType = RecordsetType.SpeechRecWords,
+                RecordsetType = RecordsetType.wsRecordsetSpeechRec,
                 JobNumber = dummy
             };
 
@@ -368,7 +369,7 @@ namespace Drabetia.Client.Services.DataProvider
         {
             var parameters = new GetDataJobParameters
             {
-                RecordsetType = RecordsetType.GetPreTypeCheck,
+                RecordsetType = RecordsetType.wsRecordsetPreTypeCheck,
                 JobNumber = jobNumber
             };
 
@@ -399,16 +400,16 @@ namespace Drabetia.Client.Services.DataProvider
             switch (newState)
             {
                 case JobStateChange.wsStateHighPriority:
-                    updateType = UpdateType.H;
+                    updateType = UpdateType.wsUpdateJobHighPriority;
                     break;
                 case JobStateChange.wsStateNormalPriority:
-                    updateType = UpdateType.J;
+                    updateType = UpdateType.wsUpdateJobNormalPriority;
                     break;
                 case JobStateChange.wsStateOffHold:
-                    updateType = UpdateType.F;
+                    updateType = UpdateType.wsUpdateTakeJobOffHold;
                     break;
                 case JobStateChange.wsStateOnHold:
-                    updateType = UpdateType.E;
+                    updateType = UpdateType.wsUpdatePutJobOnHold;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException("newState");
@@ -498,7 +499,7 @@ namespace Drabetia.Client.Services.DataProvider
         private void PrepareParameters(GetDataParameters parameters)
         {
             PrepareParameters((DataProviderParameters)parameters);
-            parameters.DataFormat = DataFormat.ADODB;
+            parameters.DataFormat = DataFormat.wsDataFormatADO;
         }
 
         /// <summary>
@@ -550,7 +551,7 @@ namespace Drabetia.Client.Services.DataProvider
                                     TypingState = srCompleted,
                                     TypingTimeInSeconds = typingTimeSecs,
                                     URI = uri,
-                                    UpdateType = UpdateType.e
+                                    UpdateType = UpdateType.wsUpdateTypingComplete
                                 };
 
             return InnerUpdateData(parameters);
@@ -610,7 +611,7 @@ namespace Drabetia.Client.Services.DataProvider
                                     JobNumber = jobNumber,
                                     JobType = jobType,
                                     Notes = notes,
-                                    UpdateType = UpdateType.g,
+                                    UpdateType = UpdateType.wsUpdateJobFields,
                                     UserField1 = userField1,
                                     UserField2 = userField2,
                                     UserField3 = userField3,
@@ -653,7 +654,7 @@ namespace Drabetia.Client.Services.DataProvider
             {
                 UserId = this.WsUserId,
                 Password = this.WsPassword,
-                UploadReason = JobUploadReason.Reason_SpeechManager,
+                UploadReason = JobUploadReason.AnyFile,
                 FileName = Path.GetFileName(fileName),
                 AuthorReference = null,
                 JobNumber = 0,
@@ -674,10 +675,10 @@ namespace Drabetia.Client.Services.DataProvider
                 DateCreated = new DateTime?(),
                 DateClosed = new DateTime?(),
                 ClientDate = new DateTime?(),
-                SpeechRecognitionStatus = SpeechRecognitionStatus.Ignore,
+                SpeechRecognitionStatus = SpeechRecognitionStatus.wsVRNotApplicable,
                 SpeechRecognitionContext = null,
                 SpeechRecognitionUserId = null,
-                PreviousStatus = JobStatus.AllocatedToAuthor,
+                PreviousStatus = JobStatus.wsStatusAuthoring,
                 FileUploadFlag = srFile,
                 TypistOrGroupId = null,
                 RequiredBy = 0,
@@ -701,7 +702,7 @@ namespace Drabetia.Client.Services.DataProvider
             // Only the session credentials and the update code are sent.
             var parameters = new UpdateDataParameters
             {
-                UpdateType = UpdateType.m,
+                UpdateType = UpdateType.wsUpdateLogoff,
             };
             
             return InnerUpdateData(parameters);
@@ -717,7 +718,7 @@ namespace Drabetia.Client.Services.DataProvider
         {
             var parameters = new UpdateDataJobParameters
             {
-                UpdateType = UpdateType.c,
+                UpdateType = UpdateType.wsUpdateRejectJob,
                 JobNumber = jobNumber
             };
 
@@ -773,7 +774,7 @@ namespace Drabetia.Client.Services.DataProvider
                                     InactivitySeconds = inactiveSecs,
                                     JobNumber = jobNumber,
                                     TypingTime = typingTime,
-                                    UpdateType = UpdateType.l
+                                    UpdateType = UpdateType.wsUpdateTypistLog
                                 };
 
             return InnerUpdateData(parameters);
@@ -789,7 +790,7 @@ namespace Drabetia.Client.Services.DataProvider
         {
             var parameters = new CheckVersionParameters
             {
-                UpdateType = UpdateType.n,
+                UpdateType = UpdateType.wsUpdateCheckVersion,
                 Version = currentVersion
             };
 
@@ -825,7 +826,7 @@ namespace Drabetia.Client.Services.DataProvider
                                     JobNumber = jobNumber,
                                     SMFileName = fileName,
                                     SpeechRecognitionStatus = srStatus,
-                                    UpdateType = UpdateType.p
+                                    UpdateType = UpdateType.wsUpdateSRStatus
                                 };
 
             return InnerUpdateData(parameters);
@@ -842,7 +843,7 @@ namespace Drabetia.Client.Services.DataProvider
                 Notes = notes,
                 Priority = priority,
                 TargetDateMinsAfterReadyDate = targetDate,
-                UpdateType = UpdateType.q,
+                UpdateType = UpdateType.wsiUpdateJobDetailsByTypist,
                 UserField1 = userField1,
                 UserField2 = userField2,
                 UserField3 = userField3,
@@ -877,7 +878,7 @@ namespace Drabetia.Client.Services.DataProvider
                                     IsJobReviewComplete = reviewComplete,
                                     JobNumber = jobNumber,
                                     PreviousStatus = status,
-                                    UpdateType = UpdateType.f
+                                    UpdateType = UpdateType.wsUpdateReviewComplete
                                 };
 
             return InnerUpdateData(parameters);
@@ -902,7 +903,7 @@ namespace Drabetia.Client.Services.DataProvider
         {
             var parameters = new GetFileParameters
                         {
-                            JobDownloadReason = JobDownloadReason.FileDownloadTypeManager,
+                            JobDownloadReason = JobDownloadReason.wsJobDownloadAnyFile,
                             SourceFileName = sourceFileName,
                             DestinationFileName = destFileName,
                             Parameter7 = false
@@ -957,7 +958,7 @@ namespace Drabetia.Client.Services.DataProvider
                                 {
                                     AuthorId = authorId,
                                     JobNumber = jobNumber,
-                                    UpdateType = UpdateType.o
+                                    UpdateType = UpdateType.wsUpdateCompleteJob
                                 };
 
             return InnerUpdateData(parameters);
@@ -980,7 +981,7 @@ namespace Drabetia.Client.Services.DataProvider
             var parameters = new LicenseParameters
                                 {
                                     LicenseFunction = licenseRequest,
-                                    UpdateType = UpdateType.r
+                                    UpdateType = UpdateType.wsUpdateLicense
                                 };
 
             return InnerResultValue(parameters);
@@ -1006,7 +1007,7 @@ namespace Drabetia.Client.Services.DataProvider
             // The only difference from DownloadFile is Parameter7 being true.
             var parameters = new GetFileParameters
                         {
-                            JobDownloadReason = JobDownloadReason.FileDownloadTypeManager,
+                            JobDownloadReason = JobDownloadReason.wsJobDownloadAnyFile,
                             SourceFileName = sourceFileName,
                             DestinationFileName = destFileName,
                             Parameter7 = true
@@ -1055,7 +1056,7 @@ namespace Drabetia.Client.Services.DataProvider
                                 {
                                     Hidden = hidden,
                                     JobNumber = jobNumber,
-                                    UpdateType = UpdateType.s
+                                    UpdateType = UpdateType.wsUpdateHidden
                                 };
 
             return InnerUpdateData(parameters);
@@ -1072,7 +1073,7 @@ namespace Drabetia.Client.Services.DataProvider
             var parameters = new PasswordParameters
             {
                 NewPassword = newPassword,
-                UpdateType = UpdateType.t
+                UpdateType = UpdateType.wsUpdateCheckPassword
             };
 
             return InnerUpdateData(parameters);
@@ -1093,7 +1094,7 @@ namespace Drabetia.Client.Services.DataProvider
                                     AddToGroup = addGroup,
                                     TypistGroupId = groupId,
                                     TypistId = typistId,
-                                    UpdateType = UpdateType.Au,
+                                    UpdateType = UpdateType.wsUpdateTypistGroup,
                                 };
 
             return InnerUpdateData(parameters);
@@ -1120,7 +1121,7 @@ namespace Drabetia.Client.Services.DataProvider
                                     To = emailTo,
                                     ToTypist = isTypist,
                                     ToUserId = userId,
-                                    UpdateType = UpdateType.u,
+                                    UpdateType = UpdateType.wsUpdateSendEmail,
                                 };
 
             return InnerUpdateData(parameters);
@@ -1154,7 +1155,7 @@ namespace Drabetia.Client.Services.DataProvider
                 IsRetypeRequest = isRetypeRequest,
                 JobNumber = jobNumber,
                 NewTypist = newTypistId,
-                UpdateType = UpdateType.D
+                UpdateType = UpdateType.wsUpdateAllocateToTypist
             };
 
             return this.InnerUpdateData(dataParameters);
@@ -1302,7 +1303,7 @@ namespace Drabetia.Client.Services.DataProvider
             {
                 Author = rsJob.Fields["I_AUTHORID"].Value.ToString(),
                 JobType = (int)rsJob.Fields["I_JOBTYPE"].Value,
-                UploadReason = JobUploadReason.Reason_Importer,
+                UploadReason = JobUploadReason.Import,
                 PriorityJob = (int)rsJob.Fields["I_PRIORITY"].Value == 0 ? true : false,
                 DateCreated = DateTime.Parse(rsJob.Fields["I_DATELASTMODIFIED"].Value.ToString()),
                 SpeechRecognitionUserId = rsJob.Fields["I_SRUSERID"].Value.ToString(),
@@ -1311,7 +1312,7 @@ namespace Drabetia.Client.Services.DataProvider
                 DefaultJobType = (int)rsJob.Fields["I_DEFAULTJOBTYPE"].Value,
                 PriorityAuthor = (int)rsJob.Fields["I_DEFAULTPRIORITY"].Value == 0 ? true : false,
                 FileName = Path.GetFileName(fileName),
-                SpeechRecognitionStatus = SpeechRecognitionStatus.Ignore,
+                SpeechRecognitionStatus = SpeechRecognitionStatus.wsVRNotApplicable,
                 ComputerName = Environment.MachineName,
                 ClientDate = DateTime.Parse(rsJob.Fields["I_CURRENTDATE"].Value.ToString()),
                 KeyField = rsJob.Fields["I_KEYFIELD"].Value.ToString(),
@@ -1358,7 +1359,7 @@ namespace Drabetia.Client.Services.DataProvider
                     UserId = this.WsUserId,
                     Password = this.WsPassword,
                     UserType = this.UserType,
-                    JobDownloadReason = JobDownloadReason.FileDownloadTypeManager,
+                    JobDownloadReason = JobDownloadReason.wsJobDownloadAnyFile,
                     SourceFileName = sourceFilename,
                     DestinationFileName = destFilename,
                     Parameter7 = false,
@@ -1437,8 +1438,8 @@ namespace Drabetia.Client.Services.DataProvider
                 // The no-cache manager reason is sent to the server as the author-manager reason.
                 // The remap happens before the parameters are built so the server never receives
                 // the no-cache value.
-                if (downloadReason == JobDownloadReason.FileDownloadTypeManager_NoCache) 
-                    downloadReason = JobDownloadReason.FileDownloadAuthorManager;
+                if (downloadReason == JobDownloadReason.wsJobDownloadAnyFileNoCache) 
+                    downloadReason = JobDownloadReason.wsJobDownloadForReview;
                 var parameters = new GetJobParameters
                 {
                     UserId = this.WsUserId,
@@ -1647,7 +1648,7 @@ namespace Drabetia.Client.Services.DataProvider
             var parameters = new PasswordParameters
             {
                 NewPassword = newPassword,
-                UpdateType = UpdateType.b
+                UpdateType = UpdateType.wsUpdatePassword
             };
 
             return InnerUpdateData(parameters);
@@ -1681,7 +1682,7 @@ namespace Drabetia.Client.Services.DataProvider
                 JobNumber = jobNumber,
                 NewTypist = typistId,
                 TypistGroup = groupId,
-                UpdateType = UpdateType.Y
+                UpdateType = UpdateType.wsUpdateAllocateToTypistAndGroup
             };
 
             return InnerUpdateData(parameters);
@@ -1711,7 +1712,7 @@ namespace Drabetia.Client.Services.DataProvider
                 IgnoreChecks = ignoreChecks,
                 JobNumber = jobNumber,
                 NewTypist = typistId,
-                UpdateType = UpdateType.D
+                UpdateType = UpdateType.wsUpdateAllocateToTypist
             };
 
             return InnerUpdateData(dataParameters);
@@ -1742,7 +1743,7 @@ namespace Drabetia.Client.Services.DataProvider
                 IgnoreChecks = ignoreChecks,
                 JobNumber = jobNumber,
                 NewTypist = newTypist,
-                UpdateType = UpdateType.D
+                UpdateType = UpdateType.wsUpdateAllocateToTypist
             };
 
             return InnerUpdateData(dataParameters);
@@ -1759,7 +1760,7 @@ namespace Drabetia.Client.Services.DataProvider
                 JobNumber = jobNumber,
                 NewTypist = targetTypistId,
                 IsRetypeRequest = isRetypeRequest,
-                UpdateType = UpdateType.D
+                UpdateType = UpdateType.wsUpdateAllocateToTypist
             };
 
             return InnerUpdateData(dataParameters);

@@ -3,6 +3,7 @@ using System.Net;
 using System.Threading.Tasks;
 using System.IO;
 using ADODB;
+using Stream = System.IO.Stream;
 using System.Runtime.InteropServices;
 using Drabetia.Client.Services.DataProvider.Delegates;
 using Drabetia.Client.Services.DataProvider.Enums;

@@ -120,7 +120,7 @@ namespace Drabetia.Dictation.Client.Client2
                         {
                             // Authentication uses the initial-logon recordset type and the client
                             // version string; the result is disposed after the check.
-                            using (var result = this.m_objWsInternet.Authenticate(Drabetia.Dictation.Data.Requests.RecordsetType.InitialLogon, this.Version()))
+                            using (var result = this.m_objWsInternet.Authenticate(Drabetia.Dictation.Data.Requests.RecordsetType.wsRecordsetTypist, this.Version()))
                             {
                                 if (result.ResultCode != Drabetia.Dictation.Core.Services.ServiceResultCode.Error)
                                 {
