@@ -1,5 +1,3 @@
-using Drabetia.Dictation.Libraries.Diagnostics;
-
 namespace DrabeTia.Client.Shared {
     #region Public Enums
 

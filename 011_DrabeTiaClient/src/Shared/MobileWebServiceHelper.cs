@@ -1,5 +1,5 @@
 using System;
-using Drabetia.Dictation.Client.Shared.MobileWebService;
+using DrabeTia.Client.Shared.MobileWebService;
 using System.ServiceModel;
 using DrabeTia.Libraries.Diagnostics;
 using System.Security.Cryptography;
