@@ -1,4 +1,3 @@
-using Drabetia.Dictation.Libraries.Diagnostics;
 
 namespace DrabeTia.Client.Shared {
     #region Public Enums
