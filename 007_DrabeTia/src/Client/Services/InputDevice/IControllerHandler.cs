@@ -20,7 +20,16 @@ namespace Drabetia.Client.Services.InputDevice
 
         ButtonHeld = ButtonDown << 2,
 
-        ButtonPressed = ButtonDown << 3
+        ButtonPressed = ButtonDown << 3,
+
+        /// <summary>
+        /// Every event kind; the three names come from successive versions of the handlers.
+        /// </summary>
+        All = ButtonDown | ButtonUp | ButtonHeld | ButtonPressed,
+
+        AllButtonEvents = All,
+
+        PressReleaseHold = All
     }
     
     /// <summary>

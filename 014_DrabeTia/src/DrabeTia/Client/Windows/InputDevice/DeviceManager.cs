@@ -269,12 +269,16 @@ namespace DrabeTia.Client.Windows.InputDevice {
             // Having no add-ins is not an error. The warning is logged and every Hardware call
             // then does nothing.
             if (!foundAddInTokens.Any()) {
-                OnLogMessage(this, new LogEventArgs("Failed to find any hardware addins", LogEventArgs.LogLevel.Warn));
+                OnLogMessage(this, new LogEventArgs("Failed to find any hardware addins", LogEventArgs.LogLevel.Warning));
             }
 
             Logger.Debug("InitializeHandlers Activate each AddInToken");
             foreach (var addInToken in foundAddInTokens) {
-                addIns.Add(addInToken.Value);
+                try {
+                    addIns.Add(addInToken.Value);
+                } catch (Exception ex) {
+                    OnLogMessage(this, new LogEventArgs(string.Format("Error loading hardware addin: {0}", ex.Message), LogEventArgs.LogLevel.Error));
+                }
             }
 
             Logger.Debug("InitializeHandlers attach event listeners");
@@ -295,13 +299,13 @@ namespace DrabeTia.Client.Windows.InputDevice {
 
             // initialize
             Logger.Debug("InitializeHandlers Initialize Addins");
-            // Only DllNotFoundException is logged and skipped. Any other exception stops the
-            // remaining handlers from initializing and propagates out of Initialize.
+            // A handler that fails (a missing SDK dll, a driver error) is logged and skipped, so
+            // the remaining handlers still initialize.
             foreach (IControllerHandler controllerHandler in addIns) {
                 try {
                     // might throw DllNotFound exception (dll is missing)
                     controllerHandler.Initialize(this);
-                } catch (DllNotFoundException ex) {
+                } catch (Exception ex) {
                     OnLogMessage(this, new LogEventArgs(string.Format("Error loading hardware addin: {0}", ex.Message), LogEventArgs.LogLevel.Error));
                 }
             }
