@@ -1539,7 +1539,10 @@ namespace Drabetia.Client.Services.DataProvider
                                     // are 81920 and then 18080. If BufferSize is 0 or less, no
                                     // data is read, and any non-empty file fails the length check
                                     // below.
-                                    while ((against = stream.Read(buffer, 0, Math.Min(buffer.Length, file.FileLength - curread))) != 0)
+                                    // The loop stops once the file is complete, without a read of
+                                    // 0 bytes, which some response streams take for the end of
+                                    // the body.
+                                    while (curread < file.FileLength && (against = stream.Read(buffer, 0, Math.Min(buffer.Length, file.FileLength - curread))) != 0)
                                     {
                                         read += against;
                                         curread += against;
