@@ -13,7 +13,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DrabeTia.Client.Common;
 using DrabeTia.Client.Resources;
 using DrabeTia.Libraries.Diagnostics;
 using Drabetia.Client.Services.DataProvider;

@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraPrinting;
-using UpgradeHelpers.DB.ADODB;
 using UpgradeHelpers.VB6;
 using DrabeTia.Client.Events.HotKeys;
 using DrabeTia.Client.Importer.Manager;

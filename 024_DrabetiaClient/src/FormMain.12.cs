@@ -25,28 +25,11 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList;
 using Microsoft.Win32;
-using DrabeTia.Client.Core.Controls.DataGrids;
-using DrabeTia.Client.IntegrationEvents;
 using DrabeTia.Client.Properties;
 using DrabeTia.Client.Resources;
-using DrabeTia.Client.Scripts;
-using DrabeTia.Client.Tasks;
-using DrabeTia.Client.Utilities;
-using DrabeTia.Core;
 using Drabetia.Dictation.Client.Client2;
-using Drabetia.Dictation.Client.Client2.Controls.Grids;
-using Drabetia.Dictation.Client.Client2.Misc;
-using Drabetia.Dictation.Client.Client2.Resources;
-using Drabetia.Dictation.Client.Client2.Utilities;
-using Drabetia.Dictation.Client.Shared.Encryption;
-using Drabetia.Dictation.Client.Shared.Modules;
-using Drabetia.Dictation.Client.Shared.Serializers;
-using Drabetia.Dictation.Client.Shared.Settings;
 using Drabetia.Dictation.Data;
-using Drabetia.Dictation.Data.Objects;
-using Drabetia.Dictation.Data.ResultObjects;
 using DrabeTia.Libraries.Diagnostics;
-using DrabeTia.Libraries.InputDevices;
 using Constants = DrabeTia.Client.Core.Misc.Constants;
 
 namespace DrabeTia.Client

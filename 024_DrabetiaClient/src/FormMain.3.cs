@@ -30,7 +30,6 @@ using DevExpress.XtraTreeList.Nodes.Operations;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList;
 using Microsoft.Practices.Prism.Events;
-using UpgradeHelpers.Helpers;
 using DrabeTia;
 using DrabeTia.Client;
 using DrabeTia.Client.Models;

@@ -7,11 +7,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using Drabetia.Dictation.Client.Client2;
-using Drabetia.Dictation.Client.Client2.RETTools;
 using DrabeTia.Client.HelperMethods;
 using DrabeTia.Client.Resources;
-using DrabeTia.Client.Tools;
-using DrabeTia.Client.Utilities;
 using DrabeTia.Libraries.Diagnostics;
 
 namespace DrabeTia.Client

@@ -12,25 +12,15 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTreeList.Nodes;
 using Drabetia.Client.Services.DataProvider;
-using Drabetia.Dictation.Client.Resources;
 using Drabetia.Dictation.Data.Requests;
 using Drabetia.Dictation.Data.Services.ADODB;
 using DrabeTia.Client.Modules;
 using DrabeTia.Client.Resources;
 using DrabeTia.Client.Services;
-using DrabeTia.Client.Services.DataProvider;
-using DrabeTia.Client.Services.Diagnostics;
-using DrabeTia.Client.Services.Diagnostics.LogEvents;
-using DrabeTia.Client.Services.EventsUpload;
 using Drabetia.Dictation.Client.Client2;
 using Drabetia.Dictation.Client.Core;
 using Drabetia.Dictation.Client.Scripts;
-using DrabeTia.Client.Services.EventsUpload.Model;
-using DrabeTia.Client.Services.EventsUpload.View;
-using DrabeTia.Client.Utils.Extensions;
 using DrabeTia.Libraries.Diagnostics;
-using DrabeTia.Client.Utils.Dialogs;
-using DrabeTia.Client.Utils.Tasks;
 
 namespace DrabeTia.Client
 {

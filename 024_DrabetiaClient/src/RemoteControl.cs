@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ADODB;
 using wsiEvents;
-using DrabeTia.Libraries.Data;
 using System.Collections;
 using Drabetia.Dictation.Client.Client2;
 using DrabeTia.Libraries.Diagnostics;

@@ -4,7 +4,6 @@ namespace DrabeTia.Client.HelperMethods
     using System.Data;
     using System.Linq;
 
-    using DrabeTia.Client.Modules.AllocateToTypist.Models;
 
     /// <summary>
     /// Answers group membership questions over a set of (GroupId, TypistId) pairs, one entry per

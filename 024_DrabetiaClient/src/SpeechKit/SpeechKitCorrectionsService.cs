@@ -10,7 +10,6 @@ using Nuance.SpeechAnywhere.Custom.Internal;
 using Nuance.SpeechAnywhere.Internal;
 using DrabeTia.Libraries.Diagnostics;
 using Nuance.SpeechAnywhere.Native;
-using Drabetia.Client.Import;
 using Drabetia.Dictation.Client.Core;
 using Drabetia.Dictation.Core.Globalization;
 

@@ -55,7 +55,6 @@ using FlowDocument = System.Windows.Documents.FlowDocument;
 using DevExpress.XtraEditors.Repository;
 using bsPlayback = DrabeTia.Client.Resources.BShape16;
 using DevExpress.XtraBars.Ribbon.ViewInfo;
-using DrabeTia.Libraries.Diagnostics.Observability.CorrelationId;
 using Drabetia.Dictation.Core.Services.Media.Vox;
 
 namespace DrabeTia.Client.Modules.SpeechRecognition.Views

@@ -20,29 +20,17 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraRichEdit.Layout.Engine;
-using UpgradeHelpers.Helpers;
 
 using DrabeTia.Client;
-using DrabeTia.Client.SREngines;
-using DrabeTia.Client.Scripts;
 using DrabeTia.Client.SRSynching;
 using DrabeTia.Client.Bookmarks;
 using Drabetia.Client.Bookmarks;
 using Drabetia.Client.Bookmarks.Models;
 using Drabetia.Client.Bookmarks.views;
-using DrabeTia.Client.License;
 using DrabeTia.Client.Resources;
 using DrabeTia.Client.Windows.InputDevice;
-using DrabeTia.Client.Barcode;
-using DrabeTia.Client.Views.Letter;
-using DrabeTia.Client.Views.Wordpad;
-using DrabeTia.Resources;
 using DrabeTia.Client.Windows;
-using DrabeTia.Client.Views.Resources;
 using DrabeTia.Libraries.Diagnostics;
-using DrabeTia.Dictation.Data.DAL.Enums;
-using Drabetia.Dictation.Data.Services.ADODB.Documents.Header;
-using Drabetia.Dictation.Data.Models.Job.PropertyTabs;
 
 
 namespace DrabeTia.Client.Playbar.Properties.Views
