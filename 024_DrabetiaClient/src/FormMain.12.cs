@@ -30,7 +30,7 @@ using DrabeTia.Client.Resources;
 using Drabetia.Dictation.Client.Client2;
 using Drabetia.Dictation.Data;
 using DrabeTia.Libraries.Diagnostics;
-using Constants = DrabeTia.Client.Core.Misc.Constants;
+using Constants = DrabeTia.Client.Constants;
 
 namespace DrabeTia.Client
 {

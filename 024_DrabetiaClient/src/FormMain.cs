@@ -22,7 +22,7 @@ using DrabeTia.Client.Windows.InputDevice;
 using DrabeTia.Client.Properties;
 using DrabeTia.Client.Importer.Manager;
 using DrabeTia.Client.Shared.AddIns;
-using DrabeTia.Client.Shared.Config;
+using static DrabeTia.Client.Shared.Config;
 using Drabetia.Client.Services.JobImport;
 using Drabetia.Dictation.Core.Services.Registry;
 using Drabetia.Dictation.Data.Requests;

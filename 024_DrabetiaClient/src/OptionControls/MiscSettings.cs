@@ -25,7 +25,7 @@ namespace DrabeTia.Client.OptionControls
     public partial class MiscSettings : XtraOptionsPane
     {
         private Drabetia.Dictation.Client.Client2.TypistSettings clsTypistSettings;
-        private DrabeTia.Client.OptionControls.OptionsDialog optionsDialog;
+        private DrabeTia.Client.OptionsDialog optionsDialog;
         private TypistCurrentJob currentJob = null;
         private ITemplateManager thisTemplateManager = null;
         /// <summary>
@@ -53,7 +53,7 @@ namespace DrabeTia.Client.OptionControls
 
         public bool InitializeControlValues(
             Drabetia.Dictation.Client.Client2.TypistSettings typistSettings, 
-            DrabeTia.Client.OptionControls.OptionsDialog dialog, 
+            DrabeTia.Client.OptionsDialog dialog, 
             TypistCurrentJob job)
         {
             this.clsTypistSettings = typistSettings;

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
-using DrabeTia.Client.Interfaces.SpeechRecognition;
 using DrabeTia.Libraries.Diagnostics;
 using static System.Math;
 

@@ -7,7 +7,7 @@ using Nuance.SpeechAnywhere.Custom;
 using DrabeTia.Libraries.Diagnostics;
 using System.Windows.Forms;
 using System.Text;
-using DrabeTia.Client.Aspects.Interceptors.Lazy;
+using Drabetia.Dictation.Core.Threading;
 
 namespace DrabeTia.Client.SpeechKit
 {

@@ -1,0 +1,16 @@
+namespace Drabetia.Client.Bookmarks.views
+{
+    /// <summary>
+    /// A view that shows a job's bookmarks.
+    /// </summary>
+    public interface IBookmarksView
+    {
+    }
+
+    /// <summary>
+    /// The dialog that adds or edits one bookmark.
+    /// </summary>
+    public interface IBookmarkEditDiagueBoxView
+    {
+    }
+}
