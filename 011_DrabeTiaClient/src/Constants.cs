@@ -414,7 +414,11 @@ namespace DrabeTia.Client
 			/// <summary>
 			/// The wsi user facility
 			/// </summary>
-			wsiUserFacility = 2
+			wsiUserFacility = 2,
+			// The names the client program reads.
+			NoManagement = wsiUserNone,
+			InOwnTypistGroup = wsiUserTypistGroup,
+			FullManager = wsiUserFacility
 		}
 
 		/// <summary>
@@ -429,7 +433,11 @@ namespace DrabeTia.Client
 			/// <summary>
 			/// The on hold
 			/// </summary>
-			OnHold = 1
+			OnHold = 1,
+			CycleHold = OnHold,
+			ChangeStatus = 2,
+			ChangeTypist = 3,
+			Job_Assign = 4
 		}
 
 		/// <summary>
@@ -448,7 +456,14 @@ namespace DrabeTia.Client
 			/// <summary>
 			/// The fatal
 			/// </summary>
-			Fatal = 2
+			Fatal = 2,
+			Succeeded = Success,
+			Failure = Fatal,
+			MoveJobSuccessful = 3,
+			Cancel = 4,
+			CannotChange = 5,
+			NotOnLine = 6,
+			OtherError = 7
 		}
 
 		/// <summary>
@@ -537,7 +552,9 @@ namespace DrabeTia.Client
 
 			,wsFinishedSignComplete = 20
 
-			,wsFinishedSignAddendum = 21
+			,wsFinishedSignAddendum = 21,
+			// Speech recognition statuses from here on no longer hold a job back.
+			SrJobComplete = wsSRAvailable
 		}
 
 		/// <summary>
@@ -592,7 +609,23 @@ namespace DrabeTia.Client
 			/// <summary>
 			/// The ws status completed
 			/// </summary>
-			wsStatusCompleted = 11
+			wsStatusCompleted = 11,
+			// The names the client program reads, on the same numbers: waiting for typing in a typist
+			// group (5), in a typist's queue (7), being typed (8), typed (9 and up); 0 uploading.
+			CtoUploading = wsStatusOutbox,
+			Transcription = wsStatusWaitForTyping,
+			Ready_for_typing = wsStatusWaitForTyping,
+			Open = wsStatusWaitForTyping,
+			Converted = wsStatusWaitFurtherInfo,
+			Transcribing = wsStatusInTypistQueue,
+			Queued = wsStatusInTypistQueue,
+			Allocated = wsStatusInTypistQueue,
+			Typed = wsStatusInTypistQueue,
+			NEW = wsStatusInTypistQueue,
+			OnHold = wsStatusBeingTyped,
+			CheckedOut = wsStatusBeingTyped,
+			PreProcessed = wsStatusBeingTyped,
+			Transcribed = wsStatusWaitPostTypeReview
 		}
 
 		/// <summary>
@@ -663,7 +696,23 @@ namespace DrabeTia.Client
 			/// <summary>
 			/// The incompleted job
 			/// </summary>
-			INCOMPLETED_JOB = 48
+			INCOMPLETED_JOB = 48,
+			// The names the client program raises.
+			JobSubmitBegin = COMPLETING_JOB,
+			JobUnfinishedReview = INCOMPLETING_JOB,
+			OnLogoff = LOGGED_OFF,
+			GoOffline = OFF_LINE,
+			wsiOnLine = ON_LINE,
+			DocumentOpened = START_JOB,
+			ExternalNewJob = NEW_JOB_ARRIVED,
+			Job_Allocation = ALLOCATE_TO_TYPIST,
+			SrCheckEnd = FINISH_CORRECTION,
+			Job_DeAllocation = MOVE_TO_LOCAL_QUEUE,
+			JobRejectSucceeded = REJECT_JOB,
+			SRCheckBegin = START_CORRECTION,
+			JobSubmitEnd = COMPLETED_JOB,
+			JobUnfinishedPostReview = INCOMPLETED_JOB,
+			Job_ReAllocation = 49
 		}
 
 		/// <summary>
@@ -690,7 +739,15 @@ namespace DrabeTia.Client
 			/// <summary>
 			/// The job completed
 			/// </summary>
-			jobCompleted = 4
+			jobCompleted = 4,
+			Login = loggedOn,
+			Logout = loggedOff,
+			BreakStart = breakStarted,
+			BreakEnd = breakEnded,
+			JobComplete = jobCompleted,
+			CLIENT_STOPPED = 5,
+			TranLogEvt_Paused = 6,
+			TranLogEvt_Unpaused = 7
 		}
 
 		/// <summary>
@@ -713,7 +770,22 @@ namespace DrabeTia.Client
 			/// <summary>
 			/// The not applicable
 			/// </summary>
-			NotApplicable = 3
+			NotApplicable = 3,
+			Typist = TheSpecifiedTypist,
+			tcTypist = TheSpecifiedTypist,
+			NoChange = TheOriginalTypist,
+			NotChanging = TheOriginalTypist,
+			RemoveFromTypist = NoTypist,
+			Unallocating = NoTypist,
+			ChangeTypist = 4,
+			TypistChange = ChangeTypist,
+			TypistChanges_ChangeTypist = ChangeTypist,
+			AllocateToTypist = 5,
+			AllocateToAnotherTypist = 6,
+			Allocating = 7,
+			ChangeGroup = 8,
+			Group = 9,
+			SelectedGroupID = 10
 		}
 
 		/// <summary>
@@ -1088,7 +1160,17 @@ namespace DrabeTia.Client
 			/// <summary>
 			/// The not applicable
 			/// </summary>
-			NotApplicable = 2
+			NotApplicable = 2,
+			None = TheOriginalGroup,
+			NotChanging = TheOriginalGroup,
+			NoGroupChange = TheOriginalGroup,
+			DontChange = TheOriginalGroup,
+			ChangeNothing = TheOriginalGroup,
+			ChangeGroup = TheSpecifiedGroup,
+			Changing = TheSpecifiedGroup,
+			TypistGroupChanges_ChangeGroup = TheSpecifiedGroup,
+			AssignTypistGroupToo = 3,
+			tgaMove = 4
 		}
 
 		/// <summary>
@@ -1159,7 +1241,19 @@ namespace DrabeTia.Client
 			/// <summary>
 			/// The unknown
 			/// </summary>
-			unknown = 12
+			unknown = 12,
+			Doc = word2003,
+			Docx = word2007,
+			Ppt = PowerPoint,
+			Rtf = RTF,
+			XmlDoc = xml,
+			Xls = excel,
+			Pdf = PDF,
+			Jpg = Picture,
+			Zip = ZIP,
+			Html = HTML,
+			Txt = Text,
+			Other = unknown
 		}
 
 		/// <summary>
@@ -1225,7 +1319,16 @@ namespace DrabeTia.Client
 			/// <summary>
 			/// The ws i user field voice
 			/// </summary>
-			wsiUserFieldVoice = 3
+			wsiUserFieldVoice = 3,
+			Jobtype_UserFieldType_None = wsiUserFieldNone,
+			jutNone = wsiUserFieldNone,
+			Numeric = wsiUserFieldNumeric,
+			Character = wsiUserFieldAlpha,
+			jutText = wsiUserFieldAlpha,
+			Jobtype_UserFieldType_Decimal = 4,
+			Jobtype_UsertFieldType_DateTime = 5,
+			jutAccount = 6,
+			jutValidate = 7
 		}
 
 		/// <summary>
@@ -1272,7 +1375,19 @@ namespace DrabeTia.Client
 			/// <summary>
 			/// The cancelled load
 			/// </summary>
-			cancelledLoad = 9
+			cancelledLoad = 9,
+			InvalidPassword = invalidPassword,
+			FailedToLoad = errorDuringInit,
+			JobStatusChanged = statusChanged,
+			Completed = jobCompleted,
+			SavedForLater = jobIncomplete,
+			CANCEL = cancelledLoad,
+			ERROR = 10,
+			JOB_DELETED = 11,
+			NO_AUDIO = 12,
+			PlaybackFinished = 13,
+			REPEAT = 14,
+			STOLEN = 15
 		}
 
 		/// <summary>
@@ -1323,7 +1438,90 @@ namespace DrabeTia.Client
 			/// <summary>
 			/// The no rights to type job
 			/// </summary>
-			NoRightsToTypeJob = 10
+			NoRightsToTypeJob = 10,
+			CompleteJob = 11,
+			CompleteSRCheckTyping = 12,
+			CompleteTyping = 13,
+			CompleteTypingNext = 14,
+			ErrorSavingJob = 15,
+			FailedToLoad = 16,
+			JobComplete = 17,
+			JobDoNotTypeAfterAll = 18,
+			JobNotComplete = 19,
+			JobReturned = 20,
+			JobSent = 21,
+			JobStarted = 22,
+			JobStatusChanged = 23,
+			LeaveJobOpen = 24,
+			NextJobRequested = 25,
+			OpenNextJob = 26,
+			PlaybackFinished = 27,
+			Reject = 28,
+			SaveJobRejected = 29,
+			SpeechRecCorrectionComplete = 30,
+			SpeechRecIncomplete = 31,
+			StartTyping = 32,
+			UserCancel = 33,
+			SpeechRecognitionCorrectionComplete = SpeechRecCorrectionComplete
+		}
+
+		/// <summary>
+		/// Where a job stands for the typist (J_STATUS).
+		/// </summary>
+		public enum JobStatuses
+		{
+			InServerQueue = JobStatus.wsStatusWaitForTyping,
+			InTypistQueue = JobStatus.wsStatusInTypistQueue,
+			InProgress = JobStatus.wsStatusBeingTyped
+		}
+
+		/// <summary>
+		/// J_STATUS of the jobs the next-job and overdue filters pick: waiting for typing in a
+		/// group, in a typist's queue, being typed.
+		/// </summary>
+		public enum TranStatus
+		{
+			TRAN_INALLOCATE = JobStatus.wsStatusWaitForTyping,
+			TRAN_SPLITTED1 = JobStatus.wsStatusInTypistQueue,
+			TRAN_SPLITTED2 = JobStatus.wsStatusBeingTyped
+		}
+
+		/// <summary>
+		/// A typist's typing state; nothing means no job is being typed.
+		/// </summary>
+		public enum transStatus
+		{
+			Trans_StatusNothing = 0
+		}
+
+		/// <summary>
+		/// A job's security (J_PASSWORD): from Confidential up, its details are hidden.
+		/// </summary>
+		public enum Passwords
+		{
+			None = 0,
+			Confidential = 2
+		}
+
+		public enum JobSecurityLevel
+		{
+			SecurityNone = Passwords.None,
+			SecurityHigh = Passwords.Confidential
+		}
+
+		public enum jobSecurityLevel
+		{
+			securityNone = Passwords.None,
+			securityHigh = Passwords.Confidential
+		}
+
+		/// <summary>
+		/// How a job came in (J_SOURCE).
+		/// </summary>
+		public enum JobSources
+		{
+			Recorded = 0,
+			ManualNoUploadRequired = 1
 		}
 
 		/// <summary>

@@ -207,8 +207,8 @@ namespace DrabeTia.Client
             // In the first expression, AND binds tighter than OR. The J_TRANS test therefore
             // applies only to the split statuses, not to the group branch.
             return typistWorksInGroup
-                ? $"(J_STDATE < '{serverTime:o}') AND ((J_STATUS = {(int)Drabetia.Dictation.Client.Constants.TranStatus.TRAN_INALLOCATE} and J_TGROUP in ( {sFilterGroups} )) or J_STATUS in ({(int)Drabetia.Dictation.Client.Constants.TranStatus.TRAN_SPLITTED1},{(int)Drabetia.Dictation.Client.Constants.TranStatus.TRAN_SPLITTED2}) and J_TRANS = {clsTypistSettings.UserId})"
-                : $"(J_STDATE < '{serverTime:o}') AND (J_STATUS in ({(int)Drabetia.Dictation.Client.Constants.TranStatus.TRAN_SPLITTED1},{(int)Drabetia.Dictation.Client.Constants.TranStatus.TRAN_SPLITTED2}) and J_TRANS = {clsTypistSettings.UserId})";
+                ? $"(J_STDATE < '{serverTime:o}') AND ((J_STATUS = {(int)Constants.TranStatus.TRAN_INALLOCATE} and J_TGROUP in ( {sFilterGroups} )) or J_STATUS in ({(int)Constants.TranStatus.TRAN_SPLITTED1},{(int)Constants.TranStatus.TRAN_SPLITTED2}) and J_TRANS = {clsTypistSettings.UserId})"
+                : $"(J_STDATE < '{serverTime:o}') AND (J_STATUS in ({(int)Constants.TranStatus.TRAN_SPLITTED1},{(int)Constants.TranStatus.TRAN_SPLITTED2}) and J_TRANS = {clsTypistSettings.UserId})";
         }
 
         private string managedOverDueJobsFilter()
@@ -219,8 +219,8 @@ namespace DrabeTia.Client
             // manage right.
             var userIsManager = clsTypistSettings.AllowedToAllocateToThemselves && clsTypistSettings.AllowedToSelectJobs || clsTypistSettings.AllowedToManage != 0;
 
-            return userIsManager ? $"(J_STDATE < '{serverTime:o}') AND (J_STATUS in ({(int)Drabetia.Dictation.Client.Constants.TranStatus.TRAN_INALLOCATE},{(int)Drabetia.Dictation.Client.Constants.TranStatus.TRAN_SPLITTED1},{(int)Drabetia.Dictation.Client.Constants.TranStatus.TRAN_SPLITTED2}))"
-                : $"(J_STDATE < '{serverTime:o}') AND (J_STATUS in ({(int)Drabetia.Dictation.Client.Constants.TranStatus.TRAN_SPLITTED1},{(int)Drabetia.Dictation.Client.Constants.TranStatus.TRAN_SPLITTED2}))";
+            return userIsManager ? $"(J_STDATE < '{serverTime:o}') AND (J_STATUS in ({(int)Constants.TranStatus.TRAN_INALLOCATE},{(int)Constants.TranStatus.TRAN_SPLITTED1},{(int)Constants.TranStatus.TRAN_SPLITTED2}))"
+                : $"(J_STDATE < '{serverTime:o}') AND (J_STATUS in ({(int)Constants.TranStatus.TRAN_SPLITTED1},{(int)Constants.TranStatus.TRAN_SPLITTED2}))";
         }
 
         private string GetGroupsFilterString()

@@ -23,7 +23,7 @@ using DrabeTia.Client.Windows.InputDevice;
 using DrabeTia.Client.Properties;
 using DrabeTia.Client.Importer.Manager;
 using DrabeTia.Client.Shared.AddIns;
-using DrabeTia.Client.Shared.Config;
+using static DrabeTia.Client.Shared.Config;
 using Drabetia.Client.Services.JobImport;
 using Drabetia.Dictation.Core.Services.Registry;
 using Drabetia.Dictation.Data.Requests;
@@ -119,11 +119,11 @@ namespace DrabeTia.Client
                     {
                         if (currentJob.AudioState == AudioStates.playing)
                         {
-                            currentJob.AudioMethods(audioFunction.eplay);
+                            currentJob.AudioMethods(audioFunction.PlayStart);
                         }
                         if (currentJob.AudioState == AudioStates.winding)
                         {
-                            currentJob.AudioMethods(audioFunction.efcrewind);
+                            currentJob.AudioMethods(audioFunction.Rewind);
                         }
                     }
                 }

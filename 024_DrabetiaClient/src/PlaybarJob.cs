@@ -148,7 +148,7 @@ namespace DrabeTia.Client
         {
             if (this.buttonPlay.Checked || this.buttonRewind.Checked || this.buttonForward.Checked)
             {
-                this.currentJob.AudioMethods(audioFunction.pausePlayback);
+                this.currentJob.AudioMethods(audioFunction.PlayPause);
             }
         }
 
@@ -840,17 +840,17 @@ namespace DrabeTia.Client
             {
                 if (buttonRewind.Checked || buttonForward.Checked)
                 {
-                    this.currentJob.AudioMethods(audioFunction.pausePlayback, 1);
+                    this.currentJob.AudioMethods(audioFunction.PlayPause, 1);
                 }
 
                 else
                 {
-                    this.currentJob.AudioMethods(audioFunction.pausePlayback);
+                    this.currentJob.AudioMethods(audioFunction.PlayPause);
                 }
                 return;
             }
 
-            this.currentJob.AudioMethods(audioFunction.playAudio);
+            this.currentJob.AudioMethods(audioFunction.PlayStart);
         }
 
         internal void PlayToggle()
@@ -859,14 +859,14 @@ namespace DrabeTia.Client
             // toggle only pauses.
             if (this.currentJob.AudioState == AudioStates.playing)
             {
-                this.currentJob.AudioMethods(audioFunction.pausePlayback);
+                this.currentJob.AudioMethods(audioFunction.PlayPause);
                 return;
             }
             else if (this.currentJob.AudioState == AudioStates.winding)
             {
-                this.currentJob.AudioMethods(audioFunction.stopWinding);
+                this.currentJob.AudioMethods(audioFunction.WindStop);
             }
-            this.currentJob.AudioMethods(audioFunction.playAudio);
+            this.currentJob.AudioMethods(audioFunction.PlayStart);
         }
 
         private void buttonStart_ItemClick(object sender, ItemClickEventArgs e)
@@ -893,7 +893,7 @@ namespace DrabeTia.Client
                     this.buttonForward.Tag = true;
                     this.buttonForward.Checked = false;
                 }
-                this.currentJob.AudioMethods(audioFunction.gotoStart);
+                this.currentJob.AudioMethods(audioFunction.BeginningOfFile);
             }
 
             finally
@@ -924,7 +924,7 @@ namespace DrabeTia.Client
                     this.buttonForward.Tag = true;
                     this.buttonForward.Checked = false;
                 }
-                this.currentJob.AudioMethods(audioFunction.gotoEnd);
+                this.currentJob.AudioMethods(audioFunction.EndOfFile);
             }
 
             finally
@@ -975,12 +975,12 @@ namespace DrabeTia.Client
                         this.buttonForward.Tag = true;
                         this.buttonForward.Checked = false;
                     }
-                    this.currentJob.AudioMethods(audioFunction.rewindAudio);
+                    this.currentJob.AudioMethods(audioFunction.Rewind);
                 }
 
                 else
                 {
-                    this.currentJob.AudioMethods(audioFunction.stopWinding);
+                    this.currentJob.AudioMethods(audioFunction.WindStop);
                 }
             }
 
@@ -1013,12 +1013,12 @@ namespace DrabeTia.Client
                         this.buttonRewind.Tag = true;
                         this.buttonRewind.Checked = false;
                     }
-                    this.currentJob.AudioMethods(audioFunction.forwardAudio);
+                    this.currentJob.AudioMethods(audioFunction.Forward);
                 }
 
                 else
                 {
-                    this.currentJob.AudioMethods(audioFunction.stopWinding);
+                    this.currentJob.AudioMethods(audioFunction.WindStop);
                 }
             }
 
@@ -1072,34 +1072,34 @@ namespace DrabeTia.Client
 
         internal void NextBookmark()
         {
-            this.currentJob.AudioMethods(audioFunction.gotoNextBookmark);
+            this.currentJob.AudioMethods(audioFunction.BookmarkNext);
             UpdateSliderPosition();
         }
 
         internal void PreviousBookmark()
         {
-            this.currentJob.AudioMethods(audioFunction.gotoPreviousBookmark);
+            this.currentJob.AudioMethods(audioFunction.BookmarkPrevious);
             UpdateSliderPosition();
         }
 
         internal void AddBookmark()
         {
-            this.currentJob.AudioMethods(audioFunction.insertBookmark);
+            this.currentJob.AudioMethods(audioFunction.BookmarkInsert);
         }
 
         internal void RemoveBookmark()
         {
-            this.currentJob.AudioMethods(audioFunction.deleteBookmark);
+            this.currentJob.AudioMethods(audioFunction.BookmarkRemove);
         }
 
         internal void RemoveAllBookmarks()
         {
-            this.currentJob.AudioMethods(audioFunction.deleteAllBookmarks);
+            this.currentJob.AudioMethods(audioFunction.BookmarksRemoveAll);
         }
 
         internal void EditBookmark()
         {
-            this.currentJob.AudioMethods(audioFunction.renameBookmark);
+            this.currentJob.AudioMethods(audioFunction.BookmarkEdit);
         }
 
         private void UpdateSliderPosition()
@@ -1126,7 +1126,7 @@ namespace DrabeTia.Client
                 TrackBarControl th = sender as TrackBarControl;
                 // The value is in the slider's range of 0 to 10000, set in the designer. A tick
                 // every 500 gives 20 ticks along the bar.
-                currentJob.AudioMethods(audioFunction.setPosition, th.Value);
+                currentJob.AudioMethods(audioFunction.Position, th.Value);
             }
 
             catch (Exception f)
@@ -1139,7 +1139,7 @@ namespace DrabeTia.Client
             try
             {
                 ZoomTrackBarControl th = sender as ZoomTrackBarControl;
-                currentJob.AudioMethods(audioFunction.setVolume, th.Value);
+                currentJob.AudioMethods(audioFunction.Volume, th.Value);
             }
 
             catch (Exception f)
@@ -1611,7 +1611,7 @@ namespace DrabeTia.Client
         {
             if (this.buttonForward.Checked)
             {
-                this.currentJob.AudioMethods(audioFunction.stopWinding);
+                this.currentJob.AudioMethods(audioFunction.WindStop);
                 // Forward's Tag is not set here, so buttonForward_CheckedChanged also runs for
                 // this change.
                 this.buttonForward.Checked = false;
@@ -1627,7 +1627,7 @@ namespace DrabeTia.Client
                     this.buttonRewind.Tag = true;
                     this.buttonRewind.Checked = false;
                 }
-                this.currentJob.AudioMethods(audioFunction.forwardAudio);
+                this.currentJob.AudioMethods(audioFunction.Forward);
             }
         }
 
@@ -1637,7 +1637,7 @@ namespace DrabeTia.Client
             {
                 if (this.buttonRewind.Checked)
                 {
-                    this.currentJob.AudioMethods(audioFunction.stopWinding);
+                    this.currentJob.AudioMethods(audioFunction.WindStop);
                     // Both rewind changes raise the Tag, so this method alone sends the audio
                     // commands.
                     this.buttonRewind.Tag = true;
@@ -1653,7 +1653,7 @@ namespace DrabeTia.Client
                     this.buttonForward.Tag = true;
                     this.buttonForward.Checked = false;
                 }
-                this.currentJob.AudioMethods(audioFunction.rewindAudio);
+                this.currentJob.AudioMethods(audioFunction.Rewind);
             }
 
             finally

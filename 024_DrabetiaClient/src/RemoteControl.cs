@@ -215,7 +215,7 @@ namespace DrabeTia.Client
                         }
                     case 14:  // REWINDAUDIO
                         {
-                            this.currentJob.AudioMethods(audioFunction.audioStartRewind);
+                            this.currentJob.AudioMethods(audioFunction.Rewind);
                             info.strInfo = string.Empty;
                             break;
                         }
@@ -225,11 +225,11 @@ namespace DrabeTia.Client
                             // after the first call is stopped at once by the second test.
                             if (this.currentJob.AudioState == DrabeTia.Client.SRSynching.AudioStates.playing)
                             {
-                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioStartForward));
+                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.Forward));
                             }
                             if (this.currentJob.AudioState == DrabeTia.Client.SRSynching.AudioStates.winding)
                             {
-                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioStop));
+                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.WindStop));
                             }
                             // The reply is always cleared here, whatever either audio call
                             // returned.
@@ -280,27 +280,27 @@ namespace DrabeTia.Client
                         }
                     case 25:  // GETAUDIOPOSITION
                         {
-                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioGetPosition));
+                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.None));
                             break;
                         }
                     case 26:  // STOPINSERTAUDIO
                         {
                             if (this.currentJob.AudioState == DrabeTia.Client.SRSynching.AudioStates.winding)
                             {
-                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioStop));
+                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.WindStop));
                             }
                             break;
                         }
                     case 27:  // PLAYORSTOPAUDIO
                         {
-                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioPlayStop));
+                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.PlayPause));
                             break;
                         }
                     case 28:  // STOPFASTFORWARD
                         {
                             if (this.currentJob.AudioState == DrabeTia.Client.SRSynching.AudioStates.winding)
                             {
-                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioStop));
+                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.WindStop));
                             }
                             break;
                         }
@@ -308,34 +308,34 @@ namespace DrabeTia.Client
                         {
                             if (this.currentJob.AudioState == DrabeTia.Client.SRSynching.AudioStates.playing)
                             {
-                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioStartForward));
+                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.Forward));
                             }
 
                             if (this.currentJob.AudioState == DrabeTia.Client.SRSynching.AudioStates.winding)
                             {
-                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioStop));
+                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.WindStop));
                             }
 
                             break;
                         }
                     case 30:  // FORWARD5
                         {
-                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioForward));
+                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.Forward));
                             break;
                         }
                     case 31:  // REWIND5
                         {
-                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioRewind));                            
+                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.Rewind));                            
                             break;
                         }
                     case 32:  // STEPREWIND
                         {
-                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioStepRewind));
+                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.RewindPlay));
                             break;
                         }
                     case 33:  // BACK5
                         {
-                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioBack));
+                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.Rewind));
                             break;
                         }
                     case 34:  // GETCURRENTAUDIOPOSITION
@@ -355,7 +355,7 @@ namespace DrabeTia.Client
                             // JobLength of 0 gives infinity or NaN, and Convert.ToInt32 then
                             // throws, which the outer catch logs.
                             double newPosition = Convert.ToDouble(request) / this.currentJob.JobLength * 10000;
-                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.audioPosition, Convert.ToInt32(newPosition)));
+                            info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.PositionAbsolute, Convert.ToInt32(newPosition)));
                             break;
                         }
 

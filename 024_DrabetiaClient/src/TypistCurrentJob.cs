@@ -594,7 +594,7 @@ namespace DrabeTia.Client
 			}
 			set {
 				speed = value;
-				AudioMethods(audioFunction.PlaySpeed, value);
+				AudioMethods(audioFunction.Speed, value);
 			}
 		}
 		public string SRCorrectionText
@@ -2445,8 +2445,8 @@ namespace DrabeTia.Client
 
 			// Any command other than these playback-neutral ones first pauses playback with value
 			// 1, which skips the pause-rewind.
-			if (audioRefreshTimer.Enabled && function != audioFunction.PlayVox && function != audioFunction.PlayPause && function != audioFunction.Position && function != audioFunction.Volume 
-                    && function != audioFunction.PlaySpeed  && function != audioFunction.WindStop  )
+			if (audioRefreshTimer.Enabled && function != audioFunction.PlayStart && function != audioFunction.PlayPause && function != audioFunction.Position && function != audioFunction.Volume 
+                    && function != audioFunction.Speed  && function != audioFunction.WindStop  )
             {
 				AudioMethods(audioFunction.PlayPause, 1);
 			}
@@ -2514,7 +2514,7 @@ namespace DrabeTia.Client
                     }
                     prevBookmarkEvent.Publish(new GotoPreviousBookmarkEventArgs());
                     break;
-				case audioFunction.BookmarkDelete:
+				case audioFunction.BookmarkRemove:
                     var deleteSelectedEvent = this.eventAggregator.GetEvent<DeleteSelectedBookmarkEvent>();
                     if (deleteSelectedEvent == null)
                     {
@@ -2523,7 +2523,7 @@ namespace DrabeTia.Client
 
                     deleteSelectedEvent.Publish(new DeleteSelectedBookmarkEventArgs());
 					break;
-				case audioFunction.BookmarkClear:
+				case audioFunction.BookmarksRemoveAll:
                     var deleteAllBookmarksEvent = this.eventAggregator.GetEvent<DeleteAllBookmarksEvent>();
                     if (deleteAllBookmarksEvent == null)
                     {
@@ -2532,7 +2532,7 @@ namespace DrabeTia.Client
 
                     deleteAllBookmarksEvent.Publish(new DeleteAllBookmarksEventArgs());
 					break;
-				case audioFunction.PlayVox:
+				case audioFunction.PlayStart:
 					if (!audioMethodHandler.IsPlaying()) {
 						audioMethodHandler.PlayStart(JobLength, (short)getPlaybackSpeed());
 						audioRefreshTimer.Interval = 100;
@@ -2591,15 +2591,15 @@ namespace DrabeTia.Client
 
                     }
 					break;
-				case audioFunction.WindForward:
+				case audioFunction.Forward:
 					if (!audioMethodHandler.IsWinding()) {
-						windDirection = audioFunction.WindForward;
+						windDirection = audioFunction.Forward;
 						StartWinding();
 					}
 					break;
-				case audioFunction.WindRewind:
+				case audioFunction.Rewind:
 					if (!audioMethodHandler.IsWinding()) {
-						windDirection = audioFunction.WindRewind;
+						windDirection = audioFunction.Rewind;
 						StartWinding();
 					}
 					break;
@@ -2642,7 +2642,7 @@ namespace DrabeTia.Client
 					}
 					audioMethodHandler.Volume = (value <= 10 ? value : 10);
 					break;
-				case audioFunction.PlaySpeed:
+				case audioFunction.Speed:
 					if (value < 0) {
 						speed = 0;
 					} else {
@@ -2661,7 +2661,7 @@ namespace DrabeTia.Client
 			if (audioMethodHandler.IsWinding())
 				return;
 
-			if (windDirection == audioFunction.WindForward) {
+			if (windDirection == audioFunction.Forward) {
 				// If there is less than 500 ms left to wind, this jumps straight to the end or
 				// start and reports a stop instead of starting the timer.
 				if (audioMethodHandler.Position + 500 > (JobLength * 1000)) {
@@ -2674,7 +2674,7 @@ namespace DrabeTia.Client
 					MainForm.FireIntegrationEvent(eTypistEvents.onWindForward, string.Empty);
 					OnAudioWindStarted(new AudioWindEventArgs(true));
 				}
-			} else if (windDirection == audioFunction.WindRewind) {
+			} else if (windDirection == audioFunction.Rewind) {
 				if (audioMethodHandler.Position - 500 < 0) {
 					audioMethodHandler.BeginningOfFile();
 					OnAudioWindStopped(new EventArgs());
@@ -2696,9 +2696,9 @@ namespace DrabeTia.Client
 			ResetForwardRewindTimer();
 			audioMethodHandler.WindStop();
 			OnAudioWindStopped(new EventArgs());
-			if (windDirection == audioFunction.WindForward) {
+			if (windDirection == audioFunction.Forward) {
 				MainForm.FireIntegrationEvent(eTypistEvents.onWindForwardStop, string.Empty);
-			} else if (windDirection == audioFunction.WindRewind) {
+			} else if (windDirection == audioFunction.Rewind) {
 				MainForm.FireIntegrationEvent(eTypistEvents.onWindRewindStop, string.Empty);
 			}
 		}
@@ -3366,7 +3366,7 @@ namespace DrabeTia.Client
 			// The pause is issued first so that a handler left in a paused state starts cleanly
 			// from the beginning.
 			AudioMethods(audioFunction.PlayPause);
-			if (!AudioMethods(audioFunction.PlayVox)) {
+			if (!AudioMethods(audioFunction.PlayStart)) {
                 Logger.Debug("PreviewJob2-AudioClose");
 				AudioClose(MelteMex.CloseFlag.wsCancel);
 				return false;
@@ -3814,7 +3814,7 @@ namespace DrabeTia.Client
 				}
 
 				// Call the rewind.
-				if (windDirection == audioFunction.WindForward) {
+				if (windDirection == audioFunction.Forward) {
 					// Winding stops once the next 500 ms step would pass either end. JobLength is
 					// in seconds, hence the multiplication by 1000.
 					if (audioMethodHandler.Position + 500 <= JobLength * 1000) {
@@ -3822,7 +3822,7 @@ namespace DrabeTia.Client
 					} else {
 						StopWinding();
 					}
-				} else if (windDirection == audioFunction.WindRewind) {
+				} else if (windDirection == audioFunction.Rewind) {
 					if (audioMethodHandler.Position - 500 >= 0) {
 						audioMethodHandler.Rewind();
 					} else {

@@ -1015,7 +1015,7 @@ namespace Drabetia.Client.Bookmarks.Controllers
                 //logic checks to make sure that the bookmark is stopped!
                 if (propertiesView.Bookmarks.CurrentPlaying != NO_BOOKMARK)
                 {
-                    currentJob.AudioMethods(DrabeTia.Client.audioFunction.afBookmarkPlayStop);
+                    currentJob.AudioMethods(DrabeTia.Client.audioFunction.PlayPause);
                 }
 
                 propertiesView.Bookmarks.Clear();
@@ -1169,7 +1169,7 @@ namespace Drabetia.Client.Bookmarks.Controllers
                     // Playback is started before the index lookup. If Single() throws for an
                     // unknown id, audio has already begun, and only the state update and event are
                     // skipped.
-                    currentJob.AudioMethods(DrabeTia.Client.audioFunction.afBookmarkPlayStart);
+                    currentJob.AudioMethods(DrabeTia.Client.audioFunction.PlayStart);
                     int proposedBookmarkIndex = propertiesView.Bookmarks.Select((value, Index) => new { value, Index }).Where(s => s.value.Id.Equals(bookmarkModel.Id)).Single().Index;
                     propertiesView.Bookmarks[proposedBookmarkIndex].PlayState = PlayState.Play;
                     propertiesView.Bookmarks.CurrentPlaying = proposedBookmarkIndex;
@@ -1202,7 +1202,7 @@ namespace Drabetia.Client.Bookmarks.Controllers
                     // CurrentPlaying is cleared before the event is published, so listeners
                     // receive NO_BOOKMARK.
                     propertiesView.Bookmarks.CurrentPlaying = NO_BOOKMARK;
-                    currentJob.AudioMethods(DrabeTia.Client.audioFunction.afBookmarkPlayStop);
+                    currentJob.AudioMethods(DrabeTia.Client.audioFunction.PlayPause);
                     CurrentPlayingBookmarkHasChangedEvent currentPlayingBookmarkChangedEvent = eventAggregator.GetEvent<CurrentPlayingBookmarkHasChangedEvent>();
                     if (currentPlayingBookmarkChangedEvent == null)
                     {

@@ -655,8 +655,8 @@ namespace DrabeTia.Client.Playbar.Properties.Views
 
                 // The bookmark is first made current in the audio layer, because edit and remove
                 // act on the current bookmark.
-                currentJob.AudioMethods(audioFunction.afBookmarkCurrent, bookmark.Id);
-                currentJob.AudioMethods(audioFunction.afEditBookmark);
+                currentJob.AudioMethods(audioFunction.BookmarkGoto, bookmark.Id);
+                currentJob.AudioMethods(audioFunction.BookmarkEdit);
             } catch (Exception e) {
                 currentJob.MainForm.ShowErrorMessage(e.Message, MessageBoxButtons.OK);
             }
@@ -671,7 +671,7 @@ namespace DrabeTia.Client.Playbar.Properties.Views
                     return;
                 }
 
-                currentJob.AudioMethods(audioFunction.afAddBookmark);
+                currentJob.AudioMethods(audioFunction.BookmarkInsert);
 
                 // ResetBindings makes the grid re-read the bookmark list after the audio layer
                 // changed it.
@@ -700,8 +700,8 @@ namespace DrabeTia.Client.Playbar.Properties.Views
                     File.Delete(vnFile);
                 }
 
-                currentJob.AudioMethods(audioFunction.afBookmarkCurrent, bookmark.Id);
-                currentJob.AudioMethods(audioFunction.afRemoveBookmark);
+                currentJob.AudioMethods(audioFunction.BookmarkGoto, bookmark.Id);
+                currentJob.AudioMethods(audioFunction.BookmarkRemove);
 
                 bookmarksBindingSource.ResetBindings(false);
             } catch (Exception e) {
@@ -719,12 +719,12 @@ namespace DrabeTia.Client.Playbar.Properties.Views
                 }
 
                 if (bookmark != null) {
-                    currentJob.AudioMethods(audioFunction.afBookmarkCurrent, bookmark.Id);
+                    currentJob.AudioMethods(audioFunction.BookmarkGoto, bookmark.Id);
                 }
 
 
                 // Playback start is sent even when no bookmark was passed in.
-                currentJob.AudioMethods(audioFunction.afBookmarkPlayStart);
+                currentJob.AudioMethods(audioFunction.PlayStart);
 
             } catch (Exception e) {
                 currentJob.MainForm.ShowErrorMessage(e.Message, MessageBoxButtons.OK);
@@ -739,7 +739,7 @@ namespace DrabeTia.Client.Playbar.Properties.Views
                     Logger.Warning("Attempting to play a bookmark while model is null, Attempt will be ignored");
                 }
 
-                currentJob.AudioMethods(audioFunction.afBookmarkPlayStop);
+                currentJob.AudioMethods(audioFunction.PlayPause);
 
 
             } catch (Exception e) {
@@ -854,7 +854,7 @@ namespace DrabeTia.Client.Playbar.Properties.Views
                 if (!VoiceNotePlaying()) {
                     // Bookmark playback is stopped before the voice note starts so the two do not
                     // play at once.
-                    currentJob.AudioMethods(audioFunction.afBookmarkPlayStop);
+                    currentJob.AudioMethods(audioFunction.PlayPause);
                     PlayVoiceNoteStart(getCurrentSelectedBookmark());
                 } else {
                     PlayVoiceNoteStop();
