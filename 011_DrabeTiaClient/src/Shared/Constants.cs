@@ -1,4 +1,3 @@
-
 namespace DrabeTia.Client.Shared {
     #region Public Enums
 
