@@ -118,11 +118,11 @@ namespace DrabeTia.Client
                     {
                         if (currentJob.AudioState == AudioStates.playing)
                         {
-                            currentJob.AudioMethods(audioFunction.eplay);
+                            currentJob.AudioMethods(audioFunction.PlayStart);
                         }
                         if (currentJob.AudioState == AudioStates.winding)
                         {
-                            currentJob.AudioMethods(audioFunction.efcrewind);
+                            currentJob.AudioMethods(audioFunction.Rewind);
                         }
                     }
                 }
