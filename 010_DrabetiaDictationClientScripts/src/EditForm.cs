@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DrabeTia.Client.Resources;
 using DevExpress.XtraEditors;
@@ -70,6 +71,7 @@ namespace Drabetia.Dictation.Client.Scripts
 		#endregion
 		#region Upgrade Support
 		private DrabeTia.Client.Resources.wsclsResource m_objResource = null;
+		internal clsWsiScripts Scripts;
 		public int ScreenLeft = 0;
 		public int ScreenWidth = 800;
 		public int ScreenHeight = 600;
@@ -135,6 +137,7 @@ namespace Drabetia.Dictation.Client.Scripts
             this.CmdHelp.TabStop = false;
             this.CmdHelp.Tag = "2406";
             this.CmdHelp.Text = "&Help";
+            this.CmdHelp.Click += new System.EventHandler(this.CmdHelp_Click);
             // 
             // CmdTest
             // 
@@ -151,6 +154,7 @@ namespace Drabetia.Dictation.Client.Scripts
             this.CmdTest.TabStop = false;
             this.CmdTest.Tag = "2407";
             this.CmdTest.Text = "&Test";
+            this.CmdTest.Click += new System.EventHandler(this.CmdTest_Click);
             // 
             // CmdSave
             // 
@@ -167,6 +171,7 @@ namespace Drabetia.Dictation.Client.Scripts
             this.CmdSave.TabStop = false;
             this.CmdSave.Tag = "2408";
             this.CmdSave.Text = "&Save";
+            this.CmdSave.Click += new System.EventHandler(this.CmdSave_Click);
             // 
             // CmdExit
             // 
@@ -183,6 +188,7 @@ namespace Drabetia.Dictation.Client.Scripts
             this.CmdExit.TabStop = false;
             this.CmdExit.Tag = "2409";
             this.CmdExit.Text = "E&xit";
+            this.CmdExit.Click += new System.EventHandler(this.CmdExit_Click);
             // 
             // ChkRun
             // 
@@ -227,6 +233,7 @@ namespace Drabetia.Dictation.Client.Scripts
             this.ComboEvents.Size = new System.Drawing.Size(249, 20);
             this.ComboEvents.TabIndex = 4;
             this.ComboEvents.TabStop = false;
+            this.ComboEvents.SelectedIndexChanged += new System.EventHandler(this.ComboEvents_SelectedIndexChanged);
             // 
             // TxtEdit
             // 
@@ -408,7 +415,115 @@ namespace Drabetia.Dictation.Client.Scripts
 			// and Left 170.
 			Top = (ScreenHeight - Height) / 2;
 			Left = ScreenLeft + (ScreenWidth - Width) / 2;
+			LoadEvents();
+		}
 
+		/// <summary>
+		/// Lists the program events and the script languages, and shows the first event's script.
+		/// </summary>
+		private void LoadEvents()
+		{
+			var converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(Drabetia.Dictation.Data.Configuration.TypistScriptEvents));
+			ComboEvents.Properties.Items.Clear();
+			foreach (Drabetia.Dictation.Data.Configuration.TypistScriptEvents scriptEvent in Enum.GetValues(typeof(Drabetia.Dictation.Data.Configuration.TypistScriptEvents)))
+			{
+				ComboEvents.Properties.Items.Add(new ScriptEventItem((int)scriptEvent, converter.ConvertToString(scriptEvent)));
+			}
+			ComboLanguage.Properties.Items.Clear();
+			ComboLanguage.Properties.Items.Add("C#");
+			ComboLanguage.Properties.Items.Add("VB");
+			ComboEvents.SelectedIndex = 0;
+		}
+
+		/// <summary>
+		/// Shows the script of the chosen event, or an empty C# script.
+		/// </summary>
+		private void ComboEvents_SelectedIndexChanged(Object eventSender, EventArgs eventArgs)
+		{
+			var item = ComboEvents.SelectedItem as ScriptEventItem;
+			if (item == null || Scripts == null)
+			{
+				return;
+			}
+			var script = Scripts.GetScript(item.EventNumber) ?? new clsWsiScript { m_lngScriptEventNumber = item.EventNumber, m_strScriptLanguage = "C#", m_lngScriptTimeout = 30 };
+			TxtEdit.Text = script.m_strScriptText;
+			ComboLanguage.SelectedItem = script.m_strScriptLanguage.StartsWith("VB", StringComparison.OrdinalIgnoreCase) ? "VB" : "C#";
+			TxtTimeout.Value = Math.Max(1, Math.Min(999, script.m_lngScriptTimeout));
+			ChkRun.Checked = script.m_blnRunScript;
+		}
+
+		/// <summary>
+		/// The script as the fields show it.
+		/// </summary>
+		private clsWsiScript EditedScript()
+		{
+			return new clsWsiScript
+			{
+				m_lngScriptEventNumber = ((ScriptEventItem)ComboEvents.SelectedItem).EventNumber,
+				m_strScriptLanguage = Convert.ToString(ComboLanguage.SelectedItem ?? "C#"),
+				m_lngScriptTimeout = (int)TxtTimeout.Value,
+				m_blnRunScript = ChkRun.Checked,
+				m_strScriptText = TxtEdit.Text
+			};
+		}
+
+		private void CmdSave_Click(Object eventSender, EventArgs eventArgs)
+		{
+			Scripts.SetScript(EditedScript());
+			Scripts.SaveScripts();
+		}
+
+		/// <summary>
+		/// Runs the script as it stands, without saving it.
+		/// </summary>
+		private void CmdTest_Click(Object eventSender, EventArgs eventArgs)
+		{
+			Scripts.Run(EditedScript());
+		}
+
+		/// <summary>
+		/// Shows, or hides again, the members of the objects a script's Main can take.
+		/// </summary>
+		private void CmdHelp_Click(Object eventSender, EventArgs eventArgs)
+		{
+			if (!popupListBox.Visible)
+			{
+				popupListBox.Items.Clear();
+				foreach (var type in new[] { typeof(clsWsiTypist), typeof(Drabetia.Dictation.Client.Client2.clswsiTypistCurrentJob), typeof(clsWsiScripts) })
+				{
+					foreach (var member in type.GetMembers(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly)
+						.Where(member => member.MemberType == System.Reflection.MemberTypes.Property || member.MemberType == System.Reflection.MemberTypes.Method && !((System.Reflection.MethodInfo)member).IsSpecialName))
+					{
+						popupListBox.Items.Add(type.Name + "." + member.Name);
+					}
+				}
+			}
+			popupListBox.Visible = !popupListBox.Visible;
+		}
+
+		private void CmdExit_Click(Object eventSender, EventArgs eventArgs)
+		{
+			Close();
+		}
+
+		/// <summary>
+		/// A program event in the events list.
+		/// </summary>
+		private class ScriptEventItem
+		{
+			public readonly int EventNumber;
+			private readonly string description;
+
+			public ScriptEventItem(int eventNumber, string description)
+			{
+				EventNumber = eventNumber;
+				this.description = description;
+			}
+
+			public override string ToString()
+			{
+				return description;
+			}
 		}
 
 	}

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
+using Drabetia.Dictation.Cryptography;
 using MessageBox = Drabetia.Dictation.Client.Core.Windows.Forms.Helpers.MessageBox;
 
 namespace Drabetia.Dictation.Client.Client2
@@ -215,7 +216,7 @@ namespace Drabetia.Dictation.Client.Client2
                 /// 2. ******************** WORK OFFLINE ********************
                 if (model.WorkOffline) 
 		        {
-			        if (userSettings.LoadSettings(modGeneralFunctions.GetSafeInteger(Conversion.Val(strLoginid)), ref strSecuritycode)) 
+			        if (userSettings.LoadSettings(modGeneralFunctions.GetSafeInteger(Conversion.Val(strLoginid)), ref strSecuritycode, false)) 
 			        {
                         ResetLockoutMechanism();
 			        }

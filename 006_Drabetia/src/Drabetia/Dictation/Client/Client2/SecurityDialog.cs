@@ -6,7 +6,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using UpgradeHelpers.Helpers;
 using System.Runtime.InteropServices;
 
 namespace Drabetia.Dictation.Client.Client2

@@ -769,10 +769,9 @@ namespace Drabetia.Dictation.Client.Client2
                     logonController.Run();
                 }
 
-                if (logonModel.DialogResult == Drabetia.Dictation.Core.Views.DialogResult.OK)
+                if (logonModel.DialogResult == Drabetia.Dictation.Core.Views.DialogResult.Cancel)
                 {
-                    // After an OK dialog, SettingsLoaded is cleared here, so the result now
-                    // depends on the logon flow setting it again.
+                    // A cancelled dialog leaves the typist logged off.
                     this.SettingsLoaded = false;
                 }
             }

@@ -5,7 +5,6 @@ using Drabetia.Dictation.Client.Core;
 using Drabetia.Dictation.Core;
 using Drabetia.Dictation.Data;
 using UpgradeHelpers.VB6;
-using UpgradeHelpers.Windows.Forms;
 
 namespace Drabetia.Dictation.Client.Client2
 {
