@@ -42,6 +42,7 @@ namespace Drabetia.Dictation.Client.Scripts
 		private readonly Dictionary<string, Assembly> compiledScripts = new Dictionary<string, Assembly>();
 		private string scriptPath = string.Empty;
 		private bool scriptVisible;
+		private EditForm editor;
 
 		public clsWsiScripts(TypistSettings typistSettings)
 		{
@@ -108,14 +109,14 @@ namespace Drabetia.Dictation.Client.Scripts
 				scriptVisible = value;
 				if (value)
 				{
-					var editor = EditForm.DefInstance;
+					editor = EditForm.DefInstance;
 					editor.Scripts = this;
 					editor.Show(ParentHandle == 0 ? null : Control.FromHandle(new IntPtr(ParentHandle)));
 					editor.Activate();
 				}
-				else if (EditForm.DefInstance.Visible)
+				else if (editor != null && !editor.IsDisposed)
 				{
-					EditForm.DefInstance.Close();
+					editor.Close();
 				}
 			}
 		}
