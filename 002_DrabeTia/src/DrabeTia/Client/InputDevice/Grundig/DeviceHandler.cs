@@ -45,7 +45,7 @@ namespace DrabeTia.Client.InputDevice.Grundig
 	[SupportsController("Digta SonicMic 3 Classic", "{6842280B-1DD7-405D-BE59-2BB82C1D3993}")]
 
 	#endregion
-	public class DeviceHandler : DrabeTia.Client.InputDevice.Handler.DeviceHandlerBase
+	public partial class DeviceHandler : DrabeTia.Client.InputDevice.Handler.DeviceHandlerBase
 	{
 		// Set elsewhere; when null, the HID path is skipped in enumeration, connection and barcode
 		// scanning.
