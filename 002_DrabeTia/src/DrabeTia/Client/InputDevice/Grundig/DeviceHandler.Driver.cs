@@ -14,7 +14,18 @@ namespace DrabeTia.Client.InputDevice.Grundig
 		/// </summary>
 		protected override void OnInitializeDriver()
 		{
-			if (!this.IsGrundigDeviceInstalled())
+			bool installed;
+			try
+			{
+				installed = this.IsGrundigDeviceInstalled();
+			}
+			catch (NullReferenceException)
+			{
+				// No entry assembly (a host started from unmanaged code): the check cannot tell,
+				// and answers true as it does whenever it cannot tell.
+				installed = true;
+			}
+			if (!installed)
 				return;
 
 			try
