@@ -10,12 +10,13 @@ using Drabetia.Client.Services.Composition;
 using DrabeTia.Client.TerminalServices.Hardware.Server;
 using DrabeTia.Client.Virtualization.Hardware.Server.FileTransfer;
 using Drabetia.Client.Services.InputDevice;
-using DrabeTia.Client.Shared.Config;
+using static DrabeTia.Client.Shared.Config;
 using DrabeTia.Client.Shared.Extensions;
 using System.IO;
 using System.Diagnostics.CodeAnalysis;
 using Drabetia.Dictation.Core.Services.Virtualization;
 using DrabeTia.Libraries.Diagnostics;
+using Logger = DrabeTia.Libraries.Diagnostics.Logger;
 
 #endregion
 
