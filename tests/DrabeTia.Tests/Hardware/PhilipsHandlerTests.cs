@@ -19,6 +19,22 @@ namespace DrabeTia.Tests.Hardware
         }
 
         [Fact]
+        public void ButtonStillDownAfterTheHeldDelayIsReportedHeld()
+        {
+            Attach(SpeechMikeStandIn.DevicesVariable, "LFH3500");
+            StartDeviceManager();
+            bool wasHeld = false;
+            Manager.ButtonUp += (s, e) => wasHeld = e.WasHeld;
+
+            SpeechMikeStandIn.Press(1, spmControlDeviceEvent.spmEventButtonFastForward1);
+            WaitForEvents(2);
+            SpeechMikeStandIn.Press(1, spmControlDeviceEvent.spmEventButtonFastForwardStop1);
+
+            Assert.Equal(new[] { "ButtonDown FastForward", "ButtonHeld FastForward", "ButtonUp FastForward", "ButtonPressed FastForward" }, Events);
+            Assert.True(wasHeld);
+        }
+
+        [Fact]
         public void RecordStandbyInInsertModeLightsTheSpeechMike()
         {
             Attach(SpeechMikeStandIn.DevicesVariable, "LFH3500");
