@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Drabetia.Hardware.Olympus.DeviceData;
 using OLDM = olydvmgr;
+using Enums = Drabetia.Hardware.Olympus.DeviceData.Enums;
 
 namespace Drabetia.Hardware.Olympus.Device
 {

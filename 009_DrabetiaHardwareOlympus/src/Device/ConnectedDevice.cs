@@ -8,6 +8,7 @@ using Drabetia.Hardware.Olympus.DeviceData;
 using Drabetia.Hardware.Olympus.DeviceData.Enums;
 using Drabetia.OlympusDevices;
 using Drabetia.OlympusDevices.Remoting;
+using Drabetia.Remoting;
 
 namespace Drabetia.Hardware.Olympus.Device
 {

@@ -16,5 +16,8 @@ namespace Drabetia.Hardware.Olympus.DeviceData.Enums
 
         StartNotify = 1,
         EndNotify = 0,
+
+        NoChange = 0,
+        Single = 3,
     }
 }

@@ -12,6 +12,8 @@ namespace Drabetia.Hardware.Olympus.DeviceData.Enums
 		Unknown = 0,
 		PressMode = 0x0001,
 		SlideMode = 0x0002,		
-		ToggelMode = 0x0004
+		ToggelMode = 0x0004,
+		Simple = PressMode,
+		All = PressMode | SlideMode | ToggelMode
 	}
 }

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using Drabetia.Hardware.Olympus.DeviceData.Enums;
 using Drabetia.Hardware.Olympus.DeviceData;
 using Drabetia.OlympusDevices.Remoting;
+using Device = Drabetia.Hardware.Olympus.Device;
 
 namespace Drabetia.OlympusDevices
 {

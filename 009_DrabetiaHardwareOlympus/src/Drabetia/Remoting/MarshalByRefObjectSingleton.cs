@@ -1,0 +1,16 @@
+using System;
+
+namespace Drabetia.Remoting
+{
+    /// <summary>
+    /// An object reached by reference from other application domains that lives as long as the
+    /// domain holding it: its remoting lease never expires.
+    /// </summary>
+    public abstract class MarshalByRefObjectSingleton : MarshalByRefObject
+    {
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+    }
+}
