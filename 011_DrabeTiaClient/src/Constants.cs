@@ -745,6 +745,10 @@ namespace DrabeTia.Client
 			BreakStart = breakStarted,
 			BreakEnd = breakEnded,
 			JobComplete = jobCompleted,
+			/// <summary>
+			/// The typist logged on through the program's window (its start): a log on.
+			/// </summary>
+			tlGui = loggedOn,
 			CLIENT_STOPPED = 5,
 			TranLogEvt_Paused = 6,
 			TranLogEvt_Unpaused = 7

@@ -21,7 +21,7 @@ using Drabetia.Dictation.Client.Scripts;
 using Drabetia.Dictation.Core.Services.Registry;
 using Drabetia.Dictation.Data.Requests;
 using Drabetia.Dictation.Server.DataProvider;
-using static Drabetia.Dictation.Client.Client2.Constants;
+using static DrabeTia.Client.Constants;
 namespace DrabeTia.Client
 {
     public partial class FormMain : DevExpress.XtraBars.Ribbon.RibbonForm

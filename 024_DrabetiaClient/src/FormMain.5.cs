@@ -39,8 +39,6 @@ using Drabetia.Dictation.Core;
 using Drabetia.Dictation.Data;
 using Drabetia.Dictation.Data.Services.ADODB;
 using DrabeTia.Client.Resources;
-using Constants = Drabetia.Dictation.Client.Client2.Constants;
-using Utility = Drabetia.Dictation.Client.Client2.Utility;
 
 namespace DrabeTia.Client
 {
@@ -457,7 +455,7 @@ namespace DrabeTia.Client
 
             // Every built-in folder is wrapped to exclude archived jobs. The node's own keyword,
             // not its parent, decides the filter, so children do not inherit filters.
-            node.Tag = "(" + Drabetia.Dictation.Client.Client2.Utility.GetSafeString(node.Tag) + ") and (" + "J_ARCHIVED" + " = 0)";
+            node.Tag = "(" + Utility.GetSafeString(node.Tag) + ") and (" + "J_ARCHIVED" + " = 0)";
 
 			if (node.Nodes.Count > 0) {
                 //Call again for each child
@@ -544,7 +542,7 @@ namespace DrabeTia.Client
             }
 
 
-            node.Tag = "(" + Drabetia.Dictation.Client.Client2.Utility.GetSafeString(node.Tag) + ") and (" + "J_ARCHIVED" + " = 0)";
+            node.Tag = "(" + Utility.GetSafeString(node.Tag) + ") and (" + "J_ARCHIVED" + " = 0)";
 
             if (node.Nodes.Count > 0)
             {

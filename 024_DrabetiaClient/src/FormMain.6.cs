@@ -23,7 +23,6 @@ using Drabetia.Dictation.Data.Services.ADODB;
 using DrabeTia.Client.HelperMethods;
 using DrabeTia.Client.Resources;
 using DrabeTia.Libraries.Diagnostics;
-using Utility = Drabetia.Dictation.Client.Client2.Datacall_Functions;
 
 namespace DrabeTia.Client
 {

@@ -395,7 +395,7 @@ namespace DrabeTia.Client
 
                 SplashScreen.SetStatus("Loading scripts...", 85);
                 scripts_CreateScriptsObject();
-                currentJob.UpdateTranLog(Drabetia.Dictation.Client.Client2.Constants.TranLogEventType.tlGui);
+                currentJob.UpdateTranLog(Constants.TranLogEventType.tlGui);
 
                 if (clsTypistSettings.AllowedOfflineAccess && !clsTypistSettings.OnLine)
                 {

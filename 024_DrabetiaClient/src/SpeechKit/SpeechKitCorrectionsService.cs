@@ -9,7 +9,6 @@ using Nuance.SpeechAnywhere;
 using Nuance.SpeechAnywhere.Custom.Internal;
 using Nuance.SpeechAnywhere.Internal;
 using DrabeTia.Libraries.Diagnostics;
-using Nuance.SpeechAnywhere.Native;
 using Drabetia.Dictation.Client.Core;
 using Drabetia.Dictation.Core.Globalization;
 
@@ -445,36 +444,36 @@ namespace DrabeTia.Client.SpeechKit
                 {
                     switch (sA_LANGUAGE)
                     {
-                        case SupportedLanguages.EnglishUnitedStates:
+                        case SupportedLanguages.English:
                             // These return culture names built from a neutral code, which can
                             // differ from the table codes, for example "en" gives "en-US".
                             Info = CultureInfo.CreateSpecificCulture("en").Name;
                             break;
-                        case SupportedLanguages.FrenchFrance:
+                        case SupportedLanguages.French:
                             Info = CultureInfo.CreateSpecificCulture("fr").Name;
                             break;
-                        case SupportedLanguages.GermanGermany:
+                        case SupportedLanguages.German:
                             Info = CultureInfo.CreateSpecificCulture("de").Name;
                             break;
-                        case SupportedLanguages.DanishDenmark:
+                        case SupportedLanguages.Danish:
                             Info = CultureInfo.CreateSpecificCulture("da").Name;
                             break;
-                        case SupportedLanguages.DutchNetherlands:
+                        case SupportedLanguages.Dutch:
                             Info = CultureInfo.CreateSpecificCulture("nl").Name;
                             break;
-                        case SupportedLanguages.SwedishSweden:
+                        case SupportedLanguages.Swedish:
                             Info = CultureInfo.CreateSpecificCulture("sv").Name;
                             break;
-                        case SupportedLanguages.ItalianItalianSwitzerland:
+                        case SupportedLanguages.Italian:
                             Info = CultureInfo.CreateSpecificCulture("it").Name;
                             break;
-                        case SupportedLanguages.SpanishSpain:
+                        case SupportedLanguages.Spanish:
                             Info = CultureInfo.CreateSpecificCulture("es").Name;
                             break;
-                        case SupportedLanguages.PolishPoland:
+                        case SupportedLanguages.Polish:
 							Info = CultureInfo.CreateSpecificCulture("pl").Name;
 	                        break;
-                        case SupportedLanguages.PortuguesePortugal:
+                        case SupportedLanguages.Portuguese:
                             Info = CultureInfo.CreateSpecificCulture("pt").Name;
                             break;
                     }
