@@ -698,6 +698,7 @@ namespace DrabeTia.Client
 			/// </summary>
 			INCOMPLETED_JOB = 48,
 			// The names the client program raises.
+			AfterInitialLogonSucceeded = LOGGED_ON,
 			JobSubmitBegin = COMPLETING_JOB,
 			JobUnfinishedReview = INCOMPLETING_JOB,
 			OnLogoff = LOGGED_OFF,

@@ -1,4 +1,4 @@
-namespace DrabeTia.Client
+namespace DrabeTia.Client.SRSynching
 {
     /// <summary>
     /// Play state of the audio backend (BaseAudioMethods.AudioState). The numbers are also the

@@ -570,10 +570,10 @@ namespace DrabeTia.Client
 
             switch (printType)
             {
-                case printType.OutputToPrinter:
+                case printType.print:
                     printableComponentLink1.PrintDlg();
                     break;
-                case printType.OutputToPreview:
+                case printType.printPreview:
                     // These preview commands are hidden so that the user cannot undo the
                     // fit-to-width scaling or close the preview from its toolbar.
                     printingSystem1.SetCommandVisibility(PrintingSystemCommand.ScaleFactor, CommandVisibility.None);
@@ -586,7 +586,7 @@ namespace DrabeTia.Client
                     printingSystem1.ExportOptions.PrintPreview.DefaultFileName = Path.GetFileNameWithoutExtension(Path.GetTempFileName());
                     printableComponentLink1.ShowPreview();
                     break;
-                case printType.OutputToPrinterDefault2:
+                case printType.quickPrint:
                     var printDialog = new PrintDialog();
                     // A new PrintDialog's settings point to the default printer. If its name is
                     // empty, the user is asked to choose one.
@@ -720,7 +720,7 @@ namespace DrabeTia.Client
 
             // A new job can only be fetched while not typing. Otherwise the exclamation sound
             // plays and the error is logged.
-            if (currentJob.TypingStatus != TypingStatus.TYPIST_STATUS_NOTTYPING)
+            if (currentJob.TypingStatus != TypingStatusEnum.NotTyping)
             {
                 SystemSounds.Exclamation.Play();
                 Logger.Error("Failed to start next job. Typist status needs to be not typing. Current typist status = {0}", currentJob.TypingStatus.ToString());
@@ -860,7 +860,7 @@ namespace DrabeTia.Client
                 System.Media.SystemSounds.Exclamation.Play();
                 return false;
             }
-            if (currentJob.TypingStatus != TypingStatus.TYPIST_STATUS_NOTTYPING)
+            if (currentJob.TypingStatus != TypingStatusEnum.NotTyping)
             {
                 System.Media.SystemSounds.Exclamation.Play();
                 return false;

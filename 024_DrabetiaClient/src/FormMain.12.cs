@@ -330,7 +330,7 @@ namespace DrabeTia.Client
             if (clsTypistSettings.InactivityMins > 0)
             {
                 var diff = DateTime.Now - staticClassMembers.lastUserActivity;
-                if (diff.TotalMinutes > clsTypistSettings.InactivityMins && currentJob.TypingStatus == Constants.transStatus.Trans_StatusNothing)
+                if (diff.TotalMinutes > clsTypistSettings.InactivityMins && currentJob.TypingStatus == TypingStatusEnum.NotTyping)
                 {
                     //turn of timerAutologoff from firing due to no user input
                     timerAutologoff.Enabled = false;

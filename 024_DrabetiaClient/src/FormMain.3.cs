@@ -446,7 +446,7 @@ namespace DrabeTia.Client
 		}
 
 
-		private void ChangeSelectedJobs(Constants.JobAction action, Constants.TypistChanges typistChange, Constants.TypistGroupChanges groupChange, int targetTypistId, int targetGroupId)
+		private void ChangeSelectedJobs(Constants.JobAction action, Constants.TypistChanges typistChange, Constants.TypistGroupChanges groupChange, int targetTypistId = -1, int targetGroupId = -1)
 		{
 			this.currentJob.StopPreviewIfPreviewing();
 			Constants.JobAction jobAction = action;

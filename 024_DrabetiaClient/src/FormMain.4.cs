@@ -98,7 +98,7 @@ namespace DrabeTia.Client
                             case Constants.TypistChanges.AllocateToTypist:
                                 // Only a job past Typed gets work here; at or below Typed it is
                                 // already allocated and returns Success at once.
-                                if (jobData.JobStatus > JobStatus.Typed)
+                                if (jobData.JobStatus > Constants.JobStatus.Typed)
                                 {
                                     if (row.IsNull("J_TRANS"))
                                     {
@@ -131,7 +131,7 @@ namespace DrabeTia.Client
                                 {
                                     // The job already sits with the target typist and is not past
                                     // Typed, so no server call is made.
-                                    if (moveJobHandler.TargetTypistId == (int)row["J_TRANS"] && jobData.JobStatus <= JobStatus.Typed)
+                                    if (moveJobHandler.TargetTypistId == (int)row["J_TRANS"] && jobData.JobStatus <= Constants.JobStatus.Typed)
                                     {
                                         //ok already allocated to typist
                                         return Constants.JobChangeReturnCode.Success;
@@ -175,7 +175,7 @@ namespace DrabeTia.Client
                                 break;
 
                             case Constants.TypistChanges.AllocateToTypist:
-                                if (jobData.JobStatus <= JobStatus.Typed && (jobData.TypistGroup == moveJobHandler.TargetGroupId))
+                                if (jobData.JobStatus <= Constants.JobStatus.Typed && (jobData.TypistGroup == moveJobHandler.TargetGroupId))
                                 {
                                     //ok already allocated to group
                                     return Constants.JobChangeReturnCode.Success;
@@ -208,7 +208,7 @@ namespace DrabeTia.Client
                                 if (jobData.TypistId.HasValue
                                     && moveJobHandler.TargetTypistId == jobData.TypistId
                                     && (jobData.TypistGroup == moveJobHandler.TargetGroupId)
-                                    && jobData.JobStatus <= JobStatus.Typed)
+                                    && jobData.JobStatus <= Constants.JobStatus.Typed)
                                 {
                                     //ok already allocated to typist and group
                                     return Constants.JobChangeReturnCode.Success;
@@ -361,7 +361,7 @@ namespace DrabeTia.Client
                     {
                         // The row is read on the task's thread, not captured beforehand, so it
                         // reflects the grid when the task runs.
-                        DownloadJobFiles(gridJobsView1.GetDataRow(RowIndex), true);
+                        DownloadJobFiles(gridJobsView1.GetDataRow(RowIndex), true, false);
                     });
                 }
             }

@@ -487,7 +487,7 @@ namespace DrabeTia.Client
 		{
 			// A job counts as being typed only after it has passed the starting stage; the current
 			// job is told that its status changed as a side effect of this check.
-			if (currentJob.TypingStatus != TypingStatusEnum.NA && currentJob.TypingStatus != TypingStatusEnum.StartingJob)
+			if (currentJob.TypingStatus != TypingStatusEnum.NotTyping && currentJob.TypingStatus != TypingStatusEnum.StartingJob)
 			{
 				if (currentJob.JobNumber == jobNumber)
 				{

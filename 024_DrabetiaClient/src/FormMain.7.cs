@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using Drabetia.Dictation.Client.Client2;
+using static Drabetia.Dictation.Client.Client2.RETTools;
 using DrabeTia.Client.HelperMethods;
 using DrabeTia.Client.Resources;
 using DrabeTia.Libraries.Diagnostics;
@@ -320,9 +321,9 @@ namespace DrabeTia.Client
 			if (cReminder.Length > 0 && !this.displayingReminder)
 			{
 				AlertInfo oAlerter = new AlertInfo("Drabetia" + " " + LangStrings.Reminder, cReminder);
-				FireIntegrationEvent(wsIntegrationEvents.eTypistEvents.DesktopAlertShown, cReminder);
+				FireIntegrationEvent(eTypistEvents.DesktopAlertShown, cReminder);
 				this.alertReminder.Show(this, oAlerter);
-				FireIntegrationEvent(wsIntegrationEvents.eTypistEvents.DesktopAlertClosed, cReminder);
+				FireIntegrationEvent(eTypistEvents.DesktopAlertClosed, cReminder);
 			}
 			string cEmailMsg = this.notify.CreateEmailAlertString(nMyJobs, nMyPriorityJobs, nMyOverdueJobs, nSharedJobs, nSharedPriorityJobs, nSharedOverdueJobs);
 			if (cEmailMsg.Length > 0)

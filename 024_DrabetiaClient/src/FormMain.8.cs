@@ -427,7 +427,7 @@ namespace DrabeTia.Client
         {
             try
             {
-                if ((int)dr["J_STATUS"] > (int)JobStatus.READY)
+                if ((int)dr["J_STATUS"] > (int)Constants.JobStatus.Ready_for_typing)
                     return defaultColor;
 
                 object stDateObj = dr["J_STDATE"];

@@ -268,7 +268,7 @@ namespace DrabeTia.Client
 					{
 						this.gridJobsView1.RefreshData();
 					}
-					FireIntegrationEvent(Drabetia.Client.IntegrationAPI.eTypistEvents.TyJobDownloadedEvt, string.Empty);
+					FireIntegrationEvent(eTypistEvents.TyJobDownloadedEvt, string.Empty);
 				}
 			}
 			catch (Exception ex)
@@ -827,9 +827,9 @@ namespace DrabeTia.Client
 				this.clsTypistSettings.OnLine = false;
 
 				// IntegrationAPI: TyLogoutEvt
-				FireIntegrationEvent(Drabetia.Client.IntegrationAPI.eTypistEvents.TyLogoutEvt, string.Empty);
+				FireIntegrationEvent(eTypistEvents.TyLogoutEvt, string.Empty);
 				// IntegrationAPI: TySkinExitEvt
-				FireIntegrationEvent(Drabetia.Client.IntegrationAPI.eTypistEvents.TySkinExitEvt, string.Empty);
+				FireIntegrationEvent(eTypistEvents.TySkinExitEvt, string.Empty);
 				
 				if (this.dsLocalLookupData != null)
 				{
@@ -865,7 +865,7 @@ namespace DrabeTia.Client
 					this.importerManager.Dispose();
 				}
 				// IntegrationAPI: TyRemoteControlModeExitEvt
-				FireIntegrationEvent(Drabetia.Client.IntegrationAPI.eTypistEvents.TyRemoteControlModeExitEvt, string.Empty);
+				FireIntegrationEvent(eTypistEvents.TyRemoteControlModeExitEvt, string.Empty);
 
 				if (remoteControl != null)
 				{

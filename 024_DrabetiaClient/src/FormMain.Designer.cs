@@ -561,7 +561,6 @@ namespace DrabeTia.Client
             // 
             // imageRibbonBar
             // 
-            this.imageRibbonBar.ImageSize = new System.Drawing.Size(32, 32);
             // 
             // navBarControl1
             // 
@@ -771,7 +770,6 @@ namespace DrabeTia.Client
             this.treeListGroupsAndTypists.OptionsView.ShowHorzLines = false;
             this.treeListGroupsAndTypists.OptionsView.ShowVertLines = false;
             this.treeListGroupsAndTypists.AllowDrop = true;
-            this.treeListGroupsAndTypists.OptionsView.ShowCheckBoxes = true;
             this.treeListGroupsAndTypists.BeforeFocusNode += new DevExpress.XtraTreeList.BeforeFocusNodeEventHandler(this.treeList_BeforeFocusNode);
             this.treeListGroupsAndTypists.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.treeList_CustomDrawNodeCell);
             this.treeListGroupsAndTypists.DragEnter += new System.Windows.Forms.DragEventHandler(this.treeList_DragEnter);
@@ -887,10 +885,8 @@ namespace DrabeTia.Client
             this.gridJobsView1.OptionsSelection.MultiSelect = true;
             this.gridJobsView1.OptionsView.ShowGroupPanel = false;
             this.gridJobsView1.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.gridJobsView1_CustomDrawCell);
-            this.gridJobsView1.CustomDrawGroupRow += new DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventHandler(this.gridJobsView1_CustomDrawGroupRow);
             this.gridJobsView1.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.gridJobsView1_CustomUnboundColumnData);
             this.gridJobsView1.RowStyle += new DevExpress.XtraGrid.Views.Grid.RowStyleEventHandler(this.gridJobsView1_RowStyle);
-            this.gridJobsView1.GridMenuItemClick += new DevExpress.XtraGrid.Views.Grid.GridMenuItemClickEventHandler(this.gridJobsView1_GridMenuItemClick);
             // 
             // colJ_PRIORITY
             // 
@@ -1454,11 +1450,6 @@ namespace DrabeTia.Client
             // 
             this.printableComponentLink1.Component = this.gridJobs;
             this.printableComponentLink1.PrintingSystem = this.printingSystem1;
-            // 
-            // printingSystem1
-            // 
-            this.printingSystem1.Links.AddRange(new object[] {
-            this.printableComponentLink1});
             // 
             // alertNotification
             // 

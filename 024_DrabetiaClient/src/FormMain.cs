@@ -622,7 +622,7 @@ namespace DrabeTia.Client
             {
                 Logger.Warning("The typist is allowed to import jobs, but we couldn't find any installed importer add-ins.");
                 barSubItemImport.Enabled = false;
-                barSubItemImport.Hint = Resources.ImporterAddInNotFound;
+                barSubItemImport.Hint = Properties.Resources.ImporterAddInNotFound;
                 return;
             }
 

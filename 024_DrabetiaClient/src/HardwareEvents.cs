@@ -5,6 +5,7 @@ using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Soap;
 using Drabetia.Client.Services.InputDevice;
 using DrabeTia.Client.InputDevice;
+using DrabeTia.Client.SRSynching;
 using DrabeTia.Client.Windows.InputDevice;
 using DrabeTia.Libraries.Diagnostics;
 using Action = DrabeTia.Client.InputDevice.Action;

@@ -114,9 +114,9 @@ namespace DrabeTia.Client
         {
             // Exactly one of these three is true for each of the three shown management levels;
             // other levels would leave all three false.
-            var cannotChangeOwn = (clsTypistSettings.AllowedToManage == Constants.AllowedToManage.NoManagement);
-            var canChangeOwn = (clsTypistSettings.AllowedToManage == Constants.AllowedToManage.InOwnTypistGroup);
-            var changeAll = (clsTypistSettings.AllowedToManage == Constants.AllowedToManage.FullManager);
+            var cannotChangeOwn = ((Constants.AllowedToManage)clsTypistSettings.AllowedToManage == Constants.AllowedToManage.NoManagement);
+            var canChangeOwn = ((Constants.AllowedToManage)clsTypistSettings.AllowedToManage == Constants.AllowedToManage.InOwnTypistGroup);
+            var changeAll = ((Constants.AllowedToManage)clsTypistSettings.AllowedToManage == Constants.AllowedToManage.FullManager);
             
             // The wait cursor is switched on here and never switched off in this method, on any
             // return path.
@@ -203,7 +203,7 @@ namespace DrabeTia.Client
                     return Constants.JobChangeReturnCode.Success;
 
                 // Not allowed to move confidential jobs
-                if ((jobData.Password >= Constants.Passwords.Confidential) && (jobData.TypistId != null))
+                if ((jobData.Password >= (int)Constants.Passwords.Confidential) && (jobData.TypistId != null))
                 {
                     if (TypistChange == Constants.TypistChanges.Unallocating
                         || TypistChange == Constants.TypistChanges.Allocating

@@ -18,7 +18,7 @@ namespace DrabeTia.Client
             public string szTypeName;
         }
 
-        private class Win32
+        internal class Win32
         {
             public const uint SHGFI_ICON = 0x100;
             public const uint SHGFI_LARGEICON = 0x0;

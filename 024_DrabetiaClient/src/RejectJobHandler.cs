@@ -42,7 +42,7 @@ namespace DrabeTia.Client
                 return Constants.JobChangeReturnCode.OtherError;
             }
             // Confidential jobs are refused outright here, even for the job's own typist.
-            if (jobData.Password >= Constants.Passwords.Confidential)
+            if (jobData.Password >= (int)Constants.Passwords.Confidential)
             {
                 ErrorMessage = JobCannotBeMovedConfidentialJobError();
                 return Constants.JobChangeReturnCode.OtherError;
@@ -65,13 +65,13 @@ namespace DrabeTia.Client
             // for jobs in their group.
             if (jobData.TypistId != clsTypistSettings.UserId)
             {
-                if (clsTypistSettings.AllowedToManage == Constants.AllowedToManage.NoManagement)
+                if ((Constants.AllowedToManage)clsTypistSettings.AllowedToManage == Constants.AllowedToManage.NoManagement)
                 {
                     ErrorMessage = DrabeTia.Client.Resources.LangStrings.JobCannotBeChangedErrorFormat(jobData.JobNumber) + " " +
                                    DrabeTia.Client.Resources.LangStrings.InsufficientUserRightsError;
                     return Constants.JobChangeReturnCode.OtherError;
                 }
-                if (clsTypistSettings.AllowedToManage == Constants.AllowedToManage.InOwnTypistGroup && !IsJobInManagersGroup)
+                if ((Constants.AllowedToManage)clsTypistSettings.AllowedToManage == Constants.AllowedToManage.InOwnTypistGroup && !IsJobInManagersGroup)
                 {
                     ErrorMessage = DrabeTia.Client.Resources.LangStrings.JobCannotBeChangedErrorFormat(jobData.JobNumber) + " " +
                                    DrabeTia.Client.Resources.LangStrings.InsufficientUserRightsError;

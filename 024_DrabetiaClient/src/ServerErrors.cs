@@ -203,6 +203,10 @@ namespace DrabeTia.Client
         c_Error_ClientVersionCheckFailed = 2008,
         c_Error_ServerShutdown = 2009,
         c_Error_InvalidLicenseURL = 2010, 
+        /// <summary>
+        /// The user session manager lets only administrators log on.
+        /// </summary>
+        DRABETIA_USER_SESSION_MANAGER_ADMINISTRATORS_ONLY = 2011,
         #endregion
 
         #region Common
@@ -305,6 +309,8 @@ namespace DrabeTia.Client
         /// Tried to get a typist record but none has been recorded yet.
         /// </summary>
         c_Error_NoData = 212,
+
+        NoDataFound = c_Error_NoData,
 
         /// <summary>
         /// Invalid Data Type Pass. The format of the data being passed is unknown.

@@ -6,6 +6,7 @@ using Drabetia.Client.Bookmarks;
 using Drabetia.Client.Bookmarks.IO;
 using Drabetia.Client.Bookmarks.Models;
 using Drabetia.Client.Bookmarks.views;
+using Drabetia.Client.Bookmarks.Views;
 using DrabeTia.Client;
 using DrabeTia.Client.Bookmarks;
 using DrabeTia.Client.ControllerIndependent;

@@ -33,5 +33,14 @@ namespace Drabetia.Client.Bookmarks.Models
     /// </summary>
     public interface IBookmarksCollection : IList<IJobBookmark>
     {
+        int JobNumber { get; }
+        string VoxFileName { get; }
+        string XmlFileName { get; }
+        string XmlFileFormat { get; set; }
+        bool FileChangesMade { get; set; }
+        int NextBookmarkId { get; }
+        int CurrentSelected { get; set; }
+        int CurrentPlaying { get; set; }
+        void AddBookmark(IJobBookmark bookmark);
     }
 }

@@ -1,3 +1,5 @@
+using Drabetia.Client.Bookmarks.Models;
+
 namespace Drabetia.Client.Bookmarks.views
 {
     /// <summary>
@@ -12,5 +14,8 @@ namespace Drabetia.Client.Bookmarks.views
     /// </summary>
     public interface IBookmarkEditDiagueBoxView
     {
+        IBookmarksCollection Bookmarks { get; set; }
+        void Initialize(IJobBookmark bookmark);
+        void ShowAddEditDialog();
     }
 }

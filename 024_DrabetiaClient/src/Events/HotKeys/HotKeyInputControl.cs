@@ -65,7 +65,7 @@ namespace DrabeTia.Client.Events.HotKeys
             var validity = this.Validate(candidate);
             // Combinations the validator rates None are not shown, so the box keeps its previous
             // key.
-            if (validity == HotKeyValidity.None)
+            if (validity == HotKeyValidity.Invalid)
                 return;
 
             this.HotKey = candidate;

@@ -34,7 +34,7 @@ namespace DrabeTia.Client.Events.HotKeys
 			switch(hotKeyInputControl.Validate(hotKeyInputControl.HotKey))
 			{
 				case HotKeyValidity.Invalid:
-					ErrorText = Resources.HotKeyValidationInvalid;
+					ErrorText = Properties.Resources.HotKeyValidationInvalid;
 					return false;
 				
 				case HotKeyValidity.Valid:
@@ -46,17 +46,17 @@ namespace DrabeTia.Client.Events.HotKeys
 					//Another control already holding the same hot key is a clash
 					if(controls.Any(inputControl => !inputControl.Equals(hotKeyInputControl) && inputControl.HotKey.Equals(hotKeyInputControl.HotKey)))
 					{
-						ErrorText = Resources.HotKeyValidationClashes;
+						ErrorText = Properties.Resources.HotKeyValidationClashes;
 						return false;
 					}
 					return true;
 
 				case HotKeyValidity.RegisteredInAnotherApplication:
-					ErrorText = Resources.HotKeyValidationAlreadyRegistered;
+					ErrorText = Properties.Resources.HotKeyValidationAlreadyRegistered;
 					return false;
 
 				case HotKeyValidity.InvalidCombination:
-					ErrorText = Resources.HotKeyValidationInvalidCombination;
+					ErrorText = Properties.Resources.HotKeyValidationInvalidCombination;
 					return false;
 
 				default:

@@ -1,4 +1,4 @@
-namespace DrabeTia.Client.Modules.WaitForAction
+namespace DrabeTia.Client.Modules.WaitForAction.View
 {
     /// <summary>How waiting for an action (a job's checks, its download) ended.</summary>
     public enum WaitForActionDialogResult

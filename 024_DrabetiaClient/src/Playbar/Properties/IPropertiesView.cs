@@ -1,3 +1,5 @@
+using Drabetia.Client.Bookmarks.Models;
+
 namespace DrabeTia.Client.Playbar.Properties
 {
     /// <summary>
@@ -10,5 +12,9 @@ namespace DrabeTia.Client.Playbar.Properties
         void HideProperties();
 
         void SaveProperties();
+
+        IBookmarksCollection Bookmarks { get; set; }
+
+        void RefreshBookmarkBindings();
     }
 }

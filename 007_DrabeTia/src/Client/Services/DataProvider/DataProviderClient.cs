@@ -1675,7 +1675,7 @@ namespace Drabetia.Client.Services.DataProvider
         /// <returns>
         /// The <see cref="int"/>.
         /// </returns>
-        public int AllocateToATypistAndGroup(int jobNumber, int typistId, int groupId, bool ignoreChecks)
+        public int AllocateToATypistAndGroup(int jobNumber, int typistId, int groupId, bool ignoreChecks = false)
         {
             // Assigns a typist and a group in one update, unlike AllocateToAGroupCheck, which
             // encodes the group as a negative typist id.
@@ -1706,7 +1706,7 @@ namespace Drabetia.Client.Services.DataProvider
         /// <returns>
         /// The <see cref="int"/>.
         /// </returns>
-        public int AllocateToATypistCheck(int jobNumber, int typistId, bool ignoreChecks)
+        public int AllocateToATypistCheck(int jobNumber, int typistId, bool ignoreChecks = false)
         {
             // The same update type as AllocateToATypist, without setting IsRetypeRequest, so the
             // server gets that property's default value.
@@ -1736,7 +1736,7 @@ namespace Drabetia.Client.Services.DataProvider
         /// <returns>
         /// The <see cref="int"/>.
         /// </returns>
-        public int AllocateToAGroupCheck(int jobNumber, int groupId, bool ignoreChecks)
+        public int AllocateToAGroupCheck(int jobNumber, int groupId, bool ignoreChecks = false)
         {
             // A group is sent as a negative typist id. Group 5 becomes -5, -5 stays -5, and 0
             // stays 0.

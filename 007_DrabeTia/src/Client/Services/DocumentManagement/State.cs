@@ -8,6 +8,9 @@ namespace DrabeTia.Client.Services.DocumentManagement
         Initialized = 0,
         Open,
         Closed,
-        Failed
+        Failed,
+        // The names the typist's job reads for an open document.
+        Loading = Open,
+        Loaded = Open
     }
 }

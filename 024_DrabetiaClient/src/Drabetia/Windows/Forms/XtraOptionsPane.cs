@@ -75,6 +75,7 @@ namespace DrabeTia.Windows.Forms
         public string SearchText
         {
             get { return Text ?? string.Empty; }
+            set { Text = value; }
         }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+
 namespace DrabeTia.Client.Modules.SplitAudio.Models
 {
     /// <summary>Split into a number of children, or into children of a length.</summary>
@@ -49,6 +51,24 @@ namespace DrabeTia.Client.Modules.SplitAudio.Models
     /// </summary>
     public interface ISplitAudioModel
     {
+        int JobNumber { get; set; }
+        int JobLength { get; set; }
+        bool PoReview { get; set; }
+        string FormTitle { get; set; }
+        string ConfirmationMessage { get; set; }
+        int NewStartSplitPosition { get; }
+        DateTime NewStartSplitPositionDateTimeFormat { get; set; }
+        int ChildLength { get; }
+        DateTime ChildLengthDateTimeFormat { get; set; }
+        int NumberOfChildren { get; set; }
+        int Overlap { get; set; }
+        SplittingMethodEnum SplittingMethod { get; set; }
+        SplittingPositionEnum SplittingPosition { get; set; }
+        CompleteParentJobOptionEnum CompleteParentJobOption { get; set; }
+        MoveParentJobOptionEnum MoveParentJobOption { get; set; }
+        ChildJobLocationEnum ChildJobLocation { get; set; }
+        int SimpleSplitOptionInt { get; set; }
+        void InitializeDefaults();
     }
 
     /// <summary>The job to split and who splits it.</summary>

@@ -53,7 +53,7 @@ namespace DrabeTia.Client.Playbar.Properties.Views
             {
                 gridWasEmpty = true;
             }
-            DrabeTia.Client.Views.Attachments.clsAttachments attachmentsForm = new DrabeTia.Client.Views.Attachments.clsAttachments();
+            DrabeTia.Client.clsAttachments attachmentsForm = new DrabeTia.Client.clsAttachments();
             attachmentsForm.SetData(currentJob.Author("A_ID"), currentJob.Department("D_ID"), currentJob.Jobtype("JT_ID"), currentJob.UserField(1, "J_USER"), currentJob.UserField(2, "J_USER"), currentJob.UserField(3, "J_USER"), currentJob.UserField(4, "J_USER"), currentJob.UserField(5, "J_USER"));
             zipFilenames = currentJob.GetAttachment.SelectAttachment(attachmentsForm);
             if (zipFilenames.Trim().Length > 0)
@@ -104,7 +104,7 @@ namespace DrabeTia.Client.Playbar.Properties.Views
         private int zipGetFileTypeImage(string fileName)
         {
             IntPtr result = default(IntPtr);
-            PropertiesView.SHFILEINFO shinfo = new PropertiesView.SHFILEINFO();
+            PlaybarJob.SHFILEINFO shinfo = new PlaybarJob.SHFILEINFO();
             string extension = Path.GetExtension(fileName);
             // Path.GetExtension returns an empty string or a lone "." for names without a usable
             // extension, and those get no icon (-1).
@@ -116,8 +116,8 @@ namespace DrabeTia.Client.Playbar.Properties.Views
                 return Convert.ToInt32(fileExtensionImageIndex[extension]);
             }
 
-            result = PropertiesView.Win32.SHGetFileInfo(fileName, 0, ref shinfo,
-                (uint)Marshal.SizeOf(shinfo), (uint)SHGFI.SHGFI_ICON | (uint)SHGFI.SHGFI_SMALLICON);
+            result = PlaybarJob.Win32.SHGetFileInfo(fileName, 0, ref shinfo,
+                (uint)Marshal.SizeOf(shinfo), PlaybarJob.Win32.SHGFI_ICON | PlaybarJob.Win32.SHGFI_SMALLICON);
 
             imageList1.Images.Add(Icon.FromHandle(shinfo.hIcon));
             // The new icon was just appended, so its index is the last one; the cache entry must

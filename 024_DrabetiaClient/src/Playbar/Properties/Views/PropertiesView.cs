@@ -29,6 +29,8 @@ namespace DrabeTia.Client.Playbar.Properties.Views
 
     public partial class PropertiesView : DevExpress.XtraEditors.XtraForm, IPropertiesView, IBookmarksView
     {
+        /// <summary>The attachments opened from the job (path to path), which must be closed before it ends.</summary>
+        internal static Hashtable FileList = new Hashtable();
 
         public Drabetia.Client.Bookmarks.Models.IBookmarksCollection Bookmarks
         {
