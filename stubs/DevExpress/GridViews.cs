@@ -140,8 +140,9 @@ namespace DevExpress.XtraGrid.Views.Base
 		private List<int> rows;
 		private PropertyDescriptorCollection properties;
 		private IList propertiesList;
-		private int focusedIndex = -1;
-		private readonly HashSet<int> selected = new HashSet<int>();
+		private Dictionary<object, int> handles;
+		private object focused;
+		private readonly HashSet<object> selected = new HashSet<object>();
 		private string activeFilter = "", findFilterText = "";
 		private int dataUpdating;
 		private int pendingNew = -1;
@@ -188,9 +189,27 @@ namespace DevExpress.XtraGrid.Views.Base
 		{
 			get
 			{
-				if (rows == null) rows = BuildRows();
+				if (rows == null)
+				{
+					rows = BuildRows();
+					handles = new Dictionary<object, int>();
+					for (int h = 0; h < rows.Count; h++) handles[Key(rows[h])] = h;
+				}
 				return rows;
 			}
+		}
+
+		/// <summary>What stays the same for a data row while the list changes: a table's DataRow, else the row object.</summary>
+		private object Key(int listIndex)
+		{
+			var item = List[listIndex];
+			return (item as DataRowView)?.Row ?? item;
+		}
+
+		private int HandleOf(object key)
+		{
+			var rowList = Rows;
+			return key != null && handles.TryGetValue(key, out var handle) ? handle : InvalidRowHandle;
 		}
 
 		private List<int> BuildRows()
@@ -399,20 +418,17 @@ namespace DevExpress.XtraGrid.Views.Base
 
 		public int FocusedRowHandle
 		{
-			get { int handle = focusedIndex >= 0 ? Rows.IndexOf(focusedIndex) : -1; return handle >= 0 ? handle : InvalidRowHandle; }
-			set { Focus(IsValidRowHandle(value) ? Rows[value] : -1, true); }
+			get { return HandleOf(focused); }
+			set { Focus(IsValidRowHandle(value) ? Key(Rows[value]) : null); }
 		}
 
-		private void Focus(int listIndex, bool select)
+		private void Focus(object key)
 		{
 			int previous = FocusedRowHandle;
 			var before = selected.ToList();
-			focusedIndex = listIndex;
-			if (select)
-			{
-				selected.Clear();
-				if (listIndex >= 0) selected.Add(listIndex);
-			}
+			focused = key;
+			selected.Clear();
+			if (key != null) selected.Add(key);
 			ShowState();
 			if (previous != FocusedRowHandle) OnFocusedRowChanged(previous, FocusedRowHandle);
 			if (!before.SequenceEqual(selected)) RaiseSelectionChanged();
@@ -437,8 +453,8 @@ namespace DevExpress.XtraGrid.Views.Base
 		/// <summary>The selected rows' handles in order; without multi-select, the focused row.</summary>
 		public int[] GetSelectedRows()
 		{
-			var indices = MultiSelect ? selected : new HashSet<int>(focusedIndex >= 0 ? new[] { focusedIndex } : new int[0]);
-			return Rows.Select((listIndex, handle) => new { listIndex, handle }).Where(x => indices.Contains(x.listIndex)).Select(x => x.handle).ToArray();
+			var keys = MultiSelect ? selected : new HashSet<object>(focused != null ? new[] { focused } : new object[0]);
+			return keys.Select(HandleOf).Where(h => h != InvalidRowHandle).OrderBy(h => h).ToArray();
 		}
 
 		public int SelectedRowsCount { get { return GetSelectedRows().Length; } }
@@ -447,7 +463,7 @@ namespace DevExpress.XtraGrid.Views.Base
 		{
 			if (!IsValidRowHandle(rowHandle)) return;
 			if (!MultiSelect) { FocusedRowHandle = rowHandle; return; }
-			if (selected.Add(Rows[rowHandle])) { ShowState(); RaiseSelectionChanged(); }
+			if (selected.Add(Key(Rows[rowHandle]))) { ShowState(); RaiseSelectionChanged(); }
 		}
 
 		public void SelectRange(int startRowHandle, int endRowHandle)
@@ -455,7 +471,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			if (!MultiSelect) { FocusedRowHandle = endRowHandle; return; }
 			bool changed = false;
 			for (int h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++)
-				if (IsValidRowHandle(h)) changed |= selected.Add(Rows[h]);
+				if (IsValidRowHandle(h)) changed |= selected.Add(Key(Rows[h]));
 			if (changed) { ShowState(); RaiseSelectionChanged(); }
 		}
 
@@ -473,14 +489,13 @@ namespace DevExpress.XtraGrid.Views.Base
 			if (Syncing) return;
 			int previous = FocusedRowHandle;
 			var before = selected.ToList();
-			focusedIndex = IsValidRowHandle(focusedHandle) ? Rows[focusedHandle] : -1;
+			focused = IsValidRowHandle(focusedHandle) ? Key(Rows[focusedHandle]) : null;
 			selected.Clear();
-			foreach (var h in selectedHandles.Where(IsValidRowHandle)) selected.Add(Rows[h]);
+			foreach (var h in selectedHandles.Where(IsValidRowHandle)) selected.Add(Key(Rows[h]));
 			if (previous != FocusedRowHandle) OnFocusedRowChanged(previous, FocusedRowHandle);
 			if (!before.SequenceEqual(selected)) RaiseSelectionChanged();
 		}
 
-		internal bool IsSelected(int rowHandle) { return IsValidRowHandle(rowHandle) && (MultiSelect ? selected.Contains(Rows[rowHandle]) : Rows[rowHandle] == focusedIndex); }
 
 		// ---- data changes and editing ----
 
@@ -500,23 +515,22 @@ namespace DevExpress.XtraGrid.Views.Base
 		/// <summary>The rows changed: filter and sort again, keep focus on the same row or else the first.</summary>
 		internal void OnDataChanged()
 		{
+			int previous = rows != null ? HandleOf(focused) : InvalidRowHandle;
 			properties = null;
 			rows = null;
-			var list = List;
-			if (list == null) { focusedIndex = -1; selected.Clear(); return; }
-			selected.RemoveWhere(i => i >= list.Count);
-			if (focusedIndex >= list.Count || (focusedIndex >= 0 && !Rows.Contains(focusedIndex)) || focusedIndex < 0)
+			if (List == null) { focused = null; selected.Clear(); return; }
+			selected.RemoveWhere(k => HandleOf(k) == InvalidRowHandle);
+			if (HandleOf(focused) == InvalidRowHandle)
 			{
-				int previous = InvalidRowHandle;
-				focusedIndex = Rows.Count > 0 ? Rows[0] : -1;
-				if (!MultiSelect || selected.Count == 0) { selected.Clear(); if (focusedIndex >= 0) selected.Add(focusedIndex); }
+				focused = Rows.Count > 0 ? Key(Rows[0]) : null;
+				if (!MultiSelect || selected.Count == 0) { selected.Clear(); if (focused != null) selected.Add(focused); }
 				if (FocusedRowHandle != previous && dataUpdating == 0) OnFocusedRowChanged(previous, FocusedRowHandle);
 			}
 		}
 
 		internal void OnDataSourceChanged()
 		{
-			focusedIndex = -1;
+			focused = null;
 			selected.Clear();
 			OnDataChanged();
 			DataSourceChanged?.Invoke(this, EventArgs.Empty);
@@ -529,7 +543,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			var row = list.AddNew();
 			pendingNew = list.IndexOf(row);
 			OnDataChanged();
-			Focus(pendingNew, true);
+			Focus((row as DataRowView)?.Row ?? row);
 			OnInitNewRow(FocusedRowHandle);
 			LayoutChanged();
 		}
@@ -704,9 +718,11 @@ namespace DevExpress.XtraGrid.Views.Base
 			ShowState();
 		}
 
+		/// <summary>A cell holds the raw value, or for a list editor the text of the value's entry.</summary>
 		private object CellValue(int listIndex, GridColumn column)
 		{
 			var value = ListValue(listIndex, column);
+			if (column.ColumnEdit?.Entries() != null) return column.ColumnEdit.GetDisplayText(value);
 			return value == DBNull.Value ? null : value;
 		}
 
@@ -719,8 +735,8 @@ namespace DevExpress.XtraGrid.Views.Base
 				result = new DataGridViewCheckBoxColumn();
 			else if (entries != null)
 			{
-				var combo = new DataGridViewComboBoxColumn { DisplayMember = "Value", ValueMember = "Key", DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, FlatStyle = FlatStyle.Flat };
-				combo.DataSource = entries.ToList();
+				var combo = new DataGridViewComboBoxColumn { FlatStyle = FlatStyle.Flat };
+				combo.Items.AddRange(entries.Select(e => (object)e.Value).Distinct().ToArray());
 				result = combo;
 			}
 			else
@@ -751,9 +767,11 @@ namespace DevExpress.XtraGrid.Views.Base
 		{
 			if (hooked == grid) return;
 			hooked = grid;
+			// The DataGridView picks a current row by itself when shown; only the user's choice counts.
+			grid.HandleCreated += (s, e) => grid.BeginInvoke((Action)(() => { if (IsShown) ShowState(); }));
 			grid.SelectionChanged += (s, e) =>
 			{
-				if (Syncing || !IsShown) return;
+				if (Syncing || !IsShown || !grid.ContainsFocus) return;
 				SetFromScreen(grid.CurrentCell != null ? grid.CurrentCell.RowIndex : -1, grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index));
 				if (grid.CurrentCell != null) focusedColumn = (GridColumn)grid.Columns[grid.CurrentCell.ColumnIndex].Tag;
 			};
@@ -789,6 +807,8 @@ namespace DevExpress.XtraGrid.Views.Base
 				if (Syncing || e.RowIndex < 0 || !IsShown) return;
 				var column = (GridColumn)grid.Columns[e.ColumnIndex].Tag;
 				var value = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+				var entries = column.ColumnEdit?.Entries();
+				if (entries != null) value = entries.FirstOrDefault(x => x.Value == (string)value).Key;
 				Syncing = true;
 				try
 				{
