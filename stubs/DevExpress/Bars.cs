@@ -616,7 +616,6 @@ namespace DevExpress.XtraBars
 
 		/// <summary>Shows the menu at a point of the screen.</summary>
 		public void ShowPopup(Point screenPoint) { menu.Show(screenPoint); }
-		public void HidePopup() { menu.Close(); }
 
 		public void BeginInit() { }
 		public void EndInit() { }

@@ -406,8 +406,8 @@ namespace DevExpress.XtraGrid.Columns
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
 		public ColumnView View { get; internal set; }
 
-		public string Caption { get { return caption ?? FieldName; } set { caption = value; Changed(); } }
-		public int Width { get { return width; } set { width = value; Changed(); } }
+		public string Caption { get { return caption ?? FieldName; } set { caption = value; View?.OnCaptionChanged(this); } }
+		public int Width { get { return width; } set { width = value; View?.OnCaptionChanged(this); } }
 		public RepositoryItem ColumnEdit { get { return columnEdit; } set { columnEdit = value; Changed(); } }
 
 		/// <summary>The editor the column uses: its ColumnEdit, else a text editor.</summary>

@@ -60,7 +60,6 @@ namespace DevExpress.XtraGrid.Views.Base
 		public object Row { get; }
 		public object Value { get; set; }
 		public bool IsGetData { get; }
-		public bool IsSetData { get { return !IsGetData; } }
 	}
 
 	public class CustomColumnDisplayTextEventArgs : EventArgs
@@ -94,16 +93,12 @@ namespace DevExpress.XtraGrid.Views.Base
 		public object Info { get; }
 	}
 
-	public class RowObjectEventArgs : EventArgs
-	{
-		public RowObjectEventArgs(int rowHandle, object row) { RowHandle = rowHandle; Row = row; }
-		public int RowHandle { get; }
-		public object Row { get; }
-	}
+	public class RowObjectEventArgs : EventArgs { }
 
-	public class ValidateRowEventArgs : RowObjectEventArgs
+	public class ValidateRowEventArgs : EventArgs
 	{
-		public ValidateRowEventArgs(int rowHandle, object row) : base(rowHandle, row) { }
+		public ValidateRowEventArgs(object row) { Row = row; }
+		public object Row { get; }
 		public bool Valid { get; set; } = true;
 	}
 
@@ -133,8 +128,8 @@ namespace DevExpress.XtraGrid.Views.Base
 	/// <summary>What grid, card and layout views share: rows, handles, columns, focus, selection, filter, sort and editing.</summary>
 	public abstract class ColumnView : BaseView
 	{
-		public const int InvalidRowHandle = int.MinValue;
-		public const int NewItemRowHandle = int.MinValue + 1;
+		internal const int InvalidRowHandle = int.MinValue;
+		internal const int NewItemRowHandle = int.MinValue + 1;
 
 		private readonly List<GridColumn> sortColumns = new List<GridColumn>();
 		private List<int> rows;
@@ -382,6 +377,16 @@ namespace DevExpress.XtraGrid.Views.Base
 			LayoutChanged();
 		}
 
+		/// <summary>Shows a column's new caption and width without showing the rows again.</summary>
+		internal void OnCaptionChanged(GridColumn column)
+		{
+			if (!IsShown) return;
+			foreach (DataGridViewColumn shown in GridControl.Grid.Columns)
+				if (shown.Tag == column) { shown.HeaderText = column.Caption; shown.Width = column.Width; }
+			foreach (var label in GridControl.Card.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).Where(c => c.Tag == column))
+				label.Text = column.Caption;
+		}
+
 		internal void OnSortChanged(GridColumn column)
 		{
 			sortColumns.Remove(column);
@@ -440,7 +445,7 @@ namespace DevExpress.XtraGrid.Views.Base
 			GridControl?.UpdateNavigator();
 		}
 
-		private void RaiseSelectionChanged() { SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, InvalidRowHandle)); }
+		private void RaiseSelectionChanged() { SelectionChanged?.Invoke(this, new SelectionChangedEventArgs()); }
 
 		public void MoveFirst() { FocusedRowHandle = 0; }
 
@@ -556,13 +561,13 @@ namespace DevExpress.XtraGrid.Views.Base
 			CloseEditor();
 			int handle = FocusedRowHandle;
 			var row = GetRow(handle);
-			var validate = new ValidateRowEventArgs(handle, row);
+			var validate = new ValidateRowEventArgs(row);
 			ValidateRow?.Invoke(this, validate);
 			if (!validate.Valid) return false;
 			if (pendingNew >= 0 && List is ICancelAddNew addNew) addNew.EndNew(pendingNew);
 			pendingNew = -1;
 			(row as IEditableObject)?.EndEdit();
-			RowUpdated?.Invoke(this, new RowObjectEventArgs(handle, row));
+			RowUpdated?.Invoke(this, new RowObjectEventArgs());
 			return true;
 		}
 
@@ -977,8 +982,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 			OptionsBehavior = new GridOptionsBehavior(this);
 		}
 
-		public GridView(GridControl grid) : this() { GridControl = grid; }
-
 		public event RowStyleEventHandler RowStyle;
 		public event RowCellCustomDrawEventHandler CustomDrawCell;
 		public event InitNewRowEventHandler InitNewRow;
@@ -1102,9 +1105,6 @@ namespace DevExpress.XtraGrid.Views.Layout.Events
 
 	public class LayoutViewVisibleRecordIndexChangedEventArgs : EventArgs
 	{
-		public LayoutViewVisibleRecordIndexChangedEventArgs(int prevVisibleRecordIndex, int visibleRecordIndex) { PrevVisibleRecordIndex = prevVisibleRecordIndex; VisibleRecordIndex = visibleRecordIndex; }
-		public int PrevVisibleRecordIndex { get; }
-		public int VisibleRecordIndex { get; }
 	}
 }
 
@@ -1136,7 +1136,7 @@ namespace DevExpress.XtraGrid.Views.Layout
 		protected override void OnFocusedRowChanged(int previous, int current)
 		{
 			base.OnFocusedRowChanged(previous, current);
-			VisibleRecordIndexChanged?.Invoke(this, new LayoutViewVisibleRecordIndexChangedEventArgs(previous, current));
+			VisibleRecordIndexChanged?.Invoke(this, new LayoutViewVisibleRecordIndexChangedEventArgs());
 		}
 
 		internal override void Show()
@@ -1161,7 +1161,7 @@ namespace DevExpress.XtraGrid.Views.Layout
 					editor.Dock = DockStyle.Fill;
 					Wire(column, editor);
 					editors[column] = editor;
-					table.Controls.Add(new Label { Text = column.Caption, AutoSize = true, Anchor = AnchorStyles.Left });
+					table.Controls.Add(new Label { Text = column.Caption, AutoSize = true, Anchor = AnchorStyles.Left, Tag = column });
 					table.Controls.Add(editor);
 				}
 				card.Controls.Add(table);

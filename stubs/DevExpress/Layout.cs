@@ -282,8 +282,6 @@ namespace DevExpress.XtraNavBar
 
 		public NavBarControl() { Groups = new NavBarGroupCollection(this); }
 
-		public event EventHandler ActiveGroupChanged;
-
 		public NavBarGroupCollection Groups { get; }
 
 		public NavBarGroup ActiveGroup
@@ -294,7 +292,6 @@ namespace DevExpress.XtraNavBar
 				if (value == active) return;
 				active = value;
 				Arrange();
-				ActiveGroupChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
 
@@ -336,15 +333,10 @@ namespace DevExpress.XtraWizard
 	public delegate void WizardButtonClickEventHandler(object sender, WizardButtonClickEventArgs e);
 	public delegate void WizardCommandButtonClickEventHandler(object sender, WizardCommandButtonClickEventArgs e);
 
-	public class WizardButtonClickEventArgs : EventArgs
-	{
-		public WizardButtonClickEventArgs(BaseWizardPage page) { Page = page; }
-		public BaseWizardPage Page { get; }
-	}
+	public class WizardButtonClickEventArgs : EventArgs { }
 
-	public class WizardCommandButtonClickEventArgs : WizardButtonClickEventArgs
+	public class WizardCommandButtonClickEventArgs : EventArgs
 	{
-		public WizardCommandButtonClickEventArgs(BaseWizardPage page) : base(page) { }
 		public bool Handled { get; set; }
 	}
 
@@ -393,7 +385,7 @@ namespace DevExpress.XtraWizard
 			Controls.Add(buttons);
 			next.Click += (s, e) => Next();
 			back.Click += (s, e) => Back();
-			help.Click += (s, e) => HelpClick?.Invoke(this, new WizardButtonClickEventArgs(SelectedPage));
+			help.Click += (s, e) => HelpClick?.Invoke(this, new WizardButtonClickEventArgs());
 			cancel.Click += (s, e) => CancelClick?.Invoke(this, new CancelEventArgs());
 		}
 
@@ -435,7 +427,7 @@ namespace DevExpress.XtraWizard
 
 		private void Next()
 		{
-			var args = new WizardCommandButtonClickEventArgs(SelectedPage);
+			var args = new WizardCommandButtonClickEventArgs();
 			NextClick?.Invoke(this, args);
 			if (args.Handled) return;
 			if (selected < Pages.Count - 1) SelectedPageIndex = selected + 1;
@@ -444,7 +436,7 @@ namespace DevExpress.XtraWizard
 
 		private void Back()
 		{
-			var args = new WizardCommandButtonClickEventArgs(SelectedPage);
+			var args = new WizardCommandButtonClickEventArgs();
 			PrevClick?.Invoke(this, args);
 			if (!args.Handled && selected > 0) SelectedPageIndex = selected - 1;
 		}

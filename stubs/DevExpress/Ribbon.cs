@@ -109,10 +109,13 @@ namespace DevExpress.XtraBars.Ribbon
 			ResumeLayout();
 		}
 
+		private Form shortcutForm;
+
 		protected override void OnParentChanged(EventArgs e)
 		{
 			base.OnParentChanged(e);
-			Shortcuts.Attach(FindForm(), () => Items);
+			var form = FindForm();
+			if (form != null && form != shortcutForm) Shortcuts.Attach(shortcutForm = form, () => Items);
 			ShowCaption();
 		}
 
@@ -269,10 +272,7 @@ namespace DevExpress.XtraBars.Alerter
 		public AlertForm AlertForm { get; }
 	}
 
-	public class AlertFormClosingEventArgs : AlertFormEventArgs
-	{
-		public AlertFormClosingEventArgs(AlertForm form) : base(form) { }
-	}
+	public class AlertFormClosingEventArgs : EventArgs { }
 
 	/// <summary>Shows alert windows; each closes by itself after AutoFormDelay milliseconds.</summary>
 	public class AlertControl : Component
@@ -290,7 +290,7 @@ namespace DevExpress.XtraBars.Alerter
 			var form = new AlertForm(info);
 			var timer = new Timer { Interval = Math.Max(1, AutoFormDelay) };
 			timer.Tick += (s, e) => { timer.Dispose(); if (!form.IsDisposed) form.Close(); };
-			form.FormClosing += (s, e) => FormClosing?.Invoke(this, new AlertFormClosingEventArgs(form));
+			form.FormClosing += (s, e) => FormClosing?.Invoke(this, new AlertFormClosingEventArgs());
 			form.FormClosed += (s, e) => { timer.Dispose(); form.Dispose(); };
 			BeforeFormShow?.Invoke(this, new AlertFormEventArgs(form));
 			form.Show(owner);

@@ -48,7 +48,6 @@ namespace DevExpress.XtraTreeList
 	public class BeforeExpandEventArgs : NodeEventArgs
 	{
 		public BeforeExpandEventArgs(TreeListNode node) : base(node) { }
-		public bool CanExpand { get; set; } = true;
 	}
 
 	public class BeforeDragNodeEventArgs : NodeEventArgs
@@ -401,9 +400,7 @@ namespace DevExpress.XtraTreeList
 			if (!(e.Node.Tag is TreeListNode node)) return;
 			node.SetExpanded(true);
 			if (syncing) return;
-			var args = new BeforeExpandEventArgs(node);
-			BeforeExpand?.Invoke(this, args);
-			e.Cancel = !args.CanExpand;
+			BeforeExpand?.Invoke(this, new BeforeExpandEventArgs(node));
 			if (e.Node.Nodes.Count == 1 && e.Node.Nodes[0].Tag == null && node.Nodes.Count > 0)
 			{
 				syncing = true;

@@ -179,7 +179,6 @@ namespace DevExpress.Utils.Menu
 {
 	public class DXMenuItem
 	{
-		public string Caption { get; set; }
 		public object Tag { get; set; }
 	}
 }
@@ -240,12 +239,7 @@ namespace DevExpress.Data
 
 	public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 
-	public class SelectionChangedEventArgs : EventArgs
-	{
-		public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow) { Action = action; ControllerRow = controllerRow; }
-		public CollectionChangeAction Action { get; }
-		public int ControllerRow { get; }
-	}
+	public class SelectionChangedEventArgs : EventArgs { }
 
 	public static class CurrencyDataController
 	{
