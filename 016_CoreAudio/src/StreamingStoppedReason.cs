@@ -5,6 +5,7 @@ namespace Core.Audio
         StopRequested,
         EndOfStream,
         UnknownError,
-        DeviceRemoved
+        DeviceRemoved,
+        Completed
     }
 }

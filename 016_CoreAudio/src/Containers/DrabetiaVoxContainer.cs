@@ -7,7 +7,6 @@ using System.Threading;
 using Core.Audio.Extensibility;
 using Core.Audio.Formats;
 using Core.Audio.Logging;
-using Core.Audio.Validation;
 
 // ReSharper disable once CheckNamespace
 namespace Core.Audio.Containers

@@ -8,7 +8,7 @@ namespace Core.Audio.Controllers
     /// Exposes the stream's position and length and raises AudioCursorChanged on pool threads when
     /// stream activity changes either value.
     /// </summary>
-    class AudioCursorController : IAudioCursorController
+    class AudioCursorController : IAudioCursorController, IDisposable
     {
         readonly IAudioStream _stream;
 

@@ -13,7 +13,7 @@ namespace Core.Audio.Controllers
     /// extensibility interface is enabled at a time, and its completion is forwarded as
     /// DiagnosticCompleted after streaming has been paused.
     /// </summary>
-    public class AudioDiagnosticsController : IAudioDiagnosticsController
+    public class AudioDiagnosticsController : IAudioDiagnosticsController, IDisposable
     {
         private static readonly ILogger Logger = LogManager.GetLogger();
 
@@ -350,7 +350,7 @@ namespace Core.Audio.Controllers
                     try
                     {
                         if (_audioExtensibilityController is IDisposable)
-                            ((_audioExtensibilityController as IDisposable).Dispose());
+                            (_audioExtensibilityController as IDisposable).Dispose();
 
                         _audioExtensibilityController = null;
                     }
@@ -364,7 +364,7 @@ namespace Core.Audio.Controllers
                     try
                     {
                         if (_audioOutController is IDisposable)
-                            ((_audioOutController as IDisposable).Dispose());
+                            (_audioOutController as IDisposable).Dispose();
 
                         _audioOutController = null;
                     }
@@ -378,7 +378,7 @@ namespace Core.Audio.Controllers
                     try
                     {
                         if (_audioInController is IDisposable)
-                            ((_audioInController as IDisposable).Dispose());
+                            (_audioInController as IDisposable).Dispose();
 
                         _audioInController = null;
                     }

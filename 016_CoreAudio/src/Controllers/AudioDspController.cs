@@ -8,7 +8,7 @@ namespace Core.Audio.Controllers
     /// Wraps extensibility interfaces resolved once in Initalize. A feature whose interface does
     /// not resolve is unsupported, and its setter does nothing.
     /// </summary>
-    public class AudioDspController : IAudioDspController
+    public class AudioDspController : IAudioDspController, IDisposable
     {
         private static readonly ILogger Logger = LogManager.GetLogger();
 

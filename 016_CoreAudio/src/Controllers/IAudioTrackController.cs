@@ -1,5 +1,4 @@
 using Core.Audio.Data;
-using Core.Audio.Data.Hardware;
 using Core.Audio.Formats;
 using Core.Audio.Hardware;
 using System;

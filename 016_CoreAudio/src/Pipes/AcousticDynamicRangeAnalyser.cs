@@ -3,7 +3,6 @@
 using System;
 using Core.Audio.Formats;
 using Core.Audio.Mathematics;
-using Core.Interfaces.Aural.Pipes;
 using System.IO.Audio;
 
 #endregion

@@ -114,7 +114,12 @@ namespace Core.Audio.Pipes
             return ((Position + count) < Length) && ((Position + count) >= 0);
         }
 
-        WaveFormat IWaveProvider.WaveFormat
+        WaveFormat IAudioStream.WaveFormat
+        {
+            get { return StreamFormat; }
+        }
+
+        NAudio.Wave.WaveFormat IWaveProvider.WaveFormat
         {
             get { return StreamFormat; }
         }

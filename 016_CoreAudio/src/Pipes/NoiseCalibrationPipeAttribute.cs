@@ -2,7 +2,6 @@
 
 using System;
 using Core.Audio.Formats;
-using Core.Interfaces.Aural.Pipes;
 
 #endregion
 

@@ -699,7 +699,15 @@ namespace Core.Audio.Hardware
                     var log = LogManager.GetLogger();
                     log.Debug("Detected OS Major version as {0}", Environment.OSVersion.Version.Major);
 
-                    if (Environment.OSVersion.Version.Major < 6) // XP or older
+                    // A setting may name the interface to use instead (assembly-qualified type
+                    // name), e.g. a stand-in device where the host has no sound card.
+                    var configured = Environment.GetEnvironmentVariable("CORE_AUDIO_HARDWARE_INTERFACE");
+                    if (!string.IsNullOrEmpty(configured))
+                    {
+                        log.Debug("Using the configured audio hardware interface {0}", configured);
+                        _hardwareInterface = (IHardwareInterface)Activator.CreateInstance(Type.GetType(configured, true));
+                    }
+                    else if (Environment.OSVersion.Version.Major < 6) // XP or older
                     {
                         log.Debug("Using WinMM audio API");
                         _hardwareInterface = new WindowsMultimediaHardwareInterface();

@@ -328,7 +328,7 @@ namespace Core.Audio.Streams
                 _format = format;
             }
 
-            public WaveFormat WaveFormat
+            public NAudio.Wave.WaveFormat WaveFormat
             {
                 get
                 {
