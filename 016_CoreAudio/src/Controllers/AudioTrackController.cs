@@ -1172,7 +1172,7 @@ namespace Core.Audio.Controllers
         public int CurrentUserfieldId
         {
             get { return _exportHeader.CurrentUserfieldId; }
-            set { _exportHeader.CurrentUserfieldId = value; }
+            set { if (SupportsHeaderExport) _exportHeader.CurrentUserfieldId = value; }
         }
 
         public long CurrentUserfieldLength
