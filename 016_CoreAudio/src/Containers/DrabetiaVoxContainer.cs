@@ -217,7 +217,7 @@ namespace Core.Audio.Containers
                 _header = DrabetiaVoxHeader.ReadHeader(subStream);
 
 	            // Fix for making ValleLor parse old voice userfields.
-	            var progName = Path.GetFileName(Assembly.GetEntryAssembly().Location);
+	            var progName = Path.GetFileName(Assembly.GetEntryAssembly()?.Location);
 	            var progIsVallelor = String.Equals(progName, "wsauthor.exe", StringComparison.CurrentCultureIgnoreCase);
 
 				if (!progIsVallelor)

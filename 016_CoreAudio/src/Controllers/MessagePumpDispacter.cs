@@ -5,48 +5,43 @@ using System.Windows.Forms;
 namespace Core.Audio.Controllers
 {
     /// <summary>
-    /// A thread of its own running a Windows Forms message loop: the audio devices are created
-    /// and driven there (they need a message loop for their callbacks and device change
-    /// notices). Invoke runs work on it and returns when the work is done.
+    /// Runs work inside a Windows Forms message loop: the audio devices are created and driven
+    /// there (they need a message loop for their callbacks and device change notices). The loop is
+    /// one background thread shared by every dispatcher of the process, started by the first one;
+    /// Invoke runs work on it and returns when the work is done.
     /// </summary>
     internal sealed class MessagePumpDispacter : IDisposable
     {
-        private readonly Thread _thread;
-        private readonly ManualResetEvent _started = new ManualResetEvent(false);
-        private Control _control;
+        private static readonly Lazy<Control> Loop = new Lazy<Control>(StartLoop, LazyThreadSafetyMode.ExecutionAndPublication);
+        private bool _disposed;
 
-        public MessagePumpDispacter()
+        private static Control StartLoop()
         {
-            _thread = new Thread(Run) { IsBackground = true, Name = "Audio message pump" };
-            _thread.SetApartmentState(ApartmentState.STA);
-            _thread.Start();
-            _started.WaitOne();
-        }
-
-        private void Run()
-        {
-            _control = new Control();
-            GC.KeepAlive(_control.Handle);
-            _started.Set();
-            Application.Run();
+            Control control = null;
+            var started = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                control = new Control();
+                GC.KeepAlive(control.Handle);
+                started.Set();
+                Application.Run();
+            }) { IsBackground = true, Name = "Audio message pump" };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            started.WaitOne();
+            return control;
         }
 
         public void Invoke(Action action)
         {
-            _control.Invoke(action);
+            if (_disposed)
+                throw new ObjectDisposedException(GetType().Name);
+            Loop.Value.Invoke(action);
         }
 
         public void Dispose()
         {
-            if (_control == null)
-                return;
-            _control.Invoke(new Action(() =>
-            {
-                _control.Dispose();
-                Application.ExitThread();
-            }));
-            _thread.Join();
-            _control = null;
+            _disposed = true;
         }
     }
 }

@@ -1,9 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using Core.Audio;
 using Core.Audio.Controllers;
 using Core.Audio.Data;
+using Core.Audio.Extensibility;
 using Core.Audio.Formats;
+using Core.Audio.Pipes;
 using NAudio.Wave;
 using Xunit;
 
@@ -67,6 +71,160 @@ namespace DrabeTia.Tests.Audio
                 Assert.Equal(AudioState.Play, track.AudioState);
                 Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 3000));
                 Assert.Equal(track.Length, track.Position);
+            }
+        }
+
+        /// <summary>
+        /// A wav exported to a vox (Dialogic ADPCM, scrambled as every new vox is) reports its
+        /// progress; the vox opens and plays to the end, and exported back to a wav it reads with
+        /// the same length.
+        /// </summary>
+        [Fact]
+        public void WavTranscodesToVoxThatPlaysAndTranscodesBack()
+        {
+            var vox = Path.Combine(_folder, "job.vox");
+            var progress = new long[2];
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 8000, 0.5)))
+            {
+                audio.Transcoder.TranscodeProgress += (sender, e) =>
+                {
+                    lock (progress)
+                    {
+                        progress[0] = Math.Max(progress[0], e.Progress);
+                        progress[1] = e.Total;
+                    }
+                };
+                audio.Transcoder.Export(vox, new DrabetiaAdpcmVoxFormat());
+            }
+            Assert.True(WaitFor(() => { lock (progress) return progress[1] > 0 && progress[0] == progress[1]; }, 2000));
+
+            var wav = Path.Combine(_folder, "back.wav");
+            using (var audio = AudioController.Open(vox))
+            {
+                Assert.IsType<DrabetiaAdpcmVoxFormat>(audio.Format);
+                var track = audio.AudioTrack;
+                Assert.Equal(TimeSpan.FromSeconds(0.5), track.Length);
+
+                track.Play();
+                Assert.True(WaitFor(() => track.Position > TimeSpan.Zero && track.AudioState == AudioState.Play, 2000));
+                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 3000));
+                Assert.Equal(track.Length, track.Position);
+
+                audio.Transcoder.Export(wav, new global::Core.Audio.Formats.WaveFormat(8000, 16, 1));
+            }
+
+            using (var reader = new WaveFileReader(wav))
+            {
+                Assert.Equal(8000, reader.WaveFormat.SampleRate);
+                Assert.Equal(TimeSpan.FromSeconds(0.5), reader.TotalTime);
+            }
+        }
+
+        [Fact]
+        public void WindingMovesThePositionForwardAndBack()
+        {
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 8000, 4)))
+            {
+                var track = audio.AudioTrack;
+                track.Fastforward();
+                Assert.True(WaitFor(() => track.Position >= TimeSpan.FromSeconds(2), 3000));
+                track.Pause();
+                var wound = track.Position;
+                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 1000));
+
+                track.Rewind();
+                Assert.True(WaitFor(() => track.Position < wound, 3000));
+                track.Pause();
+            }
+        }
+
+        [Fact]
+        public void SeekingPutsThePositionWhereAsked()
+        {
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 8000, 2)))
+            {
+                var track = audio.AudioTrack;
+                track.GoToAudioPosition(TimeSpan.FromSeconds(1.5));
+                Assert.Equal(TimeSpan.FromSeconds(1.5), track.Position);
+                track.Seek(TimeSpan.FromSeconds(-1), SeekOrigin.Current);
+                Assert.Equal(TimeSpan.FromSeconds(0.5), track.Position);
+            }
+        }
+
+        [Fact]
+        public void DoubleSpeedPlaysInHalfTheTime()
+        {
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 16000, 1.2)))
+            {
+                var track = audio.AudioTrack;
+                Assert.True(track.SignalProcessing.SupportsPlaySpeedChange);
+                track.SignalProcessing.SetSpeed(2f);
+
+                var started = DateTime.UtcNow;
+                track.Play();
+                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause && track.Position == track.Length, 3000));
+                Assert.True(DateTime.UtcNow - started < TimeSpan.FromSeconds(1));
+            }
+        }
+
+        /// <summary>
+        /// Recording from the stand-in microphone (a 440 Hz tone) into a new wav.
+        /// </summary>
+        [Fact]
+        public void RecordingFillsANewContainer()
+        {
+            var path = Path.Combine(_folder, "dictation.wav");
+            using (var audio = AudioController.Create(path, new global::Core.Audio.Formats.WaveFormat(16000, 16, 1)))
+            {
+                var track = audio.AudioTrack;
+                Assert.True(track.SupportsAudioRecord);
+                track.Record();
+                Assert.Equal(AudioState.Record, track.AudioState);
+                Assert.True(WaitFor(() => track.Length >= TimeSpan.FromSeconds(0.3), 3000));
+                track.Pause();
+            }
+
+            using (var reader = new WaveFileReader(path))
+            {
+                var samples = new float[4000];
+                Assert.True(reader.ToSampleProvider().Read(samples, 0, samples.Length) > 0);
+                Assert.True(samples.Max(Math.Abs) > 0.1);
+            }
+        }
+
+        [Fact]
+        public void PlaybackIsMetered()
+        {
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 16000, 0.5)))
+            {
+                var track = audio.AudioTrack;
+                Assert.True(track.SignalProcessing.SupportsRmsMeasurements);
+                var levels = new System.Collections.Concurrent.ConcurrentQueue<double>();
+                track.SignalProcessing.PlaybackRmsMeasurement += (sender, e) => levels.Enqueue(e.Rms);
+
+                track.Play();
+                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 3000));
+                Assert.NotEmpty(levels);
+                Assert.All(levels, level => Assert.InRange(level, -9.5, -8.5));
+            }
+        }
+
+        /// <summary>
+        /// Calibrating the stand-in microphone: the calibration reads the device and starts
+        /// collecting its acoustics from what is recorded.
+        /// </summary>
+        [Fact]
+        public void MicrophoneCalibrationAnalysesTheInput()
+        {
+            using (var audio = AudioController.Create())
+            {
+                var diagnostics = audio.AudioDiagnostics;
+                var calibration = diagnostics.ActivateDiagnostic<IMicrophoneCalibration>();
+
+                diagnostics.StartInputAcquisition();
+                Assert.True(WaitFor(() => calibration.AnalysisStage != AcousticAnalysisStage.Start, 3000));
+                diagnostics.PauseDiagnostics();
+                Assert.Equal("Stand-in microphone", calibration.MicrophoneDeviceName);
             }
         }
     }
