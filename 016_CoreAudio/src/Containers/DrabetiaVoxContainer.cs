@@ -7,7 +7,6 @@ using System.Threading;
 using Core.Audio.Extensibility;
 using Core.Audio.Formats;
 using Core.Audio.Logging;
-using Core.Audio.Validation;
 
 // ReSharper disable once CheckNamespace
 namespace Core.Audio.Containers
@@ -218,7 +217,7 @@ namespace Core.Audio.Containers
                 _header = DrabetiaVoxHeader.ReadHeader(subStream);
 
 	            // Fix for making ValleLor parse old voice userfields.
-	            var progName = Path.GetFileName(Assembly.GetEntryAssembly().Location);
+	            var progName = Path.GetFileName(Assembly.GetEntryAssembly()?.Location);
 	            var progIsVallelor = String.Equals(progName, "wsauthor.exe", StringComparison.CurrentCultureIgnoreCase);
 
 				if (!progIsVallelor)
