@@ -427,7 +427,7 @@ namespace Drabetia.Dictation.Client.Scripts
 			ComboEvents.Properties.Items.Clear();
 			foreach (Drabetia.Dictation.Data.Configuration.TypistScriptEvents scriptEvent in Enum.GetValues(typeof(Drabetia.Dictation.Data.Configuration.TypistScriptEvents)))
 			{
-				ComboEvents.Properties.Items.Add(new ScriptEventItem((int)scriptEvent, converter.ConvertToString(scriptEvent)));
+				ComboEvents.Properties.Items.Add(new ScriptEventItem((int)scriptEvent, converter.ConvertToString(null, System.Globalization.CultureInfo.CurrentUICulture, scriptEvent)));
 			}
 			ComboLanguage.Properties.Items.Clear();
 			ComboLanguage.Properties.Items.Add("C#");

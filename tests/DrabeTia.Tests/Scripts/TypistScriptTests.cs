@@ -1,10 +1,13 @@
 using System;
+using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Drabetia.Dictation.Client.Client2;
 using Drabetia.Dictation.Client.Scripts;
+using Drabetia.Dictation.Data.Configuration;
 using DrabeTia.Tests.Settings;
 using Xunit;
 
@@ -32,6 +35,9 @@ public static class Script
         File.WriteAllText(Path.Combine(typist.UserWorkingDirectory, ""ran.txt""), typist.UserId + "" "" + job.JobNumber);
     }
 }";
+
+        private static readonly string LoggedOnText = TypeDescriptor.GetConverter(typeof(TypistScriptEvents))
+            .ConvertToString(null, CultureInfo.CurrentUICulture, TypistScriptEvents.LoggedOn);
 
         private readonly TypistFixture typist = new TypistFixture();
         private readonly DialogDriver driver = new DialogDriver();
@@ -124,7 +130,7 @@ public static class Script
             try
             {
                 var events = (DevExpress.XtraEditors.ComboBoxEdit)editor.Controls.Find("ComboEvents", true).Single();
-                events.SelectedItem = events.Properties.Items.Cast<object>().Single(item => item.ToString() == "Logged On");
+                    events.SelectedItem = events.Properties.Items.Cast<object>().Single(item => item.ToString() == LoggedOnText);
                 editor.Controls.Find("TxtEdit", true).Single().Text = Script;
                 ((DevExpress.XtraEditors.CheckEdit)editor.Controls.Find("ChkRun", true).Single()).Checked = true;
                 ((Button)editor.Controls.Find("CmdSave", true).Single()).PerformClick();

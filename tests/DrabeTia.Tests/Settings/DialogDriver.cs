@@ -58,8 +58,13 @@ namespace DrabeTia.Tests.Settings
             steps.Dequeue();
             answered.Add(dialog);
             Dialogs.Add(dialog);
-            // Clicked from the message loop, so a dialog the click opens runs its own loop.
-            dialog.BeginInvoke(action);
+            // Clicked from the message loop, so a dialog the click opens runs its own loop; a
+            // dialog that stays open after the click is answered by the next step.
+            dialog.BeginInvoke((Action)(() =>
+            {
+                action();
+                answered.Remove(dialog);
+            }));
         }
 
         /// <summary>A message box: keeps its text and clicks the button.</summary>

@@ -34,7 +34,8 @@ namespace DrabeTia.Tests.Settings
             modGeneralFunctions.WriteRegistryValue(WorkingFolder, "UserWorkingDirectory", GeneralKey);
             modGeneralFunctions.WriteRegistryValue(WorkingFolder, "WorkingDirectory", GeneralKey);
             Owner = new Form();
-            Owner.CreateControl();
+            // The logon controller invokes the dialog on its owner's thread, which needs a handle.
+            Owner.Handle.ToInt32();
             Settings = NewSettings();
         }
 
