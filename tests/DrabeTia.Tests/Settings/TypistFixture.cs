@@ -36,8 +36,12 @@ namespace DrabeTia.Tests.Settings
             Owner = new Form();
             // The logon controller invokes the dialog on its owner's thread, which needs a handle.
             Owner.Handle.ToInt32();
-            Settings = NewSettings();
+            Client = DataProviderClient.Create(Clients.UpgradeCodeClientGuid);
+            Settings = new TypistSettings(Client) { OwnerForm = Owner };
         }
+
+        /// <summary>The client the typist's settings and server requests share.</summary>
+        public DataProviderClient Client { get; private set; }
 
         public StandInServer Server { get; private set; }
 
