@@ -847,7 +847,7 @@ namespace Drabetia.Dictation.Client.Client2
 				System.Windows.Forms.Form tempForm = f;
 				modGeneralFunctions.LoadLanguageStrings(ref tempForm);
 				f.UserSettings = this;
-				f.ShowDialog(OwnerForm);
+				f.ShowDialog();
 			}
 		}
 
