@@ -34,9 +34,14 @@ namespace DrabeTia.Tests.Settings
             modGeneralFunctions.WriteRegistryValue(WorkingFolder, "UserWorkingDirectory", GeneralKey);
             modGeneralFunctions.WriteRegistryValue(WorkingFolder, "WorkingDirectory", GeneralKey);
             Owner = new Form();
-            Owner.CreateControl();
-            Settings = NewSettings();
+            // The logon controller invokes the dialog on its owner's thread, which needs a handle.
+            Owner.Handle.ToInt32();
+            Client = DataProviderClient.Create(Clients.UpgradeCodeClientGuid);
+            Settings = new TypistSettings(Client) { OwnerForm = Owner };
         }
+
+        /// <summary>The client the typist's settings and server requests share.</summary>
+        public DataProviderClient Client { get; private set; }
 
         public StandInServer Server { get; private set; }
 
