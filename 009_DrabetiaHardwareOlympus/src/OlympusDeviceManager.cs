@@ -139,7 +139,7 @@ namespace Drabetia.Hardware.Olympus
         {
             IntPtr enumHandle = IntPtr.Zero;
             mscoree.CorRuntimeHost host = (mscoree.CorRuntimeHost)
-                Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("CB2F6723-AB3A-11D2-9C40-00C04FA30A3E")));
+                Activator.CreateInstance(DrabeTia.Client.Shared.ComTypes.GetTypeFromCLSID(new Guid("CB2F6723-AB3A-11D2-9C40-00C04FA30A3E")));
             try
             {
                 host.EnumDomains(out enumHandle);

@@ -7,7 +7,7 @@ namespace Drabetia.Hardware.Olympus.Device
     /// <summary>
     /// Provides access to specific functionality relating to audio equipment.
     /// </summary>
-    public class AudioDevice : IDisposable
+    public partial class AudioDevice : IDisposable
     {
         /// <summary>
         /// The manager of the device.

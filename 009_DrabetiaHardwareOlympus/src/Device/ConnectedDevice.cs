@@ -166,7 +166,7 @@ namespace Drabetia.Hardware.Olympus.Device
                     {
                         // Device mode leaves the lights to the hardware. Command mode leaves them
                         // to InformApplicationState.
-                        uint result = _device.audioDev.SetLEDControlMode(LEDControlMode.Device);
+                        uint result = (uint)_device.audioDev.SetLEDControlMode(LEDControlMode.Device);
                         if (0 == result)
                         {
                             DeviceDirectrecAudioSetting.LedMode = LEDControlMode.Device;
@@ -174,7 +174,7 @@ namespace Drabetia.Hardware.Olympus.Device
                     }
                     else
                     {
-                        uint result = _device.audioDev.SetLEDControlMode(LEDControlMode.Command);
+                        uint result = (uint)_device.audioDev.SetLEDControlMode(LEDControlMode.Command);
                         if (0 == result)
                         {
                             DeviceDirectrecAudioSetting.LedMode = LEDControlMode.Command;
@@ -347,7 +347,7 @@ namespace Drabetia.Hardware.Olympus.Device
             // This is the SDK's GetType overload with an out parameter, not object.GetType. A
             // nonzero result aborts construction, because the device type decides which settings
             // groups are read below.
-            uint setDevType = _device.GetType(out _devKind);
+            uint setDevType = (uint)_device.GetType(out _devKind);
             if (setDevType != 0)
             {
                 throw new Exception("Error resolving device type");
@@ -371,7 +371,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     DirectrecConfigurationSetting fSetting;
-                    uint setDevAudio = device.hidDev.directrecDev.GetDirectrecConfigurationSetting(out fSetting);
+                    uint setDevAudio = (uint)device.hidDev.directrecDev.GetDirectrecConfigurationSetting(out fSetting);
                     if (setDevAudio != 0)
                     {
                         throw new Exception("Error resolving  directrec Configuration Setting");
@@ -395,7 +395,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     HardwareAudioSetting fSetting;
-                    uint setDevAudio = device.audioDev.GetAudioSetting(out fSetting);
+                    uint setDevAudio = (uint)device.audioDev.GetAudioSetting(out fSetting);
                     if (setDevAudio != 0)
                     {
                         throw new Exception("Error resolving Directrec Audio Settings");
@@ -436,7 +436,7 @@ namespace Drabetia.Hardware.Olympus.Device
                     FootPedalSetting footPedalSetting;
                     // Foot pedal settings are read through the storage system3Info path, the same
                     // one the recorder groups use.
-                    uint result = device.storageDev.odiDev.systemInfo.system3Info.GetFootPedalSetting(out footPedalSetting);
+                    uint result = (uint)device.storageDev.odiDev.systemInfo.system3Info.GetFootPedalSetting(out footPedalSetting);
                     if (result != 0)
                     {
                         throw new Exception("Error resolving device Foot Pedal Settings");
@@ -472,7 +472,7 @@ namespace Drabetia.Hardware.Olympus.Device
                     // Recorders keep their audio settings in the same DeviceDirectrecAudioSetting
                     // property as directrec devices, so AutomaticLEDSync and ApplyAudioSettings
                     // behave the same for both.
-                    uint setDevAudio = device.audioDev.GetAudioSetting(out fSetting);
+                    uint setDevAudio = (uint)device.audioDev.GetAudioSetting(out fSetting);
                     if (setDevAudio != 0)
                     {
                         throw new Exception("Error resolving Directrec Audio Settings");
@@ -496,7 +496,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     BasicGeneralSetting fSetting;
-                    uint setDevAudio = device.storageDev.odiDev.systemInfo.system3Info.GetBasicGeneralSetting(out fSetting);
+                    uint setDevAudio = (uint)device.storageDev.odiDev.systemInfo.system3Info.GetBasicGeneralSetting(out fSetting);
                     if (setDevAudio != 0)
                     {
                         throw new Exception("Error resolving device Basic General Settings");
@@ -520,7 +520,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     BasicRecordingSetting fSetting;
-                    uint result = device.storageDev.odiDev.systemInfo.system3Info.GetBasicRecordingSetting(out fSetting);
+                    uint result = (uint)device.storageDev.odiDev.systemInfo.system3Info.GetBasicRecordingSetting(out fSetting);
                     if (result != 0)
                     {
                         throw new Exception("Error resolving Basic Recording Setting");
@@ -544,7 +544,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     AuthorProfileList fSetting;
-                    uint result = device.storageDev.odiDev.systemInfo.system3Info.GetAuthorProfileList(out fSetting);
+                    uint result = (uint)device.storageDev.odiDev.systemInfo.system3Info.GetAuthorProfileList(out fSetting);
                     if (result != 0)
                     {
                         throw new Exception("Error resolving Author Profile List");
@@ -568,7 +568,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     FunctionButtonSetting fSetting;
-                    uint result = device.storageDev.odiDev.systemInfo.system3Info.GetFunctionButtonSetting(out fSetting);
+                    uint result = (uint)device.storageDev.odiDev.systemInfo.system3Info.GetFunctionButtonSetting(out fSetting);
                     if (result != 0)
                     {
                         throw new Exception("Error resolving device Function Button Settings");
@@ -592,7 +592,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     AdvancedDisplaySetting fSetting;
-                    uint result = device.storageDev.odiDev.systemInfo.system3Info.GetAdvancedDisplaySetting(out fSetting);
+                    uint result = (uint)device.storageDev.odiDev.systemInfo.system3Info.GetAdvancedDisplaySetting(out fSetting);
                     if (result != 0)
                     {
                         throw new Exception("Error resolving device Advanced Display Settings");
@@ -616,7 +616,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     FolderPropertyList fSetting;
-                    uint result = device.storageDev.odiDev.systemInfo.system3Info.GetFolderPropertyList(out fSetting);
+                    uint result = (uint)device.storageDev.odiDev.systemInfo.system3Info.GetFolderPropertyList(out fSetting);
                     if (result != 0)
                     {
                         throw new Exception("Error resolving device Folder Property List");
@@ -640,7 +640,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     AdvancedGeneralSetting fSetting;
-                    uint result = device.storageDev.odiDev.systemInfo.system3Info.GetAdvancedGeneralSetting(out fSetting);
+                    uint result = (uint)device.storageDev.odiDev.systemInfo.system3Info.GetAdvancedGeneralSetting(out fSetting);
                     if (result != 0)
                     {
                         throw new Exception("Error resolving device Advanced General Setting");
@@ -664,7 +664,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     SecuritySetting fSetting;
-                    uint result = device.storageDev.odiDev.systemInfo.system3Info.GetSecuritySetting(out fSetting);
+                    uint result = (uint)device.storageDev.odiDev.systemInfo.system3Info.GetSecuritySetting(out fSetting);
                     if (result != 0)
                     {
                         throw new Exception("Error resolving device Security Setting");
@@ -688,7 +688,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     WorkTypeList fSetting;
-                    uint result = device.storageDev.odiDev.systemInfo.system3Info.GetWorkTypeList(out fSetting);
+                    uint result = (uint)device.storageDev.odiDev.systemInfo.system3Info.GetWorkTypeList(out fSetting);
                     if (result != 0)
                     {
                         throw new Exception("Error resolving device Work Type List");
@@ -712,7 +712,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     DictationSetting fSetting;
-                    uint result = device.storageDev.odiDev.systemInfo.system3Info.GetDictationSetting(out fSetting);
+                    uint result = (uint)device.storageDev.odiDev.systemInfo.system3Info.GetDictationSetting(out fSetting);
                     if (result != 0)
                     {
                         throw new Exception("Error resolving device dictation settings");
@@ -736,7 +736,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 try
                 {
                     BasicDisplaySetting fSetting;
-                    uint result = device.storageDev.odiDev.systemInfo.system3Info.GetBasicDisplaySetting(out fSetting);
+                    uint result = (uint)device.storageDev.odiDev.systemInfo.system3Info.GetBasicDisplaySetting(out fSetting);
                     if (result != 0)
                     {
                         throw new Exception("Error resolving device basic Display settings");

@@ -22,7 +22,7 @@ namespace Drabetia.Hardware.Olympus.Device
 
         //DeviceManagerのインスタンス
         private olydvmgr.IOLDeviceManager deviceManager =
-            (olydvmgr.COLDeviceManager)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("BB5A6659-0AE4-4D24-9E84-9B01AA301863")));
+            (olydvmgr.COLDeviceManager)Activator.CreateInstance(DrabeTia.Client.Shared.ComTypes.GetTypeFromCLSID(new Guid("BB5A6659-0AE4-4D24-9E84-9B01AA301863")));
 
         //デバイス接続通知のインターフェース
         private DeviceController.DeviceNotifyInfo deviceNotify = null;
@@ -57,7 +57,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 Logger.Debug("DeviceController1");
                 //Device Managerが未生成の場合は生成を行う
                 deviceManager =
-                    (olydvmgr.COLDeviceManager)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("BB5A6659-0AE4-4D24-9E84-9B01AA301863")));
+                    (olydvmgr.COLDeviceManager)Activator.CreateInstance(DrabeTia.Client.Shared.ComTypes.GetTypeFromCLSID(new Guid("BB5A6659-0AE4-4D24-9E84-9B01AA301863")));
             }
             Logger.Debug("DeviceController DeviceCount=" + deviceManager.DeviceCount);
 

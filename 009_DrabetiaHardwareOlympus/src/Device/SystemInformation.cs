@@ -49,7 +49,7 @@ namespace Drabetia.Hardware.Olympus.Device
             IntPtr pUnknown = (IntPtr)0;
             bool Status = false;
             olydvmgr.IOLDMGeneralMenuInfo GeneralMenuInfo = null;
-            Status = GetInterfaceFromSDK(Device.Interfaces.DeviceManagerID.IID_IOLDMGeneralMenuInfo, out pUnknown);
+            Status = GetInterfaceFromSDK(Interfaces.DeviceManagerID.IID_IOLDMGeneralMenuInfo, out pUnknown);
             // A false status or a zero pointer leaves the classic information unset instead of
             // throwing.
             if (Status && pUnknown != IntPtr.Zero)
@@ -83,7 +83,7 @@ namespace Drabetia.Hardware.Olympus.Device
             IntPtr pUnknown = (IntPtr)0;
             bool Status = false;
             olydvmgr.IOLDMBasicGeneralSetting BasicGeneralSettingInfo = null;
-            Status = GetInterfaceFromSDK(Device.Interfaces.DeviceManagerID.IID_IOLDMBasicGeneralSetting, out pUnknown);
+            Status = GetInterfaceFromSDK(Interfaces.DeviceManagerID.IID_IOLDMBasicGeneralSetting, out pUnknown);
             if (Status && pUnknown != IntPtr.Zero)
             {
                 BasicGeneralSettingInfo = (olydvmgr.IOLDMBasicGeneralSetting)System.Runtime.InteropServices.Marshal.GetObjectForIUnknown(pUnknown);

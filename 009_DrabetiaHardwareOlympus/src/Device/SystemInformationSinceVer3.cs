@@ -801,7 +801,7 @@ namespace Drabetia.Hardware.Olympus.Device
             basicDisplay.backlightLockSetting = (LockSetting)(basicDisplaySettingInterface.BacklightLockSetting);
             basicDisplay.ledModeSetting = (OnOffSetting)(basicDisplaySettingInterface.LEDModeSetting);
             basicDisplay.ledModeLockSetting = (LockSetting)(basicDisplaySettingInterface.LEDModeLockSetting);
-            basicDisplay.contrastSetting = (ushort)(basicDisplaySettingInterface.ContrastSetting);
+            basicDisplay.contrastSetting = (byte)(basicDisplaySettingInterface.ContrastSetting);
             basicDisplay.contrastLockSetting = (LockSetting)(basicDisplaySettingInterface.ContrastLockSetting);
             basicDisplay.dateFormatSetting = (DateFormat)(basicDisplaySettingInterface.DateFormatSetting);
             basicDisplay.dateFormatLockSetting = (LockSetting)(basicDisplaySettingInterface.DateFormatLockSetting);
@@ -1333,7 +1333,7 @@ namespace Drabetia.Hardware.Olympus.Device
             securityInfo.authenticationLockSetting = (LockSetting)(securitySettingIngerface.AuthenticationLockSetting);
             securityInfo.supportPINAuthentication = (OnOffSetting)(securitySettingIngerface.SupportPINAuthentication);
             securityInfo.pinAuthenticationTiming = (Timing)(securitySettingIngerface.PINAuthenticationTiming);
-            securityInfo.pinAuthenticationCount = (ushort)(securitySettingIngerface.PINAuthenticationPermissionCount);
+            securityInfo.pinAuthenticationCount = (byte)(securitySettingIngerface.PINAuthenticationPermissionCount);
             securityInfo.enableUINUnlock = (OnOffSetting)(securitySettingIngerface.EnableUINUnlock);
 
             return Enums.ResultCode.Success;
@@ -2157,7 +2157,7 @@ namespace Drabetia.Hardware.Olympus.Device
             functionButton.version = functionButtonSettingInterface.Version;
             functionButton.slideButtonTypeSetting = (SliderType)(functionButtonSettingInterface.SlideButtonTypeSetting);
             functionButton.slideButtonTypeLockSetting = (LockSetting)(functionButtonSettingInterface.SlideButtonTypeLockSetting);
-            functionButton.numOfFunctionButton = (ushort)(functionButtonSettingInterface.NumOfFunctionButton);
+            functionButton.numOfFunctionButton = (byte)(functionButtonSettingInterface.NumOfFunctionButton);
             functionButton.functionButtonListLockSetting = (LockSetting)(functionButtonSettingInterface.FunctionButtonListLockSetting);
 
             List<ButtonID> buttonIDList = new List<ButtonID>();

@@ -16,6 +16,11 @@ namespace Drabetia.Hardware.Olympus.DeviceData.Enums
 		ModelName = 0x0000,
 
 		/// <summary>
+		/// ProductName changed.
+		/// </summary>
+		ProductName = 0x0001,
+
+		/// <summary>
 		/// FirmwareVersion changed.
 		/// </summary>
 		FirmwareVersion = 0x0002,

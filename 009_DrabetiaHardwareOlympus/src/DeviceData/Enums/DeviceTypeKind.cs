@@ -12,6 +12,8 @@ namespace Drabetia.Hardware.Olympus.DeviceData.Enums
         /// <summary>
         /// Olympus recorder.
         /// </summary>
+        Undefined = -1,
+
         OlympusDVR = 0,
 
         /// <summary>

@@ -18,6 +18,8 @@ namespace Drabetia.Hardware.Olympus.DeviceData.Enums
 		/// </summary>
 		FD_S_OK = 0,
 
+		OK = FD_S_OK,
+
 		/// <summary>
 		/// FAIL (old HRESULT MACRO "FAILE")
 		/// </summary>

@@ -28,6 +28,8 @@ namespace Drabetia.Hardware.Olympus.DeviceData.Enums
         /// <summary>
         /// Composite.
         /// </summary>
-        Composite = 4
+        Composite = 4,
+
+        USBMassStorage = 5
     }
 }

@@ -12,5 +12,13 @@ namespace Drabetia.Remoting
         {
             return null;
         }
+
+        /// <summary>
+        /// Ends remote access to this object; calls through proxies held elsewhere fail from then on.
+        /// </summary>
+        protected void Disconnect()
+        {
+            System.Runtime.Remoting.RemotingServices.Disconnect(this);
+        }
     }
 }

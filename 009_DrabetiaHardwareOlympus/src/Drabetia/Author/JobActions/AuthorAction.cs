@@ -48,6 +48,8 @@ namespace Drabetia.Author.JobActions
         ImporterAddinDeviceRemoved = 27,
         ImporterAddinClosing = 28,
         ImporterAddinListening = 29,
-        ImporterAddinStopListening = 30
+        ImporterAddinStopListening = 30,
+        GETTING_RECORDING = 31,
+        SENDING_RECORDING = 32
     }
 }

@@ -22,8 +22,12 @@ namespace Drabetia.Hardware.Logging
             debugViewer = false;
         }
 
-        public static void Debug(string message)
+        public static void Debug(string message, params object[] args)
         {
+            if (args != null && args.Length > 0)
+            {
+                message = string.Format(message, args);
+            }
             Logger.Debug(message);
             View("Debug", message, null);
         }
