@@ -162,7 +162,7 @@ namespace Drabetia.Hardware.Olympus
                 // The enumeration handle is closed on every exit path, including the early returns
                 // inside the loop.
                 host.CloseEnum(enumHandle);
-                Marshal.ReleaseComObject(host);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(host);
                 host = null;
             }
         }

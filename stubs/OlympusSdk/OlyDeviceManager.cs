@@ -348,7 +348,7 @@ namespace olydvmgr
 
         public IOLDMHIDOperation()
         {
-            ButtonType = 1;
+            ButtonType = 0;
         }
 
         public byte ButtonType { get; set; }

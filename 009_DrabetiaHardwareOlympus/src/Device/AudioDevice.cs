@@ -288,7 +288,7 @@ namespace Drabetia.Hardware.Olympus.Device
         {
             if (this.audioControlInterface != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.audioControlInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.audioControlInterface);
                 this.audioControlInterface = null;
             }
         }

@@ -2782,77 +2782,77 @@ namespace Drabetia.Hardware.Olympus.Device
             // olympusInterface and recorderInformationClass are not released here.
             if (this.generalMenuInfoInterface != null)
             {
-                Marshal.ReleaseComObject(this.generalMenuInfoInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.generalMenuInfoInterface);
                 this.generalMenuInfoInterface = null;
             }
             if (this.alarmPlaybackInfoInterface != null)
             {
-                Marshal.ReleaseComObject(this.alarmPlaybackInfoInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.alarmPlaybackInfoInterface);
                 this.alarmPlaybackInfoInterface = null;
             }
             if (this.voiceGuidanceInfoInterface != null)
             {
-                Marshal.ReleaseComObject(this.voiceGuidanceInfoInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.voiceGuidanceInfoInterface);
                 this.voiceGuidanceInfoInterface = null;
             }
             if (this.voicePlaybackInfoInterface != null)
             {
-                Marshal.ReleaseComObject(this.voicePlaybackInfoInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.voicePlaybackInfoInterface);
                 this.voicePlaybackInfoInterface = null;
             }
             if (this.voiceRecordInfoInterface != null)
             {
-                Marshal.ReleaseComObject(this.voiceRecordInfoInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.voiceRecordInfoInterface);
                 this.voiceRecordInfoInterface = null;
             }
             if (this.voiceDispInfoInterface != null)
             {
-                Marshal.ReleaseComObject(this.voiceDispInfoInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.voiceDispInfoInterface);
                 this.voiceDispInfoInterface = null;
             }
             if (this.timerRecordingInfoInterface != null)
             {
-                Marshal.ReleaseComObject(this.timerRecordingInfoInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.timerRecordingInfoInterface);
                 this.timerRecordingInfoInterface = null;
             }
             if (this.musicPlaybackInfoInterface != null)
             {
-                Marshal.ReleaseComObject(this.musicPlaybackInfoInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.musicPlaybackInfoInterface);
                 this.musicPlaybackInfoInterface = null;
             }
             if (this.musicDisplayInfoInterface != null)
             {
-                Marshal.ReleaseComObject(this.musicDisplayInfoInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.musicDisplayInfoInterface);
                 this.musicDisplayInfoInterface = null;
             }
             if (this.commentTableInfoInterface != null)
             {
-                Marshal.ReleaseComObject(this.commentTableInfoInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.commentTableInfoInterface);
                 this.commentTableInfoInterface = null;
             }
             if (this.folderTableInfoInterface != null)
             {
-                Marshal.ReleaseComObject(this.folderTableInfoInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.folderTableInfoInterface);
                 this.folderTableInfoInterface = null;
             }
             if (this.jobDatabaseInfoInterface != null)
             {
-                Marshal.ReleaseComObject(this.jobDatabaseInfoInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.jobDatabaseInfoInterface);
                 this.jobDatabaseInfoInterface = null;
             }
             if (this.authorIDTableInterface != null)
             {
-                Marshal.ReleaseComObject(this.authorIDTableInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.authorIDTableInterface);
                 this.authorIDTableInterface = null;
             }
             if (this.worktypeIDTableInterface != null)
             {
-                Marshal.ReleaseComObject(this.worktypeIDTableInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.worktypeIDTableInterface);
                 this.worktypeIDTableInterface = null;
             }
             if (this.optionItemIDTableInterface != null)
             {
-                Marshal.ReleaseComObject(this.optionItemIDTableInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.optionItemIDTableInterface);
                 this.optionItemIDTableInterface = null;
             }
         }

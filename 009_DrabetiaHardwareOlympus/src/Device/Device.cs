@@ -1515,7 +1515,7 @@ namespace Drabetia.Hardware.Olympus.Device
             // release ComInterface
             if (this.dmDeviceInterface != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.dmDeviceInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.dmDeviceInterface);
                 this.dmDeviceInterface = null;
             }
         }

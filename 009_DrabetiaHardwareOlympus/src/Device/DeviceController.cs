@@ -618,7 +618,7 @@ namespace Drabetia.Hardware.Olympus.Device
             //デバイスの列挙
             if (enumDev != null)
             {
-                Marshal.ReleaseComObject(enumDev);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(enumDev);
                 enumDev = null;
             }
 
@@ -638,7 +638,7 @@ namespace Drabetia.Hardware.Olympus.Device
                         System.Diagnostics.Trace.WriteLine("ERR! : Device Controller Unadvise");
                     }
                 }
-                Marshal.ReleaseComObject(deviceManager);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(deviceManager);
                 // With the manager gone, later connect notifications return at the null check.
                 deviceManager = null;
             }

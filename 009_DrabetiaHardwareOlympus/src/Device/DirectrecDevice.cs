@@ -51,7 +51,7 @@ namespace Drabetia.Hardware.Olympus.Device
             //Release of IOLDMDirectrecConfiguration2 interface
             if (this.directrecInterface != null)
             {
-                Marshal.ReleaseComObject(this.directrecInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.directrecInterface);
                 
                 this.directrecInterface = null;
             }

@@ -183,7 +183,7 @@ namespace Drabetia.Hardware.Olympus.Device
                     }
                 }
 
-                Marshal.ReleaseComObject(hidInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(hidInterface);
 
                 hidInterface = null;
             }

@@ -292,7 +292,7 @@ namespace Drabetia.Hardware.Olympus.Device
             }
             if (this.olympusDeviceInterface != null)
             {
-                Marshal.ReleaseComObject(olympusDeviceInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(olympusDeviceInterface);
 
                 olympusDeviceInterface = null;
             }

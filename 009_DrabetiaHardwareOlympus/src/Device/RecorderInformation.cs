@@ -400,22 +400,22 @@ namespace Drabetia.Hardware.Olympus.Device
 			// second time does nothing; any Get call after Dispose returns ErrorNoData.
 			if(this.recorderCoreInfoInterface != null)
 			{
-				Marshal.ReleaseComObject( this.recorderCoreInfoInterface ); 
+				DrabeTia.Client.Shared.ComTypes.ReleaseComObject( this.recorderCoreInfoInterface ); 
 				this.recorderCoreInfoInterface = null;
 			}			
 			if(this.displaySupportInfoInterface != null)
 			{
-				Marshal.ReleaseComObject( this.displaySupportInfoInterface ); 
+				DrabeTia.Client.Shared.ComTypes.ReleaseComObject( this.displaySupportInfoInterface ); 
 				this.displaySupportInfoInterface = null;
 			}
 			if(this.playbackSupportInfoInterface != null)
 			{
-				Marshal.ReleaseComObject( this.playbackSupportInfoInterface ); 
+				DrabeTia.Client.Shared.ComTypes.ReleaseComObject( this.playbackSupportInfoInterface ); 
 				this.playbackSupportInfoInterface = null;
 			}
 			if(this.recordSupportInfoInterface != null)
 			{
-				Marshal.ReleaseComObject( this.recordSupportInfoInterface ); 
+				DrabeTia.Client.Shared.ComTypes.ReleaseComObject( this.recordSupportInfoInterface ); 
 				this.recordSupportInfoInterface = null;
 			}
 			
@@ -423,13 +423,13 @@ namespace Drabetia.Hardware.Olympus.Device
 			// this class reads it.
 			if(this.recordVoiceGuidanceInterface != null)
 			{
-				Marshal.ReleaseComObject( this.recordVoiceGuidanceInterface ); 
+				DrabeTia.Client.Shared.ComTypes.ReleaseComObject( this.recordVoiceGuidanceInterface ); 
 				this.recordVoiceGuidanceInterface = null;
 			}
 
 			if(this.recordIconDataInterface != null)
 			{
-				Marshal.ReleaseComObject( this.recordIconDataInterface ); 
+				DrabeTia.Client.Shared.ComTypes.ReleaseComObject( this.recordIconDataInterface ); 
 				this.recordIconDataInterface = null;
 			}
 		}

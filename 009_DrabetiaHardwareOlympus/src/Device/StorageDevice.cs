@@ -1426,12 +1426,12 @@ namespace Drabetia.Hardware.Olympus.Device
             // interface class Release
             if (this.storageOperationInterface != null)
             {
-                Marshal.ReleaseComObject(this.storageOperationInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.storageOperationInterface);
                 this.storageOperationInterface = null;
             }
             if (this.dvrInterface != null)
             {
-                Marshal.ReleaseComObject(this.dvrInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.dvrInterface);
                 this.dvrInterface = null;
             }
         }

@@ -193,67 +193,67 @@ namespace Drabetia.Hardware.Olympus.Device
         {
             if (basicGeneralSettingInterface != null)
             {
-                Marshal.ReleaseComObject(basicGeneralSettingInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(basicGeneralSettingInterface);
                 basicGeneralSettingInterface = null;
             }
             if (basicPlaybackSettingInterface != null)
             {
-                Marshal.ReleaseComObject(basicPlaybackSettingInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(basicPlaybackSettingInterface);
                 basicPlaybackSettingInterface = null;
             }
             if (basicRecordingSettingInterface != null)
             {
-                Marshal.ReleaseComObject(basicRecordingSettingInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(basicRecordingSettingInterface);
                 basicRecordingSettingInterface = null;
             }
             if (basicDisplaySettingInterface != null)
             {
-                Marshal.ReleaseComObject(basicDisplaySettingInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(basicDisplaySettingInterface);
                 basicDisplaySettingInterface = null;
             }
             if (advancedGeneralSettingInterface != null)
             {
-                Marshal.ReleaseComObject(advancedGeneralSettingInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(advancedGeneralSettingInterface);
                 advancedGeneralSettingInterface = null;
             }
             if (advancedDisplaySettingInterface != null)
             {
-                Marshal.ReleaseComObject(advancedDisplaySettingInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(advancedDisplaySettingInterface);
                 advancedDisplaySettingInterface = null;
             }
             if (securitySettingIngerface != null)
             {
-                Marshal.ReleaseComObject(securitySettingIngerface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(securitySettingIngerface);
                 securitySettingIngerface = null;
             }
             if (dictationSettingInterface != null)
             {
-                Marshal.ReleaseComObject(dictationSettingInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(dictationSettingInterface);
                 dictationSettingInterface = null;
             }
             if (worktypeListInterface != null)
             {
-                Marshal.ReleaseComObject(worktypeListInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(worktypeListInterface);
                 worktypeListInterface = null;
             }
             if (authorProfileListInterface != null)
             {
-                Marshal.ReleaseComObject(authorProfileListInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(authorProfileListInterface);
                 authorProfileListInterface = null;
             }
             if (folderPropertyListInterface != null)
             {
-                Marshal.ReleaseComObject(folderPropertyListInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(folderPropertyListInterface);
                 folderPropertyListInterface = null;
             }
             if (functionButtonSettingInterface != null)
             {
-                Marshal.ReleaseComObject(functionButtonSettingInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(functionButtonSettingInterface);
                 functionButtonSettingInterface = null;
             }
             if (footPedalSettingInterface != null)
             {
-                Marshal.ReleaseComObject(footPedalSettingInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(footPedalSettingInterface);
                 footPedalSettingInterface = null;
             }
         }

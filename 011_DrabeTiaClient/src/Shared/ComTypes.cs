@@ -7,7 +7,7 @@ namespace DrabeTia.Client.Shared
     /// <summary>
     /// Finds the class of a COM object. Where the COM lookup is not available (Mono has no COM
     /// activation), the class is looked up among the loaded types by its [Guid] or [ProgId], as
-    /// the stand-ins of the outside COM libraries carry them.
+    /// the stand-ins of the outside COM libraries carry them; releasing leaves such a stand-in be.
     /// </summary>
     public static class ComTypes
     {
@@ -36,6 +36,15 @@ namespace DrabeTia.Client.Shared
             }
             return type ?? FindLoaded(t => t.GetCustomAttributes(typeof(ProgIdAttribute), false)
                 .Cast<ProgIdAttribute>().Any(p => string.Equals(p.Value, progId, StringComparison.OrdinalIgnoreCase)));
+        }
+
+        /// <summary>
+        /// Releases a COM object as Marshal.ReleaseComObject does; a stand-in (a plain managed
+        /// object) has nothing to release.
+        /// </summary>
+        public static int ReleaseComObject(object o)
+        {
+            return Marshal.IsComObject(o) ? Marshal.ReleaseComObject(o) : 0;
         }
 
         private static Type FindLoaded(Func<Type, bool> match)

@@ -341,15 +341,28 @@ namespace DrabeTia.Client.InputDevice.Handler
 
         #region Hardware
 
-        public abstract void HardwareLightsOn(IPhysicalDevice device, int state);
+        // A handler whose devices have no lights, barcode scanner or settings leaves these as they
+        // are: they do nothing.
 
-        public abstract void HardwareLightsOffAll(IPhysicalDevice device);
+        public virtual void HardwareLightsOn(IPhysicalDevice device, int state)
+        {
+        }
 
-        public abstract void HardwareLightsOff(IPhysicalDevice device, bool recordStandby, bool recordInsert);
+        public virtual void HardwareLightsOffAll(IPhysicalDevice device)
+        {
+        }
 
-        public abstract void HardwareRecordInsert(IPhysicalDevice device, bool recording, bool recordStandby, bool recordInsert);
+        public virtual void HardwareLightsOff(IPhysicalDevice device, bool recordStandby, bool recordInsert)
+        {
+        }
 
-        public abstract void HardwareBarcodeScanning(IPhysicalDevice device, bool turnOn);
+        public virtual void HardwareRecordInsert(IPhysicalDevice device, bool recording, bool recordStandby, bool recordInsert)
+        {
+        }
+
+        public virtual void HardwareBarcodeScanning(IPhysicalDevice device, bool turnOn)
+        {
+        }
 
         /// <summary>
         /// Handlers whose devices scan barcodes the older way answer through HardwareGrundigBarcodeScan.
@@ -364,9 +377,13 @@ namespace DrabeTia.Client.InputDevice.Handler
             return "";
         }
 
-        public abstract void HardwareIsAuthor();
+        public virtual void HardwareIsAuthor()
+        {
+        }
 
-        public abstract void HardwareSetDeviceSettings(bool toggleButtons, bool beepSound, bool buttonClick, int microphoneSetting);
+        public virtual void HardwareSetDeviceSettings(bool toggleButtons, bool beepSound, bool buttonClick, int microphoneSetting)
+        {
+        }
 
         #endregion
     }

@@ -5,7 +5,6 @@ using Drabetia.Client.Services.Composition;
 using System.Diagnostics;
 using Drabetia.Client.Services.InputDevice;
 using Drabetia.Client.Services;
-using Drabetia.Client.Services.Library;
 using System.Runtime.InteropServices;
 using DrabeTia.Client.InputDevice.Handler;
 using DrabeTia.Libraries.Diagnostics;
