@@ -574,7 +574,7 @@ namespace olydvmgr
     [Guid("BCD934DE-6893-4825-977E-6135F80DD675")]
     public class IOLDMBasicGeneralSetting : OdiSetting
     {
-        public IOLDMBasicGeneralSetting() { AuthorID = ""; Clock = DateTime.Now; }
+        public IOLDMBasicGeneralSetting() { AuthorID = "AUTHOR"; Clock = DateTime.Now; }
         public DateTime Clock { get; set; }
         public byte PriorityLevel { get; set; }
         public string AuthorID { get; set; }
