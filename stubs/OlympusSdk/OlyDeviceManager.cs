@@ -5,7 +5,8 @@
 // "DR-2000,RS-31") are attached, with handles 1001, 1002, ... in that order. Each is a version 3
 // recorder with storage, HID buttons, DirectRec settings and an audio LED control; its settings
 // hold what was written and flushed. Its storage is the folder OLYMPUS_STORAGE names (the files
-// there are the recorder's; a recording the stand-in can hand over as wav is a RIFF wave file).
+// there are the recorder's; a wave file is handed over as it is, a DSS or DS2 recording as the
+// DssSdk stand-in converts it).
 // OlympusStandIn.Press raises a button change on the devices' advised button sinks, from any
 // application domain of the process.
 //
@@ -518,19 +519,26 @@ namespace olydvmgr
         public string FdDssGetTypistID(uint handle) { File(handle); return ""; }
 
         /// <summary>
-        /// Writes the recording as a wav file, reporting the progress as it copies.
+        /// Writes the recording as a wav file, reporting the progress as it copies. A wave file is
+        /// handed over as it is, a DSS or DS2 recording as DssSdk.DssFile converts it.
         /// </summary>
         public void FdSaveAsWavFile(uint handle, string newFileName, uint newAudioFormat, uint failIfExists, IOLDMFileProgressNotification notify)
         {
             string file = File(handle);
-            byte[] data = System.IO.File.ReadAllBytes(file);
-            if (data.Length < 12 || System.Text.Encoding.ASCII.GetString(data, 0, 4) != "RIFF" || System.Text.Encoding.ASCII.GetString(data, 8, 4) != "WAVE")
-            {
-                throw new COMException("The recording cannot be converted to wav: " + Path.GetFileName(file));
-            }
             if (failIfExists != 0 && System.IO.File.Exists(newFileName))
             {
                 throw new COMException("The file exists: " + newFileName);
+            }
+            byte[] data = System.IO.File.ReadAllBytes(file);
+            if (data.Length < 12 || System.Text.Encoding.ASCII.GetString(data, 0, 4) != "RIFF" || System.Text.Encoding.ASCII.GetString(data, 8, 4) != "WAVE")
+            {
+                DssSdk.DssFile recording = DssSdk.DssFile.Read(file);
+                if (recording == null)
+                {
+                    throw new COMException("The recording cannot be converted to wav: " + Path.GetFileName(file));
+                }
+                recording.SaveAsWave(newFileName);
+                data = System.IO.File.ReadAllBytes(newFileName);
             }
             using (var output = new FileStream(newFileName, FileMode.Create, FileAccess.Write))
             {

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace DSSFileSupport.Grundig
+namespace DrabeTia.Client.Import.DSSFileSupport.Grundig
 {
 	public class ConvWav11
 	{

@@ -6,7 +6,7 @@ using System.Diagnostics;
 using DrabeTia.Client.Import.DSSFileSupport;
 using DrabeTia.Libraries.Diagnostics;
 
-namespace DSSFileSupport.Grundig
+namespace DrabeTia.Client.Import.DSSFileSupport.Grundig
 {
 	/// <summary>
 	/// Grundig DSS API implementation

@@ -10,7 +10,7 @@ using DrabeTia.Client.Import.DSSFileSupport;
 using DrabeTia.Libraries.Diagnostics;
 using Drabetia.OlympusDevices;
 
-namespace DSSFileSupport.Olympus
+namespace DrabeTia.Client.Import.DSSFileSupport.Olympus
 {
     public class DssConst
     {

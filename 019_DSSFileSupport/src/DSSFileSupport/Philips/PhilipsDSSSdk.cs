@@ -8,7 +8,7 @@ using System.Linq;
 using DrabeTia.Client.Import.DSSFileSupport;
 using DrabeTia.Libraries.Diagnostics;
 
-namespace DSSFileSupport.Philips
+namespace DrabeTia.Client.Import.DSSFileSupport.Philips
 {
     internal partial class PhilipsDSSSdk : IDssSdk
     {
