@@ -7,7 +7,7 @@ namespace Drabetia.Hardware.Olympus.Device
     /// <summary>
     /// Provides access to specific functionality relating to audio equipment.
     /// </summary>
-    public class AudioDevice : IDisposable
+    public partial class AudioDevice : IDisposable
     {
         /// <summary>
         /// The manager of the device.
@@ -288,7 +288,7 @@ namespace Drabetia.Hardware.Olympus.Device
         {
             if (this.audioControlInterface != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(this.audioControlInterface);
+                DrabeTia.Client.Shared.ComTypes.ReleaseComObject(this.audioControlInterface);
                 this.audioControlInterface = null;
             }
         }
