@@ -21,7 +21,7 @@ namespace DrabeTia.Client
             try
             {
                 Logger.Debug("Getting the custom-registered type for wsiAttach.Attachments. A custom Attach assembly must be com-visible.");
-                attachType = Type.GetTypeFromProgID("wsiAttach.Attachments");
+                attachType = DrabeTia.Client.Shared.ComTypes.GetTypeFromProgID("wsiAttach.Attachments");
                 if (attachType == null)
                 {
                     Logger.Debug("We could not find a registered com library with a progId wsiAttach.Attachments.");

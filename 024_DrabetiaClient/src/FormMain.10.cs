@@ -172,6 +172,8 @@ namespace DrabeTia.Client
                 using (FileStream localstream = System.IO.File.OpenWrite(Path.Combine(DownloadDirectory, filename)))
                 {
                     await filestream.CopyToAsync(localstream);
+                    // The response is given back, so its connection serves the next request.
+                    filestream.Dispose();
                     if (filename.ToLower().Contains("GridLayout.xml".ToLower()))
                     {
                         // The stream is closed before the grid reads GridLayout.xml so the file is

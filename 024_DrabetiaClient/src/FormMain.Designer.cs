@@ -200,7 +200,6 @@ namespace DrabeTia.Client
             ((System.ComponentModel.ISupportInitialize)(this.popupMenuGrid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.popupMenuTree)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.popupMenuTypistGroups)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.printingSystem1)).BeginInit();
             this.navBarControl1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -1490,7 +1489,6 @@ namespace DrabeTia.Client
             this.Load += new System.EventHandler(this.Form1_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormMain_KeyDown);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.control_MouseMove);
-            ((System.ComponentModel.ISupportInitialize)(this.printingSystem1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.popupMenuTypistGroups)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.popupMenuTree)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.popupMenuGrid)).EndInit();

@@ -166,6 +166,17 @@ namespace DrabeTia.Client
       // AutoReset false makes the timer fire once.
       splashTimer.AutoReset = false;
 
+      // Mono's X11 windowing loses scroll notifications to a second UI thread (a tree or list
+      // scrolling during FormMain's load then waits for ever), so there the splash is shown on
+      // the main thread and repaints as its status changes.
+      if (Type.GetType("Mono.Runtime") != null)
+      {
+        splashTimer.Enabled = true;
+        splashScreen.Show();
+        splashScreen.Refresh();
+        return;
+      }
+
       // run the splash screen on its own thread with the current UI culture
       var showsplash = new Thread(DisplaySplash)
       {

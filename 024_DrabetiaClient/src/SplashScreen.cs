@@ -166,6 +166,8 @@ namespace DrabeTia.Client
                 // The bar keeps its default 0..100 range; other values throw
                 // ArgumentOutOfRangeException.
                 Instance.pbProgress.Value = percent; // Update progress bar position.
+                // Painted now: the splash may share its thread with the loading main form (Mono).
+                Instance.Refresh();
             }
         }
 

@@ -1275,7 +1275,7 @@ namespace DrabeTia.Client
 
                 Logger.Debug("GetClsVoxImplementation() create wsVox object");
                 //We dont want an embedded form as that will get tied to the form its called on.
-                var handler = (MelteMex.WSVox)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("F160333F-297B-4B44-BB9E-0DF832371892")));
+                var handler = (MelteMex.WSVox)Activator.CreateInstance(DrabeTia.Client.Shared.ComTypes.GetTypeFromCLSID(new Guid("F160333F-297B-4B44-BB9E-0DF832371892")));
                 handler.AuthorOrTypist = MelteMex.AuthorOrTypist.wsTypist;
                 handler.EnableNotify = 1;
                 MelteMex.WSVox comVoxObj = handler;

@@ -529,7 +529,9 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 focused = Rows.Count > 0 ? Key(Rows[0]) : null;
                 if (!MultiSelect || selected.Count == 0) { selected.Clear(); if (focused != null) selected.Add(focused); }
-                if (FocusedRowHandle != previous && dataUpdating == 0) OnFocusedRowChanged(previous, FocusedRowHandle);
+                // A view the grid does not show (not its MainView) is not bound to the data, so it
+                // raises no focus change for it, as DevExpress's views do.
+                if (FocusedRowHandle != previous && dataUpdating == 0 && (GridControl == null || GridControl.MainView == this)) OnFocusedRowChanged(previous, FocusedRowHandle);
             }
         }
 

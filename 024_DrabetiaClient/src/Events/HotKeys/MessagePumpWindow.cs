@@ -17,7 +17,7 @@ namespace DrabeTia.Client.Events.HotKeys
 		public void Initialize()
 		{
 			// A handle must exist before any hot key can be registered against this window.
-			CreateHandle(new CreateParams());
+			CreateHandle(new CreateParams { Caption = string.Empty });
 		}
 
 		public event EventHandler<HotKeyReceivedEventArgs> HotKeyPressed;

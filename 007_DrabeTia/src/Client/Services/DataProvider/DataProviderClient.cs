@@ -1343,6 +1343,13 @@ namespace Drabetia.Client.Services.DataProvider
         {
             var uri = ConstructUri(GetJobFilename, parameters);
             var dataProviderFileResult = await request.GetWebResponseAsync(uri, parameters);
+            // A file the server does not have comes back as its error code (NoData when missing),
+            // which the callers tell apart from other failures.
+            if (dataProviderFileResult.ErrorCode != 0)
+            {
+                dataProviderFileResult.Dispose();
+                throw new Drabetia.Dictation.Server.DataProvider.DataProviderException(dataProviderFileResult.ErrorCode);
+            }
             var webResponse = dataProviderFileResult.ResultValue;
             return webResponse.GetResponseStream();
         }
