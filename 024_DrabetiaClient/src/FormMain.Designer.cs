@@ -626,7 +626,6 @@ namespace DrabeTia.Client
             this.treeListMyJobs.OptionsView.ShowVertLines = false;
             this.treeListMyJobs.AllowDrop = true;
             this.treeListMyJobs.BeforeFocusNode += new DevExpress.XtraTreeList.BeforeFocusNodeEventHandler(this.treeList_BeforeFocusNode);
-            this.treeListMyJobs.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.treeList_CustomDrawNodeCell);
             this.treeListMyJobs.DragEnter += new System.Windows.Forms.DragEventHandler(this.treeList_DragEnter);
             this.treeListMyJobs.DragOver += new System.Windows.Forms.DragEventHandler(this.treeList_DragOver);
             this.treeListMyJobs.MouseUp += new System.Windows.Forms.MouseEventHandler(this.treeList_MouseUp);
@@ -699,7 +698,6 @@ namespace DrabeTia.Client
             this.treeListManagedJobs.OptionsView.ShowVertLines = false;
             this.treeListManagedJobs.AllowDrop = true;
             this.treeListManagedJobs.BeforeFocusNode += new DevExpress.XtraTreeList.BeforeFocusNodeEventHandler(this.treeList_BeforeFocusNode);
-            this.treeListManagedJobs.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.treeList_CustomDrawNodeCell);
             this.treeListManagedJobs.DragEnter += new System.Windows.Forms.DragEventHandler(this.treeList_DragEnter);
             this.treeListManagedJobs.DragOver += new System.Windows.Forms.DragEventHandler(this.treeList_DragOver);
             this.treeListManagedJobs.MouseUp += new System.Windows.Forms.MouseEventHandler(this.treeList_MouseUp);
@@ -770,7 +768,6 @@ namespace DrabeTia.Client
             this.treeListGroupsAndTypists.OptionsView.ShowVertLines = false;
             this.treeListGroupsAndTypists.AllowDrop = true;
             this.treeListGroupsAndTypists.BeforeFocusNode += new DevExpress.XtraTreeList.BeforeFocusNodeEventHandler(this.treeList_BeforeFocusNode);
-            this.treeListGroupsAndTypists.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.treeList_CustomDrawNodeCell);
             this.treeListGroupsAndTypists.DragEnter += new System.Windows.Forms.DragEventHandler(this.treeList_DragEnter);
             this.treeListGroupsAndTypists.DragOver += new System.Windows.Forms.DragEventHandler(this.treeList_DragOver);
             this.treeListGroupsAndTypists.MouseUp += new System.Windows.Forms.MouseEventHandler(this.treeList_MouseUp);
@@ -779,6 +776,7 @@ namespace DrabeTia.Client
             this.treeListGroupsAndTypists.AfterCheckNode += new DevExpress.XtraTreeList.NodeEventHandler(this.treeListGroupsAndTypists_AfterCheckNode);
             this.treeListGroupsAndTypists.BeforeDragNode += new DevExpress.XtraTreeList.BeforeDragNodeEventHandler(this.treeListGroupsAndTypists_BeforeDragNode);
             this.treeListGroupsAndTypists.BeforeExpand += new DevExpress.XtraTreeList.BeforeExpandEventHandler(this.treeListGroupsAndTypists_BeforeExpand);
+            this.treeListGroupsAndTypists.CustomDrawNodeCell += new DevExpress.XtraTreeList.CustomDrawNodeCellEventHandler(this.treeList_CustomDrawNodeCell);
             this.treeListGroupsAndTypists.DragDrop += new System.Windows.Forms.DragEventHandler(this.treeListGroupsAndTypists_DragDrop);
             // 
             // treeListColumnTypistsName
