@@ -664,8 +664,15 @@ namespace DrabeTia.Client
                     if (item.SessionId.Equals(currentProcess.SessionId))
                     {
                         Logger.Debug("Running instance found: {0} {1}", item.ProcessName, item.Id);
-                        ShowWindow(item.MainWindowHandle, 9);
-                        FormMain.SetForegroundWindow(item.MainWindowHandle);
+                        try
+                        {
+                            ShowWindow(item.MainWindowHandle, 9);
+                            FormMain.SetForegroundWindow(item.MainWindowHandle);
+                        }
+                        catch (DllNotFoundException)
+                        {
+                            // No user32 (Mono): the running instance is not brought to the front.
+                        }
                         Close();
                         return false;
                     }
