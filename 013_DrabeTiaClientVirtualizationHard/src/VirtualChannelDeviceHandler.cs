@@ -16,6 +16,7 @@ using System.IO;
 using System.Diagnostics.CodeAnalysis;
 using Drabetia.Dictation.Core.Services.Virtualization;
 using DrabeTia.Libraries.Diagnostics;
+using Logger = DrabeTia.Libraries.Diagnostics.Logger;
 
 #endregion
 
