@@ -34,6 +34,7 @@ namespace DrabeTia.Server
                 tables[name] = ReadCsv(Path.Combine(folder, name + ".csv"));
                 tableChanged[name] = DateTime.MinValue;
             }
+            MoveJobsToToday();
             Directory.CreateDirectory(JobsFolder);
             Directory.CreateDirectory(UploadFolder);
             foreach (var job in Table("JOBS"))
@@ -47,6 +48,32 @@ namespace DrabeTia.Server
         }
 
         public string Folder { get; private set; }
+
+        /// <summary>
+        /// The shipped jobs keep their dates relative to each other, the newest dictated today, so
+        /// that a typist's list of recent jobs shows them.
+        /// </summary>
+        private void MoveJobsToToday()
+        {
+            var jobs = Table("JOBS");
+            var newest = jobs.Max(job => Date(job, "J_STDATE"));
+            if (newest == null)
+            {
+                return;
+            }
+            var shift = DateTime.Today - newest.Value.Date;
+            foreach (var job in jobs)
+            {
+                foreach (var column in new[] { "J_STDATE", "J_REDATE", "J_CRDATE" })
+                {
+                    var date = Date(job, column);
+                    if (date != null)
+                    {
+                        job[column] = date.Value + shift;
+                    }
+                }
+            }
+        }
 
         public string JobsFolder
         {

@@ -37,9 +37,7 @@ namespace DrabeTia.Tests.App
         [Fact]
         public void TheProgramStartsLogsTheTypistOnAndListsTheServersJobs()
         {
-            // The stand-in's jobs were dictated in March 2024; the typist's list reaches back
-            // over all days instead of the last 7. The offline licence lets the typist go offline.
-            modGeneralFunctions.WriteRegistryValue("0", "JobRecordsDownloadDays", TypistFixture.UserKey);
+            // The typist's permission to work offline.
             modGeneralFunctions.WriteRegistryValue("True", "AllowedOfflineAccess", TypistFixture.UserKey);
 
             // Written out now: Mono's registry keeps changes a few seconds before saving them,
@@ -66,7 +64,7 @@ namespace DrabeTia.Tests.App
                 // The typist manages within group Medical: the server lists the jobs of the group
                 // and the typist's own, the Legal job 1003 not; the inbox shows the two to type.
                 Assert.Equal(new[] { 1001, 1002, 1004, 1005 }, program.WaitForJobs());
-                Assert.Equal(new[] { 1001, 1002 }, program.ShownJobs());
+                Assert.Equal(new[] { 1001, 1002 }, program.WaitForShownJobs(2));
                 Assert.Equal(0, program.StepsLeft);
                 Assert.Equal(LangStrings.InvalidUsernameandPassword, program.Messages[1]);
                 Assert.Equal(LangStrings.ConnectedToDrabeTiaServerStatus, program.ServerStatus);
@@ -86,7 +84,10 @@ namespace DrabeTia.Tests.App
             }
             finally
             {
-                AppDomain.Unload(domain);
+                // After a failure the program may still sit in a dialog: it is not waited for long.
+                var unload = new Thread(() => AppDomain.Unload(domain)) { IsBackground = true };
+                unload.Start();
+                unload.Join(TimeSpan.FromSeconds(30));
             }
         }
     }
@@ -121,6 +122,7 @@ namespace DrabeTia.Tests.App
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
             form = WaitFor(() => Field<FormMain>(typeof(FormMain).Assembly.GetType("DrabeTia.Client.Program", true), null, "mainForm"));
         }
@@ -165,13 +167,20 @@ namespace DrabeTia.Tests.App
             });
         }
 
-        /// <summary>The job numbers of the rows gridJobs shows (the folder chosen in the tree).</summary>
-        public int[] ShownJobs()
+        /// <summary>
+        /// The job numbers of the rows gridJobs shows (the folder chosen in the tree), once the
+        /// folder's filter leaves that many.
+        /// </summary>
+        public int[] WaitForShownJobs(int count)
         {
-            return OnUi(() =>
+            return WaitFor(() =>
             {
-                var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(typeof(FormMain), form, "gridJobsView1");
-                return Enumerable.Range(0, view.RowCount).Select(row => Convert.ToInt32(view.GetRowCellValue(row, "J_JNUMBER"))).OrderBy(n => n).ToArray();
+                var shown = OnUi(() =>
+                {
+                    var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(typeof(FormMain), form, "gridJobsView1");
+                    return Enumerable.Range(0, view.RowCount).Select(row => Convert.ToInt32(view.GetRowCellValue(row, "J_JNUMBER"))).OrderBy(n => n).ToArray();
+                });
+                return shown.Length == count ? shown : null;
             });
         }
 

@@ -204,8 +204,10 @@ namespace DrabeTia.Tests.Audio
 
                 track.Play();
                 Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 3000));
-                Assert.NotEmpty(levels);
-                Assert.All(levels, level => Assert.InRange(level, -9.5, -8.5));
+                // A buffer read after the tone ended is silence (-Infinity dB), whether one is read depends on timing.
+                var toneLevels = levels.Where(level => !double.IsNegativeInfinity(level)).ToList();
+                Assert.NotEmpty(toneLevels);
+                Assert.All(toneLevels, level => Assert.InRange(level, -9.5, -8.5));
             }
         }
 
