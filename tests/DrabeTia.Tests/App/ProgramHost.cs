@@ -1,0 +1,281 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using Drabetia.Client.Modules.Logon.Models;
+using Drabetia.Dictation.Client.Client2;
+using DrabeTia.Client;
+using DrabeTia.Tests.DataProvider;
+using DrabeTia.Tests.Settings;
+
+namespace DrabeTia.Tests.App
+{
+    /// <summary>
+    /// Runs wsClient.exe on a thread of its own inside an application domain of its own (its own
+    /// configuration file and statics, as in a process of its own), answers its dialogs and reads
+    /// and drives its main window for the test.
+    /// A test makes its TypistFixture (registry values, stand-in server), writes any further
+    /// registry values, calls Start (the program starts and logs typist 101 on) and calls Leave
+    /// in its finally. A test area adds the members it needs in a partial file of its own
+    /// (ProgramHost.Area.cs): they run in the program's domain, where FormMain is read through
+    /// Field and driven on its thread through OnUi, Click and Call, and dialogs the program opens
+    /// later are answered by steps given to Expect.
+    /// </summary>
+    public sealed partial class ProgramHost : MarshalByRefObject
+    {
+        private static readonly TimeSpan Patience = TimeSpan.FromSeconds(120);
+        private static readonly ConditionalWeakTable<ProgramHost, AppDomain> domains = new ConditionalWeakTable<ProgramHost, AppDomain>();
+
+        private Thread thread;
+        private DialogDriver driver;
+        private Exception failure;
+        private FormMain form;
+
+        /// <summary>
+        /// Starts the program and logs typist 101 on with the codes in turn (a code the server
+        /// refuses is answered with OK, then the logon dialog comes again); the test runner's
+        /// command line reaches the invisible logon first, whose refusal is answered with OK.
+        /// Returns once the main window is loaded and shown.
+        /// </summary>
+        public static ProgramHost Start(params string[] codes)
+        {
+            // Written out now: Mono's registry keeps changes a few seconds before saving them,
+            // and the program's domain reads the files.
+            foreach (var key in new[] { TypistFixture.GeneralKey, TypistFixture.UserKey })
+            {
+                using (var opened = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(key, true))
+                {
+                    opened?.Flush();
+                }
+            }
+
+            var exe = typeof(FormMain).Assembly.Location;
+            var domain = AppDomain.CreateDomain("wsClient", null, new AppDomainSetup
+            {
+                ApplicationBase = Path.GetDirectoryName(exe),
+                ConfigurationFile = exe + ".config",
+            });
+            try
+            {
+                var program = (ProgramHost)domain.CreateInstanceAndUnwrap(typeof(ProgramHost).Assembly.FullName, typeof(ProgramHost).FullName);
+                domains.Add(program, domain);
+                program.Run(exe, StandInServer.TypistId.ToString(), codes.Length > 0 ? codes : new[] { StandInServer.SecurityCode });
+                return program;
+            }
+            catch
+            {
+                Unload(domain);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Unloads the program's domain. After a failure the program may still sit in a dialog:
+        /// it is not waited for long, and its domain is then left behind.
+        /// </summary>
+        public static void Leave(ProgramHost program)
+        {
+            AppDomain domain;
+            if (program != null && domains.TryGetValue(program, out domain))
+            {
+                Unload(domain);
+            }
+        }
+
+        private static void Unload(AppDomain domain)
+        {
+            var unload = new Thread(() => AppDomain.Unload(domain)) { IsBackground = true };
+            unload.Start();
+            unload.Join(TimeSpan.FromSeconds(30));
+        }
+
+        private void Run(string exe, string id, string[] codes)
+        {
+            thread = new Thread(() =>
+            {
+                try
+                {
+                    // The driver's timer ticks in the program's own message loops.
+                    driver = new DialogDriver();
+                    driver.Add(driver.Answer("OK"));
+                    for (var i = 0; i < codes.Length; i++)
+                    {
+                        if (i > 0)
+                        {
+                            driver.Add(driver.Answer("OK"));
+                        }
+                        driver.Add(DialogDriver.Fill<Logon>("OK", "username", id, "password", codes[i]));
+                    }
+                    AppDomain.CurrentDomain.ExecuteAssembly(exe);
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            form = WaitFor(() => Field<FormMain>(typeof(FormMain).Assembly.GetType("DrabeTia.Client.Program", true), null, "mainForm"));
+            WaitUntil(() => Field<bool>("logonSucceeded") && OnUi(() => form.Visible));
+        }
+
+        /// <summary>Dialog steps not taken yet.</summary>
+        public int StepsLeft
+        {
+            get { return OnUi(() => driver.Remaining); }
+        }
+
+        /// <summary>The texts of the message boxes answered so far, in order.</summary>
+        public string[] Messages
+        {
+            get { return OnUi(() => driver.Messages.ToArray()); }
+        }
+
+        /// <summary>The job numbers of the grid's data, once it has some.</summary>
+        public int[] WaitForJobs()
+        {
+            return WaitFor(() =>
+            {
+                var jobs = Jobs();
+                return jobs.Length > 0 ? jobs : null;
+            });
+        }
+
+        /// <summary>The job numbers of the grid's data (the job table behind gridJobs).</summary>
+        public int[] Jobs()
+        {
+            return OnUi(() =>
+            {
+                var view = Field<DevExpress.XtraGrid.GridControl>("gridJobs").DataSource as DataView;
+                return view == null ? new int[0] : view.Table.Rows.Cast<DataRow>().Select(row => Convert.ToInt32(row["J_JNUMBER"])).OrderBy(n => n).ToArray();
+            });
+        }
+
+        /// <summary>The job numbers of the rows gridJobs shows (the folder chosen in the tree).</summary>
+        public int[] ShownJobs()
+        {
+            return OnUi(() =>
+            {
+                var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>("gridJobsView1");
+                return Enumerable.Range(0, view.RowCount).Select(row => Convert.ToInt32(view.GetRowCellValue(row, "J_JNUMBER"))).OrderBy(n => n).ToArray();
+            });
+        }
+
+        /// <summary>The rows gridJobs shows, once the folder's filter leaves that many.</summary>
+        public int[] WaitForShownJobs(int count)
+        {
+            return WaitFor(() =>
+            {
+                var shown = ShownJobs();
+                return shown.Length == count ? shown : null;
+            });
+        }
+
+        /// <summary>The server status in the status bar.</summary>
+        public string ServerStatus
+        {
+            get { return OnUi(() => Field<DevExpress.XtraBars.BarStaticItem>("barItemServerStatus").Caption); }
+        }
+
+        public bool OnLine
+        {
+            get { return OnUi(() => Field<TypistSettings>("clsTypistSettings").OnLine); }
+        }
+
+        /// <summary>Ticks or unticks Work Offline, as the typist does in the ribbon.</summary>
+        public void WorkOffline(bool offline)
+        {
+            OnUi(() => Field<DevExpress.XtraBars.BarCheckItem>("barCheckWorkOffline").Checked = offline);
+        }
+
+        /// <summary>Clicks the ribbon item of that FormMain field, as the typist does.</summary>
+        public void Click(string barItem)
+        {
+            OnUi(() => Field<DevExpress.XtraBars.BarItem>(barItem).PerformClick());
+        }
+
+        /// <summary>Closes the main window; true when the program then ended without failing.</summary>
+        public bool Close()
+        {
+            OnUi(() => form.Close());
+            return thread.Join(Patience) && failure == null;
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
+        /// <summary>The next dialogs' answers (DialogDriver steps), in the order they come up.</summary>
+        private void Expect(params Func<Form, Action>[] answers)
+        {
+            OnUi(() => driver.Add(answers));
+        }
+
+        /// <summary>Calls FormMain's method of that name on its thread.</summary>
+        private object Call(string method, params object[] arguments)
+        {
+            return OnUi(() => typeof(FormMain).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, arguments));
+        }
+
+        /// <summary>FormMain's field of that name.</summary>
+        private T Field<T>(string name)
+        {
+            return Field<T>(typeof(FormMain), form, name);
+        }
+
+        private static T Field<T>(Type type, object instance, string name)
+        {
+            return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance).GetValue(instance);
+        }
+
+        private T OnUi<T>(Func<T> read)
+        {
+            return (T)form.Invoke(read);
+        }
+
+        private void OnUi(Action act)
+        {
+            form.Invoke(act);
+        }
+
+        /// <summary>Waits till the condition holds; fails when the program ends or takes too long.</summary>
+        private void WaitUntil(Func<bool> condition)
+        {
+            WaitFor(() => condition() ? this : null);
+        }
+
+        /// <summary>Waits for a value that is not null; fails when the program ends or takes too long.</summary>
+        private T WaitFor<T>(Func<T> value) where T : class
+        {
+            var until = DateTime.Now + Patience;
+            while (DateTime.Now < until)
+            {
+                T found = null;
+                try
+                {
+                    found = value();
+                }
+                catch (InvalidOperationException)
+                {
+                    // The window's handle is not made yet.
+                }
+                if (found != null)
+                {
+                    return found;
+                }
+                if (!thread.IsAlive)
+                {
+                    throw new InvalidOperationException("the program ended: " + failure);
+                }
+                Thread.Sleep(250);
+            }
+            throw new TimeoutException("the program did not get there in time");
+        }
+    }
+}
