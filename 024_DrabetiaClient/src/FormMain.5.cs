@@ -825,8 +825,11 @@ namespace DrabeTia.Client
             }
 
             //Apply the changes
-            if (InvokeRequired) {
-                Invoke(new Action<List<DownloadedTable>>(ApplyAllTableChanges), new object[] { results });
+            // Handed to the UI thread whenever the form has its window: under Mono, InvokeRequired
+            // can read false on this worker thread while the window is made, and Invoke then runs
+            // here, so the tables were dropped or applied off the UI thread.
+            if (IsHandleCreated) {
+                BeginInvoke(new Action<List<DownloadedTable>>(ApplyAllTableChanges), new object[] { results });
             }
         }
 
