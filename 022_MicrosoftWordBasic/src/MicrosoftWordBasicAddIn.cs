@@ -355,13 +355,13 @@ namespace MicrosoftWordBasic
                 object promptUser = true;
                 switch (action)
                 {
-                    case CloseAction.PromptUser:
+                    case CloseAction.Save:
                         CompatibilityClose(ref promptUser, ref missing, ref missing);
                         break;
-                    case CloseAction.NoSave:
+                    case CloseAction.Discard:
                         CompatibilityClose(ref saveChanges, ref missing, ref missing);
                         break;
-                    case CloseAction.CloseAndDelete:
+                    case CloseAction.Delete:
                         // The path must be read before the close, because GetURI returns empty
                         // once state is no longer Open.
                         string delPath = GetURI();
@@ -390,7 +390,7 @@ namespace MicrosoftWordBasic
                 if (isDisposed)
                     return false;
 
-                if (state == State.Closed || state == State.None)
+                if (state == State.Closed || state == State.Initialized)
                     return false;
 
                 // DocumentURI is empty for a closed document or one never saved; a URI that is not
@@ -723,7 +723,7 @@ namespace MicrosoftWordBasic
             OnDocumentClosed(new documentEventArgs(documentURI, jobInfo.JobNumber));
             // Set after the closed event so handlers can still read document details through
             // state-guarded members.
-            state = State.Destroyed;
+            state = State.Closed;
             DestroyWordObject();
         }
 
@@ -838,7 +838,7 @@ namespace MicrosoftWordBasic
 
         /// <summary>
         /// For version 11 and later the document is closed with saving turned off, after an
-        /// optional explicit save, so the closed event and State.Destroyed are set before Word
+        /// optional explicit save, so the closed event and State.Closed are set before Word
         /// drops the document; older versions pass saveChanges straight to Word.
         /// </summary>
         private void CompatibilityClose(ref object saveChanges, ref object orignalFormat, ref object routeDocument) {
@@ -858,9 +858,9 @@ namespace MicrosoftWordBasic
                     }
 
                     OnDocumentClosed(new documentEventArgs(documentURI, jobInfo.JobNumber));
-                    state = State.Destroyed;
+                    state = State.Closed;
                     doc.Close(ref recovery, ref orignalFormat, ref routeDocument);
-                    // Saved reads doc after Close, and with State.Destroyed already set it returns
+                    // Saved reads doc after Close, and with State.Closed already set it returns
                     // true through getSaved, so the Word object is released.
                     if (Saved || (bool)saveChanges)
                         DestroyWordObject();

@@ -33,7 +33,7 @@ namespace OpenOfficeBasic
         private MyDocumentListener documentEvents;
 
         // The client add-in state
-        private State state = State.NotApplicable;
+        private State state = State.Initialized;
 
         private IJobInfo docInfo = null;
 
@@ -325,7 +325,7 @@ namespace OpenOfficeBasic
 
                 // An empty or whitespace-only template path loads a new blank Writer document. Any
                 // other value must be an absolute URI, otherwise the Uri constructor throws and
-                // the catch block below sets the Error state. A null TemplateURI throws here as
+                // the catch block below sets the Failed state. A null TemplateURI throws here as
                 // well and ends up in the same catch block.
                 if (TemplateURI.Trim() == string.Empty)
                 {
@@ -360,7 +360,7 @@ namespace OpenOfficeBasic
                 {
                     Logger.Error("XTextDocument is null");
                     CleanUpOpenOffice();
-                    state = State.Error;
+                    state = State.Failed;
                     return false;
                 }
 
@@ -373,7 +373,7 @@ namespace OpenOfficeBasic
                 Logger.Error(e.Message);
 
                 CleanUpOpenOffice();
-                state = State.Error;
+                state = State.Failed;
                 return false;
             }
         }
@@ -394,7 +394,7 @@ namespace OpenOfficeBasic
                 XComponentLoader xOO = GetComponentLoader();
 
                 // docURI must be absolute; a relative path throws UriFormatException, which the
-                // catch block turns into a false return and the Error state.
+                // catch block turns into a false return and the Failed state.
                 System.Uri URI = new System.Uri(docURI);
 
                 docURI = URI.AbsoluteUri;
@@ -413,7 +413,7 @@ namespace OpenOfficeBasic
                 {
                     Logger.Error("XTextDocument is null");
                     CleanUpOpenOffice();
-                    state = State.Error;
+                    state = State.Failed;
                     return false;
                 }
 
@@ -425,7 +425,7 @@ namespace OpenOfficeBasic
             {
                 Logger.Error(e.Message);
                 CleanUpOpenOffice();
-                state = State.Error;
+                state = State.Failed;
                 return false;
             }
         }
@@ -494,16 +494,16 @@ namespace OpenOfficeBasic
                 // Any action other than the three handled here skips the close calls, but the
                 // finally block still detaches the listener and sets the state to Closed, and the
                 // method returns true.
-                if (action == CloseAction.ClosePreserveWork)
+                if (action == CloseAction.Save)
                 {
                     SaveDocument();
                     Close();
                 }
-                else if (action == CloseAction.CloseAbandon)
+                else if (action == CloseAction.Discard)
                 {
                     Close();
                 }
-                else if (action == CloseAction.CloseDSS)
+                else if (action == CloseAction.Delete)
                 {
                     // The path has to be captured before Close, because the OnUnload notification
                     // runs CleanUpOpenOffice, after which DocumentURI returns an empty string. For
@@ -552,7 +552,7 @@ namespace OpenOfficeBasic
                 // Unlike the other members, this check also accepts the Closed state. Once the
                 // document is closed, however, DocumentURI returns an empty string, so the length
                 // check below returns false anyway.
-                if (state == State.Error || state == State.NotApplicable)
+                if (state == State.Failed || state == State.Initialized)
                 {
                     Logger.Debug("Document is not open");
                     return false;

@@ -971,9 +971,9 @@ namespace DrabeTia.Client
 		private void documentManager_DocumentSaved(object sender, DocumentEventArgs e)
 		{
 			try {
-				// The cached values are captured only while the manager still reports Loading,
-				// because once it reports Loaded the getters below read these fields instead.
-				if (DocumentState == State.Loading) {
+				// The cached values are captured only while the manager still reports Open,
+				// because once it reports Closed the getters below read these fields instead.
+				if (DocumentState == State.Open) {
 					_DocumentCharacterCount = documentManagerInUse.DocumentCharacterCount;
 					_TemplateCharacterCount = documentManagerInUse.TemplateCharacterCount;
 					_DocumentSaved = documentManagerInUse.Saved;
@@ -989,7 +989,7 @@ namespace DrabeTia.Client
 		private void documentManager_DocumentClosed(object sender, DocumentEventArgs e)
 		{
 			try {
-				if (DocumentState == State.Loading) {
+				if (DocumentState == State.Open) {
 					_DocumentURI = e.DocumentURI;
 					_DocumentCharacterCount = documentManagerInUse.DocumentCharacterCount;
 					_TemplateCharacterCount = documentManagerInUse.TemplateCharacterCount;
@@ -1109,9 +1109,9 @@ namespace DrabeTia.Client
         private int DocumentCharacterCount
 		{
 			get {
-				// Loaded, or no manager at all, means the live document is gone; the values cached
+				// Closed, or no manager at all, means the live document is gone; the values cached
 				// from the close or save events are returned instead.
-				if (DocumentState == State.Loaded) {
+				if (DocumentState == State.Closed) {
 					return _DocumentCharacterCount;
 				} else {
 					return documentManagerInUse.DocumentCharacterCount;
@@ -1121,7 +1121,7 @@ namespace DrabeTia.Client
 		private int TemplateCharacterCount
 		{
 			get {
-				if (DocumentState == State.Loaded) {
+				if (DocumentState == State.Closed) {
 					return _TemplateCharacterCount;
 				} else {
 					return documentManagerInUse.TemplateCharacterCount;
@@ -1131,7 +1131,7 @@ namespace DrabeTia.Client
 		private bool DocumentSaved
 		{
 			get {
-				if (DocumentState == State.Loaded) {
+				if (DocumentState == State.Closed) {
 					return _DocumentSaved;
 				} else {
 					return documentManagerInUse.Saved;
@@ -1141,7 +1141,7 @@ namespace DrabeTia.Client
 		private string DocumentURI
 		{
 			get {
-				if (DocumentState == State.Loaded) {
+				if (DocumentState == State.Closed) {
 					return _DocumentURI;
 				} else {
 					return documentManagerInUse.DocumentURI;
@@ -1152,7 +1152,7 @@ namespace DrabeTia.Client
 		{
 			get {
 				if (documentManagerInUse == null) {
-					return State.Loaded;
+					return State.Closed;
 				} else {
 					return documentManagerInUse.State;
 				}
@@ -1800,7 +1800,7 @@ namespace DrabeTia.Client
         {
             try
             {
-                if (DocumentState == State.Loading)
+                if (DocumentState == State.Open)
                 {
                     // An existing file is saved in place. A document saved earlier is reloaded. A
                     // new unsaved document is also saved, because the Saved flag can stay false
@@ -1808,19 +1808,19 @@ namespace DrabeTia.Client
                     if (File.Exists(DocumentURI))
                     {
                         if (documentManagerInUse != null)
-                            documentManagerInUse.Close(CloseAction.SaveDocument, String.Empty);
+                            documentManagerInUse.Close(CloseAction.Save, String.Empty);
                     }
                     else if (DocumentSaved)
                     {
                         if (documentManagerInUse != null)
-                            documentManagerInUse.Close(CloseAction.ReloadSaved, String.Empty);
+                            documentManagerInUse.Close(CloseAction.Discard, String.Empty);
                     }
                     else
                     {
                         //MS Word Specific behaviour sets DocumentSaved to false for Open New Blank Document scenario..
                         //documentManagerInUse.Information.Saved does not return true until after the new document is saved..
                         if (documentManagerInUse != null)
-                            documentManagerInUse.Close(CloseAction.SaveDocument, String.Empty);
+                            documentManagerInUse.Close(CloseAction.Save, String.Empty);
                     }
                 }
                 // J_URI and the character counts are written back only when the document file

@@ -9,8 +9,5 @@ namespace DrabeTia.Client.Services.DocumentManagement
         Discard,
         Delete,
         Custom,
-        // The names the typist's job closes its document with: both keep the typed work.
-        SaveDocument = Save,
-        ReloadSaved = Save,
     }
 }

@@ -8,9 +8,6 @@ namespace DrabeTia.Client.Services.DocumentManagement
         Initialized = 0,
         Open,
         Closed,
-        Failed,
-        // The names the typist's job reads for an open document.
-        Loading = Open,
-        Loaded = Open
+        Failed
     }
 }
