@@ -29,6 +29,7 @@ using DrabeTia.Client.Import.DSSFileSupport;
 using DrabeTia.Client.Resources;
 using DrabeTia.Client.Shared;
 using DrabeTia.Libraries.Diagnostics;
+using DrabeTia.Libraries.Utility;
 
 namespace ImportToMobileWebServiceAddIn
 {

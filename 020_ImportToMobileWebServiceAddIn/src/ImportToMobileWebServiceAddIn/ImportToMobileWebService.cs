@@ -45,7 +45,7 @@ namespace ImportToMobileWebServiceAddIn
         /// </summary>
         private void formImport_DiscoveredDeviceRemovedEvent(object sender, EventArgs e)
         {
-            var newEvent = new importerEventArgs((int)ImporterEventKind.FormOpenedForRemovableDrive);
+            var newEvent = new importerEventArgs((int)ImporterEventType.DeviceRemoved);
             if (ImporterEvent != null)
             {
                 ImporterEvent(null, newEvent);
@@ -54,7 +54,7 @@ namespace ImportToMobileWebServiceAddIn
 
         private void formImport_AddinOpeningEvent(object sender, EventArgs e)
         {
-            var newEvent = new importerEventArgs((int)ImporterEventKind.FormOpened);
+            var newEvent = new importerEventArgs((int)ImporterEventType.Opening);
             if (ImporterEvent != null)
             {
                 ImporterEvent(null, newEvent);
@@ -64,7 +64,7 @@ namespace ImportToMobileWebServiceAddIn
 
         private void formImport_AddinClosingEvent(object sender, EventArgs e)
         {
-            var newEvent = new importerEventArgs((int)ImporterEventKind.FormClosed);
+            var newEvent = new importerEventArgs((int)ImporterEventType.Closing);
             if (ImporterEvent != null)
             {
                 ImporterEvent(null, newEvent);
@@ -73,7 +73,7 @@ namespace ImportToMobileWebServiceAddIn
 
         private void formImport_DeviceDiscoveredEvent(object sender, EventArgs e)
         {
-            var newEvent = new importerEventArgs((int)ImporterEventKind.RemovableDriveActivity);
+            var newEvent = new importerEventArgs((int)ImporterEventType.DeviceDetected);
             if (ImporterEvent != null)
             {
                 ImporterEvent(null, newEvent);
@@ -149,7 +149,7 @@ namespace ImportToMobileWebServiceAddIn
             // A running detector is not started again, but Started is still raised.
             if (_usbHandler.Started || _usbHandler.StartDetect())
             {
-                var newEvent = new importerEventArgs((int)ImporterEventKind.Started);
+                var newEvent = new importerEventArgs((int)ImporterEventType.ImporterStartListening);
                 if (ImporterEvent != null)
                 {
                     ImporterEvent(null, newEvent);
@@ -166,7 +166,7 @@ namespace ImportToMobileWebServiceAddIn
             // With no detector there is nothing to stop, so Stop succeeds and raises Stopped.
             if (_usbHandler == null || _usbHandler.StopDetect())
             {
-                var newEvent = new importerEventArgs((int)ImporterEventKind.Stopped);
+                var newEvent = new importerEventArgs((int)ImporterEventType.ImporterStopListening);
                 if (ImporterEvent != null)
                 {
                     ImporterEvent(null, newEvent);
