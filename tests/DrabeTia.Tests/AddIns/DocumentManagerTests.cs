@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Linq;
+using Drabetia.Client.Services.JobImport;
+using DrabeTia.Client.Services.DocumentManagement;
+using DrabeTia.Client.Shared.AddIns;
+using DrabeTia.Client.TemplateManager;
+using DrabeTia.Tests.App;
+using DrabeTia.Tests.Settings;
+using Xunit;
+
+namespace DrabeTia.Tests.AddIns
+{
+    /// <summary>
+    /// The add-ins as the program's AddInsManager finds them in its folder, and the typist's jobs
+    /// done through them from the program's start against the stand-in server and the stand-in
+    /// word processors.
+    /// </summary>
+    [Collection(TypistFixture.Collection)]
+    public class DocumentManagerTests : IDisposable
+    {
+        private readonly TypistFixture typist = new TypistFixture();
+
+        public void Dispose()
+        {
+            typist.Dispose();
+        }
+
+        [Fact]
+        public void AddInsManagerFindsTheFourAddInsInTheProgramsFolder()
+        {
+            var manager = new AddInsManager(AppDomain.CurrentDomain.BaseDirectory);
+            manager.Initialize();
+
+            Assert.Equal(new[] { "Microsoft Word Basic", "OpenOffice Basic" }, manager.FindAddIns<IDocumentManager>().Select(addIn => addIn.Metadata.Name).OrderBy(name => name));
+            Assert.Equal("Folder Storage", manager.FindAddIns<ITemplateManager>().Single().Metadata.Name);
+            Assert.Equal("Import to Mobile Web Service", manager.FindAddIns<IImporter>().Single().Metadata.Name);
+        }
+
+        [Fact]
+        public void AJobOpenedInWordGetsItsDocumentFromTheTemplateAndReportsItsSaveAndClose()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                var templates = Path.Combine(typist.Server.Folder, "Templates");
+                var facility = program.UseAddIns("Microsoft Word Basic", "Folder Storage", templates);
+                // The author's letter template (author and job type) comes before the department's.
+                var author = Directory.CreateDirectory(Path.Combine(templates, facility, "Authors", "Dr Ann Baker")).FullName;
+                File.WriteAllText(Path.Combine(author, "Template__Letter_Dr Ann Baker.dot"), "Letter [[Jobnumber]] for [[AuthorName]]: [[Notes]]\n");
+                var department = Directory.CreateDirectory(Path.Combine(templates, facility, "Departments", "Cardiology")).FullName;
+                File.WriteAllText(Path.Combine(department, "Template_Cardiology__.dot"), "Cardiology [[Jobnumber]]\n");
+
+                program.OpenJob(1001);
+
+                // Word makes the document from the template and the add-in fills the job's bookmarks.
+                var letter = "Letter 1001 for Ann Baker: Follow-up letter\n";
+                Assert.Equal(new[] { letter, "1001", "Ann Baker", "Follow-up letter" }, program.WaitForWordDocument("Jobnumber", "AuthorName", "Notes"));
+                Assert.Equal("Open", program.DocumentState);
+
+                // The typist types and saves in Word, then closes the document there: the job has
+                // the document's file and counts to send with it.
+                var file = program.TypeAndSaveInWord("Dear Dr Baker,");
+                Assert.Equal(letter + "Dear Dr Baker,", File.ReadAllText(file).Replace("[[Jobnumber|1001]]", "1001").Replace("[[AuthorName|Ann Baker]]", "Ann Baker").Replace("[[Notes|Follow-up letter]]", "Follow-up letter"));
+                program.CloseInWord();
+                Assert.Equal("Closed", program.DocumentState);
+                var report = program.DocumentReport;
+                Assert.Equal(Path.GetFullPath(file), Path.GetFullPath(report[0].Replace('\\', '/')));
+                Assert.Equal(new[] { (letter.Length + 14).ToString(), letter.Length.ToString(), "True" }, report.Skip(1));
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+    }
+}
