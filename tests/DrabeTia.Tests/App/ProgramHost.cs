@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using Drabetia.Client.Modules.Logon.Models;
@@ -28,7 +27,6 @@ namespace DrabeTia.Tests.App
     public sealed partial class ProgramHost : MarshalByRefObject
     {
         private static readonly TimeSpan Patience = TimeSpan.FromSeconds(120);
-        private static readonly ConditionalWeakTable<ProgramHost, AppDomain> domains = new ConditionalWeakTable<ProgramHost, AppDomain>();
 
         private Thread thread;
         private DialogDriver driver;
@@ -59,38 +57,18 @@ namespace DrabeTia.Tests.App
                 ApplicationBase = Path.GetDirectoryName(exe),
                 ConfigurationFile = exe + ".config",
             });
-            try
-            {
-                var program = (ProgramHost)domain.CreateInstanceAndUnwrap(typeof(ProgramHost).Assembly.FullName, typeof(ProgramHost).FullName);
-                domains.Add(program, domain);
-                program.Run(exe, StandInServer.TypistId.ToString(), codes.Length > 0 ? codes : new[] { StandInServer.SecurityCode });
-                return program;
-            }
-            catch
-            {
-                Unload(domain);
-                throw;
-            }
+            var program = (ProgramHost)domain.CreateInstanceAndUnwrap(typeof(ProgramHost).Assembly.FullName, typeof(ProgramHost).FullName);
+            program.Run(exe, StandInServer.TypistId.ToString(), codes.Length > 0 ? codes : new[] { StandInServer.SecurityCode });
+            return program;
         }
 
         /// <summary>
-        /// Unloads the program's domain. After a failure the program may still sit in a dialog:
-        /// it is not waited for long, and its domain is then left behind.
+        /// Leaves the program's domain as it is: it is not unloaded, because under Mono a program
+        /// domain made after an unloaded one crashed (SIGSEGV in the JIT); the domains end with the
+        /// test run.
         /// </summary>
         public static void Leave(ProgramHost program)
         {
-            AppDomain domain;
-            if (program != null && domains.TryGetValue(program, out domain))
-            {
-                Unload(domain);
-            }
-        }
-
-        private static void Unload(AppDomain domain)
-        {
-            var unload = new Thread(() => AppDomain.Unload(domain)) { IsBackground = true };
-            unload.Start();
-            unload.Join(TimeSpan.FromSeconds(30));
         }
 
         private void Run(string exe, string id, string[] codes)
