@@ -285,6 +285,11 @@ namespace DrabeTia.Client
 
                 OnLoad_CreateTypistObjects();
                 if (!OnLoad_Logon()) return;
+                if (CheckForSoftwareUpdate())
+                {
+                    this.Close();
+                    return;
+                }
 
                 citrixSession = new CitrixSession(this);
                 TypistSuccessfullyLoggedIn = true;

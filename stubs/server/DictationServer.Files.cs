@@ -1,5 +1,6 @@
 // Stand-in dictation server: DrabeTiaGetJob.asp (a job's files, or one file of the server's Files
-// folder) and DrabeTiaPutJobUpdate.asp (a file PUT to FileUpload/ joins its job's files).
+// folder), DrabeTiaPutJobUpdate.asp (a file PUT to FileUpload/ joins its job's files) and the
+// files of its Setup folder.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -14,6 +15,23 @@ namespace DrabeTia.Server
 {
     public partial class DictationServer
     {
+        /// <summary>
+        /// A file of the server's Setup folder (the client's installer and its Version.txt, which
+        /// the program's update check reads), else 404.
+        /// </summary>
+        private void GetSetupFile(HttpListenerContext context, string path)
+        {
+            var at = path.IndexOf("/Setup/", StringComparison.OrdinalIgnoreCase);
+            var file = at < 0 ? null : Path.Combine(data.Folder, "Setup", Uri.UnescapeDataString(path.Substring(at + 7)));
+            if (file != null && File.Exists(file))
+            {
+                Reply(context, ServiceResultCode.Success, NoError, "application/octet-stream", File.ReadAllBytes(file));
+                return;
+            }
+            context.Response.StatusCode = 404;
+            context.Response.Close();
+        }
+
         private void GetJob(HttpListenerContext context, NameValueCollection query)
         {
             var parameters = ParameterSerializer.Deserialize<GetJobParameters>(query);

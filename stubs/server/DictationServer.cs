@@ -146,8 +146,7 @@ namespace DrabeTia.Server
                     PutJobUpdate(context, query);
                     break;
                 default:
-                    context.Response.StatusCode = 404;
-                    context.Response.Close();
+                    GetSetupFile(context, path);
                     break;
             }
         }

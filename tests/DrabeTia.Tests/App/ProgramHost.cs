@@ -63,6 +63,7 @@ namespace DrabeTia.Tests.App
             {
                 var program = (ProgramHost)domain.CreateInstanceAndUnwrap(typeof(ProgramHost).Assembly.FullName, typeof(ProgramHost).FullName);
                 domains.Add(program, domain);
+                program.AnswerUpdate(updateAnswer);
                 program.Run(exe, StandInServer.TypistId.ToString(), codes.Length > 0 ? codes : new[] { StandInServer.SecurityCode });
                 return program;
             }
@@ -110,6 +111,7 @@ namespace DrabeTia.Tests.App
                         }
                         driver.Add(DialogDriver.Fill<Logon>("OK", "username", id, "password", codes[i]));
                     }
+                    AddUpdateAnswer();
                     AppDomain.CurrentDomain.ExecuteAssembly(exe);
                 }
                 catch (Exception e)

@@ -94,7 +94,7 @@ namespace DrabeTia.Client.Modules.AutoUpdate.Controllers
 
             var result = this.updateAvailableView.ShowDialog(SplashScreen.Instance);
             
-            if (result != Drabetia.Dictation.Core.Views.DialogResult.OK)
+            if (result != Drabetia.Dictation.Core.Views.DialogResult.Yes)
             {
                 if (updateType == AutoUpdateType.MajorUpgrade)
                 {

@@ -1,0 +1,67 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DrabeTia.Client.Modules.AutoUpdate.Views;
+using DrabeTia.Tests.Settings;
+
+namespace DrabeTia.Tests.App
+{
+    /// <summary>The program's update check, remote control, chat and error dialog, as the extras tests drive them.</summary>
+    public sealed partial class ProgramHost
+    {
+        /// <summary>In the test's domain: the button StartAnsweringUpdate answers the update view with.</summary>
+        private static string updateAnswer;
+
+        /// <summary>In the program's domain: the same button, and what the view showed.</summary>
+        private string updateButton;
+
+        /// <summary>
+        /// Starts the program as Start does; the update view the start shows after logon is answered
+        /// with that button (yesButton or noButton) and what it showed is kept in UpdateOffered.
+        /// </summary>
+        public static ProgramHost StartAnsweringUpdate(string button)
+        {
+            updateAnswer = button;
+            try
+            {
+                return Start();
+            }
+            finally
+            {
+                updateAnswer = null;
+            }
+        }
+
+        /// <summary>The update view's versions, update type and the message it showed, or null.</summary>
+        public string UpdateOffered { get; private set; }
+
+        private void AnswerUpdate(string button)
+        {
+            updateButton = button;
+        }
+
+        private void AddUpdateAnswer()
+        {
+            if (updateButton == null)
+            {
+                return;
+            }
+            var answer = DialogDriver.Fill<UpdateAvailableView>(updateButton);
+            driver.Add(form =>
+            {
+                var click = answer(form);
+                if (click == null)
+                {
+                    return null;
+                }
+                return () =>
+                {
+                    var model = ((UpdateAvailableView)form).Model;
+                    var shown = new[] { "optionalUpdateMessage", "mandatoryUpdateMessage" }.Where(name => form.Controls.Find(name, true).Single().Visible);
+                    UpdateOffered = string.Join(" ", new object[] { model.LocalVersion, model.ServerVersion, model.UpdateType }.Concat(shown));
+                    click();
+                };
+            });
+        }
+    }
+}
