@@ -58,6 +58,7 @@ namespace DrabeTia.Tests.App
                 ConfigurationFile = exe + ".config",
             });
             var program = (ProgramHost)domain.CreateInstanceAndUnwrap(typeof(ProgramHost).Assembly.FullName, typeof(ProgramHost).FullName);
+            program.AnswerUpdate(updateAnswer);
             program.Run(exe, StandInServer.TypistId.ToString(), codes.Length > 0 ? codes : new[] { StandInServer.SecurityCode });
             return program;
         }
@@ -88,6 +89,7 @@ namespace DrabeTia.Tests.App
                         }
                         driver.Add(DialogDriver.Fill<Logon>("OK", "username", id, "password", codes[i]));
                     }
+                    AddUpdateAnswer();
                     AppDomain.CurrentDomain.ExecuteAssembly(exe);
                 }
                 catch (Exception e)
