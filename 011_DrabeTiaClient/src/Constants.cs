@@ -435,9 +435,10 @@ namespace DrabeTia.Client
 			/// </summary>
 			OnHold = 1,
 			CycleHold = OnHold,
-			ChangeStatus = 2,
-			ChangeTypist = 3,
-			Job_Assign = 4
+			// A change of typist or group (move, allocate, reject to the group) is a move.
+			ChangeStatus = Move,
+			ChangeTypist = Move,
+			Job_Assign = Move
 		}
 
 		/// <summary>
@@ -459,7 +460,7 @@ namespace DrabeTia.Client
 			Fatal = 2,
 			Succeeded = Success,
 			Failure = Fatal,
-			MoveJobSuccessful = 3,
+			MoveJobSuccessful = Success,
 			Cancel = 4,
 			CannotChange = 5,
 			NotOnLine = 6,
@@ -782,15 +783,18 @@ namespace DrabeTia.Client
 			NotChanging = TheOriginalTypist,
 			RemoveFromTypist = NoTypist,
 			Unallocating = NoTypist,
-			ChangeTypist = 4,
-			TypistChange = ChangeTypist,
-			TypistChanges_ChangeTypist = ChangeTypist,
-			AllocateToTypist = 5,
-			AllocateToAnotherTypist = 6,
-			Allocating = 7,
-			ChangeGroup = 8,
-			Group = 9,
-			SelectedGroupID = 10
+			// The job keeps its typist (a typed job goes back to that typist to retype).
+			AllocateToTypist = TheOriginalTypist,
+			// The job goes to the typist given.
+			ChangeTypist = TheSpecifiedTypist,
+			TypistChange = TheSpecifiedTypist,
+			TypistChanges_ChangeTypist = TheSpecifiedTypist,
+			AllocateToAnotherTypist = TheSpecifiedTypist,
+			Allocating = TheSpecifiedTypist,
+			// The job leaves its typist for the group given.
+			ChangeGroup = NoTypist,
+			Group = NoTypist,
+			SelectedGroupID = NoTypist
 		}
 
 		/// <summary>
@@ -1174,8 +1178,9 @@ namespace DrabeTia.Client
 			ChangeGroup = TheSpecifiedGroup,
 			Changing = TheSpecifiedGroup,
 			TypistGroupChanges_ChangeGroup = TheSpecifiedGroup,
-			AssignTypistGroupToo = 3,
-			tgaMove = 4
+			AssignTypistGroupToo = TheSpecifiedGroup,
+			// A job moved to a typist keeps its group.
+			tgaMove = TheOriginalGroup
 		}
 
 		/// <summary>

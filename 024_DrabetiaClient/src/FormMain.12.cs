@@ -781,10 +781,11 @@ namespace DrabeTia.Client
 				}
 			}
 
-			// F7 assigns the selected jobs to the current typist.
+			// F7 assigns the selected jobs to the current typist; no group is given, so the group
+			// stays (a group change to none would leave the job where it is).
 			if (e.KeyCode == Keys.F7)
 			{
-				ChangeSelectedJobs(Constants.JobAction.Job_Assign, Constants.TypistChanges.TypistChanges_ChangeTypist, Constants.TypistGroupChanges.TypistGroupChanges_ChangeGroup, clsTypistSettings.UserId, -1);
+				ChangeSelectedJobs(Constants.JobAction.Job_Assign, Constants.TypistChanges.TypistChanges_ChangeTypist, Constants.TypistGroupChanges.DontChange, clsTypistSettings.UserId, -1);
 			}
         }
 

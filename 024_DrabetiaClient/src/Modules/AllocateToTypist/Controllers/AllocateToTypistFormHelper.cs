@@ -10,6 +10,8 @@ using DrabeTia.Client.Properties;
 
 namespace DrabeTia.Client.Modules.AllocateToTypist.Controllers
 {
+    using Resources = DrabeTia.Client.Properties.Resources;
+
     internal class AllocateToTypistFormHelper
     {
         private readonly GroupHelper groupHelper;
