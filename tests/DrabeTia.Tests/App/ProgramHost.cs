@@ -24,7 +24,7 @@ namespace DrabeTia.Tests.App
     /// Field and driven on its thread through OnUi, Click and Call, and dialogs the program opens
     /// later are answered by steps given to Expect.
     /// </summary>
-    public sealed partial class ProgramHost : MarshalByRefObject
+    public sealed partial class ProgramHost : MarshalByRefObject, IDisposable
     {
         private static readonly TimeSpan Patience = TimeSpan.FromSeconds(120);
 
@@ -64,12 +64,33 @@ namespace DrabeTia.Tests.App
         }
 
         /// <summary>
-        /// Leaves the program's domain as it is: it is not unloaded, because under Mono a program
-        /// domain made after an unloaded one crashed (SIGSEGV in the JIT); the domains end with the
-        /// test run.
+        /// Ends a program the test left running (its job or a dialog still open), with bounded
+        /// patience. Its domain is not unloaded: under Mono a program domain made after an
+        /// unloaded one crashed (SIGSEGV in the JIT); the domains end with the test run.
         /// </summary>
         public static void Leave(ProgramHost program)
         {
+            // Through the interface, so that the call reaches the program's domain: Mono calls
+            // this class's own methods on the proxy here, in the test's domain.
+            ((IDisposable)program)?.Dispose();
+        }
+
+        public void Dispose()
+        {
+            if (thread == null || !thread.IsAlive || form == null) return;
+            try
+            {
+                form.BeginInvoke(new Action(Application.Exit));
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            // A dialog the closing brings up (a job still open) holds it: the thread is then aborted.
+            if (!thread.Join(TimeSpan.FromSeconds(10)))
+            {
+                thread.Abort();
+                thread.Join(TimeSpan.FromSeconds(10));
+            }
         }
 
         private void Run(string exe, string id, string[] codes)
