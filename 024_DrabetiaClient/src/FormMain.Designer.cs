@@ -48,6 +48,8 @@ namespace DrabeTia.Client
             this.barButtonReject = new DevExpress.XtraBars.BarButtonItem();
             this.barButtonOnOffHold = new DevExpress.XtraBars.BarButtonItem();
             this.barButtonAllocate = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonMove = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonProperties = new DevExpress.XtraBars.BarButtonItem();
             this.barButtonBreak = new DevExpress.XtraBars.BarButtonItem();
             this.barButtonItemSendMessage = new DevExpress.XtraBars.BarButtonItem();
             this.barButtonRenameFolder = new DevExpress.XtraBars.BarButtonItem();
@@ -218,6 +220,8 @@ namespace DrabeTia.Client
             this.barButtonReject,
             this.barButtonOnOffHold,
             this.barButtonAllocate,
+            this.barButtonMove,
+            this.barButtonProperties,
             this.barButtonBreak,
             this.barButtonItemSendMessage,
             this.barButtonRenameFolder,
@@ -239,7 +243,7 @@ namespace DrabeTia.Client
             this.barEditItemDownloadProgress,
             this.barItemCount,
             this.barItemServerStatus});
-            this.ribbonControl1.MaxItemId = 32;
+            this.ribbonControl1.MaxItemId = 34;
             this.ribbonControl1.Name = "ribbonControl1";
             this.ribbonControl1.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.ribbonPageHome});
@@ -323,6 +327,20 @@ namespace DrabeTia.Client
             this.barButtonAllocate.Id = 10;
             this.barButtonAllocate.Name = "barButtonAllocate";
             this.barButtonAllocate.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonAllocate_ItemClick);
+            // 
+            // barButtonMove
+            // 
+            this.barButtonMove.Caption = "Move";
+            this.barButtonMove.Id = 32;
+            this.barButtonMove.Name = "barButtonMove";
+            this.barButtonMove.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonMove_ItemClick);
+            // 
+            // barButtonProperties
+            // 
+            this.barButtonProperties.Caption = "Properties";
+            this.barButtonProperties.Id = 33;
+            this.barButtonProperties.Name = "barButtonProperties";
+            this.barButtonProperties.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonProperties_ItemClick);
             // 
             // barButtonBreak
             // 
@@ -505,6 +523,8 @@ namespace DrabeTia.Client
             this.ribbonPageGroupActions.ItemLinks.Add(this.barButtonReject);
             this.ribbonPageGroupActions.ItemLinks.Add(this.barButtonOnOffHold);
             this.ribbonPageGroupActions.ItemLinks.Add(this.barButtonAllocate);
+            this.ribbonPageGroupActions.ItemLinks.Add(this.barButtonMove);
+            this.ribbonPageGroupActions.ItemLinks.Add(this.barButtonProperties);
             this.ribbonPageGroupActions.ItemLinks.Add(this.barButtonBreak);
             this.ribbonPageGroupActions.ItemLinks.Add(this.barButtonItemSendMessage);
             this.ribbonPageGroupActions.Name = "ribbonPageGroupActions";
@@ -1533,6 +1553,8 @@ namespace DrabeTia.Client
         private DevExpress.XtraBars.BarButtonItem barButtonReject;
         private DevExpress.XtraBars.BarButtonItem barButtonOnOffHold;
         private DevExpress.XtraBars.BarButtonItem barButtonAllocate;
+        private DevExpress.XtraBars.BarButtonItem barButtonMove;
+        private DevExpress.XtraBars.BarButtonItem barButtonProperties;
         private DevExpress.XtraBars.BarButtonItem barButtonBreak;
         private DevExpress.XtraBars.BarButtonItem barButtonItemSendMessage;
         private DevExpress.XtraBars.BarButtonItem barButtonRenameFolder;

@@ -58,6 +58,22 @@ namespace DrabeTia.Tests.App
             Assert.Equal("False", ServerJob(1001, "J_ONHOLD", "False"));
         }
 
+        /// <summary>
+        /// The job's card (Properties) changes its priority; the job's user fields, which the
+        /// update sends with it, stay as they were.
+        /// </summary>
+        [Fact]
+        public void PriorityChangedOnTheJobsCardIsKeptByTheServerWithTheUserFields()
+        {
+            program.SelectJob(1001);
+            program.Click("barButtonProperties");
+            program.EditCard("J_PRIORITY", "0");
+            program.LeaveCard();
+            Assert.Equal("0", ServerJob(1001, "J_PRIORITY", "0"));
+            Assert.Equal("J. Smith", ServerJob(1001, "J_USER1", "J. Smith"));
+            Assert.Equal("Ward 4", ServerJob(1001, "J_USER2", "Ward 4"));
+        }
+
         /// <summary>The job's field on the server, once it reads as expected or the patience ends.</summary>
         private string ServerJob(int jobNumber, string field, string expected)
         {

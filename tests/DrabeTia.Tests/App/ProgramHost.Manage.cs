@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Layout;
 
 namespace DrabeTia.Tests.App
 {
@@ -28,6 +32,40 @@ namespace DrabeTia.Tests.App
                 view.SelectRow(handle);
                 return true;
             }));
+        }
+
+        /// <summary>
+        /// Types a value into the field of that column on the job's card (the Properties view), as
+        /// the typist enters the field, changes it and leaves it.
+        /// </summary>
+        public void EditCard(string field, object value)
+        {
+            OnUi(() =>
+            {
+                var column = Field<LayoutView>("layoutView1").Columns[field];
+                var label = All(Field<DevExpress.XtraGrid.GridControl>("gridJobs")).OfType<Label>().Single(control => control.Tag == column);
+                // The card lists each field's caption followed by its editor.
+                var editor = label.Parent.Controls[label.Parent.Controls.GetChildIndex(label) + 1];
+                Raise(editor, "OnEnter");
+                editor.GetType().GetProperty("EditValue").SetValue(editor, value);
+                Raise(editor, "OnLeave");
+            });
+        }
+
+        /// <summary>Leaves the card: the view posts the edited row (its ValidateRow).</summary>
+        public void LeaveCard()
+        {
+            OnUi(() => Field<LayoutView>("layoutView1").UpdateCurrentRow());
+        }
+
+        private static void Raise(Control control, string method)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        private static IEnumerable<Control> All(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
         }
     }
 }
