@@ -74,6 +74,16 @@ namespace DrabeTia.Tests.App
             Assert.Equal("Ward 4", ServerJob(1001, "J_USER2", "Ward 4"));
         }
 
+        /// <summary>Jobs dropped on a typist in the typists tree go to that typist's queue.</summary>
+        [Fact]
+        public void JobDroppedOnATypistInTheTreeMovesToThatTypistsQueue()
+        {
+            program.SelectJob(1002);
+            program.DropJobsOnTypist(102, 1);
+            Assert.Equal("102", ServerJob(1002, "J_TRANS", "102"));
+            Assert.Equal("7", ServerJob(1002, "J_STATUS", "7"));
+        }
+
         /// <summary>The job's field on the server, once it reads as expected or the patience ends.</summary>
         private string ServerJob(int jobNumber, string field, string expected)
         {

@@ -58,6 +58,43 @@ namespace DrabeTia.Tests.App
             OnUi(() => Field<LayoutView>("layoutView1").UpdateCurrentRow());
         }
 
+        /// <summary>
+        /// Drags the jobs selected in the grid onto that typist of that group in the Typists and
+        /// Groups tree and drops them there.
+        /// </summary>
+        public void DropJobsOnTypist(int typistId, int groupId)
+        {
+            WaitUntil(() => OnUi(() =>
+            {
+                var navBar = Field<DevExpress.XtraNavBar.NavBarControl>("navBarControl1");
+                navBar.ActiveGroup = Field<DevExpress.XtraNavBar.NavBarGroup>("navBarGroupTypistsAndGroups");
+                var tree = Field<DevExpress.XtraTreeList.TreeList>("treeListGroupsAndTypists");
+                // A group lists its typists once opened.
+                var group = tree.Nodes.FirstOrDefault(each => Convert.ToInt32(each.GetValue(1)) == groupId);
+                var typist = group?.Nodes.FirstOrDefault(each => Convert.ToInt32(each.GetValue(1)) == typistId);
+                if (group != null)
+                {
+                    group.Expanded = true;
+                }
+                if (typist == null)
+                {
+                    return false;
+                }
+                var node = Nodes(((TreeView)tree).Nodes).Single(each => each.Tag == typist);
+                node.EnsureVisible();
+                var point = tree.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + node.Bounds.Height / 2));
+                var data = new DataObject(typeof(string).FullName, "Drabetia Jobs");
+                tree.GetType().GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(tree, new object[] { new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.Move, DragDropEffects.Move) });
+                return true;
+            }));
+        }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(Nodes(node.Nodes)));
+        }
+
         private static void Raise(Control control, string method)
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
