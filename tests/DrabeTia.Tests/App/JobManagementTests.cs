@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Drabetia.Dictation.Client.Client2;
+using DrabeTia.Client.Resources;
 using DrabeTia.Tests.DataProvider;
 using DrabeTia.Tests.Settings;
 using Xunit;
@@ -82,6 +83,25 @@ namespace DrabeTia.Tests.App
             program.DropJobsOnTypist(102, 1);
             Assert.Equal("102", ServerJob(1002, "J_TRANS", "102"));
             Assert.Equal("7", ServerJob(1002, "J_STATUS", "7"));
+        }
+
+        /// <summary>
+        /// Allocate gives the group's job to a typist of the group, and the typist's own job back
+        /// to the group with no typist.
+        /// </summary>
+        [Fact]
+        public void AllocateGivesAJobToATypistAndAnotherToAGroup()
+        {
+            program.SelectJob(1002);
+            program.Allocate("Medical", "Ray Keyes");
+            Assert.Equal("102", ServerJob(1002, "J_TRANS", "102"));
+            Assert.Equal("7", ServerJob(1002, "J_STATUS", "7"));
+
+            program.SelectJob(1001);
+            program.Allocate("Medical", LangStrings.None);
+            Assert.Equal(string.Empty, ServerJob(1001, "J_TRANS", string.Empty));
+            Assert.Equal("5", ServerJob(1001, "J_STATUS", "5"));
+            Assert.Equal(0, program.StepsLeft);
         }
 
         /// <summary>The job's field on the server, once it reads as expected or the patience ends.</summary>

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Layout;
+using DrabeTia.Tests.Settings;
 
 namespace DrabeTia.Tests.App
 {
@@ -88,6 +89,16 @@ namespace DrabeTia.Tests.App
                     .Invoke(tree, new object[] { new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.Move, DragDropEffects.Move) });
                 return true;
             }));
+        }
+
+        /// <summary>
+        /// Allocates the selected jobs: Allocate on the ribbon, then the typist group and the
+        /// typist chosen by name in the dialog (LangStrings.None for none), and OK.
+        /// </summary>
+        public void Allocate(string group, string typist)
+        {
+            Expect(DialogDriver.Fill<DrabeTia.Client.Modules.AllocateToTypist.Views.AllocateToTypistForm>("OK", "comboGroup", group, "comboTypist", typist));
+            Click("barButtonAllocate");
         }
 
         private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
