@@ -1,7 +1,10 @@
 using System;
+using System.Linq;
+using System.Resources;
 using System.Threading;
 using System.Threading.Tasks;
 using Drabetia.Dictation.Client.Client2;
+using DrabeTia.Client;
 using DrabeTia.Client.Resources;
 using DrabeTia.Tests.DataProvider;
 using DrabeTia.Tests.Settings;
@@ -101,6 +104,16 @@ namespace DrabeTia.Tests.App
             program.Allocate("Medical", LangStrings.None);
             Assert.Equal(string.Empty, ServerJob(1001, "J_TRANS", string.Empty));
             Assert.Equal("5", ServerJob(1001, "J_STATUS", "5"));
+            Assert.Equal(0, program.StepsLeft);
+        }
+
+        /// <summary>A job shorter than ten seconds is not split: the typist is told why.</summary>
+        [Fact]
+        public void SplitAudioRefusesAJobShorterThanTenSeconds()
+        {
+            program.SelectJob(1001);
+            program.SplitAudioRefused();
+            Assert.Equal(new ResourceManager("DrabeTia.Client.Properties.Resources", typeof(FormMain).Assembly).GetString("JobLessThan10Seconds"), program.Messages.Last());
             Assert.Equal(0, program.StepsLeft);
         }
 

@@ -101,6 +101,13 @@ namespace DrabeTia.Tests.App
             Click("barButtonAllocate");
         }
 
+        /// <summary>Split Audio on the ribbon for the job selected, whose refusal is answered with OK.</summary>
+        public void SplitAudioRefused()
+        {
+            Expect(driver.Answer("OK"));
+            Click("barButtonSplitAudio");
+        }
+
         private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(Nodes(node.Nodes)));
