@@ -1,7 +1,11 @@
 using System;
+using System.Linq;
+using System.Resources;
 using System.Threading;
 using System.Threading.Tasks;
 using Drabetia.Dictation.Client.Client2;
+using DrabeTia.Client;
+using DrabeTia.Client.Resources;
 using DrabeTia.Tests.DataProvider;
 using DrabeTia.Tests.Settings;
 using Xunit;
@@ -56,6 +60,61 @@ namespace DrabeTia.Tests.App
             program.SelectJob(1001);
             program.Click("barButtonOnOffHold");
             Assert.Equal("False", ServerJob(1001, "J_ONHOLD", "False"));
+        }
+
+        /// <summary>
+        /// The job's card (Properties) changes its priority; the job's user fields, which the
+        /// update sends with it, stay as they were.
+        /// </summary>
+        [Fact]
+        public void PriorityChangedOnTheJobsCardIsKeptByTheServerWithTheUserFields()
+        {
+            program.SelectJob(1001);
+            program.Click("barButtonProperties");
+            program.EditCard("J_PRIORITY", "0");
+            program.LeaveCard();
+            Assert.Equal("0", ServerJob(1001, "J_PRIORITY", "0"));
+            Assert.Equal("J. Smith", ServerJob(1001, "J_USER1", "J. Smith"));
+            Assert.Equal("Ward 4", ServerJob(1001, "J_USER2", "Ward 4"));
+        }
+
+        /// <summary>Jobs dropped on a typist in the typists tree go to that typist's queue.</summary>
+        [Fact]
+        public void JobDroppedOnATypistInTheTreeMovesToThatTypistsQueue()
+        {
+            program.SelectJob(1002);
+            program.DropJobsOnTypist(102, 1);
+            Assert.Equal("102", ServerJob(1002, "J_TRANS", "102"));
+            Assert.Equal("7", ServerJob(1002, "J_STATUS", "7"));
+        }
+
+        /// <summary>
+        /// Allocate gives the group's job to a typist of the group, and the typist's own job back
+        /// to the group with no typist.
+        /// </summary>
+        [Fact]
+        public void AllocateGivesAJobToATypistAndAnotherToAGroup()
+        {
+            program.SelectJob(1002);
+            program.Allocate("Medical", "Ray Keyes");
+            Assert.Equal("102", ServerJob(1002, "J_TRANS", "102"));
+            Assert.Equal("7", ServerJob(1002, "J_STATUS", "7"));
+
+            program.SelectJob(1001);
+            program.Allocate("Medical", LangStrings.None);
+            Assert.Equal(string.Empty, ServerJob(1001, "J_TRANS", string.Empty));
+            Assert.Equal("5", ServerJob(1001, "J_STATUS", "5"));
+            Assert.Equal(0, program.StepsLeft);
+        }
+
+        /// <summary>A job shorter than ten seconds is not split: the typist is told why.</summary>
+        [Fact]
+        public void SplitAudioRefusesAJobShorterThanTenSeconds()
+        {
+            program.SelectJob(1001);
+            program.SplitAudioRefused();
+            Assert.Equal(new ResourceManager("DrabeTia.Client.Properties.Resources", typeof(FormMain).Assembly).GetString("JobLessThan10Seconds"), program.Messages.Last());
+            Assert.Equal(0, program.StepsLeft);
         }
 
         /// <summary>The job's field on the server, once it reads as expected or the patience ends.</summary>
