@@ -786,6 +786,10 @@ namespace DrabeTia.Client
 			{
 				ChangeSelectedJobs(Constants.JobAction.Job_Assign, Constants.TypistChanges.TypistChanges_ChangeTypist, Constants.TypistGroupChanges.TypistGroupChanges_ChangeGroup, clsTypistSettings.UserId, -1);
 			}
+
+			// A hot key pressed while the program has the focus reaches its command here as well
+			// (where the system sends no global hot keys).
+			hotKeyCommands?.OnHotKeyPressed(new Events.HotKeys.HotKeyBinding(e));
         }
 
         private void ribbonControl1_ApplicationButtonDoubleClick(object sender, EventArgs e)

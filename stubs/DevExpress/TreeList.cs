@@ -207,6 +207,8 @@ namespace DevExpress.XtraTreeList
                     target.Add(MakeView(node));
                 }
                 finally { syncing = false; }
+                // The first node added to an empty tree (outside a load) takes the focus.
+                if (focused == null && parent == null) SetFocus(node);
             }
             return node;
         }

@@ -40,7 +40,7 @@ namespace DrabeTia.Client.Events.HotKeys
                 // The next id is one above the highest in use, so ids freed from the middle are
                 // not reused. The first id is 1.
                 var identifier = this.bindings.Count == 0 ? 1 : this.bindings.Keys.Max() + 1;
-                if (!RegisterHotKey(this.messagePumpWindow.Handle, identifier, (uint)binding.Modifiers, (uint)binding.Key))
+                if (!RegisterSystemHotKey(identifier, binding))
                 {
                     // Retrieves the 32-bit value the calling thread’s last-error code.
                     var error = Marshal.GetLastWin32Error();
@@ -52,6 +52,36 @@ namespace DrabeTia.Client.Events.HotKeys
                 // leaves no entry.
                 this.bindings[identifier] = binding;
                 return identifier;
+            }
+        }
+
+        /// <summary>
+        /// Where the system has no global hot keys (no RegisterHotKey in user32), the binding is
+        /// kept in this application only: its key then reaches the commands through the main
+        /// window's own key handling while the program has the focus.
+        /// </summary>
+        private bool RegisterSystemHotKey(int identifier, HotKeyBinding binding)
+        {
+            try
+            {
+                return RegisterHotKey(this.messagePumpWindow.Handle, identifier, (uint)binding.Modifiers, (uint)binding.Key);
+            }
+            catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException)
+            {
+                DrabeTia.Libraries.Diagnostics.Logger.Warning("The hot key " + binding + " is not registered with the system; it works while the program has the focus", ex);
+                return true;
+            }
+        }
+
+        private bool UnregisterSystemHotKey(int identifier)
+        {
+            try
+            {
+                return UnregisterHotKey(this.messagePumpWindow.Handle, identifier);
+            }
+            catch (Exception ex) when (ex is EntryPointNotFoundException || ex is DllNotFoundException)
+            {
+                return true;
             }
         }
 
@@ -73,7 +103,7 @@ namespace DrabeTia.Client.Events.HotKeys
             // With no match this is id 0. The 1419 error for an id that is not registered is
             // ignored.
             var bindingId = boundPair.Key;
-            if (!UnregisterHotKey(this.messagePumpWindow.Handle, bindingId))
+            if (!UnregisterSystemHotKey(bindingId))
             {
                 var error = Marshal.GetLastWin32Error();
                 if (error != hotKeyNotRegisteredErrorCode)

@@ -18,6 +18,9 @@ namespace DrabeTia.Windows.Forms
 
         private System.Windows.Forms.Form parentForm = null;
 
+        /// <summary>Set where the system has no layered windows (Mono): the overlay then stays hidden.</summary>
+        private bool cannotDraw = false;
+
         protected override System.Windows.Forms.CreateParams CreateParams
         {
             get
@@ -131,7 +134,7 @@ namespace DrabeTia.Windows.Forms
 
         private void OverlayForm_Activated(object sender, EventArgs e)
         {
-            this.Visible = true;
+            this.Visible = !this.cannotDraw;
         }
 
         private void OverlayForm_Deactivate(object sender, EventArgs e)
@@ -262,7 +265,18 @@ namespace DrabeTia.Windows.Forms
             }
 
             IntPtr oldBits = IntPtr.Zero;
-            IntPtr screenDC = Win32.GetDC(IntPtr.Zero);
+            IntPtr screenDC;
+            try
+            {
+                screenDC = Win32.GetDC(IntPtr.Zero);
+            }
+            catch (EntryPointNotFoundException ex)
+            {
+                Logger.Warning("The overlay cannot be drawn without layered windows; it stays hidden", ex);
+                this.cannotDraw = true;
+                this.Hide();
+                return;
+            }
             IntPtr hBitmap = IntPtr.Zero;
             IntPtr memDc = Win32.CreateCompatibleDC(screenDC);
 

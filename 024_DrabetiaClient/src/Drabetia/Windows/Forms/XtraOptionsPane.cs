@@ -45,6 +45,33 @@ namespace DrabeTia.Windows.Forms
             }
         }
 
+        private int nextTop = 8;
+
+        /// <summary>
+        /// Adds a setting's editor under the page's last one, with its caption (a check box takes
+        /// it as its text); a change in the editor marks the page changed.
+        /// </summary>
+        protected T AddSetting<T>(string caption, T editor) where T : Control
+        {
+            if (editor is CheckBox)
+            {
+                editor.Text = caption;
+                editor.SetBounds(8, nextTop, 400, editor.Height);
+                ((CheckBox)(Control)editor).CheckedChanged += (sender, e) => IsDirty = true;
+            }
+            else
+            {
+                // The pages' numbers are whole numbers.
+                if (editor is SpinEdit) ((SpinEdit)(Control)editor).Properties.IsFloatValue = false;
+                Controls.Add(new LabelControl { Text = caption, Left = 8, Top = nextTop + 3, AutoSize = true });
+                editor.SetBounds(220, nextTop, 200, editor.Height);
+                editor.TextChanged += (sender, e) => IsDirty = true;
+            }
+            Controls.Add(editor);
+            nextTop += editor.Height + 6;
+            return editor;
+        }
+
         public bool Filter(string query)
         {
             Matches.Clear();
