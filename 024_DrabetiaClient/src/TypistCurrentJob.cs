@@ -1271,7 +1271,17 @@ namespace DrabeTia.Client
             {
                 Logger.Debug("CreateAudioMethodHandler(): new AudioMethodsFactory");
                 if (speechRecForm == null)
-                    createSpeechRecForm();
+                {
+                    try
+                    {
+                        createSpeechRecForm();
+                    }
+                    catch (TypeLoadException ex)
+                    {
+                        // Under Mono there is no WPF host for the correction form: jobs open without it.
+                        Logger.Warning("No speech recognition correction form: " + ex.Message);
+                    }
+                }
 
                 Logger.Debug("GetClsVoxImplementation() create wsVox object");
                 //We dont want an embedded form as that will get tied to the form its called on.

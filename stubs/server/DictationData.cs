@@ -15,8 +15,11 @@ namespace DrabeTia.Server
 {
     internal class DictationData
     {
-        /// <summary>Voice data of the stand-in's .vox files: 8,000 bytes a second.</summary>
-        public const int VoiceBytesPerSecond = 8000;
+        /// <summary>
+        /// Voice data of the stand-in's .vox files: 4,000 bytes a second (ADPCM at 8 kHz), as the
+        /// client's player counts them (4 position units a millisecond).
+        /// </summary>
+        public const int VoiceBytesPerSecond = 4000;
 
         public static readonly string[] TableNames = { "TRANS", "TRANGRP", "TRANGRPM", "DEPT", "JOBTYPE", "DEPTTYPE", "AUTHOR", "JOBS" };
 

@@ -138,7 +138,7 @@ namespace DrabeTia.Tests.DataProvider
             Assert.Equal(0, progress.ErrorCode);
             Assert.Equal(100, progress.Percent);
             var vox = VoxAudioFileReader.Read(Path.Combine(server.DownloadFolder, "00001001.vox"));
-            Assert.Equal(4 * 8000, vox.Header.TotVoiceLen);
+            Assert.Equal(4 * 4000, vox.Header.TotVoiceLen);
         }
 
         [Fact]
