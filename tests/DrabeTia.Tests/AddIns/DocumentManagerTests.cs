@@ -74,5 +74,39 @@ namespace DrabeTia.Tests.AddIns
                 ProgramHost.Leave(program);
             }
         }
+
+        [Fact]
+        public void AJobOpenedInOpenOfficeGetsItsDocumentFromTheTemplateAndReportsItsSaveAndClose()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                var templates = Path.Combine(typist.Server.Folder, "Templates");
+                var facility = program.UseAddIns("OpenOffice Basic", "Folder Storage", templates);
+                var jobType = Directory.CreateDirectory(Path.Combine(templates, facility, "Jobtypes", "Letter")).FullName;
+                File.WriteAllText(Path.Combine(jobType, "Template__Letter_.ott"), "Letter\n");
+
+                program.OpenJob(1001);
+
+                // Writer makes a new document from the template: it has no file yet.
+                Assert.Equal("Letter\n", program.WaitForWriterDocument());
+                Assert.Equal(new[] { string.Empty, "0", "0", "False" }, program.DocumentReport);
+
+                // The typist saves it as a file, types on and saves again, then closes it in
+                // Writer: the job keeps the document's file.
+                var file = Path.Combine(typist.WorkingFolder, "00001001.odt");
+                program.TypeAndSaveInWriter("Dear Dr Baker,", file);
+                Assert.Equal(new[] { file, "0", "0", "True" }, program.DocumentReport);
+                program.TypeAndSaveInWriter(" thank you.", file);
+                Assert.Equal("Letter\nDear Dr Baker, thank you.", File.ReadAllText(file));
+                program.CloseInWriter();
+                Assert.Equal(file, program.ClosedDocumentURI);
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
     }
 }

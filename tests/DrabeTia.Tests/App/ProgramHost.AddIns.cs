@@ -37,6 +37,9 @@ namespace DrabeTia.Tests.App
         /// <summary>Opens the job of the queue as the typist does, without waiting for it to load.</summary>
         public void OpenJob(int jobNumber)
         {
+            // The job's author, department and job type come from the lookup tables, which the
+            // program loads after the job list.
+            WaitUntil(() => OnUi(() => Field<DataSet>("dsLocalLookupData").Tables.Contains("JOBTYPE") && Field<DataSet>("dsLocalLookupData").Tables["JOBTYPE"].Rows.Count > 0));
             form.BeginInvoke(new Action(() =>
             {
                 var jobs = (Field<DevExpress.XtraGrid.GridControl>("gridJobs").DataSource as DataView).Table;
@@ -80,6 +83,46 @@ namespace DrabeTia.Tests.App
                 object missing = Type.Missing;
                 Word.Application.Running.Single().ActiveDocument.Close(ref doNotSave, ref missing, ref missing);
             });
+        }
+
+        /// <summary>The text of the document Writer holds for the job, once it is open.</summary>
+        public string WaitForWriterDocument()
+        {
+            var document = WaitFor(() => OnUi(() => uno.util.TextDocument.Loaded.SingleOrDefault()));
+            return OnUi(() => document.Text);
+        }
+
+        /// <summary>
+        /// The typist types at the end of Writer's document and saves it, under the file name
+        /// given when the document has no file yet (Save As).
+        /// </summary>
+        public void TypeAndSaveInWriter(string text, string file)
+        {
+            OnUi(() =>
+            {
+                var document = uno.util.TextDocument.Loaded.Single();
+                document.Text += text;
+                if (document.hasLocation())
+                {
+                    document.store();
+                }
+                else
+                {
+                    document.storeAsURL(new Uri(file).AbsoluteUri, new unoidl.com.sun.star.beans.PropertyValue[0]);
+                }
+            });
+        }
+
+        /// <summary>The typist closes the document in Writer.</summary>
+        public void CloseInWriter()
+        {
+            OnUi(() => uno.util.TextDocument.Loaded.Single().close(true));
+        }
+
+        /// <summary>The document file the job kept from its document manager's last close.</summary>
+        public string ClosedDocumentURI
+        {
+            get { return OnUi(() => Field<string>(typeof(TypistCurrentJob), Field<TypistCurrentJob>("currentJob"), "_DocumentURI")); }
         }
 
         /// <summary>The state of the current job's document, as the job reads it from its document manager.</summary>
