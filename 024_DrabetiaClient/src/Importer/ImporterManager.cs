@@ -51,7 +51,8 @@ namespace DrabeTia.Client.Importer.Manager
             if (selected == null) selected = AddIns.FirstOrDefault();
             if (selected == null) return;
             var importer = selected.Value;
-            importer.URI = DrabeTiaUrl;
+            // The importer talks to the mobile web service on the DrabeTia server's host.
+            importer.URI = new Uri(new Uri(DrabeTiaUrl), "/mobilewebservice/wsiMobile.asmx").AbsoluteUri;
             importer.Initialize(lookupData.Tables["AUTHOR"], lookupData.Tables["DEPT"], lookupData.Tables["JOBTYPE"], lookupData.Tables["DEPTTYPE"],
                 lookupData.Tables["TRANS"], false, 0, SkinName, UserId.ToString(), UserPassword);
             IsInitialized = true;

@@ -37,9 +37,7 @@ namespace DrabeTia.Tests.App
         /// <summary>Opens the job of the queue as the typist does, without waiting for it to load.</summary>
         public void OpenJob(int jobNumber)
         {
-            // The job's author, department and job type come from the lookup tables, which the
-            // program loads after the job list.
-            WaitUntil(() => OnUi(() => Field<DataSet>("dsLocalLookupData").Tables.Contains("JOBTYPE") && Field<DataSet>("dsLocalLookupData").Tables["JOBTYPE"].Rows.Count > 0));
+            WaitForLookupTables();
             form.BeginInvoke(new Action(() =>
             {
                 var jobs = (Field<DevExpress.XtraGrid.GridControl>("gridJobs").DataSource as DataView).Table;
@@ -123,6 +121,46 @@ namespace DrabeTia.Tests.App
         public string ClosedDocumentURI
         {
             get { return OnUi(() => Field<string>(typeof(TypistCurrentJob), Field<TypistCurrentJob>("currentJob"), "_DocumentURI")); }
+        }
+
+        /// <summary>
+        /// Lets the typist import jobs and loads the importer add-in as the program does at its
+        /// start: it is given the lookup tables and starts watching for recorders.
+        /// </summary>
+        public void LoadImporter()
+        {
+            WaitForLookupTables();
+            OnUi(() =>
+            {
+                FindAddInsInProgramFolder();
+                Field<TypistSettings>("clsTypistSettings").AllowedToImportJobs = true;
+                Call("LoadImporter");
+            });
+        }
+
+        /// <summary>The files the import form lists, once it shows some.</summary>
+        public string[] WaitForImportFiles()
+        {
+            return WaitFor(() => OnUi(() =>
+            {
+                var files = ImportForm == null ? new string[0] : Field<System.Collections.ArrayList>(ImportForm.GetType(), ImportForm, "audioFiles").Cast<object>()
+                    .Select(file => (string)file.GetType().GetProperty("FileName").GetValue(file)).ToArray();
+                return files.Length > 0 && ImportForm.Visible ? files : null;
+            }));
+        }
+
+        /// <summary>
+        /// Waits for the lookup tables (authors, departments, job types...), which the program
+        /// loads after the job list: a job's details and the importer come from them.
+        /// </summary>
+        private void WaitForLookupTables()
+        {
+            WaitUntil(() => OnUi(() => Field<DataSet>("dsLocalLookupData").Tables.Contains("JOBTYPE") && Field<DataSet>("dsLocalLookupData").Tables["JOBTYPE"].Rows.Count > 0));
+        }
+
+        private System.Windows.Forms.Form ImportForm
+        {
+            get { return System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(open => open.GetType().Name == "FormImport"); }
         }
 
         /// <summary>The state of the current job's document, as the job reads it from its document manager.</summary>
