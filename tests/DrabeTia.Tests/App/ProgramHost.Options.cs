@@ -110,10 +110,5 @@ namespace DrabeTia.Tests.App
                 throw error;
             }
         }
-
-        private static IEnumerable<Control> All(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
-        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -216,6 +217,12 @@ namespace DrabeTia.Tests.App
         private void Expect(params Func<Form, Action>[] answers)
         {
             OnUi(() => driver.Add(answers));
+        }
+
+        /// <summary>The control's controls, theirs and so on.</summary>
+        private static IEnumerable<Control> All(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
         }
 
         /// <summary>Calls FormMain's method of that name on its thread.</summary>
