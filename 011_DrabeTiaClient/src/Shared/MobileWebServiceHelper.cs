@@ -38,7 +38,10 @@ namespace DrabeTia.Client.Shared
 
         private MobileRequestSoapClient GetSoapClient(EndpointAddress address)
         {
-            MobileRequestSoapClient soapClient = new MobileRequestSoapClient("MobileRequestSoap", address);
+            // The binding is taken from the configuration by name: looking up the endpoint element
+            // makes Mono search every loaded assembly's types for the contract, which fails on the
+            // program's own.
+            MobileRequestSoapClient soapClient = new MobileRequestSoapClient(new BasicHttpBinding("MobileRequestSoap"), address);
             if (address.Uri.Scheme.Equals(Uri.UriSchemeHttps))
             {
                 Logger.Debug("MobileWebServiceHelper.GetSoapClient the Mobile Web Service is hosted under HTTPS, use transport layer security");
