@@ -41,6 +41,7 @@ namespace DrabeTia.Tests.AddIns
         public void AJobOpenedInWordGetsItsDocumentFromTheTemplateAndReportsItsSaveAndClose()
         {
             var program = ProgramHost.Start();
+            string file = null;
             try
             {
                 program.WaitForJobs();
@@ -61,7 +62,7 @@ namespace DrabeTia.Tests.AddIns
 
                 // The typist types and saves in Word, then closes the document there: the job has
                 // the document's file and counts to send with it.
-                var file = program.TypeAndSaveInWord("Dear Dr Baker,");
+                file = program.TypeAndSaveInWord("Dear Dr Baker,");
                 Assert.Equal(letter + "Dear Dr Baker,", File.ReadAllText(file).Replace("[[Jobnumber|1001]]", "1001").Replace("[[AuthorName|Ann Baker]]", "Ann Baker").Replace("[[Notes|Follow-up letter]]", "Follow-up letter"));
                 program.CloseInWord();
                 Assert.Equal("Closed", program.DocumentState);
@@ -72,6 +73,11 @@ namespace DrabeTia.Tests.AddIns
             finally
             {
                 ProgramHost.Leave(program);
+                // Word saved the new document in the user's home folder.
+                if (file != null)
+                {
+                    File.Delete(file);
+                }
             }
         }
 
