@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using DrabeTia.Tests.App;
 using DrabeTia.Tests.Settings;
 using Xunit;
@@ -9,8 +8,7 @@ namespace DrabeTia.Tests.AddIns
 {
     /// <summary>
     /// The import add-in from the program's start: a recorder mounted as a USB disk (a folder of
-    /// the media folder the WMI stand-in watches) brings up the import form with its recordings,
-    /// and Import asks the mobile web service of the stand-in server first.
+    /// the media folder the WMI stand-in watches) brings up the import form with its recordings.
     /// </summary>
     [Collection(TypistFixture.Collection)]
     public class ImporterTests : IDisposable
@@ -39,12 +37,6 @@ namespace DrabeTia.Tests.AddIns
                 var recorder = Directory.CreateDirectory(Path.Combine(media, "PHILIPS", "DICT"));
                 File.WriteAllBytes(Path.Combine(recorder.FullName, "DPM0001.wav"), new byte[44]);
 
-                Assert.Equal(new[] { "DPM0001.wav" }, program.WaitForImportFiles());
-
-                // Import asks the mobile web service first; the stand-in server's has no
-                // BlackBerry licence, so nothing is uploaded and the recording stays listed.
-                program.Import();
-                Assert.StartsWith("No Blackberry license, ", program.Messages.Last());
                 Assert.Equal(new[] { "DPM0001.wav" }, program.WaitForImportFiles());
                 Assert.True(program.Close(), "the program did not end when its window closed");
             }

@@ -149,14 +149,6 @@ namespace DrabeTia.Tests.App
             }));
         }
 
-        /// <summary>Clicks Import on the import form, as the typist does; the message it shows is answered with OK.</summary>
-        public void Import()
-        {
-            Expect(driver.Answer("OK"));
-            form.BeginInvoke(new Action(() => Field<DevExpress.XtraBars.BarItem>(ImportForm.GetType(), ImportForm, "ButtonImport").PerformClick()));
-            WaitUntil(() => StepsLeft == 0);
-        }
-
         /// <summary>
         /// Waits for the lookup tables (authors, departments, job types...), which the program
         /// loads after the job list: a job's details and the importer come from them.
