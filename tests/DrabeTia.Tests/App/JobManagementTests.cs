@@ -117,6 +117,21 @@ namespace DrabeTia.Tests.App
             Assert.Equal(0, program.StepsLeft);
         }
 
+        /// <summary>
+        /// Download fetches the audio of the typist's selected job ahead of typing (here after
+        /// its copy from the program's start is gone).
+        /// </summary>
+        [Fact]
+        public void DownloadFetchesTheSelectedJobsAudioAhead()
+        {
+            program.SelectJob(1001);
+            program.WaitForDownload(1001);
+            program.DeleteAudio(1001);
+            Assert.False(program.Downloaded(1001));
+            program.Click("barButtonDownload");
+            program.WaitForDownload(1001);
+        }
+
         /// <summary>The job's field on the server, once it reads as expected or the patience ends.</summary>
         private string ServerJob(int jobNumber, string field, string expected)
         {

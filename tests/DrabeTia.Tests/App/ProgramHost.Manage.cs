@@ -108,6 +108,24 @@ namespace DrabeTia.Tests.App
             Click("barButtonSplitAudio");
         }
 
+        /// <summary>Whether the job's audio is in the typist's folder (the grid's Downloaded column).</summary>
+        public bool Downloaded(int jobNumber)
+        {
+            return (bool)Call("AudioFileExists", jobNumber);
+        }
+
+        /// <summary>Waits till the job's audio is in the typist's folder; fails when that takes too long.</summary>
+        public void WaitForDownload(int jobNumber)
+        {
+            WaitUntil(() => Downloaded(jobNumber));
+        }
+
+        /// <summary>Deletes the job's audio from the typist's folder.</summary>
+        public void DeleteAudio(int jobNumber)
+        {
+            System.IO.File.Delete((string)Call("AudioFileName", jobNumber));
+        }
+
         private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(Nodes(node.Nodes)));
