@@ -26,18 +26,15 @@ namespace DrabeTia.Tests.App
         public JobManagementTests()
         {
             modGeneralFunctions.WriteRegistryValue("True", "AllowedOfflineAccess", TypistFixture.UserKey);
+            // How long a preview plays (the Options dialog's playback page).
+            modGeneralFunctions.WriteRegistryValue("30", "PreviewSeconds", TypistFixture.UserKey);
             program = ProgramHost.Start();
             program.WaitForJobs();
         }
 
         public void Dispose()
         {
-            // A program that ended keeps its domain: under Mono the next program's domain crashes
-            // (in the typist configuration map's generic lambdas) after a domain is unloaded.
-            if (!program.Close())
-            {
-                ProgramHost.Leave(program);
-            }
+            ProgramHost.Leave(program);
             typist.Dispose();
         }
 
@@ -130,6 +127,21 @@ namespace DrabeTia.Tests.App
             Assert.False(program.Downloaded(1001));
             program.Click("barButtonDownload");
             program.WaitForDownload(1001);
+        }
+
+        /// <summary>
+        /// Preview plays a group job's audio, fetched for the preview alone, without taking the
+        /// job.
+        /// </summary>
+        [Fact]
+        public void PreviewPlaysAGroupJobsAudioWithoutTakingIt()
+        {
+            program.SelectJob(1002);
+            Assert.False(program.Downloaded(1002));
+            program.Click("barButtonPreview");
+            Assert.True(program.Previewing);
+            Assert.True(program.Downloaded(1002));
+            Assert.Equal("5", ServerJob(1002, "J_STATUS", "5"));
         }
 
         /// <summary>The job's field on the server, once it reads as expected or the patience ends.</summary>

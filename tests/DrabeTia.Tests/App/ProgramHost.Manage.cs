@@ -126,6 +126,12 @@ namespace DrabeTia.Tests.App
             System.IO.File.Delete((string)Call("AudioFileName", jobNumber));
         }
 
+        /// <summary>Whether the program plays a job's preview.</summary>
+        public bool Previewing
+        {
+            get { return OnUi(() => Field<bool>(typeof(DrabeTia.Client.TypistCurrentJob), Field<DrabeTia.Client.TypistCurrentJob>("currentJob"), "previewingJob")); }
+        }
+
         private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(Nodes(node.Nodes)));
@@ -134,11 +140,6 @@ namespace DrabeTia.Tests.App
         private static void Raise(Control control, string method)
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
-        private static IEnumerable<Control> All(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
         }
     }
 }
