@@ -85,6 +85,16 @@ namespace DrabeTia.Tests.App
             Assert.Equal("7", ServerJob(1002, "J_STATUS", "7"));
         }
 
+        /// <summary>Move sends the selected job to the typist ticked in the typists tree.</summary>
+        [Fact]
+        public void MoveSendsTheJobToTheTypistTicked()
+        {
+            program.SelectJob(1002);
+            program.MoveJobsToTypist(102, 1);
+            Assert.Equal("102", ServerJob(1002, "J_TRANS", "102"));
+            Assert.Equal("7", ServerJob(1002, "J_STATUS", "7"));
+        }
+
         /// <summary>
         /// Allocate gives the group's job to a typist of the group, and the typist's own job back
         /// to the group with no typist.

@@ -92,6 +92,31 @@ namespace DrabeTia.Tests.App
         }
 
         /// <summary>
+        /// Ticks that typist of that group in the Typists and Groups tree, then Move on the
+        /// ribbon moves the jobs selected in the grid there.
+        /// </summary>
+        public void MoveJobsToTypist(int typistId, int groupId)
+        {
+            WaitUntil(() => OnUi(() =>
+            {
+                var navBar = Field<DevExpress.XtraNavBar.NavBarControl>("navBarControl1");
+                navBar.ActiveGroup = Field<DevExpress.XtraNavBar.NavBarGroup>("navBarGroupTypistsAndGroups");
+                var group = Field<DevExpress.XtraTreeList.TreeList>("treeListGroupsAndTypists").Nodes.FirstOrDefault(each => Convert.ToInt32(each.GetValue(1)) == groupId);
+                var typist = group?.Nodes.FirstOrDefault(each => Convert.ToInt32(each.GetValue(1)) == typistId);
+                if (group != null)
+                {
+                    group.Expanded = true;
+                }
+                if (typist != null)
+                {
+                    typist.Checked = true;
+                }
+                return typist != null;
+            }));
+            Click("barButtonMove");
+        }
+
+        /// <summary>
         /// Allocates the selected jobs: Allocate on the ribbon, then the typist group and the
         /// typist chosen by name in the dialog (LangStrings.None for none), and OK.
         /// </summary>
