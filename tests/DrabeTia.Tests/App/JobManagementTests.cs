@@ -26,18 +26,15 @@ namespace DrabeTia.Tests.App
         public JobManagementTests()
         {
             modGeneralFunctions.WriteRegistryValue("True", "AllowedOfflineAccess", TypistFixture.UserKey);
+            // How long a preview plays (the Options dialog's playback page).
+            modGeneralFunctions.WriteRegistryValue("30", "PreviewSeconds", TypistFixture.UserKey);
             program = ProgramHost.Start();
             program.WaitForJobs();
         }
 
         public void Dispose()
         {
-            // A program that ended keeps its domain: under Mono the next program's domain crashes
-            // (in the typist configuration map's generic lambdas) after a domain is unloaded.
-            if (!program.Close())
-            {
-                ProgramHost.Leave(program);
-            }
+            ProgramHost.Leave(program);
             typist.Dispose();
         }
 
@@ -88,6 +85,16 @@ namespace DrabeTia.Tests.App
             Assert.Equal("7", ServerJob(1002, "J_STATUS", "7"));
         }
 
+        /// <summary>Move sends the selected job to the typist ticked in the typists tree.</summary>
+        [Fact]
+        public void MoveSendsTheJobToTheTypistTicked()
+        {
+            program.SelectJob(1002);
+            program.MoveJobsToTypist(102, 1);
+            Assert.Equal("102", ServerJob(1002, "J_TRANS", "102"));
+            Assert.Equal("7", ServerJob(1002, "J_STATUS", "7"));
+        }
+
         /// <summary>
         /// Allocate gives the group's job to a typist of the group, and the typist's own job back
         /// to the group with no typist.
@@ -115,6 +122,36 @@ namespace DrabeTia.Tests.App
             program.SplitAudioRefused();
             Assert.Equal(new ResourceManager("DrabeTia.Client.Properties.Resources", typeof(FormMain).Assembly).GetString("JobLessThan10Seconds"), program.Messages.Last());
             Assert.Equal(0, program.StepsLeft);
+        }
+
+        /// <summary>
+        /// Download fetches the audio of the typist's selected job ahead of typing (here after
+        /// its copy from the program's start is gone).
+        /// </summary>
+        [Fact]
+        public void DownloadFetchesTheSelectedJobsAudioAhead()
+        {
+            program.SelectJob(1001);
+            program.WaitForDownload(1001);
+            program.DeleteAudio(1001);
+            Assert.False(program.Downloaded(1001));
+            program.Click("barButtonDownload");
+            program.WaitForDownload(1001);
+        }
+
+        /// <summary>
+        /// Preview plays a group job's audio, fetched for the preview alone, without taking the
+        /// job.
+        /// </summary>
+        [Fact]
+        public void PreviewPlaysAGroupJobsAudioWithoutTakingIt()
+        {
+            program.SelectJob(1002);
+            Assert.False(program.Downloaded(1002));
+            program.Click("barButtonPreview");
+            Assert.True(program.Previewing);
+            Assert.True(program.Downloaded(1002));
+            Assert.Equal("5", ServerJob(1002, "J_STATUS", "5"));
         }
 
         /// <summary>The job's field on the server, once it reads as expected or the patience ends.</summary>
