@@ -237,7 +237,23 @@ namespace DevExpress.XtraBars
         public int EditHeight { get; set; }
         public HorzAlignment CaptionAlignment { get; set; }
 
-        public RepositoryItem Edit { get { return edit; } set { edit = value; Update(); } }
+        public RepositoryItem Edit { get { return edit; } set { edit = value; Recreate(); } }
+        /// <summary>Links shown before the editor was set get the editor in place of their text box.</summary>
+        private void Recreate()
+        {
+            foreach (var link in Links)
+            {
+                var old = link.Target;
+                var items = old?.Owner?.Items;
+                if (items == null) continue;
+                var index = items.IndexOf(old);
+                link.Target = CreateToolStripItem(link, false);
+                items.RemoveAt(index);
+                items.Insert(index, link.Target);
+                old.Dispose();
+            }
+            Update();
+        }
         public int Width { get { return width; } set { width = value; Update(); } }
 
         public object EditValue

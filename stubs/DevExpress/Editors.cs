@@ -568,6 +568,8 @@ namespace DevExpress.XtraEditors
         internal TrackBarControl(RepositoryItemTrackBar properties)
         {
             this.properties = properties;
+            // Mono's TrackBar raises ValueChanged without calling OnValueChanged.
+            ValueChanged += (s, e) => properties.RaiseEditValueChanged(this);
             AutoSize = false;
             Height = 24;
             properties.Attach(this, () => { Maximum = properties.Maximum; TickFrequency = Math.Max(1, properties.TickFrequency); });
@@ -580,12 +582,6 @@ namespace DevExpress.XtraEditors
             get { return Value; }
             set { Value = Math.Max(Minimum, Math.Min(Maximum, Convert.ToInt32(value))); }
         }
-
-        protected override void OnValueChanged(EventArgs e)
-        {
-            base.OnValueChanged(e);
-            properties.RaiseEditValueChanged(this);
-        }
     }
 
     /// <summary>A track bar whose Middle value sits at its centre.</summary>
@@ -596,6 +592,8 @@ namespace DevExpress.XtraEditors
         internal ZoomTrackBarControl(RepositoryItemZoomTrackBar properties)
         {
             this.properties = properties;
+            // Mono's TrackBar raises ValueChanged without calling OnValueChanged.
+            ValueChanged += (s, e) => properties.RaiseEditValueChanged(this);
             AutoSize = false;
             Height = 24;
             properties.Attach(this, () => { if (properties.Maximum > 0) Maximum = properties.Maximum; });
@@ -607,12 +605,6 @@ namespace DevExpress.XtraEditors
         {
             get { return Value; }
             set { Value = Math.Max(Minimum, Math.Min(Maximum, Convert.ToInt32(value))); }
-        }
-
-        protected override void OnValueChanged(EventArgs e)
-        {
-            base.OnValueChanged(e);
-            properties.RaiseEditValueChanged(this);
         }
     }
 

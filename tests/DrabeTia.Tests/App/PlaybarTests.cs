@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using DrabeTia.Client;
+using DrabeTia.Client.Resources;
 using DrabeTia.Tests.Settings;
 using Xunit;
 
@@ -48,12 +51,11 @@ namespace DrabeTia.Tests.App
             return program;
         }
 
-        /// <summary>Saves the job for later (answering the confirmation) and closes the program.</summary>
-        private static void SaveAndClose(ProgramHost program)
+        /// <summary>Saves the job for later (answering the confirmation).</summary>
+        private static void Save(ProgramHost program)
         {
             program.ClickPlaybar("buttonIncomplete", "Yes");
             program.WaitForPlaybarClosed();
-            Assert.True(program.Close(), "the program did not end when its window closed");
         }
 
         [Fact]
@@ -65,12 +67,145 @@ namespace DrabeTia.Tests.App
                 // The pre-check passed and the job was downloaded: the server has it being typed.
                 Assert.Equal((int)Job_Status.Being_typed, ServerJob(1001)["J_STATUS"]);
                 Assert.Equal(new[] { "Job No. 1001 - Author: Dr Ann Baker", "0", "0:00:00 / 0:00:04" }, program.PlaybarState());
-                SaveAndClose(program);
+                Save(program);
             }
             finally
             {
-                ProgramHost.Leave(program);
+                ProgramHost.End(program);
             }
         }
+
+        [Fact]
+        public void PlayStopWindAndSpeedMoveThePlayersPosition()
+        {
+            var program = OpenJob(1001);
+            try
+            {
+                program.ClickPlaybar("buttonPlay");
+                program.WaitForPosition(position => position >= 500);
+                Assert.Equal("playing", program.AudioState);
+                Assert.Equal(100, program.PlayerSpeed);
+                program.SetSpeedSlider(10);
+                Assert.Equal(200, program.PlayerSpeed);
+                program.SetSpeedSlider(0);
+                Assert.Equal(70, program.PlayerSpeed);
+
+                program.ClickPlaybar("buttonPlay");
+                program.WaitForAudioState("stopped");
+                var stopped = program.Position;
+                Assert.InRange(stopped, 500, 3999);
+                System.Threading.Thread.Sleep(500);
+                Assert.Equal(stopped, program.Position);
+
+                program.ClickPlaybar("buttonEnd");
+                program.WaitForPosition(position => position == 4000);
+                program.ClickPlaybar("buttonRewind");
+                program.WaitForPosition(position => position <= 3000);
+                program.ClickPlaybar("buttonRewind");
+                program.ClickPlaybar("buttonStart");
+                program.WaitForPosition(position => position == 0);
+                program.ClickPlaybar("buttonForward");
+                program.WaitForPosition(position => position >= 1000);
+                program.ClickPlaybar("buttonForward");
+                program.WaitForAudioState("stopped");
+                var wound = program.Position;
+                Assert.InRange(wound, 1000, 4000);
+                System.Threading.Thread.Sleep(500);
+                Assert.Equal(wound, program.Position);
+
+                Save(program);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
+        [Fact]
+        public void CompletingAJobUploadsItAndTheServerMarksItCompleted()
+        {
+            var program = OpenJob(1001);
+            try
+            {
+                program.ClickPlaybar("buttonEnd");
+                program.WaitForPosition(position => position == 4000);
+                program.ClickPlaybar("buttonComplete", "Yes");
+                program.WaitForPlaybarClosed();
+                Assert.Equal(LangStrings.ConfirmCompleteJob, program.Messages.Last());
+                // Typing complete at the end of the job's 4 seconds: the server has it completed.
+                var job = ServerJob(1001);
+                Assert.Equal(11, job["J_STATUS"]);
+                Assert.Equal(4, job["J_CURPOS"]);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
+        [Fact]
+        public void ASavedJobIsKeptWithItsPositionAndReopensThere()
+        {
+            var program = OpenJob(1001);
+            try
+            {
+                program.SetPositionSlider(5000);
+                program.WaitForPosition(position => position == 2000);
+                Save(program);
+                var job = ServerJob(1001);
+                Assert.Equal(LangStrings.ConfirmDocumentIncomplete, program.Messages.Last());
+                Assert.Equal((int)Job_Status.Assigned, job["J_STATUS"]);
+                Assert.Equal(2, job["J_CURPOS"]);
+
+                program.DoubleClickJob(1001);
+                Assert.Equal(1001, program.WaitForPlaybar());
+                Assert.Equal(2000, program.Position);
+                Save(program);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
+        [Fact]
+        public void ASaveRejectedJobGoesBackToItsGroup()
+        {
+            var program = OpenJob(1001);
+            try
+            {
+                program.ClickPlaybar("buttonSaveReject", "Yes");
+                program.WaitForPlaybarClosed();
+                var job = ServerJob(1001);
+                Assert.Equal((int)Job_Status.Awaiting_typing, job["J_STATUS"]);
+                Assert.Equal(DBNull.Value, job["J_TRANS"]);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
+        [Fact]
+        public void AJobWhosePreCheckTheServerRefusesIsRefusedWithTheProgramsMessage()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                // Job 1002 waits for typing in the typist's group; its voice is gone from the server.
+                File.Delete(Path.Combine(typist.Server.Folder, "Jobs", "00001002.vox"));
+                program.DoubleClickJob(1002, "OK");
+                program.WaitForSteps(0);
+                Assert.Equal(string.Format(LangStrings.ServerErrorsJobVoiceDataNotFound, 1002), program.Messages.Last());
+                Assert.False(program.PlaybarShown);
+                Assert.Equal((int)Job_Status.Awaiting_typing, ServerJob(1002)["J_STATUS"]);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
     }
 }

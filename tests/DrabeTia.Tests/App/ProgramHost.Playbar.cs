@@ -72,11 +72,111 @@ namespace DrabeTia.Tests.App
             });
         }
 
+        /// <summary>Moves the playbar's position slider (0..10000) as the typist drags it.</summary>
+        public void SetPositionSlider(int value)
+        {
+            OnUi(() => ((TrackBar)Hosted("barEditPosition")).Value = value);
+        }
+
+        /// <summary>The editor a bar edit item of the playbar shows.</summary>
+        private Control Hosted(string barEditItem)
+        {
+            var item = PlaybarField<DevExpress.XtraBars.BarEditItem>(barEditItem);
+            var links = Field<System.Collections.IEnumerable>(typeof(DevExpress.XtraBars.BarItem), item, "Links").Cast<object>();
+            return links.Select(link => Field<ToolStripItem>(link.GetType(), link, "Target")).OfType<ToolStripControlHost>().First().Control;
+        }
+
         /// <summary>Clicks the playbar's bar item of that field, as the typist does.</summary>
         public void ClickPlaybar(string barItem, params string[] answers)
         {
             Answer(answers);
             form.BeginInvoke((Action)(() => PlaybarField<DevExpress.XtraBars.BarItem>(barItem).PerformClick()));
+        }
+
+        /// <summary>The player's position in milliseconds, as the current job reads it from the player.</summary>
+        public int Position
+        {
+            get { return OnUi(() => (int)typeof(TypistCurrentJob).GetMethod("GetAudioPosition", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(CurrentJob, new object[] { false })); }
+        }
+
+        /// <summary>
+        /// Ends the program: an open job is saved for later and the main window closed, each with
+        /// bounded patience. Its domain is unloaded only when it did not end: under Mono a program
+        /// started after an unloaded one crashes the runtime (in its configuration maps).
+        /// </summary>
+        public static void End(ProgramHost program)
+        {
+            if (program != null && !program.Finish())
+            {
+                Leave(program);
+            }
+        }
+
+        private bool Finish()
+        {
+            if (!thread.IsAlive)
+            {
+                return true;
+            }
+            if (OnUi(() => Playbar != null && Playbar.Visible))
+            {
+                ClickPlaybar("buttonIncomplete", "Yes");
+                for (var i = 0; i < 40 && OnUi(() => Playbar.Visible); i++)
+                {
+                    System.Threading.Thread.Sleep(250);
+                }
+            }
+            form.BeginInvoke((Action)(() => form.Close()));
+            return thread.Join(TimeSpan.FromSeconds(30));
+        }
+
+        public bool PlaybarShown
+        {
+            get { return OnUi(() => Playbar.Visible); }
+        }
+
+        /// <summary>Waits till only that many dialog steps are left.</summary>
+        public void WaitForSteps(int left)
+        {
+            WaitUntil(() => StepsLeft == left);
+        }
+
+        public string AudioState
+        {
+            get { return OnUi(() => CurrentJob.AudioState.ToString()); }
+        }
+
+        public void WaitForAudioState(string state)
+        {
+            WaitUntil(() => AudioState == state);
+        }
+
+        /// <summary>Waits till the position read is as wanted.</summary>
+        public int WaitForPosition(Func<int, bool> wanted)
+        {
+            var position = -1;
+            WaitUntil(() => wanted(position = Position));
+            return position;
+        }
+
+        /// <summary>The play speed (percent) the stand-in player was last told.</summary>
+        public int PlayerSpeed
+        {
+            get
+            {
+                return OnUi(() =>
+                {
+                    var handler = Field<object>(typeof(TypistCurrentJob), CurrentJob, "audioMethodHandler");
+                    var player = Field<object>(handler.GetType(), handler, "clsVox");
+                    return Field<int>(player.GetType(), player, "speedPercent");
+                });
+            }
+        }
+
+        /// <summary>Moves the playbar's speed slider (0..10) as the typist drags it.</summary>
+        public void SetSpeedSlider(int value)
+        {
+            OnUi(() => ((TrackBar)Hosted("barEditItemSpeed")).Value = value);
         }
 
         private void Answer(string[] buttons)
