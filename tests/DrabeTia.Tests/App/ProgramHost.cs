@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using Drabetia.Client.Modules.Logon.Models;
@@ -25,10 +24,9 @@ namespace DrabeTia.Tests.App
     /// Field and driven on its thread through OnUi, Click and Call, and dialogs the program opens
     /// later are answered by steps given to Expect.
     /// </summary>
-    public sealed partial class ProgramHost : MarshalByRefObject
+    public sealed partial class ProgramHost : MarshalByRefObject, IDisposable
     {
         private static readonly TimeSpan Patience = TimeSpan.FromSeconds(120);
-        private static readonly ConditionalWeakTable<ProgramHost, AppDomain> domains = new ConditionalWeakTable<ProgramHost, AppDomain>();
 
         private Thread thread;
         private DialogDriver driver;
@@ -59,38 +57,40 @@ namespace DrabeTia.Tests.App
                 ApplicationBase = Path.GetDirectoryName(exe),
                 ConfigurationFile = exe + ".config",
             });
-            try
-            {
-                var program = (ProgramHost)domain.CreateInstanceAndUnwrap(typeof(ProgramHost).Assembly.FullName, typeof(ProgramHost).FullName);
-                domains.Add(program, domain);
-                program.Run(exe, StandInServer.TypistId.ToString(), codes.Length > 0 ? codes : new[] { StandInServer.SecurityCode });
-                return program;
-            }
-            catch
-            {
-                Unload(domain);
-                throw;
-            }
+            var program = (ProgramHost)domain.CreateInstanceAndUnwrap(typeof(ProgramHost).Assembly.FullName, typeof(ProgramHost).FullName);
+            program.AnswerUpdate(updateAnswer);
+            program.Run(exe, StandInServer.TypistId.ToString(), codes.Length > 0 ? codes : new[] { StandInServer.SecurityCode });
+            return program;
         }
 
         /// <summary>
-        /// Unloads the program's domain. After a failure the program may still sit in a dialog:
-        /// it is not waited for long, and its domain is then left behind.
+        /// Ends a program the test left running (its job or a dialog still open), with bounded
+        /// patience. Its domain is not unloaded: under Mono a program domain made after an
+        /// unloaded one crashed (SIGSEGV in the JIT); the domains end with the test run.
         /// </summary>
         public static void Leave(ProgramHost program)
         {
-            AppDomain domain;
-            if (program != null && domains.TryGetValue(program, out domain))
-            {
-                Unload(domain);
-            }
+            // Through the interface, so that the call reaches the program's domain: Mono calls
+            // this class's own methods on the proxy here, in the test's domain.
+            ((IDisposable)program)?.Dispose();
         }
 
-        private static void Unload(AppDomain domain)
+        public void Dispose()
         {
-            var unload = new Thread(() => AppDomain.Unload(domain)) { IsBackground = true };
-            unload.Start();
-            unload.Join(TimeSpan.FromSeconds(30));
+            if (thread == null || !thread.IsAlive || form == null) return;
+            try
+            {
+                form.BeginInvoke(new Action(Application.Exit));
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            // A dialog the closing brings up (a job still open) holds it: the thread is then aborted.
+            if (!thread.Join(TimeSpan.FromSeconds(10)))
+            {
+                thread.Abort();
+                thread.Join(TimeSpan.FromSeconds(10));
+            }
         }
 
         private void Run(string exe, string id, string[] codes)
@@ -110,6 +110,7 @@ namespace DrabeTia.Tests.App
                         }
                         driver.Add(DialogDriver.Fill<Logon>("OK", "username", id, "password", codes[i]));
                     }
+                    AddUpdateAnswer();
                     AppDomain.CurrentDomain.ExecuteAssembly(exe);
                 }
                 catch (Exception e)

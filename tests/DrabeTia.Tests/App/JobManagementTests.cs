@@ -1,0 +1,139 @@
+using System;
+using System.Linq;
+using System.Resources;
+using System.Threading;
+using System.Threading.Tasks;
+using Drabetia.Dictation.Client.Client2;
+using DrabeTia.Client;
+using DrabeTia.Client.Resources;
+using DrabeTia.Tests.DataProvider;
+using DrabeTia.Tests.Settings;
+using Xunit;
+
+namespace DrabeTia.Tests.App
+{
+    /// <summary>
+    /// Job management from the main window against the stand-in server: each test starts the
+    /// program, logs typist 101 on (who manages within group Medical), chooses a job in the grid
+    /// and changes it as the typist does; the server's job then shows the change.
+    /// </summary>
+    [Collection(TypistFixture.Collection)]
+    public class JobManagementTests : IDisposable
+    {
+        private readonly TypistFixture typist = new TypistFixture();
+        private readonly ProgramHost program;
+
+        public JobManagementTests()
+        {
+            modGeneralFunctions.WriteRegistryValue("True", "AllowedOfflineAccess", TypistFixture.UserKey);
+            program = ProgramHost.Start();
+            program.WaitForJobs();
+        }
+
+        public void Dispose()
+        {
+            // A program that ended keeps its domain: under Mono the next program's domain crashes
+            // (in the typist configuration map's generic lambdas) after a domain is unloaded.
+            if (!program.Close())
+            {
+                ProgramHost.Leave(program);
+            }
+            typist.Dispose();
+        }
+
+        [Fact]
+        public void RejectSendsTheTypistsJobBackToItsGroup()
+        {
+            program.SelectJob(1001);
+            program.Click("barButtonReject");
+            Assert.Equal("5", ServerJob(1001, "J_STATUS", "5"));
+            Assert.Equal(string.Empty, ServerJob(1001, "J_TRANS", string.Empty));
+        }
+
+        [Fact]
+        public void OnOffHoldPutsTheJobOnHoldAndTakesItOff()
+        {
+            program.SelectJob(1001);
+            program.Click("barButtonOnOffHold");
+            Assert.Equal("True", ServerJob(1001, "J_ONHOLD", "True"));
+            program.WaitForJobs();
+            program.SelectJob(1001);
+            program.Click("barButtonOnOffHold");
+            Assert.Equal("False", ServerJob(1001, "J_ONHOLD", "False"));
+        }
+
+        /// <summary>
+        /// The job's card (Properties) changes its priority; the job's user fields, which the
+        /// update sends with it, stay as they were.
+        /// </summary>
+        [Fact]
+        public void PriorityChangedOnTheJobsCardIsKeptByTheServerWithTheUserFields()
+        {
+            program.SelectJob(1001);
+            program.Click("barButtonProperties");
+            program.EditCard("J_PRIORITY", "0");
+            program.LeaveCard();
+            Assert.Equal("0", ServerJob(1001, "J_PRIORITY", "0"));
+            Assert.Equal("J. Smith", ServerJob(1001, "J_USER1", "J. Smith"));
+            Assert.Equal("Ward 4", ServerJob(1001, "J_USER2", "Ward 4"));
+        }
+
+        /// <summary>Jobs dropped on a typist in the typists tree go to that typist's queue.</summary>
+        [Fact]
+        public void JobDroppedOnATypistInTheTreeMovesToThatTypistsQueue()
+        {
+            program.SelectJob(1002);
+            program.DropJobsOnTypist(102, 1);
+            Assert.Equal("102", ServerJob(1002, "J_TRANS", "102"));
+            Assert.Equal("7", ServerJob(1002, "J_STATUS", "7"));
+        }
+
+        /// <summary>
+        /// Allocate gives the group's job to a typist of the group, and the typist's own job back
+        /// to the group with no typist.
+        /// </summary>
+        [Fact]
+        public void AllocateGivesAJobToATypistAndAnotherToAGroup()
+        {
+            program.SelectJob(1002);
+            program.Allocate("Medical", "Ray Keyes");
+            Assert.Equal("102", ServerJob(1002, "J_TRANS", "102"));
+            Assert.Equal("7", ServerJob(1002, "J_STATUS", "7"));
+
+            program.SelectJob(1001);
+            program.Allocate("Medical", LangStrings.None);
+            Assert.Equal(string.Empty, ServerJob(1001, "J_TRANS", string.Empty));
+            Assert.Equal("5", ServerJob(1001, "J_STATUS", "5"));
+            Assert.Equal(0, program.StepsLeft);
+        }
+
+        /// <summary>A job shorter than ten seconds is not split: the typist is told why.</summary>
+        [Fact]
+        public void SplitAudioRefusesAJobShorterThanTenSeconds()
+        {
+            program.SelectJob(1001);
+            program.SplitAudioRefused();
+            Assert.Equal(new ResourceManager("DrabeTia.Client.Properties.Resources", typeof(FormMain).Assembly).GetString("JobLessThan10Seconds"), program.Messages.Last());
+            Assert.Equal(0, program.StepsLeft);
+        }
+
+        /// <summary>The job's field on the server, once it reads as expected or the patience ends.</summary>
+        private string ServerJob(int jobNumber, string field, string expected)
+        {
+            var value = string.Empty;
+            for (var tries = 0; tries < 60; tries++)
+            {
+                using (var result = Task.Run(() => typist.Server.Client.GetJobRecordsetAsync(jobNumber)).Result)
+                {
+                    value = Convert.ToString(result.ResultValue.Fields[field].Value);
+                }
+                if (value == expected)
+                {
+                    break;
+                }
+                Thread.Sleep(250);
+            }
+            return value;
+        }
+    }
+}
