@@ -1,5 +1,7 @@
 using System;
 using DrabeTia.Tests.Settings;
+using PIA.SpMikeCtrl;
+using System.Windows.Forms;
 using Xunit;
 
 namespace DrabeTia.Tests.App
@@ -45,6 +47,57 @@ namespace DrabeTia.Tests.App
             finally
             {
                 ProgramHost.Leave(program);
+            }
+        }
+
+        /// <summary>Starts the program (with a SpeechMike attached), opens job 1001 and waits for its playbar.</summary>
+        private static ProgramHost OpenJob()
+        {
+            var program = ProgramHost.Start();
+            program.WaitForJobs();
+            program.DoubleClickJob(1001);
+            Assert.Equal(1001, program.WaitForPlaybar());
+            return program;
+        }
+
+        [Fact]
+        public void AHotKeyBoundInOptionsPlaysTheOpenJob()
+        {
+            var program = OpenJob();
+            try
+            {
+                program.Options("btnOK", "hotKeyPlay", "Alt, Control+P", "hotKeyRewind", "Alt, Control+R");
+                // Pressed while the main window has the focus (no global hot keys here).
+                program.PressKeys(Keys.P | Keys.Control | Keys.Alt);
+                program.WaitForAudio("playing");
+                program.PressKeys(Keys.P | Keys.Control | Keys.Alt);
+                program.WaitForAudio("stopped");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        [Fact]
+        public void APedalButtonHeldPlaysTheOpenJobThroughTheMapping()
+        {
+            var attached = Environment.GetEnvironmentVariable(SpeechMikeStandIn.DevicesVariable);
+            Environment.SetEnvironmentVariable(SpeechMikeStandIn.DevicesVariable, "LFH3500");
+            ProgramHost program = null;
+            try
+            {
+                program = OpenJob();
+                // The foot pedal's mapping: Play plays while held.
+                program.SpeechMike(spmControlDeviceEvent.spmEventButtonPlayStart1);
+                program.WaitForAudio("playing");
+                program.SpeechMike(spmControlDeviceEvent.spmEventButtonPlayStop1);
+                program.WaitForAudio("stopped");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+                Environment.SetEnvironmentVariable(SpeechMikeStandIn.DevicesVariable, attached);
             }
         }
     }

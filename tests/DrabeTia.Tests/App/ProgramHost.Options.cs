@@ -83,6 +83,24 @@ namespace DrabeTia.Tests.App
             return read.ToArray();
         }
 
+        /// <summary>The stand-in SpeechMike 1 (attached by SPEECHMIKE_DEVICES) raises this button event.</summary>
+        public void SpeechMike(PIA.SpMikeCtrl.spmControlDeviceEvent buttonEvent)
+        {
+            PIA.SpMikeCtrl.SpeechMikeStandIn.Press(1, buttonEvent);
+        }
+
+        /// <summary>The typist presses these keys in the main window.</summary>
+        public void PressKeys(Keys keys)
+        {
+            OnUi(() => form.GetType().GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(keys) }));
+        }
+
+        /// <summary>Waits till the open job's audio is in that state (AudioStates).</summary>
+        public void WaitForAudio(string state)
+        {
+            WaitUntil(() => OnUi(() => CurrentJob.AudioState.ToString() == state));
+        }
+
         /// <summary>Runs a call that opens a modal dialog; fails when the dialog is not answered in time.</summary>
         private void Modal(Action act)
         {
@@ -109,11 +127,6 @@ namespace DrabeTia.Tests.App
             {
                 throw error;
             }
-        }
-
-        private static IEnumerable<Control> All(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
         }
     }
 }
