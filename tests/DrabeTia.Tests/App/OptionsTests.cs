@@ -88,6 +88,7 @@ namespace DrabeTia.Tests.App
             try
             {
                 program = OpenJob();
+                program.FindDeviceAddIns();
                 // The foot pedal's mapping: Play plays while held.
                 program.SpeechMike(spmControlDeviceEvent.spmEventButtonPlayStart1);
                 program.WaitForAudio("playing");

@@ -83,6 +83,22 @@ namespace DrabeTia.Tests.App
             return read.ToArray();
         }
 
+        /// <summary>
+        /// The device manager takes up the device add-ins beside wsClient.exe, as the program does
+        /// at its start from its own folder (here the test runner's folder is the start-up path).
+        /// </summary>
+        public void FindDeviceAddIns()
+        {
+            OnUi(() =>
+            {
+                var manager = new DrabeTia.Client.Shared.AddIns.AddInsManager(System.IO.Path.GetDirectoryName(typeof(FormMain).Assembly.Location));
+                manager.Initialize();
+                var devices = Field<DrabeTia.Client.Windows.InputDevice.DeviceManager>("deviceManager1");
+                devices.AddInManager = manager;
+                devices.GetType().GetMethod("InitializeHandlers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(devices, null);
+            });
+        }
+
         /// <summary>The stand-in SpeechMike 1 (attached by SPEECHMIKE_DEVICES) raises this button event.</summary>
         public void SpeechMike(PIA.SpMikeCtrl.spmControlDeviceEvent buttonEvent)
         {
