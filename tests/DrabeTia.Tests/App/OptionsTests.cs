@@ -80,7 +80,7 @@ namespace DrabeTia.Tests.App
         }
 
         [Fact]
-        public void APedalButtonHeldPlaysTheOpenJobThroughTheMapping()
+        public void APedalButtonPlaysAndStopsTheOpenJobThroughTheMappingsBehaviours()
         {
             var attached = Environment.GetEnvironmentVariable(SpeechMikeStandIn.DevicesVariable);
             Environment.SetEnvironmentVariable(SpeechMikeStandIn.DevicesVariable, "LFH3500");
@@ -93,6 +93,20 @@ namespace DrabeTia.Tests.App
                 program.SpeechMike(spmControlDeviceEvent.spmEventButtonPlayStart1);
                 program.WaitForAudio("playing");
                 program.SpeechMike(spmControlDeviceEvent.spmEventButtonPlayStop1);
+                program.WaitForAudio("stopped");
+
+                // Toggle: a press plays, the release leaves it playing, the next press pauses;
+                // Trigger: the Rewind button, remapped, stops on its press.
+                program.MapPlayAsToggle();
+                program.SpeechMike(spmControlDeviceEvent.spmEventButtonPlayStart1);
+                program.SpeechMike(spmControlDeviceEvent.spmEventButtonPlayStop1);
+                program.WaitForAudio("playing");
+                program.SpeechMike(spmControlDeviceEvent.spmEventButtonPlayStart1);
+                program.WaitForAudio("stopped");
+                program.SpeechMike(spmControlDeviceEvent.spmEventButtonPlayStop1);
+                program.SpeechMike(spmControlDeviceEvent.spmEventButtonPlayStart1);
+                program.WaitForAudio("playing");
+                program.SpeechMike(spmControlDeviceEvent.spmEventButtonRewind1);
                 program.WaitForAudio("stopped");
             }
             finally

@@ -99,6 +99,24 @@ namespace DrabeTia.Tests.App
             });
         }
 
+        /// <summary>
+        /// The device mappings the program's HardwareEvents use from now on (as the Options dialog
+        /// hands them over on OK): the Play button to play, as a Toggle (play, then pause on the
+        /// next press), and the Rewind button to stop, as a Trigger.
+        /// </summary>
+        public void MapPlayAsToggle()
+        {
+            OnUi(() =>
+            {
+                var hardware = (HardwareEvents)typeof(FormMain).GetProperty("HardwareEventsHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                hardware.ActionMappingSet = new DrabeTia.Client.InputDevice.DeviceActionMappingSet
+                {
+                    new DrabeTia.Client.InputDevice.DeviceActionMappingPair(DrabeTia.Client.InputDevice.Actions.PLAY, DrabeTia.Client.InputDevice.Actions.PAUSE, "Play", DrabeTia.Client.InputDevice.ButtonBehavior.Toggle),
+                    new DrabeTia.Client.InputDevice.DeviceActionMapping(DrabeTia.Client.InputDevice.Actions.STOP, "Rewind", DrabeTia.Client.InputDevice.ButtonBehavior.Trigger),
+                };
+            });
+        }
+
         /// <summary>The stand-in SpeechMike 1 (attached by SPEECHMIKE_DEVICES) raises this button event.</summary>
         public void SpeechMike(PIA.SpMikeCtrl.spmControlDeviceEvent buttonEvent)
         {
