@@ -80,6 +80,32 @@ namespace DrabeTia.Tests.App
         }
 
         [Fact]
+        public void APedalButtonRemappedInOptionsRunsTheNewAction()
+        {
+            var attached = Environment.GetEnvironmentVariable(SpeechMikeStandIn.DevicesVariable);
+            Environment.SetEnvironmentVariable(SpeechMikeStandIn.DevicesVariable, "LFH3500");
+            ProgramHost program = null;
+            try
+            {
+                program = OpenJob();
+                program.FindDeviceAddIns();
+                // The Rewind button (the second row of the pedal's mapping) now plays while held.
+                program.Remap(1, "PLAY");
+                program.SpeechMike(spmControlDeviceEvent.spmEventButtonRewind1);
+                program.WaitForAudio("playing");
+                program.SpeechMike(spmControlDeviceEvent.spmEventButtonRewindStop1);
+                program.WaitForAudio("stopped");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+                Environment.SetEnvironmentVariable(SpeechMikeStandIn.DevicesVariable, attached);
+                // The mappings OK saved; later runs start from the pedal's own again.
+                System.IO.File.Delete(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DrabeTia", "DeviceMapping.xml"));
+            }
+        }
+
+        [Fact]
         public void APedalButtonPlaysAndStopsTheOpenJobThroughTheMappingsBehaviours()
         {
             var attached = Environment.GetEnvironmentVariable(SpeechMikeStandIn.DevicesVariable);

@@ -18,6 +18,32 @@ namespace DrabeTia.Tests.App
         /// </summary>
         public string[] Options(string button, params string[] controlsAndValues)
         {
+            return Options(button, null, controlsAndValues);
+        }
+
+        /// <summary>
+        /// Opens Options and, on the hardware page, gives the mapping of the button of that row
+        /// in DeviceActionMappingControl's grid the action named (Actions), as the typist picks it
+        /// in the grid's action cell; then clicks OK.
+        /// </summary>
+        public void Remap(int row, string action)
+        {
+            Options("btnOK", page =>
+            {
+                var mappings = page.Controls.Find("deviceActionMappingControl1", true).FirstOrDefault();
+                if (mappings == null)
+                {
+                    return;
+                }
+                var type = mappings.GetType();
+                var grid = Field<DevExpress.XtraGrid.Views.Grid.GridView>(type, mappings, "gvDeviceMappings");
+                var column = Field<DevExpress.XtraGrid.Columns.GridColumn>(type, mappings, "colAction");
+                grid.SetRowCellValue(row, column, typeof(DrabeTia.Client.InputDevice.Actions).GetField(action).GetValue(null));
+            });
+        }
+
+        private string[] Options(string button, Action<Control> edit, params string[] controlsAndValues)
+        {
             var read = new List<string>();
             Exception error = null;
             Expect(shown =>
@@ -39,6 +65,7 @@ namespace DrabeTia.Tests.App
                             cards.SelectedCard = card;
                             var page = (Control)card.View;
                             read.Add(page.GetType().Name + (page.Parent != null ? string.Empty : " (not shown)"));
+                            edit?.Invoke(page);
                             for (var i = 0; i < controlsAndValues.Length; i += 2)
                             {
                                 var control = page.Controls.Find(controlsAndValues[i], true).FirstOrDefault();
