@@ -18,6 +18,32 @@ namespace DrabeTia.Tests.App
         /// </summary>
         public string[] Options(string button, params string[] controlsAndValues)
         {
+            return Options(button, null, controlsAndValues);
+        }
+
+        /// <summary>
+        /// Opens Options and, on the hardware page, gives the mapping of the button of that row
+        /// in DeviceActionMappingControl's grid the action named (Actions), as the typist picks it
+        /// in the grid's action cell; then clicks OK.
+        /// </summary>
+        public void Remap(int row, string action)
+        {
+            Options("btnOK", page =>
+            {
+                var mappings = page.Controls.Find("deviceActionMappingControl1", true).FirstOrDefault();
+                if (mappings == null)
+                {
+                    return;
+                }
+                var type = mappings.GetType();
+                var grid = Field<DevExpress.XtraGrid.Views.Grid.GridView>(type, mappings, "gvDeviceMappings");
+                var column = Field<DevExpress.XtraGrid.Columns.GridColumn>(type, mappings, "colAction");
+                grid.SetRowCellValue(row, column, typeof(DrabeTia.Client.InputDevice.Actions).GetField(action).GetValue(null));
+            });
+        }
+
+        private string[] Options(string button, Action<Control> edit, params string[] controlsAndValues)
+        {
             var read = new List<string>();
             Exception error = null;
             Expect(shown =>
@@ -39,6 +65,7 @@ namespace DrabeTia.Tests.App
                             cards.SelectedCard = card;
                             var page = (Control)card.View;
                             read.Add(page.GetType().Name + (page.Parent != null ? string.Empty : " (not shown)"));
+                            edit?.Invoke(page);
                             for (var i = 0; i < controlsAndValues.Length; i += 2)
                             {
                                 var control = page.Controls.Find(controlsAndValues[i], true).FirstOrDefault();
@@ -81,6 +108,58 @@ namespace DrabeTia.Tests.App
                 throw new InvalidOperationException("the dialog could not be filled in: " + error);
             }
             return read.ToArray();
+        }
+
+        /// <summary>
+        /// The device manager takes up the device add-ins beside wsClient.exe, as the program does
+        /// at its start from its own folder (here the test runner's folder is the start-up path).
+        /// </summary>
+        public void FindDeviceAddIns()
+        {
+            OnUi(() =>
+            {
+                var manager = new DrabeTia.Client.Shared.AddIns.AddInsManager(System.IO.Path.GetDirectoryName(typeof(FormMain).Assembly.Location));
+                manager.Initialize();
+                var devices = Field<DrabeTia.Client.Windows.InputDevice.DeviceManager>("deviceManager1");
+                devices.AddInManager = manager;
+                devices.GetType().GetMethod("InitializeHandlers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(devices, null);
+            });
+        }
+
+        /// <summary>
+        /// The device mappings the program's HardwareEvents use from now on (as the Options dialog
+        /// hands them over on OK): the Play button to play, as a Toggle (play, then pause on the
+        /// next press), and the Rewind button to stop, as a Trigger.
+        /// </summary>
+        public void MapPlayAsToggle()
+        {
+            OnUi(() =>
+            {
+                var hardware = (HardwareEvents)typeof(FormMain).GetProperty("HardwareEventsHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                hardware.ActionMappingSet = new DrabeTia.Client.InputDevice.DeviceActionMappingSet
+                {
+                    new DrabeTia.Client.InputDevice.DeviceActionMappingPair(DrabeTia.Client.InputDevice.Actions.PLAY, DrabeTia.Client.InputDevice.Actions.PAUSE, "Play", DrabeTia.Client.InputDevice.ButtonBehavior.Toggle),
+                    new DrabeTia.Client.InputDevice.DeviceActionMapping(DrabeTia.Client.InputDevice.Actions.STOP, "Rewind", DrabeTia.Client.InputDevice.ButtonBehavior.Trigger),
+                };
+            });
+        }
+
+        /// <summary>The stand-in SpeechMike 1 (attached by SPEECHMIKE_DEVICES) raises this button event.</summary>
+        public void SpeechMike(PIA.SpMikeCtrl.spmControlDeviceEvent buttonEvent)
+        {
+            PIA.SpMikeCtrl.SpeechMikeStandIn.Press(1, buttonEvent);
+        }
+
+        /// <summary>The typist presses these keys in the main window.</summary>
+        public void PressKeys(Keys keys)
+        {
+            OnUi(() => form.GetType().GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(keys) }));
+        }
+
+        /// <summary>Waits till the open job's audio is in that state (AudioStates).</summary>
+        public void WaitForAudio(string state)
+        {
+            WaitUntil(() => OnUi(() => CurrentJob.AudioState.ToString() == state));
         }
 
         /// <summary>Runs a call that opens a modal dialog; fails when the dialog is not answered in time.</summary>
