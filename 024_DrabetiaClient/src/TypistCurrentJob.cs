@@ -1271,7 +1271,17 @@ namespace DrabeTia.Client
             {
                 Logger.Debug("CreateAudioMethodHandler(): new AudioMethodsFactory");
                 if (speechRecForm == null)
-                    createSpeechRecForm();
+                {
+                    try
+                    {
+                        createSpeechRecForm();
+                    }
+                    catch (TypeLoadException ex)
+                    {
+                        // Without WPF (Mono) the correction view can't be made; jobs without recognised text still load.
+                        Logger.Error("The speech-recognition correction view could not be created", ex);
+                    }
+                }
 
                 Logger.Debug("GetClsVoxImplementation() create wsVox object");
                 //We dont want an embedded form as that will get tied to the form its called on.

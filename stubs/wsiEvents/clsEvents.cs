@@ -1,7 +1,7 @@
 // Stand-in for the wsiEvents COM component: the integration events object the typist client
 // shares with other programs. The client registers it (RegisterToROT) for those programs to find,
 // sends them its events (OnWsEvent, raised to them as wsEvent) and answers their requests
-// (wsGetData). The running object table is kept in this process.
+// (wsGetData, raised by their GetData). The running object table is kept in this process.
 namespace wsiEvents
 {
     using System.Runtime.InteropServices;
@@ -48,6 +48,12 @@ namespace wsiEvents
         public void ResetClientType(int clientType)
         {
             if (clientType == 8) WindowCaptionT = string.Empty;
+        }
+
+        /// <summary>A program's request to the client: raises wsGetData; the answer comes back in info.</summary>
+        public void GetData(int evId, ref clsObject info)
+        {
+            wsGetData?.Invoke(evId, ref info);
         }
 
         public void OnWsEvent(int evId, string info)

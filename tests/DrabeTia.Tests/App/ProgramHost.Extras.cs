@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using DrabeTia.Client;
 using DrabeTia.Client.Modules.AutoUpdate.Views;
 using DrabeTia.Tests.Settings;
+using wsiEvents;
 
 namespace DrabeTia.Tests.App
 {
@@ -62,6 +64,58 @@ namespace DrabeTia.Tests.App
                     click();
                 };
             });
+        }
+    
+        /// <summary>
+        /// A request to the program through the integration events object it registered, as
+        /// another program sends it (COM delivers it on the program's thread); the answer text.
+        /// </summary>
+        public string Remote(int command, string request = "")
+        {
+            return OnUi(() =>
+            {
+                var info = new clsObject { strInfo = request };
+                clsEvents.Running.GetData(command, ref info);
+                return info.strInfo;
+            });
+        }
+
+        /// <summary>Waits till the program answers the request so (or, unless same, otherwise).</summary>
+        public void WaitForRemote(int command, string answer, bool same = true)
+        {
+            WaitUntil(() => (Remote(command) == answer) == same);
+        }
+
+        /// <summary>
+        /// Fails with that message in the main window's painting, as a handler of the program's
+        /// does that throws; returns the error dialog's message once its OK is clicked.
+        /// </summary>
+        public string FailOnUi(string message)
+        {
+            string shown = null;
+            var ok = DialogDriver.Fill<ExceptionHandlerForm>("btnOK");
+            Expect(dialog =>
+            {
+                var click = ok(dialog);
+                return click == null ? null : (Action)(() =>
+                {
+                    shown = dialog.Controls.Find("lblExceptionMessage", true).Single().Text;
+                    click();
+                });
+            });
+            OnUi(() =>
+            {
+                PaintEventHandler fail = null;
+                fail = (sender, e) =>
+                {
+                    form.Paint -= fail;
+                    throw new InvalidOperationException(message);
+                };
+                form.Paint += fail;
+                form.Invalidate();
+            });
+            WaitUntil(() => OnUi(() => shown != null));
+            return shown;
         }
     }
 }
