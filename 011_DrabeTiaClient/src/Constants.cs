@@ -435,9 +435,10 @@ namespace DrabeTia.Client
 			/// </summary>
 			OnHold = 1,
 			CycleHold = OnHold,
-			ChangeStatus = 2,
-			ChangeTypist = 3,
-			Job_Assign = 4
+			// A change of typist or group (move, allocate, reject to the group) is a move.
+			ChangeStatus = Move,
+			ChangeTypist = Move,
+			Job_Assign = Move
 		}
 
 		/// <summary>
@@ -459,7 +460,7 @@ namespace DrabeTia.Client
 			Fatal = 2,
 			Succeeded = Success,
 			Failure = Fatal,
-			MoveJobSuccessful = 3,
+			MoveJobSuccessful = Success,
 			Cancel = 4,
 			CannotChange = 5,
 			NotOnLine = 6,
@@ -782,15 +783,18 @@ namespace DrabeTia.Client
 			NotChanging = TheOriginalTypist,
 			RemoveFromTypist = NoTypist,
 			Unallocating = NoTypist,
-			ChangeTypist = 4,
-			TypistChange = ChangeTypist,
-			TypistChanges_ChangeTypist = ChangeTypist,
-			AllocateToTypist = 5,
-			AllocateToAnotherTypist = 6,
-			Allocating = 7,
-			ChangeGroup = 8,
-			Group = 9,
-			SelectedGroupID = 10
+			// The job keeps its typist (a typed job goes back to that typist to retype).
+			AllocateToTypist = TheOriginalTypist,
+			// The job goes to the typist given.
+			ChangeTypist = TheSpecifiedTypist,
+			TypistChange = TheSpecifiedTypist,
+			TypistChanges_ChangeTypist = TheSpecifiedTypist,
+			AllocateToAnotherTypist = TheSpecifiedTypist,
+			Allocating = TheSpecifiedTypist,
+			// The job leaves its typist for the group given.
+			ChangeGroup = NoTypist,
+			Group = NoTypist,
+			SelectedGroupID = NoTypist
 		}
 
 		/// <summary>
@@ -1174,8 +1178,9 @@ namespace DrabeTia.Client
 			ChangeGroup = TheSpecifiedGroup,
 			Changing = TheSpecifiedGroup,
 			TypistGroupChanges_ChangeGroup = TheSpecifiedGroup,
-			AssignTypistGroupToo = 3,
-			tgaMove = 4
+			AssignTypistGroupToo = TheSpecifiedGroup,
+			// A job moved to a typist keeps its group.
+			tgaMove = TheOriginalGroup
 		}
 
 		/// <summary>
@@ -1444,25 +1449,25 @@ namespace DrabeTia.Client
 			/// The no rights to type job
 			/// </summary>
 			NoRightsToTypeJob = 10,
-			CompleteJob = 11,
+			CompleteJob = CompleteTyping,
 			CompleteSRCheckTyping = 12,
 			CompleteTyping = 13,
 			CompleteTypingNext = 14,
 			ErrorSavingJob = 15,
 			FailedToLoad = 16,
-			JobComplete = 17,
+			JobComplete = CompleteTyping,
 			JobDoNotTypeAfterAll = 18,
-			JobNotComplete = 19,
-			JobReturned = 20,
+			JobNotComplete = JobStatusChanged,
+			JobReturned = UserCancel,
 			JobSent = 21,
-			JobStarted = 22,
+			JobStarted = StartTyping,
 			JobStatusChanged = 23,
-			LeaveJobOpen = 24,
-			NextJobRequested = 25,
-			OpenNextJob = 26,
+			LeaveJobOpen = JobStatusChanged,
+			NextJobRequested = CompleteTypingNext,
+			OpenNextJob = CompleteTypingNext,
 			PlaybackFinished = 27,
 			Reject = 28,
-			SaveJobRejected = 29,
+			SaveJobRejected = Reject,
 			SpeechRecCorrectionComplete = 30,
 			SpeechRecIncomplete = 31,
 			StartTyping = 32,

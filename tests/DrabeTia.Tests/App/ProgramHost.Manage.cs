@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Layout;
+using DrabeTia.Tests.Settings;
+
+namespace DrabeTia.Tests.App
+{
+    /// <summary>Job management from the main window: the jobs chosen in the grid.</summary>
+    public sealed partial class ProgramHost
+    {
+        /// <summary>
+        /// Selects that job's row alone in gridJobs, as the typist clicks it, once the lookup
+        /// tables the job's changes read (job types, typists and groups) are loaded.
+        /// </summary>
+        public void SelectJob(int jobNumber)
+        {
+            WaitUntil(() => OnUi(() => Field<DrabeTia.Client.TypistCurrentJob>("currentJob").LookupData?.Tables["TRANGRP"] != null));
+            WaitUntil(() => OnUi(() =>
+            {
+                var view = Field<GridView>("gridJobsView1");
+                var handles = Enumerable.Range(0, view.RowCount).Where(row => Convert.ToInt32(view.GetRowCellValue(row, "J_JNUMBER")) == jobNumber).ToArray();
+                if (handles.Length == 0)
+                {
+                    return false;
+                }
+                var handle = handles[0];
+                view.ClearSelection();
+                view.FocusedRowHandle = handle;
+                view.SelectRow(handle);
+                return true;
+            }));
+        }
+
+        /// <summary>
+        /// Types a value into the field of that column on the job's card (the Properties view), as
+        /// the typist enters the field, changes it and leaves it.
+        /// </summary>
+        public void EditCard(string field, object value)
+        {
+            OnUi(() =>
+            {
+                var column = Field<LayoutView>("layoutView1").Columns[field];
+                var label = All(Field<DevExpress.XtraGrid.GridControl>("gridJobs")).OfType<Label>().Single(control => control.Tag == column);
+                // The card lists each field's caption followed by its editor.
+                var editor = label.Parent.Controls[label.Parent.Controls.GetChildIndex(label) + 1];
+                Raise(editor, "OnEnter");
+                editor.GetType().GetProperty("EditValue").SetValue(editor, value);
+                Raise(editor, "OnLeave");
+            });
+        }
+
+        /// <summary>Leaves the card: the view posts the edited row (its ValidateRow).</summary>
+        public void LeaveCard()
+        {
+            OnUi(() => Field<LayoutView>("layoutView1").UpdateCurrentRow());
+        }
+
+        /// <summary>
+        /// Drags the jobs selected in the grid onto that typist of that group in the Typists and
+        /// Groups tree and drops them there.
+        /// </summary>
+        public void DropJobsOnTypist(int typistId, int groupId)
+        {
+            WaitUntil(() => OnUi(() =>
+            {
+                var navBar = Field<DevExpress.XtraNavBar.NavBarControl>("navBarControl1");
+                navBar.ActiveGroup = Field<DevExpress.XtraNavBar.NavBarGroup>("navBarGroupTypistsAndGroups");
+                var tree = Field<DevExpress.XtraTreeList.TreeList>("treeListGroupsAndTypists");
+                // A group lists its typists once opened.
+                var group = tree.Nodes.FirstOrDefault(each => Convert.ToInt32(each.GetValue(1)) == groupId);
+                var typist = group?.Nodes.FirstOrDefault(each => Convert.ToInt32(each.GetValue(1)) == typistId);
+                if (group != null)
+                {
+                    group.Expanded = true;
+                }
+                if (typist == null)
+                {
+                    return false;
+                }
+                var node = Nodes(((TreeView)tree).Nodes).Single(each => each.Tag == typist);
+                node.EnsureVisible();
+                var point = tree.PointToScreen(new System.Drawing.Point(node.Bounds.X + 2, node.Bounds.Y + node.Bounds.Height / 2));
+                var data = new DataObject(typeof(string).FullName, "Drabetia Jobs");
+                tree.GetType().GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(tree, new object[] { new DragEventArgs(data, 0, point.X, point.Y, DragDropEffects.Move, DragDropEffects.Move) });
+                return true;
+            }));
+        }
+
+        /// <summary>
+        /// Allocates the selected jobs: Allocate on the ribbon, then the typist group and the
+        /// typist chosen by name in the dialog (LangStrings.None for none), and OK.
+        /// </summary>
+        public void Allocate(string group, string typist)
+        {
+            Expect(DialogDriver.Fill<DrabeTia.Client.Modules.AllocateToTypist.Views.AllocateToTypistForm>("OK", "comboGroup", group, "comboTypist", typist));
+            Click("barButtonAllocate");
+        }
+
+        /// <summary>Split Audio on the ribbon for the job selected, whose refusal is answered with OK.</summary>
+        public void SplitAudioRefused()
+        {
+            Expect(driver.Answer("OK"));
+            Click("barButtonSplitAudio");
+        }
+
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(Nodes(node.Nodes)));
+        }
+
+        private static void Raise(Control control, string method)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+    }
+}
