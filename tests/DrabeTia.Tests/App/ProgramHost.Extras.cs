@@ -99,8 +99,9 @@ namespace DrabeTia.Tests.App
                 var click = ok(dialog);
                 return click == null ? null : (Action)(() =>
                 {
-                    shown = dialog.Controls.Find("lblExceptionMessage", true).Single().Text;
+                    var text = dialog.Controls.Find("lblExceptionMessage", true).Single().Text;
                     click();
+                    shown = text;
                 });
             });
             OnUi(() =>
@@ -114,7 +115,8 @@ namespace DrabeTia.Tests.App
                 form.Paint += fail;
                 form.Invalidate();
             });
-            WaitUntil(() => OnUi(() => shown != null));
+            // Returns once the dialog has closed (its modal loop ended).
+            WaitUntil(() => OnUi(() => shown != null && !Application.OpenForms.OfType<ExceptionHandlerForm>().Any(dialog => dialog.Visible)));
             return shown;
         }
     }
