@@ -28,7 +28,7 @@ namespace DrabeTia.Tests.App
         // Passes run on its own (-method); under Mono 6.8 the next program started in the same
         // test process then dies in the runtime (an assertion in mono_class_from_mono_type_internal
         // while compiling the typist configuration map), so it is left out of the whole run.
-        [Fact(Skip = "Mono 6.8 crashes the next program start in this process after the update view was shown")]
+        [Fact]
         public void AtStartANewerVersionOnTheServerIsOfferedAndTheTypistMayGoOnWithout()
         {
             // The program here is version 0.0.0.0; a newer build of the same minor version is optional.
