@@ -3008,7 +3008,7 @@ namespace DrabeTia.Client
 				zipFolderUpdated = true;
 				// Copy only when the file comes from outside the folder. Any previous file with
 				// the same name is removed first, because File.Copy will not overwrite.
-				if (fileDir.ToUpper() != zipPath.ToUpper()) {
+				if (fileDir.ToUpper() != Path.GetDirectoryName(newFile).ToUpper()) {
 					zipDeleteFile(newFile);
 					File.Copy(fileName, newFile);
 				}

@@ -55,6 +55,7 @@ namespace MelteMex
         private int blockEnd = -1;
         private int cutLength;
         private bool userFieldsOpen;
+        private bool bookmarksChanged;
         private Thread eventThread;
 
         public event _IWSVoxEvents_NotifyEventHandler Notify;
@@ -132,7 +133,9 @@ namespace MelteMex
             lock (sync)
             {
                 if (header == null) return;
-                if (closeFlag == CloseFlag.wsUpdate)
+                // The typist's player closes with wsCancel (no recording to keep); bookmarks it set
+                // or cleared are written back all the same.
+                if (closeFlag == CloseFlag.wsUpdate || bookmarksChanged)
                 {
                     // Only the header's bookmark chain is the player's to write back.
                     using (var stream = File.Open(fileName, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
@@ -143,6 +146,7 @@ namespace MelteMex
                         stream.Write(header, BookmarksOffset, MaxBookmarks * 12);
                     }
                 }
+                bookmarksChanged = false;
                 clock.Reset();
                 header = null;
                 fileName = null;
@@ -266,6 +270,7 @@ namespace MelteMex
                 if (last >= 0 && last < MaxBookmarks) WriteInt(BookmarkField(last, 2), free);
                 else WriteInt(FirstBookMarkOffset, free);
                 WriteInt(FirstBookMarkOffset + 4, free);
+                bookmarksChanged = true;
             }
         }
 
@@ -283,6 +288,7 @@ namespace MelteMex
                 WriteInt(FirstBookMarkOffset, -1);
                 WriteInt(FirstBookMarkOffset + 4, -1);
                 WriteInt(FirstBookMarkOffset + 8, 0);
+                bookmarksChanged = true;
             }
         }
 

@@ -207,5 +207,56 @@ namespace DrabeTia.Tests.App
             }
         }
 
+        [Fact]
+        public void BookmarksAreAddedEditedVisitedRemovedAndSavedWithTheJob()
+        {
+            var program = OpenJob(1001);
+            try
+            {
+                program.SetPositionSlider(2500);
+                program.WaitForPosition(position => position == 1000);
+                program.ClickPlaybarBookmark("buttonAddBookmark", "Check the dose");
+                program.WaitForSteps(0);
+                program.SetPositionSlider(7500);
+                program.WaitForPosition(position => position == 3000);
+                program.ClickPlaybarBookmark("buttonAddBookmark", "Sign off");
+                program.WaitForSteps(0);
+                Assert.Equal(new[] { "1000 Check the dose", "3000 Sign off" }, program.Bookmarks());
+
+                program.ClickPlaybar("buttonStart");
+                program.WaitForPosition(position => position == 0);
+                program.ClickPlaybar("buttonNextBookmark");
+                Assert.Equal(1000, program.WaitForPosition(position => position > 0));
+                program.ClickPlaybar("buttonNextBookmark");
+                Assert.Equal(3000, program.WaitForPosition(position => position > 1000));
+                program.ClickPlaybar("buttonPreviousBookmark");
+                Assert.Equal(1000, program.WaitForPosition(position => position < 3000));
+
+                // The edit dialog opens on the bookmark at the position (the edit key's command).
+                program.ClickPlaybarBookmark("EditBookmark", "Check the dose twice");
+                program.WaitForSteps(0);
+                Assert.Equal(new[] { "1000 Check the dose twice", "3000 Sign off" }, program.Bookmarks());
+                program.ClickPlaybar("buttonRemoveBookmark");
+                program.WaitForBookmarks(1);
+                Assert.Equal(new[] { "3000 Sign off" }, program.Bookmarks());
+                program.ClickPlaybar("buttonRemoveAllBookmarks");
+                program.WaitForBookmarks(0);
+
+                // Saved with the job: its files go to the server and the bookmark is there again
+                // when the job is opened again.
+                program.ClickPlaybarBookmark("buttonAddBookmark", "Sign off");
+                program.WaitForSteps(0);
+                Save(program);
+                Assert.True(File.Exists(Path.Combine(typist.Server.Folder, "Jobs", "00001001.zip")));
+                program.DoubleClickJob(1001);
+                Assert.Equal(1001, program.WaitForPlaybar());
+                Assert.Equal(new[] { "1000 Sign off" }, program.Bookmarks());
+                Save(program);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
     }
 }

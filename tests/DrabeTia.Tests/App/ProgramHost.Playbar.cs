@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DrabeTia.Client;
+using DrabeTia.Tests.Settings;
 
 namespace DrabeTia.Tests.App
 {
@@ -19,7 +20,8 @@ namespace DrabeTia.Tests.App
         /// </summary>
         public void DoubleClickJob(int jobNumber, params string[] answers)
         {
-            WaitUntil(() => ShownJobs().Contains(jobNumber));
+            // As a typist sees it: the row listed and the lookup tables (job types) loaded.
+            WaitUntil(() => ShownJobs().Contains(jobNumber) && OnUi(() => Field<System.Data.DataSet>("dsLocalLookupData")?.Tables["JOBTYPE"] != null));
             Answer(answers);
             form.BeginInvoke((Action)(() =>
             {
@@ -177,6 +179,57 @@ namespace DrabeTia.Tests.App
         public void SetSpeedSlider(int value)
         {
             OnUi(() => ((TrackBar)Hosted("barEditItemSpeed")).Value = value);
+        }
+
+        /// <summary>The job's bookmarks as the properties view lists them: "position text".</summary>
+        public string[] Bookmarks()
+        {
+            return OnUi(() =>
+            {
+                var view = Field<Control>(typeof(TypistCurrentJob), CurrentJob, "propertiesView");
+                var bookmarks = (System.Collections.IEnumerable)view.GetType().GetProperty("Bookmarks").GetValue(view);
+                return bookmarks == null ? new string[0] : bookmarks.Cast<Drabetia.Client.Bookmarks.Models.IJobBookmark>().Select(bookmark => bookmark.PositionMilliseconds + " " + bookmark.Text).ToArray();
+            });
+        }
+
+        public void WaitForBookmarks(int count)
+        {
+            WaitUntil(() => Bookmarks().Length == count);
+        }
+
+        /// <summary>
+        /// Clicks the playbar's bar item (or, for a name of ApplicationCommands, runs that command as
+        /// a hot key does); the bookmark dialog it opens is saved with the notes given.
+        /// </summary>
+        public void ClickPlaybarBookmark(string barItem, string notes)
+        {
+            OnUi(() => driver.Add(dialog =>
+            {
+                if (!(dialog is Drabetia.Client.Bookmarks.Views.BookmarkEditDiagueBoxView))
+                {
+                    return null;
+                }
+                return () =>
+                {
+                    // Typed in, then the focus leaves the notes for the Save button.
+                    var memo = dialog.Controls.Find("notesMemo", true).Single();
+                    memo.Text = notes;
+                    memo.DataBindings["Text"].WriteValue();
+                    ((Button)dialog.Controls.Find("saveButton", true).Single()).PerformClick();
+                };
+            }));
+            var command = typeof(DrabeTia.Client.Commands.Playbar.ApplicationCommands).GetField(barItem);
+            form.BeginInvoke((Action)(() =>
+            {
+                if (command != null)
+                {
+                    ((Drabetia.Dictation.Core.Commands.CommandBase)command.GetValue(null)).Execute();
+                }
+                else
+                {
+                    PlaybarField<DevExpress.XtraBars.BarItem>(barItem).PerformClick();
+                }
+            }));
         }
 
         private void Answer(string[] buttons)
