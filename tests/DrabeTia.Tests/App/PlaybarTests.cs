@@ -258,5 +258,26 @@ namespace DrabeTia.Tests.App
                 ProgramHost.End(program);
             }
         }
+
+        [Fact]
+        public void NextJobCompletesThisJobAndOpensTheServersNextOne()
+        {
+            var program = OpenJob(1001);
+            try
+            {
+                program.ClickPlaybar("buttonNextJob", "Yes");
+                // Job 1001 completed; the server's next job, 1002 (3 seconds, waiting in the
+                // typist's group), opens and is being typed.
+                program.WaitForPlaybarOn(1002);
+                Assert.Equal(11, ServerJob(1001)["J_STATUS"]);
+                Assert.Equal((int)Job_Status.Being_typed, ServerJob(1002)["J_STATUS"]);
+                Assert.Equal(new[] { "Job No. 1002 - Author: Dr Ann Baker", "0", "0:00:00 / 0:00:03" }, program.PlaybarState());
+                Save(program);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
     }
 }

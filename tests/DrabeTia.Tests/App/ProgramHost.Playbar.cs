@@ -57,6 +57,12 @@ namespace DrabeTia.Tests.App
             return OnUi(() => CurrentJob.JobNumber);
         }
 
+        /// <summary>Waits till the playbar shows that job.</summary>
+        public void WaitForPlaybarOn(int jobNumber)
+        {
+            WaitUntil(() => OnUi(() => Playbar.Visible && CurrentJob.TypingStatus == TypingStatusEnum.Typing && CurrentJob.JobNumber == jobNumber));
+        }
+
         /// <summary>Waits till the playbar is hidden and the job closed.</summary>
         public void WaitForPlaybarClosed()
         {
