@@ -26,11 +26,7 @@ namespace DrabeTia.Client.OptionControls
         public NotificationSettings()
         {
             checkNewWork = AddSetting(LangStrings.Notification, new CheckEdit { Name = "checkNewWork" });
-            string[] kinds =
-            {
-                LangStrings.NotifyPrivate, LangStrings.NotifyPrivate + " " + LangStrings.NotifyPriority, LangStrings.NotifyPrivate + " " + LangStrings.NotifyOverdue,
-                LangStrings.NotifyPublic, LangStrings.NotifyPublic + " " + LangStrings.NotifyPriority, LangStrings.NotifyPublic + " " + LangStrings.NotifyOverdue
-            };
+            string[] kinds = { "My jobs", "My priority jobs", "My overdue jobs", "Other jobs", "Other priority jobs", "Other overdue jobs" };
             for (int i = 0; i < kinds.Length; i++)
             {
                 checkKinds[i] = AddSetting(kinds[i], new CheckEdit { Name = "checkNotify" + i });
