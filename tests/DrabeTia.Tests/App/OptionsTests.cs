@@ -43,6 +43,7 @@ namespace DrabeTia.Tests.App
                     "PlaybackSettings", "spinPauseRewind=3", "NotificationSettings", "checkNotify0=True", "MiscSettings", "spinEdit1=17", "checkEdit1=True",
                     "ServerSettings", "txtImportUrl=http://127.0.0.1/import", "HardwareOptionsControl", "SkinSettings", "cboSkin=Caramel", "HotKeySettings", "hotKeyPlay=Alt, Control+P"
                 }, kept);
+                Assert.True(program.Close(), "the program did not end when its window closed");
             }
             finally
             {
@@ -60,6 +61,17 @@ namespace DrabeTia.Tests.App
             return program;
         }
 
+        /// <summary>
+        /// Saves the job for later and closes the program, so no program stays behind to share the
+        /// display with the next test's.
+        /// </summary>
+        private static void SaveAndClose(ProgramHost program)
+        {
+            program.ClickPlaybar("buttonIncomplete", "Yes");
+            program.WaitForPlaybarClosed();
+            Assert.True(program.Close(), "the program did not end when its window closed");
+        }
+
         [Fact]
         public void AHotKeyBoundInOptionsPlaysTheOpenJob()
         {
@@ -72,6 +84,7 @@ namespace DrabeTia.Tests.App
                 program.WaitForAudio("playing");
                 program.PressKeys(Keys.P | Keys.Control | Keys.Alt);
                 program.WaitForAudio("stopped");
+                SaveAndClose(program);
             }
             finally
             {
@@ -95,6 +108,7 @@ namespace DrabeTia.Tests.App
                 program.WaitForAudio("playing");
                 program.SpeechMike(spmControlDeviceEvent.spmEventButtonRewindStop1);
                 program.WaitForAudio("stopped");
+                SaveAndClose(program);
             }
             finally
             {
@@ -134,6 +148,7 @@ namespace DrabeTia.Tests.App
                 program.WaitForAudio("playing");
                 program.SpeechMike(spmControlDeviceEvent.spmEventButtonRewind1);
                 program.WaitForAudio("stopped");
+                SaveAndClose(program);
             }
             finally
             {
