@@ -65,13 +65,6 @@ namespace DevExpress.XtraEditors
     public class LabelControl : Label
     {
         private AppearanceObject appearance;
-
-        /// <summary>Sized to its text, as the label control is by default (a fixed 13-pixel height hides Mono's text).</summary>
-        public LabelControl()
-        {
-            AutoSize = true;
-        }
-
         public AppearanceObject Appearance { get { return appearance ?? (appearance = new AppearanceObject(this)); } }
         public IStyleController StyleController { get; set; }
         public LineLocation LineLocation { get; set; }
