@@ -81,7 +81,7 @@ namespace DrabeTia.Tests.App
             {
                 Assert.Equal("There was an error in Client: Something failed", program.FailOnUi("Something failed"));
                 Assert.Contains(1001, program.WaitForJobs());
-                Assert.True(program.Close(), "the program did not end when its window closed");
+                Assert.True(program.CloseAfterError(), "the program did not end when its window closed");
             }
             finally
             {
