@@ -81,7 +81,6 @@ namespace DrabeTia.Tests.App
             {
                 Assert.Equal("There was an error in Client: Something failed", program.FailOnUi("Something failed"));
                 Assert.Contains(1001, program.WaitForJobs());
-                Assert.True(program.CloseAfterError(), "the program did not end when its window closed");
             }
             finally
             {

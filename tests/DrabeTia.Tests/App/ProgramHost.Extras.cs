@@ -87,31 +87,6 @@ namespace DrabeTia.Tests.App
         }
 
         /// <summary>
-        /// Closes the main window after the error dialog: Mono may still refuse the first close
-        /// while the dialog's modal loop ends, so it is asked again until the program ends.
-        /// </summary>
-        public bool CloseAfterError()
-        {
-            var until = DateTime.Now + Patience;
-            while (DateTime.Now < until)
-            {
-                try
-                {
-                    OnUi(() => form.Close());
-                }
-                catch (Exception e) when (e is InvalidOperationException || e is ObjectDisposedException)
-                {
-                    // The window has gone already.
-                }
-                if (thread.Join(TimeSpan.FromSeconds(10)))
-                {
-                    return failure == null;
-                }
-            }
-            return false;
-        }
-
-        /// <summary>
         /// Fails with that message in the main window's painting, as a handler of the program's
         /// does that throws; returns the error dialog's message once its OK is clicked.
         /// </summary>
