@@ -247,7 +247,13 @@ namespace DrabeTia.Tests.App
                 program.ClickPlaybarBookmark("buttonAddBookmark", "Sign off");
                 program.WaitForSteps(0);
                 Save(program);
-                Assert.True(File.Exists(Path.Combine(typist.Server.Folder, "Jobs", "00001001.zip")));
+                // The files go up after the playbar has closed.
+                var zip = Path.Combine(typist.Server.Folder, "Jobs", "00001001.zip");
+                for (var wait = 0; wait < 300 && !File.Exists(zip); wait++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+                Assert.True(File.Exists(zip));
                 program.DoubleClickJob(1001);
                 Assert.Equal(1001, program.WaitForPlaybar());
                 Assert.Equal(new[] { "1000 Sign off" }, program.Bookmarks());
