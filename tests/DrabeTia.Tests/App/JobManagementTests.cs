@@ -53,7 +53,7 @@ namespace DrabeTia.Tests.App
             program.SelectJob(1001);
             program.Click("barButtonOnOffHold");
             Assert.Equal("True", ServerJob(1001, "J_ONHOLD", "True"));
-            program.WaitForJobs();
+            program.WaitForJobValue(1001, "J_ONHOLD", "True");
             program.SelectJob(1001);
             program.Click("barButtonOnOffHold");
             Assert.Equal("False", ServerJob(1001, "J_ONHOLD", "False"));

@@ -133,6 +133,13 @@ namespace DrabeTia.Tests.App
             Click("barButtonSplitAudio");
         }
 
+        /// <summary>Waits till the grid's data shows that value in the job's column (the queue read again).</summary>
+        public void WaitForJobValue(int jobNumber, string column, string value)
+        {
+            WaitUntil(() => OnUi(() => (Field<DevExpress.XtraGrid.GridControl>("gridJobs").DataSource as System.Data.DataView)?.Table.Rows
+                .Cast<System.Data.DataRow>().Any(row => Convert.ToInt32(row["J_JNUMBER"]) == jobNumber && Convert.ToString(row[column]) == value) == true));
+        }
+
         /// <summary>Whether the job's audio is in the typist's folder (the grid's Downloaded column).</summary>
         public bool Downloaded(int jobNumber)
         {
