@@ -443,6 +443,8 @@ namespace DrabeTia.Client
                 LoadQuickAccessLayout();
 
                 logonSucceeded = true;
+                // The logon is the typist's first activity: inactivity is counted from it.
+                staticClassMembers.lastUserActivity = DateTime.Now;
                 timerAutologoff.Enabled = true;
                 LoadMostRecent();
                 DeleteTempZipFolders();

@@ -54,6 +54,9 @@ namespace DrabeTia.Tests.App
                 Assert.Equal(LangStrings.ConnectedToDrabeTiaServerStatus, program.ServerStatus);
                 Assert.Equal(new[] { 1001, 1002, 1004, 1005 }, program.WaitForJobs());
 
+                // The server's 30 minutes without input count from the logon.
+                Assert.True(program.AutoLogoffTick(), "the typist was logged off just after the logon");
+
                 Assert.True(program.Close(), "the program did not end when its window closed");
             }
             finally

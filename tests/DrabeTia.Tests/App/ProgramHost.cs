@@ -195,6 +195,16 @@ namespace DrabeTia.Tests.App
             OnUi(() => Field<DevExpress.XtraBars.BarCheckItem>("barCheckWorkOffline").Checked = offline);
         }
 
+        /// <summary>
+        /// Ticks the auto-logoff timer once, as a minute without input does; true when the typist
+        /// stays logged on (the timer runs on, no logon dialog).
+        /// </summary>
+        public bool AutoLogoffTick()
+        {
+            form.BeginInvoke((Action)(() => Call("timerAutologoff_Tick", form, EventArgs.Empty)));
+            return OnUi(() => Field<System.Windows.Forms.Timer>("timerAutologoff").Enabled);
+        }
+
         /// <summary>Clicks the ribbon item of that FormMain field, as the typist does.</summary>
         public void Click(string barItem)
         {
