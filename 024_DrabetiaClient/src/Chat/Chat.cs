@@ -202,7 +202,8 @@ namespace DrabeTia.Client.Chat
                         // Create a ServiceEndpoint and add it to the ServiceHost.
                         // The interface type is the ServiceContract (IChatContract), not the Service (Chat), hence we use
                         // typeof(IChatContract) because the service is listening for calls to its contract, not the implementation.
-                        host.AddServiceEndpoint(typeof(IChatContract), binding, string.Format(ServiceEndPointFormat, DefaultHost));
+                        // It listens on the host (and port) of the General value ChatHost, else on localhost (port 808).
+                        host.AddServiceEndpoint(typeof(IChatContract), binding, string.Format(ServiceEndPointFormat, Drabetia.Dictation.Client.Client2.modGeneralFunctions.GetRegistryValue("ChatHost", @"SOFTWARE\DrabeTia\General", DefaultHost)));
                     }
                     // Open the host if it is not already up
                     if(host.State != CommunicationState.Opened && host.State != CommunicationState.Opening)
