@@ -23,6 +23,7 @@ namespace DrabeTia.Client.Chat
         public FormChat()
         {
             Text = "Chat";
+            ClientSize = new System.Drawing.Size(480, 320);
             var panelSend = new Panel { Dock = DockStyle.Bottom, Height = buttonSend.Height };
             panelSend.Controls.Add(textMessage);
             panelSend.Controls.Add(buttonSend);
