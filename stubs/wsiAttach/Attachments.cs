@@ -30,7 +30,8 @@ namespace Drabetia.Dictation.Client.Attach
         {
             if (Environment.OSVersion.Platform == PlatformID.Unix)
             {
-                Process.Start(new ProcessStartInfo("xdg-open", "\"" + zipFilePath + "\"") { UseShellExecute = false });
+                // The client's paths may hold Windows separators, which only Mono maps.
+                Process.Start(new ProcessStartInfo("xdg-open", "\"" + zipFilePath.Replace('\\', '/') + "\"") { UseShellExecute = false });
             }
             else
             {

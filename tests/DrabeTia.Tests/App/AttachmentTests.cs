@@ -9,8 +9,8 @@ namespace DrabeTia.Tests.App
     /// <summary>
     /// A job's attachments: the typist adds a file on the attachments tab of the job's properties,
     /// saves the job (its attachments go to the server in the job's zip), opens the job again and
-    /// opens the attachment, which the desktop's opener (xdg-open; here a script that notes what
-    /// it is given) gets.
+    /// opens the attachment, which the desktop's opener (xdg-open; here a script that copies what
+    /// it is given) reads.
     /// </summary>
     [Collection(TypistFixture.Collection)]
     public class AttachmentTests : IDisposable
@@ -22,7 +22,7 @@ namespace DrabeTia.Tests.App
         public AttachmentTests()
         {
             opener = Directory.CreateDirectory(Path.Combine(typist.Server.Folder, "Opener")).FullName;
-            File.WriteAllText(Path.Combine(opener, "xdg-open"), "#!/bin/sh\nprintf '%s' \"$1\" > \"$0.opened\"\n");
+            File.WriteAllText(Path.Combine(opener, "xdg-open"), "#!/bin/sh\ncat \"$1\" > \"$0.part\" && mv \"$0.part\" \"$0.opened\"\n");
             System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(opener, "xdg-open") + "\"").WaitForExit();
             Environment.SetEnvironmentVariable("PATH", opener + ":" + path);
         }
@@ -68,7 +68,7 @@ namespace DrabeTia.Tests.App
                 {
                     System.Threading.Thread.Sleep(100);
                 }
-                Assert.Equal("Referral letter", File.ReadAllText(File.ReadAllText(opened)));
+                Assert.Equal("Referral letter", File.ReadAllText(opened));
                 program.ClickPlaybar("buttonIncomplete", "Yes");
                 program.WaitForPlaybarClosed();
             }
