@@ -406,6 +406,7 @@ namespace DevExpress.XtraEditors
     public class ImageComboBoxEdit : ComboBox, IEdit
     {
         private readonly RepositoryItemImageComboBox properties;
+        private object editValue;
         private bool filling;
 
         public ImageComboBoxEdit() : this(new RepositoryItemImageComboBox()) { }
@@ -423,10 +424,16 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler EditValueChanged;
 
+        /// <summary>The value, kept while the list of items changes (a value no item has shows no item).</summary>
         public object EditValue
         {
-            get { return (SelectedItem as ImageComboBoxItem)?.Value; }
-            set { SelectedIndex = properties.Items.FindIndex(i => Equals(i.Value, value) || (i.Value != null && value != null && i.Value.Equals(ConvertTo(value, i.Value.GetType())))); }
+            get { return editValue; }
+            set { editValue = value; SelectedIndex = IndexOf(value); }
+        }
+
+        private int IndexOf(object value)
+        {
+            return properties.Items.FindIndex(i => Equals(i.Value, value) || (i.Value != null && value != null && i.Value.Equals(ConvertTo(value, i.Value.GetType()))));
         }
 
         private static object ConvertTo(object value, Type type)
@@ -436,18 +443,18 @@ namespace DevExpress.XtraEditors
 
         private void Fill()
         {
-            var value = EditValue;
             filling = true;
             Items.Clear();
             Items.AddRange(properties.Items.ToArray());
+            SelectedIndex = IndexOf(editValue);
             filling = false;
-            EditValue = value;
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
             if (filling) return;
+            if (SelectedItem is ImageComboBoxItem item) editValue = item.Value;
             EditValueChanged?.Invoke(this, e);
             properties.RaiseEditValueChanged(this);
         }

@@ -68,7 +68,7 @@ namespace DevExpress.XtraGrid
 
         private void Move(Func<ColumnView, int> handle)
         {
-            if (mainView is ColumnView view && view.RowCount > 0)
+            if (mainView is ColumnView view && view.RowCount > 0 && view.PostModifiedRow())
                 view.FocusedRowHandle = Math.Max(0, Math.Min(view.RowCount - 1, handle(view)));
         }
 

@@ -144,6 +144,8 @@ namespace DevExpress.XtraGrid.Views.Base
         private GridColumn focusedColumn;
         private object editingValue;
         private bool editing;
+        private bool posting;
+        private bool rowModified;
         protected bool Syncing;
 
         protected ColumnView()
@@ -316,6 +318,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
+            // A value set on the cell whose editor is open (not the editor's own post) shows in
+            // that editor: EditingValue is then this value.
+            if (editing && !posting && column == focusedColumn && rowHandle == FocusedRowHandle) editingValue = value;
+            posting = false;
             if (column == null || !IsValidRowHandle(rowHandle)) return;
             int listIndex = Rows[rowHandle];
             if (column.UnboundType != UnboundColumnType.Bound)
@@ -332,6 +338,14 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value); }
+
+        /// <summary>Writes the open editor's value to its cell (SetRowCellValue, CellValueChanged).</summary>
+        internal void PostEditor(int rowHandle, GridColumn column, object value)
+        {
+            posting = true;
+            rowModified = true;
+            SetRowCellValue(rowHandle, column, value);
+        }
 
         private static object ConvertValue(object value, Type type)
         {
@@ -561,6 +575,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool UpdateCurrentRow()
         {
             CloseEditor();
+            rowModified = false;
             int handle = FocusedRowHandle;
             var row = GetRow(handle);
             var validate = new ValidateRowEventArgs(row);
@@ -571,6 +586,13 @@ namespace DevExpress.XtraGrid.Views.Base
             (row as IEditableObject)?.EndEdit();
             RowUpdated?.Invoke(this, new RowObjectEventArgs());
             return true;
+        }
+
+        /// <summary>Before the focus leaves a row its editors changed, the row is ended (UpdateCurrentRow); false when refused.</summary>
+        internal bool PostModifiedRow()
+        {
+            CloseEditor();
+            return !rowModified || UpdateCurrentRow();
         }
 
         /// <summary>Drops a pending new row.</summary>
@@ -588,8 +610,11 @@ namespace DevExpress.XtraGrid.Views.Base
             RefreshData();
         }
 
-        /// <summary>The value the edited cell had when its editor opened; null with no editor open.</summary>
+        /// <summary>The value the edited cell had when its editor opened (or was set to since); null with no editor open.</summary>
         public object EditingValue { get { return editing ? editingValue : null; } }
+
+        /// <summary>An editor is open (shown and not yet closed).</summary>
+        internal bool Editing { get { return editing; } }
 
         internal void EditorShown(int rowHandle, GridColumn column)
         {
@@ -820,7 +845,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 try
                 {
                     EditorValueChanging(e.RowIndex, column, value);
-                    if (!Equals(GetRowCellValue(e.RowIndex, column), value)) SetRowCellValue(e.RowIndex, column, value);
+                    if (!Equals(GetRowCellValue(e.RowIndex, column), value)) PostEditor(e.RowIndex, column, value);
                 }
                 finally { Syncing = false; }
             };
@@ -1177,13 +1202,16 @@ namespace DevExpress.XtraGrid.Views.Layout
             editor.Enter += (s, e) => { if (!Syncing) EditorShown(FocusedRowHandle, column); };
             column.RealColumnEdit.EditValueChanged += (s, e) =>
             {
-                if (s == editor && !Syncing) EditorValueChanging(FocusedRowHandle, column, ((IEdit)editor).EditValue);
+                if (s != editor || Syncing) return;
+                // Typing in the focused editor after its value was posted (the navigator moved on) opens it again.
+                if (!Editing && editor.ContainsFocus) EditorShown(FocusedRowHandle, column);
+                EditorValueChanging(FocusedRowHandle, column, ((IEdit)editor).EditValue);
             };
             editor.Leave += (s, e) =>
             {
                 if (Syncing) return;
                 var value = ((IEdit)editor).EditValue;
-                if (!Equals(Convert.ToString(GetFocusedRowCellValue(column)), Convert.ToString(value))) SetRowCellValue(FocusedRowHandle, column, value);
+                if (!Equals(Convert.ToString(GetFocusedRowCellValue(column)), Convert.ToString(value))) PostEditor(FocusedRowHandle, column, value);
                 EditorHidden();
             };
         }
@@ -1198,7 +1226,7 @@ namespace DevExpress.XtraGrid.Views.Layout
                 int handle = FocusedRowHandle;
                 foreach (var pair in editors)
                 {
-                    if (pair.Value.Focused || pair.Value.ContainsFocus) continue;
+                    if (Editing && (pair.Value.Focused || pair.Value.ContainsFocus)) continue;
                     var value = GetRowCellValue(handle, pair.Key);
                     var edit = (IEdit)pair.Value;
                     var item = edit.Item;
@@ -1227,7 +1255,7 @@ namespace DevExpress.XtraGrid.Views.Layout
             foreach (var pair in editors.Where(p => p.Value.ContainsFocus))
             {
                 var value = ((IEdit)pair.Value).EditValue;
-                if (!Equals(Convert.ToString(GetFocusedRowCellValue(pair.Key)), Convert.ToString(value))) SetRowCellValue(FocusedRowHandle, pair.Key, value);
+                if (!Equals(Convert.ToString(GetFocusedRowCellValue(pair.Key)), Convert.ToString(value))) PostEditor(FocusedRowHandle, pair.Key, value);
             }
             EditorHidden();
         }
