@@ -1304,7 +1304,6 @@ namespace DrabeTia.Client
             this.cardColJ_USER1CONFIDENTIAL.FieldName = "J_USER1CONFIDENTIAL";
             this.cardColJ_USER1CONFIDENTIAL.Name = "cardColJ_USER1CONFIDENTIAL";
             this.cardColJ_USER1CONFIDENTIAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
-            this.cardColJ_USER1CONFIDENTIAL.OptionsColumn.AllowEdit = false;
             this.cardColJ_USER1CONFIDENTIAL.Visible = true;
             this.cardColJ_USER1CONFIDENTIAL.VisibleIndex = 9;
             // 
@@ -1325,7 +1324,6 @@ namespace DrabeTia.Client
             this.cardColJ_USER2CONFIDENTIAL.FieldName = "J_USER2CONFIDENTIAL";
             this.cardColJ_USER2CONFIDENTIAL.Name = "cardColJ_USER2CONFIDENTIAL";
             this.cardColJ_USER2CONFIDENTIAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
-            this.cardColJ_USER2CONFIDENTIAL.OptionsColumn.AllowEdit = false;
             this.cardColJ_USER2CONFIDENTIAL.Visible = true;
             this.cardColJ_USER2CONFIDENTIAL.VisibleIndex = 11;
             // 
@@ -1346,7 +1344,6 @@ namespace DrabeTia.Client
             this.cardColJ_USER3CONFIDENTIAL.FieldName = "J_USER3CONFIDENTIAL";
             this.cardColJ_USER3CONFIDENTIAL.Name = "cardColJ_USER3CONFIDENTIAL";
             this.cardColJ_USER3CONFIDENTIAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
-            this.cardColJ_USER3CONFIDENTIAL.OptionsColumn.AllowEdit = false;
             this.cardColJ_USER3CONFIDENTIAL.Visible = true;
             this.cardColJ_USER3CONFIDENTIAL.VisibleIndex = 13;
             // 
@@ -1367,7 +1364,6 @@ namespace DrabeTia.Client
             this.cardColJ_USER4CONFIDENTIAL.FieldName = "J_USER4CONFIDENTIAL";
             this.cardColJ_USER4CONFIDENTIAL.Name = "cardColJ_USER4CONFIDENTIAL";
             this.cardColJ_USER4CONFIDENTIAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
-            this.cardColJ_USER4CONFIDENTIAL.OptionsColumn.AllowEdit = false;
             this.cardColJ_USER4CONFIDENTIAL.Visible = true;
             this.cardColJ_USER4CONFIDENTIAL.VisibleIndex = 15;
             // 
@@ -1388,7 +1384,6 @@ namespace DrabeTia.Client
             this.cardColJ_USER5CONFIDENTIAL.FieldName = "J_USER5CONFIDENTIAL";
             this.cardColJ_USER5CONFIDENTIAL.Name = "cardColJ_USER5CONFIDENTIAL";
             this.cardColJ_USER5CONFIDENTIAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
-            this.cardColJ_USER5CONFIDENTIAL.OptionsColumn.AllowEdit = false;
             this.cardColJ_USER5CONFIDENTIAL.Visible = true;
             this.cardColJ_USER5CONFIDENTIAL.VisibleIndex = 17;
             // 
@@ -1398,7 +1393,6 @@ namespace DrabeTia.Client
             this.cardColJ_NOTESCONFIDENTIAL.FieldName = "J_NOTESCONFIDENTIAL";
             this.cardColJ_NOTESCONFIDENTIAL.Name = "cardColJ_NOTESCONFIDENTIAL";
             this.cardColJ_NOTESCONFIDENTIAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
-            this.cardColJ_NOTESCONFIDENTIAL.OptionsColumn.AllowEdit = false;
             this.cardColJ_NOTESCONFIDENTIAL.Visible = true;
             this.cardColJ_NOTESCONFIDENTIAL.VisibleIndex = 18;
             // 

@@ -790,7 +790,7 @@ private void StartJob(int jobNumber, DataRow jobRow)
                             {
                                 int jobTypeId = Utility.GetSafeInt(layoutView1.GetRowCellValue(e.RowHandle, layoutView1.Columns["J_JOBTYPE"]));
                                 string fieldName = e.Column.FieldName;
-                                validateUpdateUDF(e.Column, e.RowHandle, jobTypeId, fieldName, newValue, oldValue);
+                                validateUpdateUDF(e.Column, e.RowHandle, jobTypeId, fieldName, oldValue, newValue);
                             }
                         }
                     }
