@@ -154,6 +154,21 @@ namespace DrabeTia.Tests.App
             Assert.Equal("5", ServerJob(1002, "J_STATUS", "5"));
         }
 
+        /// <summary>
+        /// A user field edited on the job's card (Properties) reaches the server; the job's other
+        /// user field stays as it was.
+        /// </summary>
+        [Fact]
+        public void UserFieldEditedOnTheJobsCardIsKeptByTheServer()
+        {
+            program.SelectJob(1001);
+            program.Click("barButtonProperties");
+            program.EditCard("J_USER2CONFIDENTIAL", "Ward 7");
+            program.LeaveCard();
+            Assert.Equal("Ward 7", ServerJob(1001, "J_USER2", "Ward 7"));
+            Assert.Equal("J. Smith", ServerJob(1001, "J_USER1", "J. Smith"));
+        }
+
         /// <summary>The job's field on the server, once it reads as expected or the patience ends.</summary>
         private string ServerJob(int jobNumber, string field, string expected)
         {

@@ -47,6 +47,10 @@ namespace DrabeTia.Tests.App
                 var label = All(Field<DevExpress.XtraGrid.GridControl>("gridJobs")).OfType<Label>().Single(control => control.Tag == column);
                 // The card lists each field's caption followed by its editor.
                 var editor = label.Parent.Controls[label.Parent.Controls.GetChildIndex(label) + 1];
+                if (!editor.Enabled)
+                {
+                    throw new InvalidOperationException("The card's " + field + " cannot be edited");
+                }
                 Raise(editor, "OnEnter");
                 editor.GetType().GetProperty("EditValue").SetValue(editor, value);
                 Raise(editor, "OnLeave");
