@@ -32,7 +32,7 @@ for part in "${parts[@]}"; do
     # timing-bound); its second run counts.
     for attempt in 1 2; do
         out=$(mktemp)
-        timeout 1500 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/DrabeTia.Tests.dll -noshadow -parallel none $part "$@" 2>&1 | tee "$out"
+        timeout 600 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" bin/DrabeTia.Tests.dll -noshadow -parallel none $part "$@" 2>&1 | tee "$out"
         status=${PIPESTATUS[0]}
         line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" "$out" | tail -1)
         rm -f "$out"

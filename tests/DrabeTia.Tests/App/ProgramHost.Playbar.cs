@@ -126,16 +126,25 @@ namespace DrabeTia.Tests.App
             {
                 return true;
             }
-            if (OnUi(() => Playbar != null && Playbar.Visible))
+            // Each read bounded: under Mono a form hidden on the program's thread can hold it waiting
+            // for the X server's word that the window is gone.
+            if (OnUiWithin(() => Playbar != null && Playbar.Visible))
             {
                 ClickPlaybar("buttonIncomplete", "Yes");
-                for (var i = 0; i < 40 && OnUi(() => Playbar.Visible); i++)
+                for (var i = 0; i < 40 && OnUiWithin(() => Playbar.Visible); i++)
                 {
                     System.Threading.Thread.Sleep(250);
                 }
             }
             form.BeginInvoke((Action)(() => form.Close()));
             return thread.Join(TimeSpan.FromSeconds(30));
+        }
+
+        /// <summary>Reads on the program's thread; false when it does not answer within 5 seconds.</summary>
+        private bool OnUiWithin(Func<bool> read)
+        {
+            var call = form.BeginInvoke(read);
+            return call.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(5)) && (bool)form.EndInvoke(call);
         }
 
         public bool PlaybarShown
