@@ -44,6 +44,8 @@ namespace DrabeTia.Tests.App
 
         private string[] Options(string button, Action<Control> edit, params string[] controlsAndValues)
         {
+            // As a typist sees it: the lookup tables the dialog's lists are made from (departments) loaded.
+            WaitUntil(() => OnUi(() => Field<System.Data.DataSet>("dsLocalLookupData")?.Tables["DEPT"] != null));
             var read = new List<string>();
             Exception error = null;
             Expect(shown =>
