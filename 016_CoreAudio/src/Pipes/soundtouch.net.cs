@@ -539,8 +539,9 @@ namespace Core.Audio.Pipes
         /// <inheritdoc />
         public override int Read(byte[] destBuffer, int offset, int count)
         {
+            var position = SubStream.Position;
             var cnt = SubStream.Read(destBuffer, offset, count);
-            DecryptData(destBuffer, count);
+            DecryptData(destBuffer, offset, cnt, position);
             return cnt;
         }
 
@@ -559,7 +560,7 @@ namespace Core.Audio.Pipes
         /// <inheritdoc />
         public override void Write(byte[] data, int offset, int count)
         {
-          EncryptData(data, count);
+          EncryptData(data, offset, count, SubStream.Position);
             SubStream.Write(data,offset,count);
         }
 
@@ -567,11 +568,11 @@ namespace Core.Audio.Pipes
         /// Decrypt the data pointed to by the buffer
         /// </summary>
         /// <param name="buffer"></param>
+        /// <param name="offset">Where the data starts in the buffer</param>
         /// <param name="length"></param>
-        private void DecryptData(byte[] buffer, int length)
+        /// <param name="position">The data's position in the stream, which sets the cipher's phase</param>
+        private void DecryptData(byte[] buffer, int offset, int length, long position)
         {
-            int bufferIndex = 0;
-
             var cipher = _cipherKey;
             if (cipher == null || cipher.Length < 4) return;
 
@@ -579,21 +580,22 @@ namespace Core.Audio.Pipes
             // Right now we'll respect that via the buffer block align, which according to SpeechMike spec is around 2048 bytes
 
             int blockAlign = _subStreamFormat.BlockAlign; ;
+            int bufferIndex = (int)((blockAlign > 64 ? position % blockAlign : position) % 4);
 
             for (int i = 0; i < length; i++)
             {
                 if (blockAlign > 64)
                 {
-                    // we need to know how far into the buffer we read, so we detect chopped or merged out buffers correctly
-                    if (i % blockAlign == 0)
+                    // we need to know how far into the stream we are, so we detect chopped or merged out buffers correctly
+                    if ((position + i) % blockAlign == 0)
                         bufferIndex = 0;
                 }
 
-                int cleanInput = (buffer[i] - bufferIndex * 53 - 7);
+                int cleanInput = (buffer[offset + i] - bufferIndex * 53 - 7);
                 if (cleanInput < 0)
                     cleanInput += 256;
 
-                buffer[i] = (byte)(cipher[bufferIndex] ^ cleanInput);
+                buffer[offset + i] = (byte)(cipher[bufferIndex] ^ cleanInput);
                 bufferIndex++;
                 if (bufferIndex > 3)
                     bufferIndex = 0;
@@ -605,11 +607,11 @@ namespace Core.Audio.Pipes
         /// Encrypt the data pointed to by the buffer
         /// </summary>
         /// <param name="buffer"></param>
+        /// <param name="offset">Where the data starts in the buffer</param>
         /// <param name="length"></param>
-        public void EncryptData(byte[] buffer, int length)
+        /// <param name="position">The data's position in the stream, which sets the cipher's phase</param>
+        public void EncryptData(byte[] buffer, int offset, int length, long position)
         {
-            int bufferIndex = 0;
-
             var cipher = _cipherKey;
             if (cipher == null || cipher.Length < 4) return;
 
@@ -617,22 +619,23 @@ namespace Core.Audio.Pipes
             // Right now we'll respect that via the buffer block align, which according to SpeechMike spec is around 2048 bytes
 
             int blockAlign = _subStreamFormat.BlockAlign; ;
+            int bufferIndex = (int)((blockAlign > 64 ? position % blockAlign : position) % 4);
 
             for (int i = 0; i < length; i++)
             {
                 if (blockAlign > 64)
                 {
-                    // we need to know how far into the buffer we read, so we detect chopped or merged out buffers correctly
-                    if (i % blockAlign == 0)
+                    // we need to know how far into the stream we are, so we detect chopped or merged out buffers correctly
+                    if ((position + i) % blockAlign == 0)
                         bufferIndex = 0;
                 }
 
 
-                var cleanInput = (Int32)(cipher[bufferIndex] ^ buffer[i]);
+                var cleanInput = (Int32)(cipher[bufferIndex] ^ buffer[offset + i]);
                 cleanInput = (cleanInput + bufferIndex * 53 + 7);
                 if (cleanInput > 255)
                     cleanInput -= 256;
-                buffer[i] = (byte)cleanInput;
+                buffer[offset + i] = (byte)cleanInput;
 
                 bufferIndex++;
                 if (bufferIndex > 3)
