@@ -162,15 +162,16 @@ namespace Core.Audio.Pipes
             {
 
                 // The first sample of each pair goes in the high nibble, matching the order Decode
-                // reads.
-                encoded[i] = (byte)(EncodeAdpcmSample(originalbuffer.ShortBuffer[e++], ref _encoderState) << 4);
+                // reads. Each 16-bit sample is scaled to the predictor's 12 bits (Decode scales
+                // back by 16).
+                encoded[i] = (byte)(EncodeAdpcmSample((short)(originalbuffer.ShortBuffer[e++] / 16), ref _encoderState) << 4);
                 if (e > length)
                 {
                     encoded[i] |= (byte)EncodeAdpcmSample(0, ref _encoderState);
                 }
                 else
                 {
-                    encoded[i] |= (byte)EncodeAdpcmSample(originalbuffer.ShortBuffer[e++], ref _encoderState);
+                    encoded[i] |= (byte)EncodeAdpcmSample((short)(originalbuffer.ShortBuffer[e++] / 16), ref _encoderState);
                 }
             }
             // The whole input is reported as consumed, and the output is length / 4 bytes.

@@ -77,14 +77,15 @@ namespace DrabeTia.Tests.Audio
         /// <summary>
         /// A wav exported to a vox (Dialogic ADPCM, scrambled as every new vox is) reports its
         /// progress; the vox opens and plays to the end, and exported back to a wav it reads with
-        /// the same length.
+        /// the same length and samples (within ADPCM's error: the same tone at the same level).
         /// </summary>
         [Fact]
         public void WavTranscodesToVoxThatPlaysAndTranscodesBack()
         {
             var vox = Path.Combine(_folder, "job.vox");
             var progress = new long[2];
-            using (var audio = AudioController.Open(MakeWav("tone.wav", 8000, 0.5)))
+            var tone = MakeWav("tone.wav", 8000, 1);
+            using (var audio = AudioController.Open(tone))
             {
                 audio.Transcoder.TranscodeProgress += (sender, e) =>
                 {
@@ -103,7 +104,7 @@ namespace DrabeTia.Tests.Audio
             {
                 Assert.IsType<DrabetiaAdpcmVoxFormat>(audio.Format);
                 var track = audio.AudioTrack;
-                Assert.Equal(TimeSpan.FromSeconds(0.5), track.Length);
+                Assert.Equal(TimeSpan.FromSeconds(1), track.Length);
 
                 track.Play();
                 Assert.True(WaitFor(() => track.Position > TimeSpan.Zero && track.AudioState == AudioState.Play, 2000));
@@ -116,7 +117,20 @@ namespace DrabeTia.Tests.Audio
             using (var reader = new WaveFileReader(wav))
             {
                 Assert.Equal(8000, reader.WaveFormat.SampleRate);
-                Assert.Equal(TimeSpan.FromSeconds(0.5), reader.TotalTime);
+                Assert.Equal(TimeSpan.FromSeconds(1), reader.TotalTime);
+            }
+            var expected = ReadSamples(tone);
+            var actual = ReadSamples(wav);
+            var error = Math.Sqrt(expected.Zip(actual, (a, b) => (a - b) * (a - b)).Average());
+            Assert.True(error < 0.05, "RMS difference " + error);
+        }
+
+        private static float[] ReadSamples(string path)
+        {
+            using (var reader = new WaveFileReader(path))
+            {
+                var samples = new float[reader.SampleCount];
+                return samples.Take(reader.ToSampleProvider().Read(samples, 0, samples.Length)).ToArray();
             }
         }
 
