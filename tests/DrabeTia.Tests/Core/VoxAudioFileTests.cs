@@ -16,17 +16,10 @@ namespace DrabeTia.Tests.Core
             var header = new AudioFileHeader { FirstSeg = 0, LastSeg = 0, FirstFreeSeg = 1, TotVoiceLen = voice.Length, FirstBookMark = 0, LastBookMark = 0, FirstFreeBookMark = 1 };
             header.Segments[0] = new AudioFileSegment { StartLocation = AudioFileHeader.headerLength, Length = voice.Length, NextSegment = -1, PreviousSegment = -1 };
             header.Bookmarks[0] = new AudioFileBookmark(0, 100, -1);
-            var source = Path.GetTempFileName();
+            var source = WriteVox(header, voice);
             var target = Path.GetTempFileName();
             try
             {
-                using (var output = File.Create(source))
-                {
-                    var headerBytes = new StructBinarySerializer().Serialize(header);
-                    output.Write(headerBytes, 0, headerBytes.Length);
-                    output.Write(voice, 0, voice.Length);
-                }
-
                 var file = VoxAudioFileReader.Read(source);
                 VoxAudioFileReader.CreateContiguousHeader(file);
                 using (var output = File.Create(target))
@@ -46,6 +39,44 @@ namespace DrabeTia.Tests.Core
                 File.Delete(source);
                 File.Delete(target);
             }
+        }
+
+        /// <summary>
+        /// A file recorded in two takes (segments 0 and 1, 200 and 300 bytes) is written with each
+        /// segment's own bytes: the file again.
+        /// </summary>
+        [Fact]
+        public void VoxOfTwoSegmentsIsWrittenSegmentBySegment()
+        {
+            var voice = Enumerable.Range(0, 500).Select(i => (byte)i).ToArray();
+            var header = new AudioFileHeader { FirstSeg = 0, LastSeg = 1, FirstFreeSeg = 2, TotVoiceLen = voice.Length, FirstBookMark = -1, LastBookMark = -1 };
+            header.Segments[0] = new AudioFileSegment { StartLocation = AudioFileHeader.headerLength, Length = 200, NextSegment = 1, PreviousSegment = -1 };
+            header.Segments[1] = new AudioFileSegment { StartLocation = AudioFileHeader.headerLength + 200, Length = 300, RelativePosition = 200, NextSegment = -1, PreviousSegment = 0 };
+            var source = WriteVox(header, voice);
+            try
+            {
+                using (var output = new MemoryStream())
+                {
+                    Assert.Equal(AudioFileHeader.headerLength + voice.Length, VoxAudioFileWriter.WriteToStream(VoxAudioFileReader.Read(source), output));
+                    Assert.Equal(File.ReadAllBytes(source), output.ToArray());
+                }
+            }
+            finally
+            {
+                File.Delete(source);
+            }
+        }
+
+        private static string WriteVox(AudioFileHeader header, byte[] voice)
+        {
+            var path = Path.GetTempFileName();
+            using (var output = File.Create(path))
+            {
+                var headerBytes = new StructBinarySerializer().Serialize(header);
+                output.Write(headerBytes, 0, headerBytes.Length);
+                output.Write(voice, 0, voice.Length);
+            }
+            return path;
         }
     }
 }

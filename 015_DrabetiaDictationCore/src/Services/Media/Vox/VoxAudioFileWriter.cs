@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using Drabetia.Dictation.Core.ExtensionMethods;
@@ -57,10 +58,13 @@ namespace Drabetia.Dictation.Core.Services.Media.Vox
 					if (file.Header.Segments[seg].Length > 0)
 					{
 					    input.Seek(file.Header.Segments[seg].StartLocation, SeekOrigin.Begin);
+					    var left = file.Header.Segments[seg].Length;
 					    foreach (var chunk in input.ReadChunks(SegmentChunkSize))
 					    {
-					        output.Write(chunk, 0, chunk.Length);
-					        count += chunk.Length;
+					        var length = Math.Min(chunk.Length, left);
+					        output.Write(chunk, 0, length);
+					        count += length;
+					        if ((left -= length) == 0) break;
 					    }
 					}
 					if (seg == file.Header.Segments[seg].NextSegment) // last unused segment
