@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Drabetia.Dictation.Core.Services.Logging;
 using NLog.Config;
 using NLog.Targets;
@@ -19,6 +21,25 @@ namespace DrabeTia.Tests.Core
             LogManager.GetLogger("Core.Test").Warning("disk {0} low", "C");
 
             Assert.Contains("Warn|Core.Test|disk C low", target.Logs);
+        }
+
+        /// <summary>
+        /// The logging configuration beside wsClient.exe writes what the program logs to the file
+        /// the error dialog's Log button opens (ExceptionHandlerForm: LocalApplicationData\DrabeTia\logs\Client.log).
+        /// </summary>
+        [Fact]
+        public void ProgramLogIsWrittenWhereTheErrorDialogOpensIt()
+        {
+            var folder = Path.GetDirectoryName(typeof(DrabeTia.Client.FormMain).Assembly.Location);
+            NLog.LogManager.Configuration = new XmlLoggingConfiguration(Path.Combine(folder, "NLog.config"));
+            LogManager.RegisterLoggerFactory(null);
+
+            var line = "job " + Guid.NewGuid() + " failed";
+            DrabeTia.Libraries.Diagnostics.Logger.Error(line);
+            NLog.LogManager.Flush();
+
+            var log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DrabeTia", "logs", "Client.log");
+            Assert.Contains(line, File.ReadAllText(log));
         }
     }
 }
