@@ -4,9 +4,11 @@
 // The devices named in the OLYMPUS_DEVICES environment variable (comma-separated model names, e.g.
 // "DR-2000,RS-31") are attached, with handles 1001, 1002, ... in that order. Each is a version 3
 // recorder with storage, HID buttons, DirectRec settings and an audio LED control; its settings
-// hold what was written and flushed. Its storage is the folder OLYMPUS_STORAGE names (the files
-// there are the recorder's; a wave file is handed over as it is, a DSS or DS2 recording as the
-// DssSdk stand-in converts it).
+// hold what was written and flushed. It is attached in HID mode (4); switched to another mode (its
+// Mode set, e.g. 1 storage), it leaves and connects again in that mode, as a recorder does, but at
+// once: the device managers' sinks hear of both on the thread that switched it. Its storage is the
+// folder OLYMPUS_STORAGE names (the files there are the recorder's; a wave file is handed over as it
+// is, a DSS or DS2 recording as the DssSdk stand-in converts it).
 // OlympusStandIn.Press raises a button change on the devices' advised button sinks, from any
 // application domain of the process.
 //
@@ -43,8 +45,9 @@ namespace olydvmgr
 
     public class IOLDeviceManager
     {
-        private readonly Dictionary<uint, IOLDMDeviceNotification> sinks = new Dictionary<uint, IOLDMDeviceNotification>();
-        private uint lastCookie;
+        // The device managers of the domain are one service: each hears of every device.
+        private static readonly Dictionary<uint, IOLDMDeviceNotification> sinks = new Dictionary<uint, IOLDMDeviceNotification>();
+        private static uint lastCookie;
 
         public uint DeviceCount
         {
@@ -73,6 +76,18 @@ namespace olydvmgr
         public void Unadvise(uint cookie)
         {
             sinks.Remove(cookie);
+        }
+
+        /// <summary>
+        /// Tells the sinks that a device connected (1725) or left (1726): its handle, and whether
+        /// it is a storage device (1, in storage mode) or a HID device (2).
+        /// </summary>
+        internal static void Notify(uint eventId, IOLDMDevice device)
+        {
+            foreach (var sink in sinks.Values.ToList())
+            {
+                sink.OnDeviceNotify(eventId, device.DeviceHandle, device.Mode == 1 ? 1u : 2u);
+            }
         }
     }
 
@@ -124,7 +139,7 @@ namespace olydvmgr
             ProductID = 0x0200 + handle % 0x100;
             Version = 0x0300;
             DeviceType = 4;
-            Mode = 4;
+            mode = 4;
             SupportMode = 7;
             Status = 1;
 
@@ -147,7 +162,22 @@ namespace olydvmgr
 
         public string Manufacture { get; private set; }
 
-        public uint Mode { get; set; }
+        private uint mode;
+
+        /// <summary>
+        /// Set, the recorder switches: it leaves the bus and connects again in the new mode, at
+        /// once and on the calling thread.
+        /// </summary>
+        public uint Mode
+        {
+            get { return mode; }
+            set
+            {
+                IOLDeviceManager.Notify(1726, this);
+                mode = value;
+                IOLDeviceManager.Notify(1725, this);
+            }
+        }
 
         public string Product { get; private set; }
 

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Text;
+using DrabeTia.Client.Import.DSSFileSupport;
 using Drabetia.Hardware.Olympus.DeviceData;
 using Drabetia.Hardware.Olympus.DeviceData.Enums;
 using Drabetia.OlympusDevices;
@@ -57,6 +59,54 @@ namespace DrabeTia.Tests.Hardware
                 BasicGeneralSetting again;
                 proxy.GetDeviceBasicGeneralSetting(handle, out again);
                 Assert.Equal(OnOffSetting.On, again.beepEnableSetting);
+            }
+            finally
+            {
+                proxy.Dispose();
+                Directory.Delete(storage, true);
+            }
+        }
+
+        /// <summary>
+        /// A recorder attached in HID mode is switched to storage mode: it connects again in that
+        /// mode, and 019's Olympus DSS support then converts a recording through it.
+        /// </summary>
+        [Fact]
+        public void RecorderSwitchedToStorageModeConvertsAnOlympusRecording()
+        {
+            string storage = Path.Combine(Path.GetTempPath(), "olympus-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(storage);
+            // A DSS header: version 2 "dss", author, a recording of 2 seconds.
+            byte[] header = new byte[1024];
+            header[0] = 2;
+            Encoding.ASCII.GetBytes("dss").CopyTo(header, 1);
+            Encoding.ASCII.GetBytes("JSMITH").CopyTo(header, 0x0C);
+            Encoding.ASCII.GetBytes("240105093000").CopyTo(header, 0x26);
+            Encoding.ASCII.GetBytes("240105093002").CopyTo(header, 0x32);
+            string recording = Path.Combine(storage, "DICT0002.DSS");
+            File.WriteAllBytes(recording, header);
+            Attach(OlympusStandIn.DevicesVariable, "DS-5000");
+            Attach(OlympusStandIn.StorageVariable, storage);
+
+            int handle = 0;
+            var proxy = new OlympusDeviceManagerProxy();
+            proxy.OnDeviceConnected += connected => handle = connected;
+            try
+            {
+                proxy.InitializeProxy();
+                Assert.Equal(ResultCode.Success, proxy.SetDeviceMode(handle, (int)SetModeKind.Storage));
+                int mode;
+                proxy.GetDeviceMode(handle, out mode);
+                Assert.Equal(1, mode);
+
+                using (IDSSFileSupport dss = new DSSFileSupport())
+                {
+                    Assert.True(dss.DssSupported(@"USBSTOR\DISK&VEN_OLYMPUS&PROD_DS-5000"));
+                    Assert.True(dss.ReadHeader(recording));
+                    string wave = Path.Combine(storage, "DICT0002.wav");
+                    Assert.True(dss.ConvertToWave(wave));
+                    Assert.Equal(2 * 8000 * 2, BitConverter.ToInt32(File.ReadAllBytes(wave), 40));
+                }
             }
             finally
             {
