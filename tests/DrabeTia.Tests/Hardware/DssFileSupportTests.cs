@@ -15,16 +15,8 @@ namespace DrabeTia.Tests.Hardware
             Directory.CreateDirectory(folder);
             try
             {
-                // A DSS header: version 2 "dss", author, a recording of 3 seconds, a comment.
-                byte[] header = new byte[1024];
-                header[0] = 2;
-                Encoding.ASCII.GetBytes("dss").CopyTo(header, 1);
-                Encoding.ASCII.GetBytes("JSMITH").CopyTo(header, 0x0C);
-                Encoding.ASCII.GetBytes("240105093000").CopyTo(header, 0x26);
-                Encoding.ASCII.GetBytes("240105093003").CopyTo(header, 0x32);
-                Encoding.ASCII.GetBytes("Letter to the bank").CopyTo(header, 0x31E);
                 string recording = Path.Combine(folder, "DICT0001.DSS");
-                File.WriteAllBytes(recording, header);
+                File.WriteAllBytes(recording, Recording());
 
                 using (IDSSFileSupport dss = new DSSFileSupport())
                 {
@@ -44,6 +36,21 @@ namespace DrabeTia.Tests.Hardware
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        /// <summary>
+        /// A DSS header: version 2 "dss", author, a recording of 3 seconds, a comment.
+        /// </summary>
+        internal static byte[] Recording()
+        {
+            byte[] header = new byte[1024];
+            header[0] = 2;
+            Encoding.ASCII.GetBytes("dss").CopyTo(header, 1);
+            Encoding.ASCII.GetBytes("JSMITH").CopyTo(header, 0x0C);
+            Encoding.ASCII.GetBytes("240105093000").CopyTo(header, 0x26);
+            Encoding.ASCII.GetBytes("240105093003").CopyTo(header, 0x32);
+            Encoding.ASCII.GetBytes("Letter to the bank").CopyTo(header, 0x31E);
+            return header;
         }
     }
 }

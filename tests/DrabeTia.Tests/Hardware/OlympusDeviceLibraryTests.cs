@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using DrabeTia.Client.Import.DSSFileSupport;
 using Drabetia.Hardware.Olympus.DeviceData;
 using Drabetia.Hardware.Olympus.DeviceData.Enums;
@@ -13,6 +12,8 @@ namespace DrabeTia.Tests.Hardware
     [Collection("Hardware")]
     public class OlympusDeviceLibraryTests : HardwareTestBase
     {
+        private int handle;
+
         [Fact]
         public void RecorderConnectsKeepsTheSettingsWrittenAndHandsOverARecording()
         {
@@ -23,15 +24,10 @@ namespace DrabeTia.Tests.Hardware
             System.Text.Encoding.ASCII.GetBytes("RIFF").CopyTo(wave, 0);
             System.Text.Encoding.ASCII.GetBytes("WAVEfmt ").CopyTo(wave, 8);
             File.WriteAllBytes(recording, wave);
-            Attach(OlympusStandIn.DevicesVariable, "DS-5000");
-            Attach(OlympusStandIn.StorageVariable, storage);
 
-            int handle = 0;
-            var proxy = new OlympusDeviceManagerProxy();
-            proxy.OnDeviceConnected += connected => handle = connected;
+            var proxy = Connect(storage);
             try
             {
-                proxy.InitializeProxy();
                 Assert.Equal("DS-5000", proxy.GetDeviceByHandel((uint)handle).ModelName);
 
                 BasicGeneralSetting setting;
@@ -51,11 +47,9 @@ namespace DrabeTia.Tests.Hardware
             }
 
             // Connected again, the recorder reports the setting it was given.
-            proxy = new OlympusDeviceManagerProxy();
-            proxy.OnDeviceConnected += connected => handle = connected;
+            proxy = Connect(storage);
             try
             {
-                proxy.InitializeProxy();
                 BasicGeneralSetting again;
                 proxy.GetDeviceBasicGeneralSetting(handle, out again);
                 Assert.Equal(OnOffSetting.On, again.beepEnableSetting);
@@ -76,24 +70,12 @@ namespace DrabeTia.Tests.Hardware
         {
             string storage = Path.Combine(Path.GetTempPath(), "olympus-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(storage);
-            // A DSS header: version 2 "dss", author, a recording of 2 seconds.
-            byte[] header = new byte[1024];
-            header[0] = 2;
-            Encoding.ASCII.GetBytes("dss").CopyTo(header, 1);
-            Encoding.ASCII.GetBytes("JSMITH").CopyTo(header, 0x0C);
-            Encoding.ASCII.GetBytes("240105093000").CopyTo(header, 0x26);
-            Encoding.ASCII.GetBytes("240105093002").CopyTo(header, 0x32);
             string recording = Path.Combine(storage, "DICT0002.DSS");
-            File.WriteAllBytes(recording, header);
-            Attach(OlympusStandIn.DevicesVariable, "DS-5000");
-            Attach(OlympusStandIn.StorageVariable, storage);
+            File.WriteAllBytes(recording, DssFileSupportTests.Recording());
 
-            int handle = 0;
-            var proxy = new OlympusDeviceManagerProxy();
-            proxy.OnDeviceConnected += connected => handle = connected;
+            var proxy = Connect(storage);
             try
             {
-                proxy.InitializeProxy();
                 Assert.Equal(ResultCode.Success, proxy.SetDeviceMode(handle, (int)SetModeKind.Storage));
                 int mode;
                 proxy.GetDeviceMode(handle, out mode);
@@ -105,7 +87,7 @@ namespace DrabeTia.Tests.Hardware
                     Assert.True(dss.ReadHeader(recording));
                     string wave = Path.Combine(storage, "DICT0002.wav");
                     Assert.True(dss.ConvertToWave(wave));
-                    Assert.Equal(2 * 8000 * 2, BitConverter.ToInt32(File.ReadAllBytes(wave), 40));
+                    Assert.Equal(3 * 8000 * 2, BitConverter.ToInt32(File.ReadAllBytes(wave), 40));
                 }
             }
             finally
@@ -113,6 +95,20 @@ namespace DrabeTia.Tests.Hardware
                 proxy.Dispose();
                 Directory.Delete(storage, true);
             }
+        }
+
+        /// <summary>
+        /// A DS-5000 attached, its files in the storage folder given, and the device library
+        /// started: it has found the recorder (handle).
+        /// </summary>
+        private OlympusDeviceManagerProxy Connect(string storage)
+        {
+            Attach(OlympusStandIn.DevicesVariable, "DS-5000");
+            Attach(OlympusStandIn.StorageVariable, storage);
+            var proxy = new OlympusDeviceManagerProxy();
+            proxy.OnDeviceConnected += connected => handle = connected;
+            proxy.InitializeProxy();
+            return proxy;
         }
     }
 }
