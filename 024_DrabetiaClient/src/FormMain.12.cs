@@ -415,7 +415,7 @@ namespace DrabeTia.Client
             }
         }
 
-        private string GetCaption(string tableName)
+        internal string GetCaption(string tableName)
         {
             string caption;
             switch (tableName)

@@ -410,6 +410,11 @@ namespace DrabeTia.Client
 
         #region Methods.Reporting
 
+        private void barButtonItemReportProductivity_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            showReportWizard();
+        }
+
         private void showReportWizard()
         {
             // A null job set is shown to the typist; a null lookup set only logs a warning and

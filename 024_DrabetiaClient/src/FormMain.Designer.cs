@@ -66,6 +66,7 @@ namespace DrabeTia.Client
             this.barCheckWorkOffline = new DevExpress.XtraBars.BarCheckItem();
             this.barCheckItemChatActive = new DevExpress.XtraBars.BarCheckItem();
             this.barSubItemReports = new DevExpress.XtraBars.BarSubItem();
+            this.barButtonItemReportProductivity = new DevExpress.XtraBars.BarButtonItem();
             this.barSubItemImport = new DevExpress.XtraBars.BarSubItem();
             this.barEditItemChatEnabled = new DevExpress.XtraBars.BarEditItem();
             this.repositoryItemCheckChatEnabled = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
@@ -238,12 +239,13 @@ namespace DrabeTia.Client
             this.barCheckWorkOffline,
             this.barCheckItemChatActive,
             this.barSubItemReports,
+            this.barButtonItemReportProductivity,
             this.barSubItemImport,
             this.barEditItemChatEnabled,
             this.barEditItemDownloadProgress,
             this.barItemCount,
             this.barItemServerStatus});
-            this.ribbonControl1.MaxItemId = 34;
+            this.ribbonControl1.MaxItemId = 35;
             this.ribbonControl1.Name = "ribbonControl1";
             this.ribbonControl1.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.ribbonPageHome});
@@ -450,6 +452,14 @@ namespace DrabeTia.Client
             this.barSubItemReports.Caption = "Reports";
             this.barSubItemReports.Id = 26;
             this.barSubItemReports.Name = "barSubItemReports";
+            this.barSubItemReports.ItemLinks.Add(this.barButtonItemReportProductivity);
+            // 
+            // barButtonItemReportProductivity
+            // 
+            this.barButtonItemReportProductivity.Caption = "Productivity";
+            this.barButtonItemReportProductivity.Id = 34;
+            this.barButtonItemReportProductivity.Name = "barButtonItemReportProductivity";
+            this.barButtonItemReportProductivity.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemReportProductivity_ItemClick);
             // 
             // barSubItemImport
             // 
@@ -1565,6 +1575,7 @@ namespace DrabeTia.Client
         private DevExpress.XtraBars.BarCheckItem barCheckWorkOffline;
         private DevExpress.XtraBars.BarCheckItem barCheckItemChatActive;
         private DevExpress.XtraBars.BarSubItem barSubItemReports;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemReportProductivity;
         private DevExpress.XtraBars.BarSubItem barSubItemImport;
         private DevExpress.XtraBars.BarEditItem barEditItemChatEnabled;
         private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckChatEnabled;

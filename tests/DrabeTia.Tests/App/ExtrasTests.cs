@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Drabetia.Dictation.Client.Client2;
 using DrabeTia.Client.Modules.AutoUpdate.Controllers;
 using DrabeTia.Client.Modules.AutoUpdate.Models;
@@ -12,8 +13,8 @@ namespace DrabeTia.Tests.App
 {
     /// <summary>
     /// The program's extras from its start: the update check against the stand-in server's
-    /// Setup/Typist/Version.txt, the remote control other programs drive, chat and the dialog
-    /// that shows an unhandled error.
+    /// Setup/Typist/Version.txt, the remote control other programs drive, chat, the dialog
+    /// that shows an unhandled error and the reports.
     /// </summary>
     [Collection(TypistFixture.Collection)]
     public class ExtrasTests : IDisposable
@@ -81,6 +82,38 @@ namespace DrabeTia.Tests.App
             {
                 Assert.Equal("There was an error in Client: Something failed", program.FailOnUi("Something failed"));
                 Assert.Contains(1001, program.WaitForJobs());
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        [Fact]
+        public void AReportOnTypist101MadeInTheWizardIsListedUnderReportsAndOpensOnItsFigures()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                Assert.Equal(new[] { "Productivity", "Typist (Tess Typer)" }, program.MakeReport("Typist", "Tess Typer"));
+                // Typist 101's jobs: 1001 (4 s) and 1004 (2 s).
+                Assert.Equal(new[] { "Tess Typer 2 00:00:06" }, program.OpenReport(1));
+                Assert.Equal(new[] { "Productivity", "Typist (Tess Typer)" }, program.WaitForReports(2));
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        [Fact]
+        public void FinishInTheReportWizardWithNothingTickedIsRefusedAndMakesNoReport()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                Assert.Equal(new[] { "Productivity" }, program.MakeReport("Author"));
+                Assert.Equal("Your job selection did not return any jobs. Please amend the report parameters and try again.", program.Messages.Last());
             }
             finally
             {

@@ -1,6 +1,8 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DrabeTia.Client;
 using DrabeTia.Client.Modules.AutoUpdate.Views;
 using DrabeTia.Tests.Settings;
@@ -8,7 +10,7 @@ using wsiEvents;
 
 namespace DrabeTia.Tests.App
 {
-    /// <summary>The program's update check, remote control, chat and error dialog, as the extras tests drive them.</summary>
+    /// <summary>The program's update check, remote control, chat, error dialog and reports, as the extras tests drive them.</summary>
     public sealed partial class ProgramHost
     {
         /// <summary>In the test's domain: the button StartAnsweringUpdate answers the update view with.</summary>
@@ -118,6 +120,68 @@ namespace DrabeTia.Tests.App
             // Returns once the dialog has closed (its modal loop ended).
             WaitUntil(() => OnUi(() => shown != null && !Application.OpenForms.OfType<ExceptionHandlerForm>().Any(dialog => dialog.Visible)));
             return shown;
+        }
+
+        /// <summary>
+        /// Makes a report as the typist does once the lookup tables are loaded: Home > Reports >
+        /// Productivity opens the wizard, where what to report on (its caption) is chosen, those
+        /// entries ticked and Finish clicked (with nothing ticked, the message it brings up is
+        /// answered with OK); returns the Reports submenu then.
+        /// </summary>
+        public string[] MakeReport(string reportOn, params string[] entries)
+        {
+            WaitUntil(() => OnUi(() => Field<DataSet>("dsLocalLookupData")?.Tables["TRANGRP"] != null));
+            if (entries.Length == 0)
+            {
+                Expect(driver.Answer("OK"));
+            }
+            Click("barButtonItemReportProductivity");
+            OnUi(() =>
+            {
+                var wizard = Application.OpenForms.OfType<ReportWizardForm>().Single();
+                ((ComboBox)wizard.Controls.Find("reportOn", true).Single()).SelectedItem = reportOn;
+                var list = (CheckedListBox)wizard.Controls.Find("entries", true).Single();
+                for (var i = 0; i < list.Items.Count; i++)
+                {
+                    list.SetItemChecked(i, entries.Contains(list.GetItemText(list.Items[i])));
+                }
+                ((Button)wizard.Controls.Find("finish", true).Single()).PerformClick();
+            });
+            return Reports();
+        }
+
+        /// <summary>The Reports submenu's items once it lists that many (the saved ones come after logon).</summary>
+        public string[] WaitForReports(int count)
+        {
+            return WaitFor(() =>
+            {
+                var reports = Reports();
+                return reports.Length == count ? reports : null;
+            });
+        }
+
+        /// <summary>The Reports submenu's items: each one's caption and description.</summary>
+        private string[] Reports()
+        {
+            return OnUi(() => Field<BarSubItem>("barSubItemReports").ItemLinks.Select(link => (link.Item.Caption + " " + link.Item.Description).Trim()).ToArray());
+        }
+
+        /// <summary>
+        /// Clicks the Reports submenu's item at that place; the rows of the chart it opens, or null
+        /// when it opens none.
+        /// </summary>
+        public string[] OpenReport(int index)
+        {
+            var chart = OnUi(() =>
+            {
+                Field<BarSubItem>("barSubItemReports").ItemLinks[index].Item.PerformClick();
+                return Application.OpenForms.OfType<ChartingForm>().LastOrDefault();
+            });
+            return chart == null ? null : WaitFor(() => OnUi(() =>
+            {
+                var rows = ((DataGridView)chart.Controls.Find("figures", true).Single()).Rows.Cast<DataGridViewRow>().ToArray();
+                return rows.Length == 0 ? null : rows.Select(row => string.Join(" ", row.Cells.Cast<DataGridViewCell>().Select(cell => cell.FormattedValue))).ToArray();
+            }));
         }
     }
 }
