@@ -541,9 +541,9 @@ namespace DrabeTia.Client
             var tableName = tag[1].ToString().Trim();
             
             var filterId = this.GetFilterIds(filterDescription, tableName);
-            // An empty string here comes only from an unknown table name. No matches gives "()"
-            // instead, which does not stop at this check.
-            if (filterId == string.Empty)
+            // An empty string comes from an unknown table name, "()" from names that no longer
+            // match anything: there is nothing to chart then.
+            if (filterId == string.Empty || filterId == "()")
             {
                 return;
             }

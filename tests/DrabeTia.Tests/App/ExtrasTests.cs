@@ -121,6 +121,24 @@ namespace DrabeTia.Tests.App
             }
         }
 
+        [Fact]
+        public void ASavedReportWhoseEntriesNoLongerMatchAnythingOpensNoChart()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(typist.WorkingFolder, "000101")).FullName;
+            File.WriteAllText(Path.Combine(folder, "RecentReports.xml"), "<NewDataSet><MostRecent><ID>barItemPreviousGone</ID><Table>Job</Table>"
+                + "<Filter>TRANS</Filter><Description>(Ann Other)</Description><Caption>Typist</Caption></MostRecent></NewDataSet>");
+            var program = ProgramHost.Start();
+            try
+            {
+                Assert.Equal(new[] { "Productivity", "Typist (Ann Other)" }, program.WaitForReports(2));
+                Assert.Null(program.OpenReport(1));
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
         [Theory]
         [InlineData("1.2.3.4", "1.2.3.4", AutoUpdateType.None)]
         [InlineData("1.2.3.4", "1.2.4.0", AutoUpdateType.MinorUpgrade)]
