@@ -751,9 +751,7 @@ namespace DrabeTia.Client
 			/// The typist logged on through the program's window (its start): a log on.
 			/// </summary>
 			tlGui = loggedOn,
-			CLIENT_STOPPED = 5,
-			TranLogEvt_Paused = 6,
-			TranLogEvt_Unpaused = 7
+			CLIENT_STOPPED = 5
 		}
 
 		/// <summary>

@@ -355,12 +355,12 @@ namespace DrabeTia.Client
                 _OnBreak = onBreak;
                 if (onBreak)
                 {
-                    currentJob.UpdateTranLog(DrabeTia.Client.Constants.TranLogEventType.TranLogEvt_Paused);
+                    currentJob.UpdateTranLog(DrabeTia.Client.Constants.TranLogEventType.BreakStart);
                     FireIntegrationEvent(eTypistEvents.eTSOnBreak, string.Empty);
                 }
                 else
                 {
-                    currentJob.UpdateTranLog(DrabeTia.Client.Constants.TranLogEventType.TranLogEvt_Unpaused);
+                    currentJob.UpdateTranLog(DrabeTia.Client.Constants.TranLogEventType.BreakEnd);
                     FireIntegrationEvent(eTypistEvents.eTSOffBreak, string.Empty);
                 }
 

@@ -251,6 +251,13 @@ namespace DrabeTia.Client
             this.repositoryItemCheckChatEnabled,
             this.repositoryItemProgressBarDownload});
             this.ribbonControl1.StatusBar = this.ribbonStatusBar1;
+            this.ribbonControl1.Toolbar.ItemLinks.Add(this.barButtonBreak);
+            this.ribbonControl1.Toolbar.ItemLinks.Add(this.barCheckItemChatActive);
+            this.ribbonControl1.Toolbar.ItemLinks.Add(this.barButtonItemSendMessage);
+            this.ribbonControl1.Toolbar.ItemLinks.Add(this.barButtonOptions);
+            this.ribbonControl1.Toolbar.ItemLinks.Add(this.barButtonScripts);
+            this.ribbonControl1.Toolbar.ItemLinks.Add(this.barButtonPassword);
+            this.ribbonControl1.Toolbar.ItemLinks.Add(this.barButtonTemplates);
             this.ribbonControl1.ApplicationButtonDoubleClick += new System.EventHandler(this.ribbonControl1_ApplicationButtonDoubleClick);
             // 
             // applicationMenu1
