@@ -790,6 +790,7 @@ namespace DrabeTia.Client
             this.treeListGroupsAndTypists.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treeListGroupsAndTypists.Name = "treeListGroupsAndTypists";
             this.treeListGroupsAndTypists.OptionsView.ShowColumns = false;
+            this.treeListGroupsAndTypists.OptionsView.ShowCheckBoxes = true;
             this.treeListGroupsAndTypists.OptionsView.ShowIndicator = false;
             this.treeListGroupsAndTypists.OptionsView.ShowHorzLines = false;
             this.treeListGroupsAndTypists.OptionsView.ShowVertLines = false;

@@ -82,6 +82,11 @@ namespace DevExpress.XtraTreeList
 
     public class TreeListOptionsView
     {
+        private readonly TreeView tree;
+        internal TreeListOptionsView(TreeView tree) { this.tree = tree; }
+
+        /// <summary>A tick box before each node; a tick sets the node's Checked.</summary>
+        public bool ShowCheckBoxes { get { return tree.CheckBoxes; } set { tree.CheckBoxes = value; } }
         public bool ShowColumns { get; set; }
         public bool ShowHorzLines { get; set; }
         public bool ShowIndentAsRowStyle { get; set; }
@@ -142,6 +147,7 @@ namespace DevExpress.XtraTreeList
             Nodes = new TreeListNodes(this, null);
             Columns = new TreeListColumnCollection(this);
             NodesIterator = new TreeListNodesIterator(this);
+            OptionsView = new TreeListOptionsView(this);
             HideSelection = false;
         }
 
@@ -159,7 +165,7 @@ namespace DevExpress.XtraTreeList
         public TreeListColumnCollection Columns { get; }
         public TreeListNodesIterator NodesIterator { get; }
         public TreeListMultiSelection Selection { get; } = new TreeListMultiSelection();
-        public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
+        public TreeListOptionsView OptionsView { get; }
         public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public TreeListColumn FocusedColumn { get; set; }
