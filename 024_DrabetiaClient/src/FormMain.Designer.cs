@@ -912,6 +912,7 @@ namespace DrabeTia.Client
             this.gridJobsView1.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.gridJobsView1_CustomDrawCell);
             this.gridJobsView1.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.gridJobsView1_CustomUnboundColumnData);
             this.gridJobsView1.RowStyle += new DevExpress.XtraGrid.Views.Grid.RowStyleEventHandler(this.gridJobsView1_RowStyle);
+            this.gridJobsView1.GridMenuItemClick += new DevExpress.XtraGrid.Views.Grid.GridMenuItemClickEventHandler(this.gridJobsView1_GridMenuItemClick);
             // 
             // colJ_PRIORITY
             // 

@@ -781,6 +781,7 @@ namespace DevExpress.XtraGrid.Views.Base
             result.ReadOnly = IsReadOnly(column);
             result.SortMode = DataGridViewColumnSortMode.Programmatic;
             result.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : column.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
+            result.HeaderCell.ContextMenuStrip = ColumnMenu();
             Apply(column.AppearanceCell, result.DefaultCellStyle);
             Apply(column.AppearanceHeader, result.HeaderCell.Style);
             return result;
@@ -853,6 +854,8 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.ColumnHeaderMouseClick += (s, e) =>
             {
                 var column = (GridColumn)grid.Columns[e.ColumnIndex].Tag;
+                // Mono's DataGridView does not show a header cell's menu by itself.
+                if (e.Button == MouseButtons.Right) grid.Columns[e.ColumnIndex].HeaderCell.ContextMenuStrip?.Show(Cursor.Position);
                 if (!AllowSort || column.OptionsColumn.AllowSort == DefaultBoolean.False || e.Button != MouseButtons.Left) return;
                 var order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
                 if ((Control.ModifierKeys & Keys.Shift) == 0)
@@ -865,6 +868,9 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         internal virtual bool AllowSort { get { return true; } }
+
+        /// <summary>The menu of a column header; none but the grid view's.</summary>
+        internal virtual ContextMenuStrip ColumnMenu() { return null; }
 
         /// <summary>Lets the view style one cell (RowStyle, CustomDrawCell on a grid view).</summary>
         internal virtual void FormatCell(int rowHandle, GridColumn column, AppearanceObject appearance) { }
@@ -912,6 +918,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
     public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
+    public delegate void GridMenuItemClickEventHandler(object sender, GridMenuItemClickEventArgs e);
 
     public class RowStyleEventArgs : EventArgs
     {
@@ -926,7 +933,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowHandle { get; }
     }
 
-    /// <summary>A click in a view's menu; the views here show no menus of their own.</summary>
+    /// <summary>A click in a view's menu (the grid view's column header menu).</summary>
     public class GridMenuItemClickEventArgs : EventArgs
     {
         public GridMenuItemClickEventArgs(GridMenuType menuType, DevExpress.Utils.Menu.DXMenuItem item) { MenuType = menuType; DXMenuItem = item; }
@@ -965,7 +972,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsMenu
     {
-        public bool EnableColumnMenu { get; set; }
+        public bool EnableColumnMenu { get; set; } = true;
         public bool EnableFooterMenu { get; set; }
         public bool EnableGroupPanelMenu { get; set; }
         public bool ShowDateTimeGroupIntervalItems { get; set; }
@@ -1012,6 +1019,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowStyleEventHandler RowStyle;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event InitNewRowEventHandler InitNewRow;
+        public event GridMenuItemClickEventHandler GridMenuItemClick;
 
         public GridOptionsView OptionsView { get; }
         public GridOptionsSelection OptionsSelection { get; }
@@ -1027,6 +1035,23 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object Images { get; set; }
 
         internal override bool AllowSort { get { return OptionsCustomization.AllowSort; } }
+
+        private ContextMenuStrip columnMenu;
+
+        /// <summary>A column header's menu: Clear Sorting, unless a GridMenuItemClick handler handles the click.</summary>
+        internal override ContextMenuStrip ColumnMenu()
+        {
+            if (!OptionsMenu.EnableColumnMenu) return null;
+            if (columnMenu != null) return columnMenu;
+            columnMenu = new ContextMenuStrip();
+            columnMenu.Items.Add("Clear Sorting", null, (s, e) =>
+            {
+                var args = new GridMenuItemClickEventArgs(GridMenuType.Column, new DevExpress.Utils.Menu.DXMenuItem { Tag = "MenuColumnClearSorting" });
+                GridMenuItemClick?.Invoke(this, args);
+                if (!args.Handled) ClearSorting();
+            });
+            return columnMenu;
+        }
 
         internal override void Show()
         {
