@@ -163,6 +163,8 @@ namespace DrabeTia.Client
             this.cardColJ_USER5CONFIDENTIAL = new DevExpress.XtraGrid.Columns.GridColumn();
             this.cardColJ_NOTESCONFIDENTIAL = new DevExpress.XtraGrid.Columns.GridColumn();
             this.cardColJ_PASSWORD = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.cardColJ_LENGTH_LOCAL = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.cardColJ_DOWNLOADED = new DevExpress.XtraGrid.Columns.GridColumn();
             this.treeListColumnMyJobsCaption = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.treeListColumnManagedJobsCaption = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.treeListColumnMyJobsFolderId = new DevExpress.XtraTreeList.Columns.TreeListColumn();
@@ -1218,7 +1220,9 @@ namespace DrabeTia.Client
             this.cardColJ_USERDESC5,
             this.cardColJ_USER5CONFIDENTIAL,
             this.cardColJ_NOTESCONFIDENTIAL,
-            this.cardColJ_PASSWORD});
+            this.cardColJ_PASSWORD,
+            this.cardColJ_LENGTH_LOCAL,
+            this.cardColJ_DOWNLOADED});
             this.layoutView1.GridControl = this.gridJobs;
             this.layoutView1.Name = "layoutView1";
             this.layoutView1.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.gridJobsView1_CustomUnboundColumnData);
@@ -1229,7 +1233,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_JNUMBER.Caption = "Job";
             this.cardColJ_JNUMBER.FieldName = "J_JNUMBER";
-            this.cardColJ_JNUMBER.Name = "cardColJ_JNUMBER";
+            this.cardColJ_JNUMBER.Name = "colJ_JNUMBER";
             this.cardColJ_JNUMBER.Visible = true;
             this.cardColJ_JNUMBER.VisibleIndex = 0;
             // 
@@ -1237,7 +1241,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_PRIORITY.Caption = "Priority";
             this.cardColJ_PRIORITY.FieldName = "J_PRIORITY";
-            this.cardColJ_PRIORITY.Name = "cardColJ_PRIORITY";
+            this.cardColJ_PRIORITY.Name = "colJ_PRIORITY";
             this.cardColJ_PRIORITY.Visible = true;
             this.cardColJ_PRIORITY.VisibleIndex = 1;
             // 
@@ -1246,7 +1250,7 @@ namespace DrabeTia.Client
             this.cardColJ_AUTHOR.Caption = "Author";
             this.cardColJ_AUTHOR.ColumnEdit = this.repositoryAuthor;
             this.cardColJ_AUTHOR.FieldName = "J_AUTHOR";
-            this.cardColJ_AUTHOR.Name = "cardColJ_AUTHOR";
+            this.cardColJ_AUTHOR.Name = "colA_NAME";
             this.cardColJ_AUTHOR.Visible = true;
             this.cardColJ_AUTHOR.VisibleIndex = 2;
             // 
@@ -1255,7 +1259,7 @@ namespace DrabeTia.Client
             this.cardColJ_DEPT.Caption = "Department";
             this.cardColJ_DEPT.ColumnEdit = this.repositoryDepartment;
             this.cardColJ_DEPT.FieldName = "J_DEPT";
-            this.cardColJ_DEPT.Name = "cardColJ_DEPT";
+            this.cardColJ_DEPT.Name = "colD_DESC";
             this.cardColJ_DEPT.Visible = true;
             this.cardColJ_DEPT.VisibleIndex = 3;
             // 
@@ -1264,7 +1268,7 @@ namespace DrabeTia.Client
             this.cardColJ_JOBTYPE.Caption = "Job Type";
             this.cardColJ_JOBTYPE.ColumnEdit = this.repositoryJobType;
             this.cardColJ_JOBTYPE.FieldName = "J_JOBTYPE";
-            this.cardColJ_JOBTYPE.Name = "cardColJ_JOBTYPE";
+            this.cardColJ_JOBTYPE.Name = "colJT_DESC";
             this.cardColJ_JOBTYPE.Visible = true;
             this.cardColJ_JOBTYPE.VisibleIndex = 4;
             // 
@@ -1272,7 +1276,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_STDATE_LOCAL.Caption = "Due";
             this.cardColJ_STDATE_LOCAL.FieldName = "J_STDATE_LOCAL";
-            this.cardColJ_STDATE_LOCAL.Name = "cardColJ_STDATE_LOCAL";
+            this.cardColJ_STDATE_LOCAL.Name = "colJ_STDATE_LOCAL";
             this.cardColJ_STDATE_LOCAL.Tag = "J_STDATE";
             this.cardColJ_STDATE_LOCAL.UnboundType = DevExpress.Data.UnboundColumnType.DateTime;
             this.cardColJ_STDATE_LOCAL.Visible = true;
@@ -1283,7 +1287,7 @@ namespace DrabeTia.Client
             this.cardColJ_TRANS.Caption = "Typist";
             this.cardColJ_TRANS.ColumnEdit = this.repositoryTypist;
             this.cardColJ_TRANS.FieldName = "J_TRANS";
-            this.cardColJ_TRANS.Name = "cardColJ_TRANS";
+            this.cardColJ_TRANS.Name = "colT_NAME";
             this.cardColJ_TRANS.Visible = true;
             this.cardColJ_TRANS.VisibleIndex = 6;
             // 
@@ -1292,7 +1296,7 @@ namespace DrabeTia.Client
             this.cardColJ_TGROUP.Caption = "Typist Group";
             this.cardColJ_TGROUP.ColumnEdit = this.repositoryTypistGroup;
             this.cardColJ_TGROUP.FieldName = "J_TGROUP";
-            this.cardColJ_TGROUP.Name = "cardColJ_TGROUP";
+            this.cardColJ_TGROUP.Name = "colTG_DESC";
             this.cardColJ_TGROUP.Visible = true;
             this.cardColJ_TGROUP.VisibleIndex = 7;
             // 
@@ -1300,7 +1304,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_USERDESC1.Caption = "";
             this.cardColJ_USERDESC1.FieldName = "J_USERDESC1";
-            this.cardColJ_USERDESC1.Name = "cardColJ_USERDESC1";
+            this.cardColJ_USERDESC1.Name = "colJ_USERDESC1";
             this.cardColJ_USERDESC1.Tag = "J_USER1";
             this.cardColJ_USERDESC1.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this.cardColJ_USERDESC1.OptionsColumn.AllowEdit = false;
@@ -1311,7 +1315,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_USER1CONFIDENTIAL.Caption = "Custom 1";
             this.cardColJ_USER1CONFIDENTIAL.FieldName = "J_USER1CONFIDENTIAL";
-            this.cardColJ_USER1CONFIDENTIAL.Name = "cardColJ_USER1CONFIDENTIAL";
+            this.cardColJ_USER1CONFIDENTIAL.Name = "colJ_USER1CONFIDENTIAL";
             this.cardColJ_USER1CONFIDENTIAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this.cardColJ_USER1CONFIDENTIAL.Visible = true;
             this.cardColJ_USER1CONFIDENTIAL.VisibleIndex = 9;
@@ -1320,7 +1324,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_USERDESC2.Caption = "";
             this.cardColJ_USERDESC2.FieldName = "J_USERDESC2";
-            this.cardColJ_USERDESC2.Name = "cardColJ_USERDESC2";
+            this.cardColJ_USERDESC2.Name = "colJ_USERDESC2";
             this.cardColJ_USERDESC2.Tag = "J_USER2";
             this.cardColJ_USERDESC2.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this.cardColJ_USERDESC2.OptionsColumn.AllowEdit = false;
@@ -1331,7 +1335,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_USER2CONFIDENTIAL.Caption = "Custom 2";
             this.cardColJ_USER2CONFIDENTIAL.FieldName = "J_USER2CONFIDENTIAL";
-            this.cardColJ_USER2CONFIDENTIAL.Name = "cardColJ_USER2CONFIDENTIAL";
+            this.cardColJ_USER2CONFIDENTIAL.Name = "colJ_USER2CONFIDENTIAL";
             this.cardColJ_USER2CONFIDENTIAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this.cardColJ_USER2CONFIDENTIAL.Visible = true;
             this.cardColJ_USER2CONFIDENTIAL.VisibleIndex = 11;
@@ -1340,7 +1344,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_USERDESC3.Caption = "";
             this.cardColJ_USERDESC3.FieldName = "J_USERDESC3";
-            this.cardColJ_USERDESC3.Name = "cardColJ_USERDESC3";
+            this.cardColJ_USERDESC3.Name = "colJ_USERDESC3";
             this.cardColJ_USERDESC3.Tag = "J_USER3";
             this.cardColJ_USERDESC3.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this.cardColJ_USERDESC3.OptionsColumn.AllowEdit = false;
@@ -1351,7 +1355,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_USER3CONFIDENTIAL.Caption = "Custom 3";
             this.cardColJ_USER3CONFIDENTIAL.FieldName = "J_USER3CONFIDENTIAL";
-            this.cardColJ_USER3CONFIDENTIAL.Name = "cardColJ_USER3CONFIDENTIAL";
+            this.cardColJ_USER3CONFIDENTIAL.Name = "colJ_USER3CONFIDENTIAL";
             this.cardColJ_USER3CONFIDENTIAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this.cardColJ_USER3CONFIDENTIAL.Visible = true;
             this.cardColJ_USER3CONFIDENTIAL.VisibleIndex = 13;
@@ -1360,7 +1364,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_USERDESC4.Caption = "";
             this.cardColJ_USERDESC4.FieldName = "J_USERDESC4";
-            this.cardColJ_USERDESC4.Name = "cardColJ_USERDESC4";
+            this.cardColJ_USERDESC4.Name = "colJ_USERDESC4";
             this.cardColJ_USERDESC4.Tag = "J_USER4";
             this.cardColJ_USERDESC4.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this.cardColJ_USERDESC4.OptionsColumn.AllowEdit = false;
@@ -1371,7 +1375,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_USER4CONFIDENTIAL.Caption = "Custom 4";
             this.cardColJ_USER4CONFIDENTIAL.FieldName = "J_USER4CONFIDENTIAL";
-            this.cardColJ_USER4CONFIDENTIAL.Name = "cardColJ_USER4CONFIDENTIAL";
+            this.cardColJ_USER4CONFIDENTIAL.Name = "colJ_USER4CONFIDENTIAL";
             this.cardColJ_USER4CONFIDENTIAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this.cardColJ_USER4CONFIDENTIAL.Visible = true;
             this.cardColJ_USER4CONFIDENTIAL.VisibleIndex = 15;
@@ -1380,7 +1384,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_USERDESC5.Caption = "";
             this.cardColJ_USERDESC5.FieldName = "J_USERDESC5";
-            this.cardColJ_USERDESC5.Name = "cardColJ_USERDESC5";
+            this.cardColJ_USERDESC5.Name = "colJ_USERDESC5";
             this.cardColJ_USERDESC5.Tag = "J_USER5";
             this.cardColJ_USERDESC5.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this.cardColJ_USERDESC5.OptionsColumn.AllowEdit = false;
@@ -1391,7 +1395,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_USER5CONFIDENTIAL.Caption = "Custom 5";
             this.cardColJ_USER5CONFIDENTIAL.FieldName = "J_USER5CONFIDENTIAL";
-            this.cardColJ_USER5CONFIDENTIAL.Name = "cardColJ_USER5CONFIDENTIAL";
+            this.cardColJ_USER5CONFIDENTIAL.Name = "colJ_USER5CONFIDENTIAL";
             this.cardColJ_USER5CONFIDENTIAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this.cardColJ_USER5CONFIDENTIAL.Visible = true;
             this.cardColJ_USER5CONFIDENTIAL.VisibleIndex = 17;
@@ -1400,7 +1404,7 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_NOTESCONFIDENTIAL.Caption = "Notes";
             this.cardColJ_NOTESCONFIDENTIAL.FieldName = "J_NOTESCONFIDENTIAL";
-            this.cardColJ_NOTESCONFIDENTIAL.Name = "cardColJ_NOTESCONFIDENTIAL";
+            this.cardColJ_NOTESCONFIDENTIAL.Name = "colJ_NOTESCONFIDENTIAL";
             this.cardColJ_NOTESCONFIDENTIAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
             this.cardColJ_NOTESCONFIDENTIAL.Visible = true;
             this.cardColJ_NOTESCONFIDENTIAL.VisibleIndex = 18;
@@ -1409,7 +1413,21 @@ namespace DrabeTia.Client
             // 
             this.cardColJ_PASSWORD.Caption = "Password";
             this.cardColJ_PASSWORD.FieldName = "J_PASSWORD";
-            this.cardColJ_PASSWORD.Name = "cardColJ_PASSWORD";
+            this.cardColJ_PASSWORD.Name = "colJ_PASSWORD";
+            // 
+            // cardColJ_LENGTH_LOCAL
+            // 
+            this.cardColJ_LENGTH_LOCAL.Caption = "Length";
+            this.cardColJ_LENGTH_LOCAL.FieldName = "J_LENGTH_LOCAL";
+            this.cardColJ_LENGTH_LOCAL.Name = "colJ_LENGTH_LOCAL";
+            this.cardColJ_LENGTH_LOCAL.UnboundType = DevExpress.Data.UnboundColumnType.String;
+            // 
+            // cardColJ_DOWNLOADED
+            // 
+            this.cardColJ_DOWNLOADED.Caption = "Downloaded";
+            this.cardColJ_DOWNLOADED.FieldName = "J_DOWNLOADED";
+            this.cardColJ_DOWNLOADED.Name = "colJ_DOWNLOADED";
+            this.cardColJ_DOWNLOADED.UnboundType = DevExpress.Data.UnboundColumnType.Boolean;
             // 
             // repositoryAuthor
             // 
@@ -1671,6 +1689,8 @@ namespace DrabeTia.Client
         private DevExpress.XtraGrid.Columns.GridColumn cardColJ_USER5CONFIDENTIAL;
         private DevExpress.XtraGrid.Columns.GridColumn cardColJ_NOTESCONFIDENTIAL;
         private DevExpress.XtraGrid.Columns.GridColumn cardColJ_PASSWORD;
+        private DevExpress.XtraGrid.Columns.GridColumn cardColJ_LENGTH_LOCAL;
+        private DevExpress.XtraGrid.Columns.GridColumn cardColJ_DOWNLOADED;
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumnMyJobsCaption;
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumnManagedJobsCaption;
         private DevExpress.XtraTreeList.Columns.TreeListColumn treeListColumnMyJobsFolderId;
