@@ -169,6 +169,21 @@ namespace DrabeTia.Tests.App
             Assert.Equal("J. Smith", ServerJob(1001, "J_USER1", "J. Smith"));
         }
 
+        /// <summary>
+        /// After a sort in the grid (here by length), the job's card (Properties) opens with its
+        /// navigator; a priority changed there reaches the server once the typist moves on.
+        /// </summary>
+        [Fact]
+        public void AfterASortTheJobsCardKeepsItsEdits()
+        {
+            program.SortJobsBy("J_LENGTH_LOCAL");
+            program.SelectJob(1001);
+            program.Click("barButtonProperties");
+            program.EditCard("J_PRIORITY", "0");
+            Assert.True(program.ClickCardNavigator(">"), "the card shows no navigator");
+            Assert.Equal("0", ServerJob(1001, "J_PRIORITY", "0"));
+        }
+
         /// <summary>The job's field on the server, once it reads as expected or the patience ends.</summary>
         private string ServerJob(int jobNumber, string field, string expected)
         {

@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
 using Drabetia.Dictation.Client.Client2;
 using DrabeTia.Client.Resources;
 using DrabeTia.Tests.DataProvider;
@@ -58,6 +61,53 @@ namespace DrabeTia.Tests.App
                 Assert.True(program.AutoLogoffTick(), "the typist was logged off just after the logon");
 
                 Assert.True(program.Close(), "the program did not end when its window closed");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        /// <summary>
+        /// Break, on the ribbon's bar, puts the jobs away and stays there to end the break; the
+        /// server's typist log has the break's start (B) and end (E).
+        /// </summary>
+        [Fact]
+        public void TheTypistGoesOnBreakAndEndsItAndTheTypistLogHasBoth()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                Assert.True(program.ClickShown("Break"));
+                Assert.True(program.OnBreak);
+                Assert.True(program.ClickShown("Break"), "Break is not shown on break");
+                Assert.False(program.OnBreak);
+                var log = Path.Combine(typist.Server.Folder, "TypistLog.csv");
+                for (var tries = 0; tries < 60 && !(File.Exists(log) && File.ReadAllText(log).Contains(",E,")); tries++)
+                {
+                    Thread.Sleep(250);
+                }
+                Assert.Equal(new[] { "B", "E" }, File.ReadAllLines(log).Select(line => line.Split(',')[2]).Where(type => type != "L"));
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        /// <summary>Clear Sorting in a column header's menu sorts the jobs by priority, then due date.</summary>
+        [Fact]
+        public void ClearSortingInTheColumnMenuSortsTheJobsByPriorityThenDueDate()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                program.SortJobsBy("J_LENGTH_LOCAL");
+                Assert.Equal(new[] { "J_LENGTH_LOCAL" }, program.JobsSortedBy);
+                program.ColumnMenu("J_LENGTH_LOCAL", "Clear Sorting");
+                Assert.Equal(new[] { "J_PRIORITY", "J_STDATE_LOCAL" }, program.JobsSortedBy);
             }
             finally
             {

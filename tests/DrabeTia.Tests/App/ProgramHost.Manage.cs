@@ -64,6 +64,20 @@ namespace DrabeTia.Tests.App
         }
 
         /// <summary>
+        /// Clicks that button of the card's record navigator, as the typist moves on (the edited
+        /// record is posted first); false when the card shows no navigator.
+        /// </summary>
+        public bool ClickCardNavigator(string button)
+        {
+            return OnUi(() =>
+            {
+                var navigator = Field<DevExpress.XtraGrid.GridControl>("gridJobs").EmbeddedNavigator;
+                navigator.Items.Cast<ToolStripItem>().Single(item => item.Text == button).PerformClick();
+                return navigator.Visible;
+            });
+        }
+
+        /// <summary>
         /// Drags the jobs selected in the grid onto that typist of that group in the Typists and
         /// Groups tree and drops them there.
         /// </summary>
@@ -96,8 +110,8 @@ namespace DrabeTia.Tests.App
         }
 
         /// <summary>
-        /// Ticks that typist of that group in the Typists and Groups tree, then Move on the
-        /// ribbon moves the jobs selected in the grid there.
+        /// Ticks that typist of that group in the Typists and Groups tree (a click on the tick box
+        /// before the name), then Move on the ribbon moves the jobs selected in the grid there.
         /// </summary>
         public void MoveJobsToTypist(int typistId, int groupId)
         {
@@ -105,17 +119,21 @@ namespace DrabeTia.Tests.App
             {
                 var navBar = Field<DevExpress.XtraNavBar.NavBarControl>("navBarControl1");
                 navBar.ActiveGroup = Field<DevExpress.XtraNavBar.NavBarGroup>("navBarGroupTypistsAndGroups");
-                var group = Field<DevExpress.XtraTreeList.TreeList>("treeListGroupsAndTypists").Nodes.FirstOrDefault(each => Convert.ToInt32(each.GetValue(1)) == groupId);
+                var tree = Field<DevExpress.XtraTreeList.TreeList>("treeListGroupsAndTypists");
+                var group = tree.Nodes.FirstOrDefault(each => Convert.ToInt32(each.GetValue(1)) == groupId);
                 var typist = group?.Nodes.FirstOrDefault(each => Convert.ToInt32(each.GetValue(1)) == typistId);
                 if (group != null)
                 {
                     group.Expanded = true;
                 }
-                if (typist != null)
+                if (typist == null)
                 {
-                    typist.Checked = true;
+                    return false;
                 }
-                return typist != null;
+                var node = Nodes(((TreeView)tree).Nodes).Single(each => each.Tag == typist);
+                node.EnsureVisible();
+                Raise(tree, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X - 10, node.Bounds.Y + node.Bounds.Height / 2, 0));
+                return typist.Checked;
             }));
             Click("barButtonMove");
         }
@@ -173,9 +191,9 @@ namespace DrabeTia.Tests.App
             return nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(Nodes(node.Nodes)));
         }
 
-        private static void Raise(Control control, string method)
+        private static void Raise(Control control, string method, EventArgs args = null)
         {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args ?? EventArgs.Empty });
         }
     }
 }

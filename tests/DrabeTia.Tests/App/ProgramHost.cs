@@ -211,6 +211,63 @@ namespace DrabeTia.Tests.App
             OnUi(() => Field<DevExpress.XtraBars.BarItem>(barItem).PerformClick());
         }
 
+        /// <summary>
+        /// Clicks the ribbon's item of that caption that the typist can see and use (on the ribbon's
+        /// bar or in one of its menus); false when there is none.
+        /// </summary>
+        public bool ClickShown(string caption)
+        {
+            return OnUi(() =>
+            {
+                var items = ((MenuStrip)Field<DevExpress.XtraBars.Ribbon.RibbonControl>("ribbonControl1")).Items.Cast<ToolStripItem>().ToList();
+                var shown = items.Concat(items.OfType<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()))
+                    .FirstOrDefault(item => item.Text == caption && item.Available && item.Enabled);
+                shown?.PerformClick();
+                return shown != null;
+            });
+        }
+
+        public bool OnBreak
+        {
+            get { return OnUi(() => Field<bool>("_OnBreak")); }
+        }
+
+        /// <summary>Clicks the header of that field's column in the job grid, as the typist sorts by it.</summary>
+        public void SortJobsBy(string field)
+        {
+            OnUi(() => ClickHeader(field, MouseButtons.Left));
+        }
+
+        /// <summary>Right-clicks the header of that field's column in the job grid and clicks that item of the menu shown.</summary>
+        public void ColumnMenu(string field, string item)
+        {
+            OnUi(() =>
+            {
+                var menu = ClickHeader(field, MouseButtons.Right).HeaderCell.ContextMenuStrip;
+                if (menu == null || !menu.Visible)
+                {
+                    throw new InvalidOperationException("The column header shows no menu");
+                }
+                menu.Items.Cast<ToolStripItem>().Single(each => each.Text == item).PerformClick();
+            });
+        }
+
+        /// <summary>Clicks the header of the job grid's column of that field with that button.</summary>
+        private DataGridViewColumn ClickHeader(string field, MouseButtons button)
+        {
+            var column = All(Field<DevExpress.XtraGrid.GridControl>("gridJobs")).OfType<DataGridView>().Single().Columns.Cast<DataGridViewColumn>()
+                .Single(each => ((DevExpress.XtraGrid.Columns.GridColumn)each.Tag).FieldName == field);
+            typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(column.DataGridView, new object[] { new DataGridViewCellMouseEventArgs(column.Index, -1, 0, 0, new MouseEventArgs(button, 1, 0, 0, 0)) });
+            return column;
+        }
+
+        /// <summary>The field names the job grid is sorted by, first first.</summary>
+        public string[] JobsSortedBy
+        {
+            get { return OnUi(() => Field<DevExpress.XtraGrid.Views.Grid.GridView>("gridJobsView1").SortedColumns.Select(column => column.FieldName).ToArray()); }
+        }
+
         /// <summary>Closes the main window; true when the program then ended without failing.</summary>
         public bool Close()
         {
