@@ -407,6 +407,8 @@ namespace DevExpress.XtraBars
             foreach (var link in links)
             {
                 if (link.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
+                // An editor's host made by an earlier layout goes now, not in a finalizer after the display closed.
+                (link.Target as ToolStripControlHost)?.Dispose();
                 link.Target = link.Item.CreateToolStripItem(link, inMenu);
                 link.Refresh();
                 target.Add(link.Target);
