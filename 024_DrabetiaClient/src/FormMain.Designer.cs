@@ -62,6 +62,11 @@ namespace DrabeTia.Client
             this.barButtonPassword = new DevExpress.XtraBars.BarButtonItem();
             this.barButtonScripts = new DevExpress.XtraBars.BarButtonItem();
             this.barButtonTemplates = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonAddFolder = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemExportToExcel = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemPrint = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemPrintPreview = new DevExpress.XtraBars.BarButtonItem();
+            this.barButtonItemQuickPrint = new DevExpress.XtraBars.BarButtonItem();
             this.barCheckDownloadHeadersOnly = new DevExpress.XtraBars.BarCheckItem();
             this.barCheckWorkOffline = new DevExpress.XtraBars.BarCheckItem();
             this.barCheckItemChatActive = new DevExpress.XtraBars.BarCheckItem();
@@ -234,6 +239,11 @@ namespace DrabeTia.Client
             this.barButtonPassword,
             this.barButtonScripts,
             this.barButtonTemplates,
+            this.barButtonAddFolder,
+            this.barButtonItemExportToExcel,
+            this.barButtonItemPrint,
+            this.barButtonItemPrintPreview,
+            this.barButtonItemQuickPrint,
             this.barCheckDownloadHeadersOnly,
             this.barCheckWorkOffline,
             this.barCheckItemChatActive,
@@ -243,7 +253,7 @@ namespace DrabeTia.Client
             this.barEditItemDownloadProgress,
             this.barItemCount,
             this.barItemServerStatus});
-            this.ribbonControl1.MaxItemId = 34;
+            this.ribbonControl1.MaxItemId = 39;
             this.ribbonControl1.Name = "ribbonControl1";
             this.ribbonControl1.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.ribbonPageHome});
@@ -293,6 +303,7 @@ namespace DrabeTia.Client
             this.barButtonRetype.Caption = "Retype";
             this.barButtonRetype.Id = 5;
             this.barButtonRetype.Name = "barButtonRetype";
+            this.barButtonRetype.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonRetype_ItemClick);
             // 
             // barButtonSplitAudio
             // 
@@ -306,6 +317,7 @@ namespace DrabeTia.Client
             this.barButtonFind.Caption = "Find";
             this.barButtonFind.Id = 7;
             this.barButtonFind.Name = "barButtonFind";
+            this.barButtonFind.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonFind_ItemClick);
             // 
             // barButtonReject
             // 
@@ -426,11 +438,47 @@ namespace DrabeTia.Client
             this.barButtonTemplates.Name = "barButtonTemplates";
             this.barButtonTemplates.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonTemplates_ItemClick);
             // 
+            // barButtonAddFolder
+            // 
+            this.barButtonAddFolder.Caption = "Add Folder";
+            this.barButtonAddFolder.Id = 34;
+            this.barButtonAddFolder.Name = "barButtonAddFolder";
+            this.barButtonAddFolder.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonAddFolder_ItemClick);
+            // 
+            // barButtonItemExportToExcel
+            // 
+            this.barButtonItemExportToExcel.Caption = "Export to Excel";
+            this.barButtonItemExportToExcel.Id = 35;
+            this.barButtonItemExportToExcel.Name = "barButtonItemExportToExcel";
+            this.barButtonItemExportToExcel.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemExportToExcel_ItemClick);
+            // 
+            // barButtonItemPrint
+            // 
+            this.barButtonItemPrint.Caption = "Print";
+            this.barButtonItemPrint.Id = 36;
+            this.barButtonItemPrint.Name = "barButtonItemPrint";
+            this.barButtonItemPrint.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemPrint_ItemClick);
+            // 
+            // barButtonItemPrintPreview
+            // 
+            this.barButtonItemPrintPreview.Caption = "Print Preview";
+            this.barButtonItemPrintPreview.Id = 37;
+            this.barButtonItemPrintPreview.Name = "barButtonItemPrintPreview";
+            this.barButtonItemPrintPreview.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemPrintPreview_ItemClick);
+            // 
+            // barButtonItemQuickPrint
+            // 
+            this.barButtonItemQuickPrint.Caption = "Quick Print";
+            this.barButtonItemQuickPrint.Id = 38;
+            this.barButtonItemQuickPrint.Name = "barButtonItemQuickPrint";
+            this.barButtonItemQuickPrint.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItemQuickPrint_ItemClick);
+            // 
             // barCheckDownloadHeadersOnly
             // 
             this.barCheckDownloadHeadersOnly.Caption = "Download Headers Only";
             this.barCheckDownloadHeadersOnly.Id = 23;
             this.barCheckDownloadHeadersOnly.Name = "barCheckDownloadHeadersOnly";
+            this.barCheckDownloadHeadersOnly.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barCheckDownloadHeadersOnly_CheckedChanged);
             // 
             // barCheckWorkOffline
             // 
@@ -533,6 +581,7 @@ namespace DrabeTia.Client
             // 
             // ribbonPageGroupFolders
             // 
+            this.ribbonPageGroupFolders.ItemLinks.Add(this.barButtonAddFolder);
             this.ribbonPageGroupFolders.ItemLinks.Add(this.barButtonRenameFolder);
             this.ribbonPageGroupFolders.ItemLinks.Add(this.barButtonDeleteFolder);
             this.ribbonPageGroupFolders.ItemLinks.Add(this.barButtonMoveFolderUp);
@@ -566,6 +615,10 @@ namespace DrabeTia.Client
             this.ribbonPageGroupTypistJobs.ItemLinks.Add(this.barCheckWorkOffline);
             this.ribbonPageGroupTypistJobs.ItemLinks.Add(this.barSubItemReports);
             this.ribbonPageGroupTypistJobs.ItemLinks.Add(this.barSubItemImport);
+            this.ribbonPageGroupTypistJobs.ItemLinks.Add(this.barButtonItemExportToExcel);
+            this.ribbonPageGroupTypistJobs.ItemLinks.Add(this.barButtonItemPrint);
+            this.ribbonPageGroupTypistJobs.ItemLinks.Add(this.barButtonItemPrintPreview);
+            this.ribbonPageGroupTypistJobs.ItemLinks.Add(this.barButtonItemQuickPrint);
             this.ribbonPageGroupTypistJobs.Name = "ribbonPageGroupTypistJobs";
             this.ribbonPageGroupTypistJobs.ShowCaptionButton = false;
             this.ribbonPageGroupTypistJobs.Text = "Jobs";
@@ -1441,6 +1494,7 @@ namespace DrabeTia.Client
             // 
             // popupMenuTree
             // 
+            this.popupMenuTree.ItemLinks.Add(this.barButtonAddFolder);
             this.popupMenuTree.ItemLinks.Add(this.barButtonRenameFolder);
             this.popupMenuTree.ItemLinks.Add(this.barButtonDeleteFolder);
             this.popupMenuTree.ItemLinks.Add(this.barButtonMoveFolderUp);
@@ -1561,6 +1615,11 @@ namespace DrabeTia.Client
         private DevExpress.XtraBars.BarButtonItem barButtonPassword;
         private DevExpress.XtraBars.BarButtonItem barButtonScripts;
         private DevExpress.XtraBars.BarButtonItem barButtonTemplates;
+        private DevExpress.XtraBars.BarButtonItem barButtonAddFolder;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemExportToExcel;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemPrint;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemPrintPreview;
+        private DevExpress.XtraBars.BarButtonItem barButtonItemQuickPrint;
         private DevExpress.XtraBars.BarCheckItem barCheckDownloadHeadersOnly;
         private DevExpress.XtraBars.BarCheckItem barCheckWorkOffline;
         private DevExpress.XtraBars.BarCheckItem barCheckItemChatActive;

@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress WinForms suite: the grid control, its columns and the filter
 // criteria. The control hosts a DataGridView for grid and card views, a panel for the layout
-// view's card of the focused record, and, with UseEmbeddedNavigator, a record navigator.
+// view's card of the focused record, with UseEmbeddedNavigator a record navigator, and the find
+// panel (ShowFindPanel), whose text filters the view's rows (FindFilterText).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,6 +31,8 @@ namespace DevExpress.XtraGrid
         internal readonly Panel Card = new Panel { Dock = DockStyle.Fill, AutoScroll = true, Visible = false };
         private readonly ControlNavigator navigator = new ControlNavigator();
         private readonly ToolStripLabel position = new ToolStripLabel();
+        private readonly Panel findPanel = new Panel { Dock = DockStyle.Top, Height = 26, Visible = false };
+        private readonly TextBox findBox = new TextBox { Dock = DockStyle.Fill };
         private object dataSource;
         private IBindingList boundList;
         private BaseView mainView;
@@ -42,6 +45,12 @@ namespace DevExpress.XtraGrid
             Controls.Add(Grid);
             Controls.Add(Card);
             Controls.Add(navigator);
+            var close = new Button { Text = "Close", Dock = DockStyle.Right };
+            findPanel.Controls.AddRange(new Control[] { findBox, close, new Label { Text = "Find", Dock = DockStyle.Left, AutoSize = true } });
+            Controls.Add(findPanel);
+            findBox.TextChanged += (s, e) => { if (mainView is ColumnView view) view.FindFilterText = findBox.Text; };
+            // Closing the panel clears its text, as DevExpress does by default.
+            close.Click += (s, e) => { findBox.Text = ""; findPanel.Visible = false; };
             navigator.Items.Add("|<", null, (s, e) => Move(v => 0));
             navigator.Items.Add("<", null, (s, e) => Move(v => v.FocusedRowHandle - 1));
             navigator.Items.Add(position);
@@ -70,6 +79,13 @@ namespace DevExpress.XtraGrid
         {
             if (mainView is ColumnView view && view.RowCount > 0 && view.PostModifiedRow())
                 view.FocusedRowHandle = Math.Max(0, Math.Min(view.RowCount - 1, handle(view)));
+        }
+
+        internal void ShowFindPanel(ColumnView view)
+        {
+            findBox.Text = view.FindFilterText;
+            findPanel.Visible = true;
+            findBox.Focus();
         }
 
         public ControlNavigator EmbeddedNavigator { get { return navigator; } }

@@ -433,6 +433,9 @@ namespace DevExpress.XtraGrid.Views.Base
             set { findFilterText = value ?? ""; OnFilterChanged(); }
         }
 
+        /// <summary>Shows the grid control's find panel, holding FindFilterText, for the user to type in.</summary>
+        public void ShowFindPanel() { GridControl?.ShowFindPanel(this); }
+
         // ---- focus and selection ----
 
         public int FocusedRowHandle

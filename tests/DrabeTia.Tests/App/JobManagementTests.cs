@@ -169,6 +169,39 @@ namespace DrabeTia.Tests.App
             Assert.Equal("J. Smith", ServerJob(1001, "J_USER1", "J. Smith"));
         }
 
+        /// <summary>Retype gives a completed job back to its typist's queue (the server takes it back only as a retype).</summary>
+        [Fact]
+        public void RetypeGivesACompletedJobBackToItsTypist()
+        {
+            program.ChooseFolder("CompletedItemsMyJobs");
+            program.SelectJob(1004);
+            program.Click("barButtonRetype");
+            Assert.Equal("7", ServerJob(1004, "J_STATUS", "7"));
+            Assert.Equal("101", ServerJob(1004, "J_TRANS", "101"));
+        }
+
+        /// <summary>The text typed in Find's panel leaves the jobs holding it; a text no job holds leaves none.</summary>
+        [Fact]
+        public void FindShowsTheJobsHoldingTheTextTyped()
+        {
+            program.WaitForShownJobs(2);
+            program.FindJobs("1002");
+            Assert.Equal(new[] { 1002 }, program.ShownJobs());
+            program.FindJobs("Nowhere");
+            Assert.Empty(program.ShownJobs());
+        }
+
+        /// <summary>Export to Excel writes the jobs shown to a spreadsheet file; Print Preview previews them.</summary>
+        [Fact]
+        public void ExportToExcelWritesTheShownJobsAndPrintPreviewShowsThem()
+        {
+            program.WaitForShownJobs(2);
+            // A header line, then one line a job, its number in the second column.
+            Assert.Equal(new[] { "1001", "1002" }, program.ExportToExcel().Skip(1).Select(row => row.Split('\t')[1]).OrderBy(job => job));
+            Assert.True(program.PrintPreview(), "no print preview came up");
+            Assert.Equal(0, program.StepsLeft);
+        }
+
         /// <summary>The job's field on the server, once it reads as expected or the patience ends.</summary>
         private string ServerJob(int jobNumber, string field, string expected)
         {

@@ -1,4 +1,7 @@
 using System;
+using System.Data;
+using System.IO;
+using System.Linq;
 using Drabetia.Dictation.Client.Client2;
 using DrabeTia.Client.Resources;
 using DrabeTia.Tests.DataProvider;
@@ -58,6 +61,51 @@ namespace DrabeTia.Tests.App
                 Assert.True(program.AutoLogoffTick(), "the typist was logged off just after the logon");
 
                 Assert.True(program.Close(), "the program did not end when its window closed");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        /// <summary>
+        /// Add Folder makes a folder of the grid's filter under the folder chosen; the typist's
+        /// folders are saved when the program closes.
+        /// </summary>
+        [Fact]
+        public void AddFolderKeepsTheGridsFilterAndIsSavedOnClosing()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                program.AddFolder("[J_JNUMBER] = 1002");
+                Assert.Equal(new[] { 1002 }, program.ShownJobs());
+                Assert.True(program.Close(), "the program did not end when its window closed");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+            var saved = new DataSet();
+            saved.ReadXml(Path.Combine(typist.WorkingFolder, "000101", "LocalLookupData.xml"));
+            var folder = saved.Tables["UserFolders"].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "treeListMyJobs", LangStrings.NewFolderDefaultName, "InboxMyJobs", "[J_JNUMBER] = 1002" },
+                new[] { folder["treeView"], folder["folderName"], folder["folderParentId"], folder["folderFilter"] });
+        }
+
+        /// <summary>Download Headers Only, ticked or unticked, is kept for the next start (DownloadFullItems).</summary>
+        [Fact]
+        public void DownloadHeadersOnlyIsKeptForTheNextStart()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                program.Tick("barCheckDownloadHeadersOnly", true);
+                Assert.Equal("0", program.UserSetting("DownloadFullItems"));
+                program.Tick("barCheckDownloadHeadersOnly", false);
+                Assert.Equal("1", program.UserSetting("DownloadFullItems"));
             }
             finally
             {

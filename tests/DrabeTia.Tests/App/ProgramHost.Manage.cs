@@ -168,6 +168,61 @@ namespace DrabeTia.Tests.App
             get { return OnUi(() => Field<bool>(typeof(DrabeTia.Client.TypistCurrentJob), Field<DrabeTia.Client.TypistCurrentJob>("currentJob"), "previewingJob")); }
         }
 
+        /// <summary>Chooses the folder of that id (e.g. CompletedItemsMyJobs) in the My Jobs tree; the grid shows its jobs.</summary>
+        public void ChooseFolder(string folderId)
+        {
+            OnUi(() =>
+            {
+                var tree = Field<DevExpress.XtraTreeList.TreeList>("treeListMyJobs");
+                tree.FocusedNode = tree.FindNodeByID((int)Field<System.Collections.Hashtable>("treeNodeIdLookup")[folderId]);
+            });
+        }
+
+        /// <summary>Filters the grid (as a column filter does), then Add Folder on the ribbon.</summary>
+        public void AddFolder(string filter)
+        {
+            OnUi(() => Field<GridView>("gridJobsView1").ActiveFilterString = filter);
+            Click("barButtonAddFolder");
+        }
+
+        /// <summary>Find on the ribbon, then the text typed in the grid's find panel.</summary>
+        public void FindJobs(string text)
+        {
+            Click("barButtonFind");
+            OnUi(() => All(Field<DevExpress.XtraGrid.GridControl>("gridJobs")).OfType<TextBox>().Single(box => box.Visible).Text = text);
+        }
+
+        /// <summary>Export to Excel on the ribbon; the lines of the spreadsheet file it writes (in the temporary folder).</summary>
+        public string[] ExportToExcel()
+        {
+            var before = System.IO.Directory.GetFiles(System.IO.Path.GetTempPath(), "*.xls");
+            Click("barButtonItemExportToExcel");
+            return System.IO.File.ReadAllLines(System.IO.Directory.GetFiles(System.IO.Path.GetTempPath(), "*.xls").Except(before).Single());
+        }
+
+        /// <summary>
+        /// Print Preview on the ribbon: the message that no printer is installed (there is none
+        /// here) is answered with OK and the preview closed; true when the preview came up.
+        /// </summary>
+        public bool PrintPreview()
+        {
+            Expect(driver.Answer("OK"), form => form is PrintPreviewDialog ? (Action)form.Close : null);
+            Click("barButtonItemPrintPreview");
+            return OnUi(() => driver.Dialogs.OfType<PrintPreviewDialog>().Any());
+        }
+
+        /// <summary>Ticks or unticks that check item of the ribbon, as the typist does.</summary>
+        public void Tick(string barItem, bool ticked)
+        {
+            OnUi(() => Field<DevExpress.XtraBars.BarCheckItem>(barItem).Checked = ticked);
+        }
+
+        /// <summary>The typist's registry value of that name, as the program reads it.</summary>
+        public string UserSetting(string name)
+        {
+            return (string)Call("GetDrabeTiaUserRegistryKeyString", name);
+        }
+
         private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(Nodes(node.Nodes)));
