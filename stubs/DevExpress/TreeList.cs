@@ -445,6 +445,18 @@ namespace DevExpress.XtraTreeList
             }
         }
 
+        /// <summary>
+        /// The key up of the Enter that ends a label edit comes after the edit's end, as with
+        /// DevExpress's editor, which closes on the key down (Mono's edit lets it through first).
+        /// </summary>
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            if (LabelEdit) keyUpInEdit = e;
+            else base.OnKeyUp(e);
+        }
+
+        private KeyEventArgs keyUpInEdit;
+
         /// <summary>A finished edit stores the text in the node and raises ValidateNode.</summary>
         protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
         {
@@ -456,6 +468,8 @@ namespace DevExpress.XtraTreeList
             ValidateNode?.Invoke(this, args);
             e.CancelEdit = true;
             node.UpdateView();
+            if (keyUpInEdit != null) base.OnKeyUp(keyUpInEdit);
+            keyUpInEdit = null;
         }
     }
 }
