@@ -45,6 +45,7 @@ namespace DrabeTia.Tests.Settings
         }
 
         [Theory]
+        [InlineData("4321", "ab cd", "ab cd", false, false, 3665)] // a character not allowed (a space)
         [InlineData("4321", "4321", "4321", false, false, 3666)] // the current code again
         [InlineData("4321", "5678", "5679", false, false, 1909)] // the confirmation differs
         [InlineData("1111", "5678", "5678", false, false, 1913)] // the current code is wrong

@@ -38,7 +38,7 @@ namespace Drabetia.Dictation.Client.Client2
         // We allow alphabetic characters (upper and lower cased), numbers and the
         // following special character:
         // - ! # $ ^ _
-        internal const string PasswordInvalidCharactersRegexString = @"![^0-9A-Za-z!#$^_-]";
+        internal const string PasswordInvalidCharactersRegexString = @"[^0-9A-Za-z!#$^_-]";
 
         /// <summary>
         /// Minutes of inactivity before the dialog closes; 0 means never.
