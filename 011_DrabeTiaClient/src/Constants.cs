@@ -1450,7 +1450,6 @@ namespace DrabeTia.Client
 			/// </summary>
 			NoRightsToTypeJob = 10,
 			CompleteJob = CompleteTyping,
-			CompleteSRCheckTyping = 12,
 			CompleteTyping = 13,
 			CompleteTypingNext = 14,
 			ErrorSavingJob = 15,
@@ -1468,11 +1467,10 @@ namespace DrabeTia.Client
 			PlaybackFinished = 27,
 			Reject = 28,
 			SaveJobRejected = Reject,
-			SpeechRecCorrectionComplete = 30,
-			SpeechRecIncomplete = 31,
+			SpeechRecIncomplete = JobNotComplete,
 			StartTyping = 32,
 			UserCancel = 33,
-			SpeechRecognitionCorrectionComplete = SpeechRecCorrectionComplete
+			SpeechRecognitionCorrectionComplete = srCheckComplete
 		}
 
 		/// <summary>

@@ -3662,7 +3662,7 @@ namespace DrabeTia.Client
 				}
                 Logger.Debug("TypistCurrentJob playbarJob_Playbar Reason=" + e.Reason);
                 switch (e.Reason) {
-					case Constants.playbarEventReason.CompleteSRCheckTyping:
+					case Constants.playbarEventReason.SpeechRecognitionCorrectionComplete:
 						playbarJob.HideSRCheckButtons();
 						if (speechRecForm != null) {
 							speechRecForm.HideSRForm(true, out correctedSRText);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Drabetia.Dictation.Data.Entities;
 using DrabeTia.Client;
 using DrabeTia.Client.Resources;
 using DrabeTia.Tests.Settings;
@@ -136,6 +137,29 @@ namespace DrabeTia.Tests.App
                 var job = ServerJob(1001);
                 Assert.Equal(11, job["J_STATUS"]);
                 Assert.Equal(4, job["J_CURPOS"]);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
+        [Fact]
+        public void CorrectionCompleteEndsTheSpeechRecognitionCheckAndTheJobStaysOpen()
+        {
+            // Job 1001's recognised text awaits the typist's correction: its status and its .xml.
+            Assert.Equal(0, typist.Server.Client.UpdateSRStatus(0, string.Empty, 1001, SpeechRecognitionStatus.wsVRFinishedRecogTextCopy));
+            File.WriteAllText(Path.Combine(typist.Server.Folder, "Jobs", "00001001.xml"), "<RecognizedText />");
+            var program = OpenJob(1001);
+            try
+            {
+                Assert.True(program.SRCheckRequired);
+                // The playbar's Correction Complete, confirmed (on Windows beside the correction
+                // form, which is not in Mono: the job opens here without it).
+                program.ClickPlaybar("buttonCorrectionComplete", "Yes");
+                program.WaitUntilSRCheckDone();
+                Assert.True(program.PlaybarShown);
+                Save(program);
             }
             finally
             {

@@ -152,6 +152,17 @@ namespace DrabeTia.Tests.App
             get { return OnUi(() => Playbar.Visible); }
         }
 
+        /// <summary>Whether the open job's recognised text awaits the typist's correction.</summary>
+        public bool SRCheckRequired
+        {
+            get { return OnUi(() => CurrentJob.IsSRCheckRequired); }
+        }
+
+        public void WaitUntilSRCheckDone()
+        {
+            WaitUntil(() => !SRCheckRequired);
+        }
+
         /// <summary>Waits till only that many dialog steps are left.</summary>
         public void WaitForSteps(int left)
         {

@@ -593,7 +593,7 @@ namespace DrabeTia.Client.Modules.SpeechRecognition.Views
                     return;
             }
 
-            OnSpeechRec(new PlaybackEventArgs(currentJob.JobNumber, Constants.playbarEventReason.SpeechRecCorrectionComplete));
+            OnSpeechRec(new PlaybackEventArgs(currentJob.JobNumber, Constants.playbarEventReason.SpeechRecognitionCorrectionComplete));
         }
 
         bool DocumentIncomplete(bool confirmSave)
