@@ -62,6 +62,10 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 
+    /// <summary>
+    /// A label. It draws its text in its bounds as DevExpress does, clipped where the font's line is
+    /// higher than the label: Mono's Label lays out whole lines only, so it drew none there.
+    /// </summary>
     public class LabelControl : Label
     {
         private AppearanceObject appearance;
@@ -75,6 +79,11 @@ namespace DevExpress.XtraEditors
         {
             get { return BorderStyle != System.Windows.Forms.BorderStyle.None; }
             set { BorderStyle = value ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.None; }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.WordBreak);
         }
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using DrabeTia.Tests.Settings;
 using PIA.SpMikeCtrl;
 using System.Windows.Forms;
@@ -7,7 +8,7 @@ using Xunit;
 namespace DrabeTia.Tests.App
 {
     /// <summary>
-    /// The Options dialog as the typist uses it from the program's start: its pages, a setting
+    /// The Options dialog as the typist uses it from the program's start: its pages and captions, a setting
     /// changed on each page and kept after OK and reopening; a hot key refused by its validator.
     /// </summary>
     [Collection(TypistFixture.Collection)]
@@ -43,6 +44,24 @@ namespace DrabeTia.Tests.App
                     "PlaybackSettings", "spinPauseRewind=3", "NotificationSettings", "checkNotify0=True", "MiscSettings", "spinEdit1=17", "checkEdit1=True",
                     "ServerSettings", "txtImportUrl=http://127.0.0.1/import", "HardwareOptionsControl", "SkinSettings", "cboSkin=Caramel", "HotKeySettings", "hotKeyPlay=Alt, Control+P"
                 }, kept);
+                Assert.True(program.Close(), "the program did not end when its window closed");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        [Fact]
+        public void TheGeneralPageShowsItsCaptions()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                Assert.Subset(new HashSet<string>(program.Captions()), new HashSet<string>
+                {
+                    "General", "Language:", "Word processor:", "Days of job records to download:", "Minutes of inactivity before logging off:", "Template manager:"
+                });
                 Assert.True(program.Close(), "the program did not end when its window closed");
             }
             finally

@@ -34,7 +34,7 @@ namespace DrabeTia.Tests.App
             }
         }
 
-        /// <summary>The update view's versions, update type and the message it showed, or null.</summary>
+        /// <summary>The update view's versions, update type and the message it showed (drawn), or null.</summary>
         public string UpdateOffered { get; private set; }
 
         private void AnswerUpdate(string button)
@@ -59,7 +59,7 @@ namespace DrabeTia.Tests.App
                 return () =>
                 {
                     var model = ((UpdateAvailableView)form).Model;
-                    var shown = new[] { "optionalUpdateMessage", "mandatoryUpdateMessage" }.Where(name => form.Controls.Find(name, true).Single().Visible);
+                    var shown = new[] { "optionalUpdateMessage", "mandatoryUpdateMessage" }.Select(name => form.Controls.Find(name, true).Single()).Where(label => label.Visible && Drawn(label)).Select(label => label.Name);
                     UpdateOffered = string.Join(" ", new object[] { model.LocalVersion, model.ServerVersion, model.UpdateType }.Concat(shown));
                     click();
                 };

@@ -21,6 +21,14 @@ namespace DrabeTia.Tests.App
             return Options(button, null, controlsAndValues);
         }
 
+        /// <summary>Opens Options and returns the captions its pages show (drawn), then cancels it.</summary>
+        public string[] Captions()
+        {
+            var captions = new List<string>();
+            Options("btnCancel", page => captions.AddRange(All(page).OfType<DevExpress.XtraEditors.LabelControl>().Where(Drawn).Select(label => label.Text)));
+            return captions.ToArray();
+        }
+
         /// <summary>
         /// Opens Options and, on the hardware page, gives the mapping of the button of that row
         /// in DeviceActionMappingControl's grid the action named (Actions), as the typist picks it

@@ -235,6 +235,17 @@ namespace DrabeTia.Tests.App
             return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
         }
 
+        /// <summary>Whether the label, painted as its window paints it, leaves the ink of its text.</summary>
+        private static bool Drawn(Control label)
+        {
+            using (var bitmap = new System.Drawing.Bitmap(label.Width, label.Height))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { new PaintEventArgs(graphics, label.ClientRectangle) });
+                return Enumerable.Range(0, bitmap.Width * bitmap.Height).Any(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).GetBrightness() < 0.5f);
+            }
+        }
+
         /// <summary>Calls FormMain's method of that name on its thread.</summary>
         private object Call(string method, params object[] arguments)
         {
