@@ -1,5 +1,6 @@
 using System;
 using Drabetia.Dictation.Client.Client2;
+using Drabetia.Dictation.Cryptography;
 using DrabeTia.Client.Resources;
 using DrabeTia.Tests.DataProvider;
 using DrabeTia.Tests.Settings;
@@ -58,6 +59,26 @@ namespace DrabeTia.Tests.App
                 Assert.True(program.AutoLogoffTick(), "the typist was logged off just after the logon");
 
                 Assert.True(program.Close(), "the program did not end when its window closed");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        [Fact]
+        public void SavePasswordKeepsTheTypistAndCodeForTheNextStart()
+        {
+            // Save password ticked at the last logon: the logon dialog comes up with it ticked.
+            modGeneralFunctions.WriteRegistryValue("True", "TypistSavePassword", TypistFixture.GeneralKey);
+            var program = ProgramHost.Start();
+            try
+            {
+                Assert.True(program.Close(), "the program did not end when its window closed");
+                // What the next start's logon dialog is filled in with.
+                var saved = program.GeneralValues("TypistSavePassword", "LastTypistId", "LastTypistCode");
+                var licence = string.Empty;
+                Assert.Equal(new[] { "True", "101", "4321" }, new[] { saved[0], saved[1], Encryption.DecryptPassword(saved[2], ref licence) });
             }
             finally
             {

@@ -211,6 +211,12 @@ namespace DrabeTia.Tests.App
             OnUi(() => Field<DevExpress.XtraBars.BarItem>(barItem).PerformClick());
         }
 
+        /// <summary>The values of the General key as the program left them (read in its domain).</summary>
+        public string[] GeneralValues(params string[] names)
+        {
+            return names.Select(name => modGeneralFunctions.GetRegistryValue(name, TypistFixture.GeneralKey)).ToArray();
+        }
+
         /// <summary>Closes the main window; true when the program then ended without failing.</summary>
         public bool Close()
         {

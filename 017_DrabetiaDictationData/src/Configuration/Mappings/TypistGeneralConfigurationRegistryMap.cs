@@ -11,10 +11,12 @@ namespace Drabetia.Dictation.Data.Configuration.Mappings
         /// </summary>
         public TypistGeneralConfigurationRegistryMap()
         {
-            Map(x => x.LastTypistCode);
-            Map(x => x.LastTypistEmailId);
+            // The logon writes these as the typist logs on, after they were read here: read only,
+            // so the exit's write does not put back what was read before.
+            Map(x => x.LastTypistCode).ReadOnly();
+            Map(x => x.LastTypistEmailId).ReadOnly();
             Map(x => x.LastTypistEmailUserId);
-            Map(x => x.LastTypistId);
+            Map(x => x.LastTypistId).ReadOnly();
         }
     }
 }

@@ -63,7 +63,8 @@ namespace Drabetia.Dictation.Data.Configuration.Mappings
 			Map(x => x.SettingsLoaded);
 			Map(x => x.Speed);
 			Map(x => x.StartLockout);
-			Map(x => x.TimeOfLockOut);
+			// The logon's lockout: read only, as the logon's values of the general map.
+			Map(x => x.TimeOfLockOut).ReadOnly();
 			Map(x => x.Timeout);
 			// UploadURL and DrabeTiaURL are read-only, so they are loaded but never saved.
 			Map(x => x.UploadURL).ReadOnly();

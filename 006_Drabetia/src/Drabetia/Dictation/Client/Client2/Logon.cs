@@ -28,7 +28,8 @@ namespace Drabetia.Dictation.Client.Client2
 		}
 
 		/// <summary>
-		/// Setting the model fills the fields from it.
+		/// The model the fields are filled from as the dialog loads (the invisible logon fills it
+		/// with the saved logon after the controller has set it).
 		/// </summary>
 		public LogonModel Model
 		{
@@ -39,11 +40,16 @@ namespace Drabetia.Dictation.Client.Client2
 			set
 			{
 				this.model = value;
-				this.username.Text = value.Username ?? string.Empty;
-				this.password.Text = value.Password ?? string.Empty;
-				this.workOffline.Checked = value.WorkOffline;
-				this.savePassword.Checked = value.SavePassword;
 			}
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			this.username.Text = this.model.Username ?? string.Empty;
+			this.password.Text = this.model.Password ?? string.Empty;
+			this.workOffline.Checked = this.model.WorkOffline;
+			this.savePassword.Checked = this.model.SavePassword;
 		}
 
 		/// <summary>
