@@ -26,8 +26,6 @@ namespace DrabeTia.Tests.App
         public JobManagementTests()
         {
             modGeneralFunctions.WriteRegistryValue("True", "AllowedOfflineAccess", TypistFixture.UserKey);
-            // How long a preview plays (the Options dialog's playback page).
-            modGeneralFunctions.WriteRegistryValue("30", "PreviewSeconds", TypistFixture.UserKey);
             program = ProgramHost.Start();
             program.WaitForJobs();
         }
@@ -141,7 +139,7 @@ namespace DrabeTia.Tests.App
 
         /// <summary>
         /// Preview plays a group job's audio, fetched for the preview alone, without taking the
-        /// job.
+        /// job; for as long as the typist's unset preview time gives (its default).
         /// </summary>
         [Fact]
         public void PreviewPlaysAGroupJobsAudioWithoutTakingIt()

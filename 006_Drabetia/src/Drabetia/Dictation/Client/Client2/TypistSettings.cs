@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
+using Drabetia.Dictation.Core;
 using Drabetia.Dictation.Cryptography;
+using Drabetia.Dictation.Data.Configuration;
 using Drabetia.Dictation.Data.Requests;
 using Drabetia.Dictation.Data.Services.ADODB;
 using MessageBox = Drabetia.Dictation.Client.Core.Windows.Forms.Helpers.MessageBox;
@@ -954,10 +957,10 @@ namespace Drabetia.Dictation.Client.Client2
 			m_blnAllowDocumentSaveWarning = ReadBoolean("AllowDocumentSaveWarning");
 			m_blnDisplaySRForm = ReadBoolean("DisplaySRForm");
 			m_blnCountdownTimer = ReadBoolean("ShowCountdownTimer");
-			m_blnConfirmEndJobCommands = ReadBoolean("ConfirmEndJobCommands", true);
-			m_blnAutoRefresh = ReadBoolean("AutoRefresh", true);
+			m_blnConfirmEndJobCommands = ReadBoolean("ConfirmEndJobCommands");
+			m_blnAutoRefresh = ReadBoolean("AutoRefresh");
 			m_lngRefreshInterval = ReadInteger("RefreshInterval");
-			m_lngJobRecordsDownloadDays = ReadString("JobRecordsDownloadDays") == "" ? 7 : ReadInteger("JobRecordsDownloadDays");
+			m_lngJobRecordsDownloadDays = ReadInteger("JobRecordsDownloadDays");
 			m_blnUseJobScrollbar = ReadBoolean("UseJobScrollbar");
 			m_strImportURL = ReadString("ImportURL");
 			m_blnWindowMaximised = ReadBoolean("WindowMaximised");
@@ -977,7 +980,7 @@ namespace Drabetia.Dictation.Client.Client2
 			m_blnWindowAlwaysOnTop = ReadBoolean("WindowAlwaysOnTop");
 			m_blnJobWindowAlwaysOnTop = ReadBoolean("JobWindowAlwaysOnTop");
 			m_blnMinimizeToSystemTray = ReadBoolean("MinimizeToSystemTray");
-			m_blnMinimizeToTaskbar = ReadBoolean("MinimizeToTaskbar", true);
+			m_blnMinimizeToTaskbar = ReadBoolean("MinimizeToTaskbar");
 			m_blnAutohideMainWindow = ReadBoolean("AutohideMainWindow");
 			m_blnAutoHideProperties = ReadBoolean("AlwaysHidePropertiesWindow");
 			m_strTypistSkin = ReadString("TypistSkin");
@@ -1135,9 +1138,14 @@ namespace Drabetia.Dictation.Client.Client2
 				.Select(id => modGeneralFunctions.GetSafeInteger(id.Trim())).Where(id => id != 0).ToList();
 		}
 
+		/// <summary>
+		/// The typist's value of that name; unset, the default TypistConfigurationMetadata gives it.
+		/// </summary>
 		private string ReadString(string valueName)
 		{
-			return modGeneralFunctions.GetRegistryValue(valueName, RegistryUserSubKey());
+			string value = modGeneralFunctions.GetRegistryValue(valueName, RegistryUserSubKey());
+			var defaultValue = value != "" ? null : typeof(TypistConfigurationMetadata).GetProperty(valueName)?.GetAttribute<DefaultValueAttribute>();
+			return defaultValue == null ? value : Convert.ToString(defaultValue.Value, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		private int ReadInteger(string valueName)
@@ -1145,10 +1153,9 @@ namespace Drabetia.Dictation.Client.Client2
 			return modGeneralFunctions.GetSafeInteger(ReadString(valueName));
 		}
 
-		private bool ReadBoolean(string valueName, bool defaultValue = false)
+		private bool ReadBoolean(string valueName)
 		{
-			string value = ReadString(valueName);
-			return value == "" ? defaultValue : modGeneralFunctions.GetSafeBoolean(value);
+			return modGeneralFunctions.GetSafeBoolean(ReadString(valueName));
 		}
 
 		/// <summary>
