@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Drabetia.Dictation.Client.Client2;
 using Drabetia.Dictation.Cryptography;
 using DrabeTia.Client.Resources;
@@ -58,6 +59,24 @@ namespace DrabeTia.Tests.App
                 // The server's 30 minutes without input count from the logon.
                 Assert.True(program.AutoLogoffTick(), "the typist was logged off just after the logon");
 
+                Assert.True(program.Close(), "the program did not end when its window closed");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        [Fact]
+        public void TheFirstSessionKeepsTheTypistsJobsInTheFolderOfTheSessionsAfterIt()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                // The job in the typist's queue is fetched at the start, into the folder of the
+                // typist's facility (the server's Demo), where later sessions look for it.
+                program.WaitForDownload(1001);
+                Assert.True(File.Exists(Path.Combine(typist.WorkingFolder, "000101", "Demo", "00001001.vox")));
                 Assert.True(program.Close(), "the program did not end when its window closed");
             }
             finally

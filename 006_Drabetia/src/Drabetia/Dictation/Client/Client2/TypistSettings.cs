@@ -748,6 +748,11 @@ namespace Drabetia.Dictation.Client.Client2
 					m_strSecurityCode = storedSecurityCode;
 				}
 
+				if (m_strFacilityName == "")
+				{
+					// The first logon has just stored the facility: its folder, as at every later logon.
+					LoadDirectories();
+				}
 				m_blnOnline = p_Online;
 				LoadRegistrySettings();
 				m_objWsInternet.FilePath = m_strUserWorkingDirectory;
