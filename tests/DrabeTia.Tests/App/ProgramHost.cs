@@ -247,6 +247,7 @@ namespace DrabeTia.Tests.App
             using (var bitmap = new System.Drawing.Bitmap(label.Width, label.Height))
             using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
             {
+                graphics.Clear(System.Drawing.Color.White);
                 typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { new PaintEventArgs(graphics, label.ClientRectangle) });
                 return Enumerable.Range(0, bitmap.Width * bitmap.Height).Any(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).GetBrightness() < 0.5f);
             }
