@@ -14,7 +14,9 @@ namespace DrabeTia.Tests.App
     /// own configuration file and statics, as in a process of its own), shows the splash, logs the
     /// typist on through the logon dialog against the stand-in server and lists the server's jobs.
     /// The test runner's command line reaches the invisible logon first (as in the settings tests),
-    /// then a wrong code is refused, then the right one is taken.
+    /// then a wrong code is refused, then the right one is taken. The typist's files go to the
+    /// facility's folder from the first session on; what the logon saves (the saved password, a
+    /// lockout) is still there after the program ends.
     /// FormMain leaves when another process of the same name runs (its single-instance check), so
     /// this test wants no second test run at the same time.
     /// </summary>
@@ -95,9 +97,27 @@ namespace DrabeTia.Tests.App
             {
                 Assert.True(program.Close(), "the program did not end when its window closed");
                 // What the next start's logon dialog is filled in with.
-                var saved = program.GeneralValues("TypistSavePassword", "LastTypistId", "LastTypistCode");
+                var saved = program.RegistryValues(TypistFixture.GeneralKey, "TypistSavePassword", "LastTypistId", "LastTypistCode");
                 var licence = string.Empty;
                 Assert.Equal(new[] { "True", "101", "4321" }, new[] { saved[0], saved[1], Encryption.DecryptPassword(saved[2], ref licence) });
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        [Fact]
+        public void ALockoutAtAutoLogoffStillHoldsAfterTheProgramEnds()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                Assert.Equal(LangStrings.UserLockedOut, program.LockOutAtAutoLogoff("1111", "2222", "3333"));
+                // What the next logon reads: three failures, the last one just now.
+                var lockout = program.RegistryValues(TypistFixture.UsersKey, "FailedLoginAttempts", "TimeOfLockOut");
+                Assert.Equal("3", lockout[0]);
+                Assert.InRange(DateTime.Parse(lockout[1]), DateTime.Now.AddMinutes(-5), DateTime.Now);
             }
             finally
             {

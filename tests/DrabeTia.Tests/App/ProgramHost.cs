@@ -205,16 +205,36 @@ namespace DrabeTia.Tests.App
             return OnUi(() => Field<System.Windows.Forms.Timer>("timerAutologoff").Enabled);
         }
 
+        /// <summary>
+        /// The server's minutes without input pass and the auto-logoff timer ticks; in the logon
+        /// dialog that comes up the typist gives the wrong codes till locked out (the command line's
+        /// refusal is answered OK, No; each wrong code's OK, then Yes to try again). Returns the
+        /// last message once the program has ended, else null.
+        /// </summary>
+        public string LockOutAtAutoLogoff(params string[] wrongCodes)
+        {
+            var steps = new List<Func<Form, Action>> { driver.Answer("OK"), driver.Answer("No") };
+            foreach (var code in wrongCodes)
+            {
+                steps.AddRange(new[] { DialogDriver.Fill<Logon>("OK", "username", StandInServer.TypistId.ToString(), "password", code), driver.Answer("OK"), driver.Answer("Yes") });
+            }
+            steps.RemoveAt(steps.Count - 1);
+            Expect(steps.ToArray());
+            OnUi(() => StaticClassMembers.lastUserActivity = DateTime.Now.AddMinutes(-Field<TypistSettings>("clsTypistSettings").InactivityMins - 1));
+            form.BeginInvoke((Action)(() => Call("timerAutologoff_Tick", form, EventArgs.Empty)));
+            return thread.Join(Patience) && failure == null ? driver.Messages.Last() : null;
+        }
+
         /// <summary>Clicks the ribbon item of that FormMain field, as the typist does.</summary>
         public void Click(string barItem)
         {
             OnUi(() => Field<DevExpress.XtraBars.BarItem>(barItem).PerformClick());
         }
 
-        /// <summary>The values of the General key as the program left them (read in its domain).</summary>
-        public string[] GeneralValues(params string[] names)
+        /// <summary>The values of the registry key as the program left them (read in its domain).</summary>
+        public string[] RegistryValues(string key, params string[] names)
         {
-            return names.Select(name => modGeneralFunctions.GetRegistryValue(name, TypistFixture.GeneralKey)).ToArray();
+            return names.Select(name => modGeneralFunctions.GetRegistryValue(name, key)).ToArray();
         }
 
         /// <summary>Closes the main window; true when the program then ended without failing.</summary>
