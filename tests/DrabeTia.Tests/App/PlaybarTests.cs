@@ -154,8 +154,9 @@ namespace DrabeTia.Tests.App
             try
             {
                 Assert.True(program.SRCheckRequired);
-                // The playbar's Correction Complete, confirmed (on Windows beside the correction
-                // form, which is not in Mono: the job opens here without it).
+                // The playbar's Correction Complete, confirmed. It shows beside the correction
+                // form, which Mono has not: the job opens here without the form (DisplaySRForm
+                // unset), and the button is clicked as the typist clicks it there.
                 program.ClickPlaybar("buttonCorrectionComplete", "Yes");
                 program.WaitUntilSRCheckDone();
                 Assert.True(program.PlaybarShown);
