@@ -124,7 +124,7 @@ namespace DrabeTia.Tests.App
         [Fact]
         public void ASavedReportWhoseEntriesNoLongerMatchAnythingOpensNoChart()
         {
-            var folder = Directory.CreateDirectory(Path.Combine(typist.WorkingFolder, "000101")).FullName;
+            var folder = Directory.CreateDirectory(Path.Combine(typist.WorkingFolder, "000101", "Demo")).FullName;
             File.WriteAllText(Path.Combine(folder, "RecentReports.xml"), "<NewDataSet><MostRecent><ID>barItemPreviousGone</ID><Table>Job</Table>"
                 + "<Filter>TRANS</Filter><Description>(Ann Other)</Description><Caption>Typist</Caption></MostRecent></NewDataSet>");
             var program = ProgramHost.Start();

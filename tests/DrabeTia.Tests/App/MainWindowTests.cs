@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Drabetia.Dictation.Client.Client2;
+using Drabetia.Dictation.Cryptography;
 using DrabeTia.Client.Resources;
 using DrabeTia.Tests.DataProvider;
 using DrabeTia.Tests.Settings;
@@ -136,7 +137,7 @@ namespace DrabeTia.Tests.App
                 ProgramHost.Leave(program);
             }
             var saved = new DataSet();
-            saved.ReadXml(Path.Combine(typist.WorkingFolder, "000101", "LocalLookupData.xml"));
+            saved.ReadXml(Path.Combine(typist.WorkingFolder, "000101", "Demo", "LocalLookupData.xml"));
             var folder = saved.Tables["UserFolders"].Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "treeListMyJobs", LangStrings.NewFolderDefaultName, "InboxMyJobs", "[J_JNUMBER] = 1002" },
                 new[] { folder["treeView"], folder["folderName"], folder["folderParentId"], folder["folderFilter"] });
@@ -154,6 +155,62 @@ namespace DrabeTia.Tests.App
                 Assert.Equal("0", program.UserSetting("DownloadFullItems"));
                 program.Tick("barCheckDownloadHeadersOnly", false);
                 Assert.Equal("1", program.UserSetting("DownloadFullItems"));
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        [Fact]
+        public void TheFirstSessionKeepsTheTypistsJobsInTheFolderOfTheSessionsAfterIt()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                // The job in the typist's queue is fetched at the start, into the folder of the
+                // typist's facility (the server's Demo), where later sessions look for it.
+                program.WaitForDownload(1001);
+                Assert.True(File.Exists(Path.Combine(typist.WorkingFolder, "000101", "Demo", "00001001.vox")));
+                Assert.True(program.Close(), "the program did not end when its window closed");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        [Fact]
+        public void SavePasswordKeepsTheTypistAndCodeForTheNextStart()
+        {
+            // Save password ticked at the last logon: the logon dialog comes up with it ticked.
+            modGeneralFunctions.WriteRegistryValue("True", "TypistSavePassword", TypistFixture.GeneralKey);
+            var program = ProgramHost.Start();
+            try
+            {
+                Assert.True(program.Close(), "the program did not end when its window closed");
+                // What the next start's logon dialog is filled in with.
+                var saved = program.RegistryValues(TypistFixture.GeneralKey, "TypistSavePassword", "LastTypistId", "LastTypistCode");
+                var licence = string.Empty;
+                Assert.Equal(new[] { "True", "101", "4321" }, new[] { saved[0], saved[1], Encryption.DecryptPassword(saved[2], ref licence) });
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        [Fact]
+        public void ALockoutAtAutoLogoffStillHoldsAfterTheProgramEnds()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                Assert.Equal(LangStrings.UserLockedOut, program.LockOutAtAutoLogoff("1111", "2222", "3333"));
+                // What the next logon reads: three failures, the last one just now.
+                var lockout = program.RegistryValues(TypistFixture.UsersKey, "FailedLoginAttempts", "TimeOfLockOut");
+                Assert.Equal("3", lockout[0]);
+                Assert.InRange(DateTime.Parse(lockout[1]), DateTime.Now.AddMinutes(-5), DateTime.Now);
             }
             finally
             {

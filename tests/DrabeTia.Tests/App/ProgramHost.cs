@@ -205,6 +205,26 @@ namespace DrabeTia.Tests.App
             return OnUi(() => Field<System.Windows.Forms.Timer>("timerAutologoff").Enabled);
         }
 
+        /// <summary>
+        /// The server's minutes without input pass and the auto-logoff timer ticks; in the logon
+        /// dialog that comes up the typist gives the wrong codes till locked out (the command line's
+        /// refusal is answered OK, No; each wrong code's OK, then Yes to try again). Returns the
+        /// last message once the program has ended, else null.
+        /// </summary>
+        public string LockOutAtAutoLogoff(params string[] wrongCodes)
+        {
+            var steps = new List<Func<Form, Action>> { driver.Answer("OK"), driver.Answer("No") };
+            foreach (var code in wrongCodes)
+            {
+                steps.AddRange(new[] { DialogDriver.Fill<Logon>("OK", "username", StandInServer.TypistId.ToString(), "password", code), driver.Answer("OK"), driver.Answer("Yes") });
+            }
+            steps.RemoveAt(steps.Count - 1);
+            Expect(steps.ToArray());
+            OnUi(() => StaticClassMembers.lastUserActivity = DateTime.Now.AddMinutes(-Field<TypistSettings>("clsTypistSettings").InactivityMins - 1));
+            form.BeginInvoke((Action)(() => Call("timerAutologoff_Tick", form, EventArgs.Empty)));
+            return thread.Join(Patience) && failure == null ? driver.Messages.Last() : null;
+        }
+
         /// <summary>Clicks the ribbon item of that FormMain field, as the typist does.</summary>
         public void Click(string barItem)
         {
@@ -268,6 +288,12 @@ namespace DrabeTia.Tests.App
             get { return OnUi(() => Field<DevExpress.XtraGrid.Views.Grid.GridView>("gridJobsView1").SortedColumns.Select(column => column.FieldName).ToArray()); }
         }
 
+        /// <summary>The values of the registry key as the program left them (read in its domain).</summary>
+        public string[] RegistryValues(string key, params string[] names)
+        {
+            return names.Select(name => modGeneralFunctions.GetRegistryValue(name, key)).ToArray();
+        }
+
         /// <summary>Closes the main window; true when the program then ended without failing.</summary>
         public bool Close()
         {
@@ -290,6 +316,18 @@ namespace DrabeTia.Tests.App
         private static IEnumerable<Control> All(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
+        }
+
+        /// <summary>Whether the label, painted as its window paints it, leaves the ink of its text.</summary>
+        private static bool Drawn(Control label)
+        {
+            using (var bitmap = new System.Drawing.Bitmap(label.Width, label.Height))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                graphics.Clear(System.Drawing.Color.White);
+                typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { new PaintEventArgs(graphics, label.ClientRectangle) });
+                return Enumerable.Range(0, bitmap.Width * bitmap.Height).Any(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).GetBrightness() < 0.5f);
+            }
         }
 
         /// <summary>Calls FormMain's method of that name on its thread.</summary>
