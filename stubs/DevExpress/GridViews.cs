@@ -801,12 +801,15 @@ namespace DevExpress.XtraGrid.Views.Base
             hooked = grid;
             // The DataGridView picks a current row by itself when shown; only the user's choice counts.
             grid.HandleCreated += (s, e) => grid.BeginInvoke((Action)(() => { if (IsShown) ShowState(); }));
-            grid.SelectionChanged += (s, e) =>
+            // The user's choice: a change made in the grid while it has the keyboard, or the row clicked.
+            Action chosen = () =>
             {
-                if (Syncing || !IsShown || !grid.ContainsFocus) return;
+                if (Syncing || !IsShown) return;
                 SetFromScreen(grid.CurrentCell != null ? grid.CurrentCell.RowIndex : -1, grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index));
                 if (grid.CurrentCell != null) focusedColumn = (GridColumn)grid.Columns[grid.CurrentCell.ColumnIndex].Tag;
             };
+            grid.SelectionChanged += (s, e) => { if (grid.ContainsFocus) chosen(); };
+            grid.CellMouseClick += (s, e) => chosen();
             grid.CellFormatting += (s, e) =>
             {
                 if (!IsShown || e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= Rows.Count) return;

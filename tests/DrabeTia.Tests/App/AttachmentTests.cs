@@ -77,5 +77,31 @@ namespace DrabeTia.Tests.App
                 ProgramHost.End(program);
             }
         }
+
+        [Fact]
+        public void DeleteRemovesTheAttachmentTheTypistClicked()
+        {
+            var letters = Directory.CreateDirectory(Path.Combine(typist.Server.Folder, "Letters")).FullName;
+            var files = new[] { "alpha.txt", "beta.txt" }.Select(name => Path.Combine(letters, name)).ToArray();
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                program.DoubleClickJob(1001);
+                Assert.Equal(1001, program.WaitForPlaybar());
+                for (var i = 0; i < files.Length; i++)
+                {
+                    File.WriteAllText(files[i], files[i]);
+                    program.AddAttachment(files[i]);
+                    program.WaitForAttachments(i + 1);
+                }
+                program.DeleteAttachment("beta.txt");
+                Assert.Equal(new[] { "alpha.txt" }, program.WaitForAttachments(1));
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
     }
 }

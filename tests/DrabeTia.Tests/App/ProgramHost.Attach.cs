@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using DrabeTia.Client;
@@ -63,18 +64,36 @@ namespace DrabeTia.Tests.App
             });
         }
 
-        /// <summary>Opens the job's properties, selects the attachment's row and clicks Open.</summary>
+        /// <summary>Opens the job's properties, clicks the attachment's row and clicks Open.</summary>
         public void OpenAttachment(string fileName)
+        {
+            ClickAttachment(fileName);
+            OnUi(() => PropertiesField<DevExpress.XtraBars.BarItem>("btnZipOpen").PerformClick());
+        }
+
+        /// <summary>Opens the job's properties, clicks the attachment's row and clicks Delete, confirming it.</summary>
+        public void DeleteAttachment(string fileName)
+        {
+            ClickAttachment(fileName);
+            Answer(new[] { "OK" });
+            form.BeginInvoke((Action)(() => PropertiesField<DevExpress.XtraBars.BarItem>("btnZipDelete").PerformClick()));
+        }
+
+        /// <summary>Clicks the attachment's row in the grid with the mouse (the grid without the keyboard focus).</summary>
+        private void ClickAttachment(string fileName)
         {
             ShowProperties();
             OnUi(() =>
             {
                 var view = PropertiesField<GridView>("gridViewZipFiles");
                 var row = Enumerable.Range(0, view.RowCount).Single(handle => Convert.ToString(view.GetRowCellValue(handle, "FileName")) == fileName);
-                view.ClearSelection();
-                view.FocusedRowHandle = row;
-                view.SelectRow(row);
-                PropertiesField<DevExpress.XtraBars.BarItem>("btnZipOpen").PerformClick();
+                var cells = PropertiesField<DevExpress.XtraGrid.GridControl>("gridZipFiles").Controls.OfType<DataGridView>().Single();
+                var cell = cells.GetCellDisplayRectangle(0, row, true);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, cell.Left + cell.Width / 2, cell.Top + cell.Height / 2, 0);
+                foreach (var step in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                {
+                    typeof(DataGridView).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cells, new object[] { click });
+                }
             });
         }
 
