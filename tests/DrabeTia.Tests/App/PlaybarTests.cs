@@ -216,11 +216,11 @@ namespace DrabeTia.Tests.App
                 program.SetPositionSlider(2500);
                 program.WaitForPosition(position => position == 1000);
                 program.ClickPlaybarBookmark("buttonAddBookmark", "Check the dose");
-                program.WaitForSteps(0);
+                program.WaitForBookmarkDialogClosed();
                 program.SetPositionSlider(7500);
                 program.WaitForPosition(position => position == 3000);
                 program.ClickPlaybarBookmark("buttonAddBookmark", "Sign off");
-                program.WaitForSteps(0);
+                program.WaitForBookmarkDialogClosed();
                 Assert.Equal(new[] { "1000 Check the dose", "3000 Sign off" }, program.Bookmarks());
 
                 program.ClickPlaybar("buttonStart");
@@ -234,7 +234,7 @@ namespace DrabeTia.Tests.App
 
                 // The edit dialog opens on the bookmark at the position (the edit key's command).
                 program.ClickPlaybarBookmark("EditBookmark", "Check the dose twice");
-                program.WaitForSteps(0);
+                program.WaitForBookmarkDialogClosed();
                 Assert.Equal(new[] { "1000 Check the dose twice", "3000 Sign off" }, program.Bookmarks());
                 program.ClickPlaybar("buttonRemoveBookmark");
                 program.WaitForBookmarks(1);
@@ -245,7 +245,7 @@ namespace DrabeTia.Tests.App
                 // Saved with the job: its files go to the server and the bookmark is there again
                 // when the job is opened again.
                 program.ClickPlaybarBookmark("buttonAddBookmark", "Sign off");
-                program.WaitForSteps(0);
+                program.WaitForBookmarkDialogClosed();
                 Save(program);
                 // The files go up after the playbar has closed.
                 var zip = Path.Combine(typist.Server.Folder, "Jobs", "00001001.zip");
@@ -253,7 +253,10 @@ namespace DrabeTia.Tests.App
                 {
                     System.Threading.Thread.Sleep(100);
                 }
-                Assert.True(File.Exists(zip));
+                using (var kept = Ionic.Zip.ZipFile.Read(zip))
+                {
+                    Assert.Contains("DrabeTiaBookmarks.xml", kept.EntryFileNames);
+                }
                 program.DoubleClickJob(1001);
                 Assert.Equal(1001, program.WaitForPlaybar());
                 Assert.Equal(new[] { "1000 Sign off" }, program.Bookmarks());

@@ -207,6 +207,12 @@ namespace DrabeTia.Tests.App
             });
         }
 
+        /// <summary>Waits till the bookmark dialog is answered and has given the main window and the playbar back.</summary>
+        public void WaitForBookmarkDialogClosed()
+        {
+            WaitUntil(() => StepsLeft == 0 && OnUi(() => form.Enabled && Playbar.Enabled));
+        }
+
         public void WaitForBookmarks(int count)
         {
             WaitUntil(() => Bookmarks().Length == count);

@@ -77,8 +77,8 @@ namespace Drabetia.Client.Bookmarks.Views
 
         public void ShowAddEditDialog()
         {
-            // Blocks until Save or Cancel hides the form. Hide does not dispose the form, so the
-            // same instance can be initialised and shown again.
+            // Blocks until Save or Cancel closes the form. Closing a modal form does not dispose
+            // it, so the same instance can be initialised and shown again.
             this.ShowDialog();
         }
 
@@ -89,7 +89,7 @@ namespace Drabetia.Client.Bookmarks.Views
         /// <param name="e"></param>
         internal void saveButton_Click(object sender, EventArgs e)
         {
-            // Any failure is only logged. The finally block hides the dialog either way, so a
+            // Any failure is only logged. The finally block closes the dialog either way, so a
             // failed save closes like a cancel and publishes no event.
             try
             {
@@ -119,11 +119,12 @@ namespace Drabetia.Client.Bookmarks.Views
             this.Hide();
         }
 
-        // hide the dialog.
+        // End the dialog: closing ends its modal loop, which gives its owner back (under Mono a
+        // modal form only hidden leaves the other windows disabled).
         public void Hide()
         {
             notesMemo.Focus();
-            base.Hide();
+            Close();
         }
 
         protected override void Dispose(bool disposing)
