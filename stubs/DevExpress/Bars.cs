@@ -455,24 +455,49 @@ namespace DevExpress.XtraBars
 
     public class BarOptions
     {
-        public bool AllowQuickCustomization { get; set; }
+        private bool allowQuickCustomization = true;
+        internal Action Changed;
+
+        /// <summary>The bar's drop-down at its end listing its links to show or hide (by default).</summary>
+        public bool AllowQuickCustomization { get { return allowQuickCustomization; } set { allowQuickCustomization = value; Changed?.Invoke(); } }
         public bool UseWholeRow { get; set; }
         public bool DrawDragBorder { get; set; }
         public bool DisableCustomization { get; set; }
         public bool MultiLine { get; set; }
     }
 
-    /// <summary>A tool bar: a ToolStrip placed in the manager's dock control of its DockStyle, or in its StandaloneBarDockControl.</summary>
+    /// <summary>
+    /// A tool bar: a ToolStrip placed in the manager's dock control of its DockStyle, or in its
+    /// StandaloneBarDockControl. Its quick customization is a drop-down at its end that lists its
+    /// links with a tick each; a click shows or hides the link (BarItemLink.Visible).
+    /// </summary>
     public class Bar : Component
     {
         private readonly ToolStrip strip = new ToolStrip { Dock = System.Windows.Forms.DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, Stretch = true };
+        private readonly ToolStripDropDownButton customize = new ToolStripDropDownButton { Name = "QuickCustomization", Alignment = ToolStripItemAlignment.Right };
         private BarDockStyle dockStyle = BarDockStyle.Top;
         private StandaloneBarDockControl standalone;
 
         public Bar()
         {
-            ItemLinks = new BarItemLinkCollection(() => ItemLinks.Render(strip.Items, false));
+            ItemLinks = new BarItemLinkCollection(() =>
+            {
+                ItemLinks.Render(strip.Items, false);
+                strip.Items.Add(customize);
+            });
             LinksPersistInfo = new LinksInfo(ItemLinks);
+            strip.Items.Add(customize);
+            OptionsBar.Changed = () => customize.Visible = OptionsBar.AllowQuickCustomization;
+            customize.DropDownOpening += (s, e) =>
+            {
+                customize.DropDownItems.Clear();
+                foreach (var link in ItemLinks.Where(l => l.Item.Visibility != BarItemVisibility.Never))
+                {
+                    var entry = new ToolStripMenuItem(link.Item.Caption) { Checked = link.Visible };
+                    entry.Click += (o, a) => link.Visible = !link.Visible;
+                    customize.DropDownItems.Add(entry);
+                }
+            };
         }
 
         public event EventHandler DockChanged;

@@ -269,6 +269,26 @@ namespace DrabeTia.Tests.App
         }
 
         [Fact]
+        public void AHiddenButtonIsShownThroughTheBarsCustomizationAndTheChoiceIsKept()
+        {
+            var program = OpenJob(1001);
+            try
+            {
+                Assert.False(program.PlaybarButtonShown("buttonAddBookmark"));
+                program.CustomizePlaybar("Add bookmark");
+                Assert.True(program.PlaybarButtonShown("buttonAddBookmark"));
+                Save(program);
+                // Kept for the next start in the typist's LinkListUsed.xml.
+                var kept = System.Xml.Linq.XDocument.Load(Directory.GetFiles(typist.WorkingFolder, "LinkListUsed.xml", SearchOption.AllDirectories).Single());
+                Assert.Equal("True", kept.Descendants("Link").Single(link => link.Value == "buttonAddBookmark").Attribute("Visible").Value);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
+        [Fact]
         public void NextJobCompletesThisJobAndOpensTheServersNextOne()
         {
             var program = OpenJob(1001);

@@ -89,9 +89,34 @@ namespace DrabeTia.Tests.App
         /// <summary>The editor a bar edit item of the playbar shows.</summary>
         private Control Hosted(string barEditItem)
         {
-            var item = PlaybarField<DevExpress.XtraBars.BarEditItem>(barEditItem);
+            return Shown(barEditItem).OfType<ToolStripControlHost>().First().Control;
+        }
+
+        /// <summary>The ToolStrip items the links of a bar item of the playbar show as.</summary>
+        private System.Collections.Generic.IEnumerable<ToolStripItem> Shown(string barItem)
+        {
+            var item = PlaybarField<DevExpress.XtraBars.BarItem>(barItem);
             var links = Field<System.Collections.IEnumerable>(typeof(DevExpress.XtraBars.BarItem), item, "Links").Cast<object>();
-            return links.Select(link => Field<ToolStripItem>(link.GetType(), link, "Target")).OfType<ToolStripControlHost>().First().Control;
+            return links.Select(link => Field<ToolStripItem>(link.GetType(), link, "Target"));
+        }
+
+        /// <summary>Whether the playbar shows the bar item's button.</summary>
+        public bool PlaybarButtonShown(string barItem)
+        {
+            return OnUi(() => Shown(barItem).Single().Available);
+        }
+
+        /// <summary>Opens the drop-down at the playbar's end and clicks its entry of that caption.</summary>
+        public void CustomizePlaybar(string caption)
+        {
+            OnUi(() =>
+            {
+                var strip = PlaybarField<Control>("standaloneBarDockPlaybar").Controls.OfType<ToolStrip>().Single();
+                var customize = (ToolStripDropDownButton)strip.Items["QuickCustomization"];
+                customize.ShowDropDown();
+                customize.DropDownItems.Cast<ToolStripItem>().Single(entry => entry.Text == caption).PerformClick();
+                customize.HideDropDown();
+            });
         }
 
         /// <summary>Clicks the playbar's bar item of that field, as the typist does.</summary>
