@@ -6,6 +6,7 @@ using System.Security.Cryptography;
 using System.Net.Security;
 using System.Net;
 using Microsoft.Win32;
+using System.Threading.Tasks;
 
 namespace DrabeTia.Client.Shared
 {
@@ -90,6 +91,17 @@ namespace DrabeTia.Client.Shared
             return keyValue;
         }
 
+        /// <summary>
+        /// Runs the service call on a pool thread while the caller waits for its answer. The split
+        /// wizard and the import form call on the UI thread, and there Mono's HttpWebRequest may
+        /// continue the request on the UI thread's synchronization context, which the waiting
+        /// caller blocks: the answer then came only after the binding's timeout (a minute).
+        /// </summary>
+        private static string OffUiThread(Func<string> call)
+        {
+            return Task.Run(call).GetAwaiter().GetResult();
+        }
+
         public string CheckBlackberryLicense(string authorId, string sim, string email)
         {
             string function10Result = this.soapClient.Function10(authorId, sim, email);
@@ -119,13 +131,13 @@ namespace DrabeTia.Client.Shared
 
         public string SplitDrabeTiaJob(string facilityName, int userId, int typistId, int parentJobNumber, int startSecs , int overlapSecs , int childCount , int childSecs , int completeType , int parentStatus , int childStatus, string token)
         {
-            string splitDrabeTiaJobResult = this.soapClient.SplitDrabeTiaJob(facilityName, userId, typistId, parentJobNumber, startSecs, overlapSecs, childCount, childSecs, completeType, parentStatus, childStatus, token);
+            string splitDrabeTiaJobResult = OffUiThread(() => this.soapClient.SplitDrabeTiaJob(facilityName, userId, typistId, parentJobNumber, startSecs, overlapSecs, childCount, childSecs, completeType, parentStatus, childStatus, token));
             return splitDrabeTiaJobResult;
         }
 
         public string TestAvailability()
         {
-            string testAvailabilityResult = this.soapClient.TestAvailability();
+            string testAvailabilityResult = OffUiThread(() => this.soapClient.TestAvailability());
             return testAvailabilityResult;
         }
     }

@@ -125,6 +125,19 @@ namespace DrabeTia.Tests.App
         }
 
         /// <summary>
+        /// Split Audio on a job of ten seconds or more asks the mobile web service first: the
+        /// stand-in server holds no BlackBerry licence, and its answer is shown at once.
+        /// </summary>
+        [Fact]
+        public void SplitAudioShowsTheMobileWebServicesLicenceRefusalAtOnce()
+        {
+            var took = System.Diagnostics.Stopwatch.StartNew();
+            program.SplitAudio(1001, 12);
+            Assert.StartsWith("No Blackberry license, ", program.Messages.Last());
+            Assert.InRange(took.Elapsed.TotalSeconds, 0, 30);
+        }
+
+        /// <summary>
         /// Download fetches the audio of the typist's selected job ahead of typing (here after
         /// its copy from the program's start is gone).
         /// </summary>

@@ -137,6 +137,20 @@ namespace DrabeTia.Tests.App
             Click("barButtonSplitAudio");
         }
 
+        /// <summary>
+        /// Split Audio on the ribbon for the job, then Split in its wizard; the message the split
+        /// ends with is answered with OK. The stand-in's jobs are shorter than the ten seconds a
+        /// split needs: the program's list takes the job as that many seconds long first.
+        /// </summary>
+        public void SplitAudio(int jobNumber, int seconds)
+        {
+            OnUi(() => (Field<DevExpress.XtraGrid.GridControl>("gridJobs").DataSource as System.Data.DataView).Table.Rows.Cast<System.Data.DataRow>()
+                .Single(row => Convert.ToInt32(row["J_JNUMBER"]) == jobNumber)["J_LENGTH"] = seconds);
+            SelectJob(jobNumber);
+            Expect(DialogDriver.Fill<DrabeTia.Client.Modules.SplitAudio.Views.SplitAudioView>("Split"), driver.Answer("OK"));
+            Click("barButtonSplitAudio");
+        }
+
         /// <summary>Waits till the grid's data shows that value in the job's column (the queue read again).</summary>
         public void WaitForJobValue(int jobNumber, string column, string value)
         {
