@@ -7,8 +7,9 @@ using Xunit;
 namespace DrabeTia.Tests.AddIns
 {
     /// <summary>
-    /// The import add-in from the program's start: a recorder mounted as a USB disk (a folder of
-    /// the media folder the WMI stand-in watches) brings up the import form with its recordings.
+    /// The import add-in from the program's start, for typist 101 whom the server lets import
+    /// jobs: Home > Import shows, and a recorder mounted as a USB disk (a folder of the media
+    /// folder the WMI stand-in watches) brings up the import form with its recordings.
     /// </summary>
     [Collection(TypistFixture.Collection)]
     public class ImporterTests : IDisposable
@@ -30,6 +31,7 @@ namespace DrabeTia.Tests.AddIns
             {
                 program.WaitForJobs();
                 program.LoadImporter();
+                Assert.True(program.ImportShown, "Home > Import is hidden");
 
                 // A USB stick is no recorder: its files are not offered.
                 var stick = Directory.CreateDirectory(Path.Combine(media, "KINGSTON"));

@@ -124,8 +124,8 @@ namespace DrabeTia.Tests.App
         }
 
         /// <summary>
-        /// Lets the typist import jobs and loads the importer add-in as the program does at its
-        /// start: it is given the lookup tables and starts watching for recorders.
+        /// Loads the importer add-in as the program does at its start for a typist the server lets
+        /// import jobs: it is given the lookup tables and starts watching for recorders.
         /// </summary>
         public void LoadImporter()
         {
@@ -133,9 +133,14 @@ namespace DrabeTia.Tests.App
             OnUi(() =>
             {
                 FindAddInsInProgramFolder();
-                Field<TypistSettings>("clsTypistSettings").AllowedToImportJobs = true;
                 Call("LoadImporter");
             });
+        }
+
+        /// <summary>Whether Home > Import shows.</summary>
+        public bool ImportShown
+        {
+            get { return OnUi(() => Field<DevExpress.XtraBars.BarItem>("barSubItemImport").Visibility != DevExpress.XtraBars.BarItemVisibility.Never); }
         }
 
         /// <summary>The files the import form lists, once it shows some.</summary>
