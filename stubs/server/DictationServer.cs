@@ -1,8 +1,8 @@
 // Stand-in for the dictation server: answers the typist client's pages DrabeTiaGetData.asp,
 // DrabeTiaGetJob.asp, DrabeTiaUpdateData.asp and DrabeTiaPutJobUpdate.asp (GET, numbered
 // parameters parm1... in the query string), stores files PUT to FileUpload/{name}, and answers
-// the mobile web service's SOAP operations SplitDrabeTiaJob and TestAvailability at
-// mobilewebservice/wsiMobile.asmx. Each reply carries how the request ended in the header
+// the mobile web service's SOAP operations SplitDrabeTiaJob, TestAvailability and the import's
+// upload and job creation at mobilewebservice/wsiMobile.asmx. Each reply carries how the request ended in the header
 // X-WS-ResultCode (a ServiceResultCode name), the server's error number in X-WS-ErrorCode and
 // the value in the body: a recordset as ADO XML, a text, or a job's files back to back, each
 // located by the headers ws{EXT}FileStartLocation and ws{EXT}FileLength. The result codes:
