@@ -56,7 +56,15 @@ namespace DrabeTia.Tests.App
                 Assert.Equal("Is job 1002 yours?", message.Message);
                 Assert.Equal("Tess Typer", message.UserName);
 
-                Assert.True(peer.SendMessage("Yes, typing it", "Ray Keyes", programHost));
+                // Ray answers at the computer the server reports Tess logged on from, as Ray's
+                // program lists her.
+                string computer;
+                using (var typists = other.GetRecordset(new GetDataQueryParameters { RecordsetType = RecordsetType.wsRecordsetTypistList, QueryParameters = "TRANS" }))
+                {
+                    typists.ResultValue.Filter = "T_ID = 101";
+                    computer = (string)typists.ResultValue.Fields["T_LOGGEDONCOMPUTER"].Value;
+                }
+                Assert.True(peer.SendMessage("Yes, typing it", "Ray Keyes", computer), "no chat at " + computer);
                 var history = program.WaitForChatHistory("Ray Keyes - Yes, typing it");
                 Assert.Contains("(SENT) Ray Keyes - Is job 1002 yours?", history);
                 Assert.DoesNotContain(LangStrings.ChatErrorSendingMessage, history);

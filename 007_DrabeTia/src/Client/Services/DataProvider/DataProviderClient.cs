@@ -193,13 +193,14 @@ namespace Drabetia.Client.Services.DataProvider
         {
             // The credentials and user type set here are set again, with the same values, by
             // PrepareParameters inside GetRecordset. ClientVersion takes the version argument,
-            // which hides the static field of the same name.
+            // which hides the static field of the same name. The computer reported is where the
+            // typist's chat listens: General\ChatHost (host[:port]) where set.
             var parameters = new AuthenticateParameters()
             {
                 DataFormat = DataFormat.wsDataFormatADO,
                 ClientVersion = version,
                 RecordsetType = recordsetType,
-                LoggedOnComputer = Environment.MachineName,
+                LoggedOnComputer = Microsoft.Win32.Registry.GetValue(@"HKEY_CURRENT_USER\SOFTWARE\DrabeTia\General", "ChatHost", null) as string ?? Environment.MachineName,
                 UserType = UserType,
                 Password = WsPassword,
                 UserId = WsUserId,
