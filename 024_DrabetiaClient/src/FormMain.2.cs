@@ -396,7 +396,7 @@ namespace DrabeTia.Client
             if (!clsTypistSettings.ChatEnabled)
             {
                 this.barButtonItemSendMessage.Visibility = BarItemVisibility.Never;
-                this.barEditItemChatEnabled.Visibility = BarItemVisibility.Never;
+                this.barCheckItemChatActive.Visibility = BarItemVisibility.Never;
             }
 
 

@@ -1012,10 +1012,17 @@ namespace DrabeTia.Client
 			}
 		}
 
+		// Home > Chat Active is the typist's switch; barEditItemChatEnabled, which the code sets, keeps its tick.
+		private void barCheckItemChatActive_CheckedChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		{
+			this.barEditItemChatEnabled.EditValue = this.barCheckItemChatActive.Checked;
+		}
+
 		private void barEditItemChatEnabled_EditValueChanged(object sender, EventArgs e)
 		{
 			try
 			{
+				this.barCheckItemChatActive.Checked = (bool)this.barEditItemChatEnabled.EditValue;
 				ChatConfigure((bool)this.barEditItemChatEnabled.EditValue);
 			}
 			catch (Exception ex)

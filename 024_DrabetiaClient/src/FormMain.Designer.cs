@@ -444,6 +444,7 @@ namespace DrabeTia.Client
             this.barCheckItemChatActive.Caption = "Chat Active";
             this.barCheckItemChatActive.Id = 25;
             this.barCheckItemChatActive.Name = "barCheckItemChatActive";
+            this.barCheckItemChatActive.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barCheckItemChatActive_CheckedChanged);
             // 
             // barSubItemReports
             // 
@@ -513,7 +514,6 @@ namespace DrabeTia.Client
             this.ribbonPageGroup2.ItemLinks.Add(this.barButtonPassword);
             this.ribbonPageGroup2.ItemLinks.Add(this.barButtonScripts);
             this.ribbonPageGroup2.ItemLinks.Add(this.barButtonTemplates);
-            this.ribbonPageGroup2.ItemLinks.Add(this.barEditItemChatEnabled);
             this.ribbonPageGroup2.Name = "ribbonPageGroup2";
             this.ribbonPageGroup2.ShowCaptionButton = false;
             this.ribbonPageGroup2.Text = "Tools";

@@ -80,5 +80,29 @@ namespace DrabeTia.Tests.App
                 }
             }
         }
+
+        [Fact]
+        public void ChatActiveSwitchesTheTypistsChatOffAndOn()
+        {
+            modGeneralFunctions.WriteRegistryValue("localhost:" + StandInServer.FreePort(), "ChatHost", TypistFixture.GeneralKey);
+            var program = ProgramHost.Start();
+            try
+            {
+                // Chat starts with the typist's logon; Home > Chat Active shows it on.
+                Assert.Equal("Chat Active: True Available", program.WaitForChatActive(true));
+                program.Click("barCheckItemChatActive");
+                Assert.Equal("Chat Active: False Unavailable", program.WaitForChatActive(false));
+                program.Click("barCheckItemChatActive");
+                Assert.Equal("Chat Active: True Available", program.WaitForChatActive(true));
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+                using (var general = Registry.CurrentUser.OpenSubKey(TypistFixture.GeneralKey, true))
+                {
+                    general?.DeleteValue("ChatHost", false);
+                }
+            }
+        }
     }
 }

@@ -44,6 +44,19 @@ namespace DrabeTia.Tests.App
             }));
         }
 
+        /// <summary>
+        /// Home > Chat Active as the typist sees it (caption, tick) and the chat's status, once the
+        /// tick is as given.
+        /// </summary>
+        public string WaitForChatActive(bool ticked)
+        {
+            return WaitFor(() => OnUi(() =>
+            {
+                var item = Field<DevExpress.XtraBars.BarCheckItem>("barCheckItemChatActive");
+                return item.Checked == ticked && Field<Chat>("chat") != null ? item.Caption + ": " + item.Checked + " " + Field<Chat>("chat").Status : null;
+            }));
+        }
+
         private FormChat ChatForm()
         {
             return Field<FormChat>(typeof(Chat), Field<Chat>("chat"), "formChat");
