@@ -53,6 +53,7 @@ namespace DevExpress.XtraBars
         private bool enabled = true;
         private BarItemVisibility visibility;
         private Image glyph;
+        private BarItemPaintStyle paintStyle;
         private SuperToolTip superTip;
         internal readonly List<BarItemLink> Links = new List<BarItemLink>();
 
@@ -67,7 +68,7 @@ namespace DevExpress.XtraBars
         public Image LargeGlyph { get; set; }
         public int ImageIndex { get; set; } = -1;
         public BarItemImageOptions ImageOptions { get; }
-        public BarItemPaintStyle PaintStyle { get; set; }
+        public BarItemPaintStyle PaintStyle { get { return paintStyle; } set { paintStyle = value; Update(); } }
         public BarShortcut ItemShortcut { get; set; }
         public BarManager Manager { get; set; }
         internal RibbonControl Ribbon { get; set; }
