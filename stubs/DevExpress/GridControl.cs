@@ -345,7 +345,15 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        private static bool IsNull(object value) { return value == null || value == DBNull.Value; }
+        internal static bool IsNull(object value) { return value == null || value == DBNull.Value; }
+
+        /// <summary>A value in the criteria language: a date between #, a number as it is, else a text in quotes.</summary>
+        internal static string Literal(object value)
+        {
+            if (value is DateTime date) return "#" + date.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF", CultureInfo.InvariantCulture) + "#";
+            if (IsNumber(value)) return Convert.ToDecimal(value).ToString(CultureInfo.InvariantCulture);
+            return "'" + Convert.ToString(value, CultureInfo.InvariantCulture).Replace("'", "''") + "'";
+        }
 
         /// <summary>Numbers by value, dates as dates, the rest as text (ignoring case).</summary>
         internal static int Compare(object a, object b)

@@ -858,7 +858,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 var column = (GridColumn)grid.Columns[e.ColumnIndex].Tag;
                 // Mono's DataGridView does not show a header cell's menu by itself.
-                if (e.Button == MouseButtons.Right) grid.Columns[e.ColumnIndex].HeaderCell.ContextMenuStrip?.Show(Cursor.Position);
+                if (e.Button == MouseButtons.Right) { MenuColumn = column; grid.Columns[e.ColumnIndex].HeaderCell.ContextMenuStrip?.Show(Cursor.Position); }
                 if (!AllowSort || column.OptionsColumn.AllowSort == DefaultBoolean.False || e.Button != MouseButtons.Left) return;
                 var order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
                 if ((Control.ModifierKeys & Keys.Shift) == 0)
@@ -871,6 +871,9 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         internal virtual bool AllowSort { get { return true; } }
+
+        /// <summary>The column whose header was right-clicked last (its menu's column).</summary>
+        protected GridColumn MenuColumn;
 
         /// <summary>The menu of a column header; none but the grid view's.</summary>
         internal virtual ContextMenuStrip ColumnMenu() { return null; }
@@ -1041,7 +1044,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private ContextMenuStrip columnMenu;
 
-        /// <summary>A column header's menu: Clear Sorting, unless a GridMenuItemClick handler handles the click.</summary>
+        /// <summary>
+        /// A column header's menu: Clear Sorting, unless a GridMenuItemClick handler handles the
+        /// click; with AllowFilter, Clear Filter and the column's values, each once, choosing one
+        /// filtering the rows to that value (ActiveFilterString).
+        /// </summary>
         internal override ContextMenuStrip ColumnMenu()
         {
             if (!OptionsMenu.EnableColumnMenu) return null;
@@ -1053,6 +1060,16 @@ namespace DevExpress.XtraGrid.Views.Grid
                 GridMenuItemClick?.Invoke(this, args);
                 if (!args.Handled) ClearSorting();
             });
+            if (!OptionsCustomization.AllowFilter) return columnMenu;
+            columnMenu.Items.Add("Clear Filter", null, (s, e) => ActiveFilterString = "");
+            columnMenu.Items.Add(new ToolStripSeparator());
+            columnMenu.Opening += (s, e) =>
+            {
+                var column = MenuColumn;
+                while (columnMenu.Items.Count > 3) columnMenu.Items.RemoveAt(3);
+                foreach (var value in Enumerable.Range(0, List?.Count ?? 0).GroupBy(i => ListValue(i, column)).Where(g => !Criteria.IsNull(g.Key)).OrderBy(g => g.Key, Comparer<object>.Create(Criteria.Compare)))
+                    columnMenu.Items.Add(DisplayText(value.First(), column), null, (s2, e2) => ActiveFilterString = "[" + column.FieldName + "] = " + Criteria.Literal(value.Key));
+            };
             return columnMenu;
         }
 

@@ -117,8 +117,8 @@ namespace DrabeTia.Tests.App
         }
 
         /// <summary>
-        /// Add Folder makes a folder of the grid's filter under the folder chosen; the typist's
-        /// folders are saved when the program closes.
+        /// Add Folder makes a folder of the grid's filter (a value chosen in a column header's menu)
+        /// under the folder chosen; the typist's folders are saved when the program closes.
         /// </summary>
         [Fact]
         public void AddFolderKeepsTheGridsFilterAndIsSavedOnClosing()
@@ -127,7 +127,8 @@ namespace DrabeTia.Tests.App
             try
             {
                 program.WaitForJobs();
-                program.AddFolder("[J_JNUMBER] = 1002");
+                program.ColumnMenu("J_JNUMBER", "1002");
+                program.Click("barButtonAddFolder");
                 Assert.Equal(new[] { 1002 }, program.ShownJobs());
                 Assert.True(program.Close(), "the program did not end when its window closed");
             }

@@ -196,13 +196,6 @@ namespace DrabeTia.Tests.App
             });
         }
 
-        /// <summary>Filters the grid (as a column filter does), then Add Folder on the ribbon.</summary>
-        public void AddFolder(string filter)
-        {
-            OnUi(() => Field<GridView>("gridJobsView1").ActiveFilterString = filter);
-            Click("barButtonAddFolder");
-        }
-
         /// <summary>Find on the ribbon, then the text typed in the grid's find panel.</summary>
         public void FindJobs(string text)
         {
