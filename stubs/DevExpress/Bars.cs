@@ -598,6 +598,12 @@ namespace DevExpress.XtraBars
                 item.Ribbon = ribbon;
             }
         }
+
+        /// <summary>Disposes the editors' hosts of the items' links, those of hidden or removed links too, while the display is open.</summary>
+        internal void DisposeEditors()
+        {
+            foreach (var link in this.SelectMany(item => item.Links)) (link.Target as ToolStripControlHost)?.Dispose();
+        }
     }
 
     /// <summary>Holds the bars and items of a form and runs the items' shortcut keys there.</summary>
@@ -607,6 +613,12 @@ namespace DevExpress.XtraBars
 
         public BarManager() { Bars = new Bars(this); DockControls = new BarDockControls(this); Items = new BarItems(this, null); }
         public BarManager(IContainer container) : this() { container?.Add(this); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) Items.DisposeEditors();
+            base.Dispose(disposing);
+        }
 
         public Bars Bars { get; }
         public BarDockControls DockControls { get; }

@@ -47,6 +47,12 @@ namespace DevExpress.XtraBars.Ribbon
         public event ItemClickEventHandler ItemClick;
         public event EventHandler ApplicationButtonDoubleClick;
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) Items.DisposeEditors();
+            base.Dispose(disposing);
+        }
+
         public new BarItems Items { get; }
         public RibbonPageCollection Pages { get; }
         public RibbonQuickAccessToolbar Toolbar { get; }
