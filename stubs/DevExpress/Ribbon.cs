@@ -1,7 +1,8 @@
 // Stand-in for the DevExpress WinForms suite: the ribbon, as a MenuStrip. The application menu is
 // its first menu, the quick access toolbar's links follow as buttons, then one menu per visible
-// page holding its visible groups' links (separated); the status bar is a StatusStrip. Alert
-// windows are small top-most forms.
+// page holding its visible groups' links (separated), flowing onto a further row where the form is
+// too narrow (Mono's MenuStrip has no overflow); the status bar is a StatusStrip. Alert windows are
+// small top-most forms.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -37,6 +38,7 @@ namespace DevExpress.XtraBars.Ribbon
 
         public RibbonControl()
         {
+            LayoutStyle = ToolStripLayoutStyle.Flow;
             Items = new BarItems(null, this);
             Pages = new RibbonPageCollection(this);
             Toolbar = new RibbonQuickAccessToolbar(this);

@@ -71,8 +71,9 @@ namespace DrabeTia.Tests.App
         }
 
         /// <summary>
-        /// Break, on the ribbon's bar, puts the jobs away and stays there to end the break; the
-        /// server's typist log has the break's start (B) and end (E).
+        /// Break, on the ribbon's bar, puts the jobs away and stays there to end the break, as do the
+        /// other items usable on break (Templates, the last); the server's typist log has the
+        /// break's start (B) and end (E).
         /// </summary>
         [Fact]
         public void TheTypistGoesOnBreakAndEndsItAndTheTypistLogHasBoth()
@@ -83,6 +84,7 @@ namespace DrabeTia.Tests.App
                 program.WaitForJobs();
                 Assert.True(program.ClickShown("Break"));
                 Assert.True(program.OnBreak);
+                Assert.True(program.RibbonShows("Templates"), "Templates is not shown on break");
                 Assert.True(program.ClickShown("Break"), "Break is not shown on break");
                 Assert.False(program.OnBreak);
                 var log = Path.Combine(typist.Server.Folder, "TypistLog.csv");

@@ -232,19 +232,30 @@ namespace DrabeTia.Tests.App
         }
 
         /// <summary>
-        /// Clicks the ribbon's item of that caption that the typist can see and use (on the ribbon's
-        /// bar or in one of its menus); false when there is none.
+        /// Clicks the ribbon's item of that caption that the typist can see and use (laid out on the
+        /// ribbon's bar or in one of its menus); false when there is none.
         /// </summary>
         public bool ClickShown(string caption)
         {
             return OnUi(() =>
             {
-                var items = ((MenuStrip)Field<DevExpress.XtraBars.Ribbon.RibbonControl>("ribbonControl1")).Items.Cast<ToolStripItem>().ToList();
-                var shown = items.Concat(items.OfType<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()))
-                    .FirstOrDefault(item => item.Text == caption && item.Available && item.Enabled);
+                var shown = ShownRibbonItem(caption);
                 shown?.PerformClick();
                 return shown != null;
             });
+        }
+
+        /// <summary>Whether the ribbon has an item of that caption that the typist can see and use.</summary>
+        public bool RibbonShows(string caption)
+        {
+            return OnUi(() => ShownRibbonItem(caption) != null);
+        }
+
+        private ToolStripItem ShownRibbonItem(string caption)
+        {
+            var items = ((MenuStrip)Field<DevExpress.XtraBars.Ribbon.RibbonControl>("ribbonControl1")).Items.Cast<ToolStripItem>().ToList();
+            return items.Concat(items.OfType<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.Cast<ToolStripItem>()))
+                .FirstOrDefault(item => item.Text == caption && item.Available && item.Enabled && item.Placement == ToolStripItemPlacement.Main);
         }
 
         public bool OnBreak
