@@ -58,6 +58,14 @@ namespace Core.Audio.Pipes
         protected abstract byte[] Encode(byte[] data, int length, out int bytesUsedInEncoding,
             out int bytesOutputtedFromEncoding);
 
+        /// <summary>
+        ///     Called on a change of position, under the reposition lock: a codec whose state belongs to the old
+        ///     position starts afresh, as at the stream's start
+        /// </summary>
+        protected virtual void ResetCodecState()
+        {
+        }
+
         #region Cache Members
 
         protected virtual byte[] ReadCache
@@ -99,6 +107,7 @@ namespace Core.Audio.Pipes
                     // Clear any data hanging out in our caches
                     WriteCacheSize = 0;
                     ReadCacheSize = 0;
+                    ResetCodecState();
                 }
             }
         }

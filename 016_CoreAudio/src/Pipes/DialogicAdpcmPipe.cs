@@ -31,7 +31,8 @@ namespace Core.Audio.Pipes
 
         /// <summary>
         /// Decoder and encoder keep separate state that carries across calls, so data must pass
-        /// through each direction in stream order.
+        /// through each direction in stream order. Both start afresh at a new position
+        /// (ResetCodecState), as they do at the stream's start: the format has no resync points.
         /// </summary>
         private AdpcmStatus _decoderState;
         private AdpcmStatus _encoderState;
@@ -286,6 +287,12 @@ namespace Core.Audio.Pipes
             // exactly what a decoder will reconstruct, including the clamp.
             status.Last = this.DecodeAdpcmSample(code, ref status);
             return code;
+        }
+
+        protected override void ResetCodecState()
+        {
+            _decoderState = new AdpcmStatus();
+            _encoderState = new AdpcmStatus();
         }
 
         #endregion

@@ -226,6 +226,33 @@ namespace DrabeTia.Tests.Audio
         }
 
         /// <summary>
+        /// An ADPCM vox played to its end and then again from its start plays the same tone: the
+        /// decoder starts afresh at the new position, not from the state where the first play ended.
+        /// </summary>
+        [Fact]
+        public void AdpcmVoxPlaysTheSameAfterGoingBackToItsStart()
+        {
+            var vox = Path.Combine(_folder, "job.vox");
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 8000, 1)))
+                audio.Transcoder.Export(vox, new DrabetiaAdpcmVoxFormat());
+            using (var audio = AudioController.Open(vox))
+            {
+                var track = audio.AudioTrack;
+                track.Play();
+                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause && track.Position == track.Length, 3000));
+                var levels = new System.Collections.Concurrent.ConcurrentQueue<double>();
+                track.SignalProcessing.PlaybackRmsMeasurement += (sender, e) => levels.Enqueue(e.Rms);
+
+                track.GoToAudioPosition(TimeSpan.Zero);
+                track.Play();
+                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause && track.Position == track.Length, 3000));
+                var toneLevels = levels.Where(level => !double.IsNegativeInfinity(level)).ToList();
+                Assert.NotEmpty(toneLevels);
+                Assert.All(toneLevels, level => Assert.InRange(level, -9.5, -8.5));
+            }
+        }
+
+        /// <summary>
         /// Calibrating the stand-in microphone: the calibration reads the device and starts
         /// collecting its acoustics from what is recorded.
         /// </summary>
