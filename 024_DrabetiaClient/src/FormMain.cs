@@ -648,6 +648,12 @@ namespace DrabeTia.Client
                 importerManager.UserPassword = clsTypistSettings.SecurityCode;
                 importerManager.Initialize(dsLocalLookupData);
                 importerManager.Start();
+                foreach (var importer in importers)
+                {
+                    var item = new BarButtonItem { Caption = importer.Metadata.Name };
+                    item.ItemClick += (sender, e) => importerManager.ShowDialog(e.Item.Caption);
+                    barSubItemImport.AddItem(item);
+                }
             }
             catch (Exception e)
             {

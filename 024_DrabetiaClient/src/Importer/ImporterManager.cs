@@ -58,6 +58,12 @@ namespace DrabeTia.Client.Importer.Manager
             IsInitialized = true;
         }
 
+        /// <summary>Shows the import form of the importer of that add-in name (Home > Import).</summary>
+        public void ShowDialog(string name)
+        {
+            AddIns.First(addIn => addIn.Metadata.Name == name).Value.ShowDialog();
+        }
+
         public void Start()
         {
             if (!IsInitialized) return;

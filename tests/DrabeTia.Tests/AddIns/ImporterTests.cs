@@ -8,8 +8,9 @@ namespace DrabeTia.Tests.AddIns
 {
     /// <summary>
     /// The import add-in from the program's start, for typist 101 whom the server lets import
-    /// jobs: Home > Import shows, and a recorder mounted as a USB disk (a folder of the media
-    /// folder the WMI stand-in watches) brings up the import form with its recordings.
+    /// jobs: Home > Import shows and its add-in opens the import form, and a recorder mounted as
+    /// a USB disk (a folder of the media folder the WMI stand-in watches) brings up the import
+    /// form with its recordings.
     /// </summary>
     [Collection(TypistFixture.Collection)]
     public class ImporterTests : IDisposable
@@ -32,6 +33,7 @@ namespace DrabeTia.Tests.AddIns
                 program.WaitForJobs();
                 program.LoadImporter();
                 Assert.True(program.ImportShown, "Home > Import is hidden");
+                Assert.Equal("Import Dictations", program.OpenImport("Import to Mobile Web Service"));
 
                 // A USB stick is no recorder: its files are not offered.
                 var stick = Directory.CreateDirectory(Path.Combine(media, "KINGSTON"));

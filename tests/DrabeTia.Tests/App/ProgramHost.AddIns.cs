@@ -143,6 +143,22 @@ namespace DrabeTia.Tests.App
             get { return OnUi(() => Field<DevExpress.XtraBars.BarItem>("barSubItemImport").Visibility != DevExpress.XtraBars.BarItemVisibility.Never); }
         }
 
+        /// <summary>
+        /// Clicks that importer in Home > Import, as the typist does; returns the title of the
+        /// import form it brings up, then closes the form (which hides it).
+        /// </summary>
+        public string OpenImport(string importer)
+        {
+            OnUi(() => Field<DevExpress.XtraBars.BarSubItem>("barSubItemImport").ItemLinks.Single(link => link.Item.Caption == importer).Item.PerformClick());
+            var shown = WaitFor(() => OnUi(() => ImportForm != null && ImportForm.Visible ? ImportForm : null));
+            return OnUi(() =>
+            {
+                var title = shown.Text;
+                shown.Close();
+                return title;
+            });
+        }
+
         /// <summary>The files the import form lists, once it shows some.</summary>
         public string[] WaitForImportFiles()
         {
