@@ -25,6 +25,7 @@ namespace DrabeTia.Client.OptionControls
 
         public NotificationSettings()
         {
+            AutoScroll = true;
             checkNewWork = AddSetting(LangStrings.Notification, new CheckEdit { Name = "checkNewWork" });
             string[] kinds = { "My jobs", "My priority jobs", "My overdue jobs", "Other jobs", "Other priority jobs", "Other overdue jobs" };
             for (int i = 0; i < kinds.Length; i++)

@@ -70,6 +70,23 @@ namespace DrabeTia.Tests.App
             }
         }
 
+        [Fact]
+        public void TheGeneralAndNotificationsPagesShowEachLabelBesideItsFieldAndEveryField()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                Assert.Empty(program.HiddenOnPage("MiscSettings", "labelControl2", "spinEdit2", "labelControl1", "spinEdit1", "lblLanguage", "cboLanguage",
+                    "labelControl3", "comboBoxEdit3", "chkAutoRefresh", "spinEdit3", "labelControl4", "comboBoxEdit1", "lblImporter", "cboImporter"));
+                Assert.Empty(program.HiddenOnPage("NotificationSettings"));
+                Assert.True(program.Close(), "the program did not end when its window closed");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
         /// <summary>Starts the program (with a SpeechMike attached), opens job 1001 and waits for its playbar.</summary>
         private static ProgramHost OpenJob()
         {

@@ -29,6 +29,14 @@ namespace DrabeTia.Tests.App
             return captions.ToArray();
         }
 
+        /// <summary>Opens Options and returns what the page of that name hides (Hidden; it scrolls where it can), then cancels it.</summary>
+        public string[] HiddenOnPage(string name, params string[] labelsAndFields)
+        {
+            var hidden = new List<string>();
+            Options("btnCancel", page => hidden.AddRange(page.Name == name ? Hidden((ScrollableControl)page, true, labelsAndFields) : new string[0]));
+            return hidden.ToArray();
+        }
+
         /// <summary>
         /// Opens Options and, on the hardware page, gives the mapping of the button of that row
         /// in DeviceActionMappingControl's grid the action named (Actions), as the typist picks it

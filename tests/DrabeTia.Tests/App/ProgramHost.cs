@@ -341,6 +341,32 @@ namespace DrabeTia.Tests.App
             }
         }
 
+        /// <summary>
+        /// What a screen's layout hides: a label (or check box) not on the row of the field it names
+        /// (given in pairs), a control outside the container (scrolled to, where it scrolls), a text
+        /// cut by its control's size.
+        /// </summary>
+        private static IEnumerable<string> Hidden(ScrollableControl container, bool scroll, params string[] labelsAndFields)
+        {
+            for (var i = 0; i < labelsAndFields.Length; i += 2)
+            {
+                var label = container.Controls.Find(labelsAndFields[i], true).Single();
+                var field = container.Controls.Find(labelsAndFields[i + 1], true).Single();
+                var middle = label.Top + label.Height / 2;
+                if (middle < field.Top || middle > field.Bottom || label.Right > field.Left)
+                    yield return label.Name + " is not beside " + field.Name;
+            }
+            foreach (Control control in container.Controls)
+            {
+                if (scroll) container.ScrollControlIntoView(control);
+                var name = control.Name.Length > 0 ? control.Name : control.Text;
+                if (!container.ClientRectangle.Contains(control.Bounds)) yield return name + " is outside";
+                var text = control is CheckBox ? new CheckBox { AutoSize = true, Text = control.Text, Font = control.Font }.PreferredSize
+                    : control is Label ? TextRenderer.MeasureText(control.Text, control.Font, System.Drawing.Size.Empty, TextFormatFlags.NoPadding) : System.Drawing.Size.Empty;
+                if (text.Width > control.ClientSize.Width || text.Height > control.ClientSize.Height) yield return name + " cuts its text";
+            }
+        }
+
         /// <summary>Calls FormMain's method of that name on its thread.</summary>
         private object Call(string method, params object[] arguments)
         {
