@@ -161,10 +161,11 @@ namespace DevExpress.XtraLayout
                         labels[item] = label;
                         Controls.Add(label);
                     }
-                    captionWidth = item is SimpleLabelItem || item is LayoutControlGroup ? bounds.Width : Math.Max(item.TextSize.Width, 0) + 4;
-                    label.Text = item.Text;
-                    label.Bounds = item is LayoutControlGroup ? new Rectangle(origin.X, origin.Y, item.Size.Width, 18) : new Rectangle(bounds.X, bounds.Y, captionWidth, bounds.Height);
+                    captionWidth = item is SimpleLabelItem || item is LayoutControlGroup ? bounds.Width : TextWidth(item) + 4;
                     if (item is SimpleLabelItem simple && simple.AppearanceItemCaption.HasFont) label.Font = simple.AppearanceItemCaption.Font;
+                    label.Text = item.Text;
+                    // A caption is at least as high as its text, as DevExpress sizes a text region to its font.
+                    label.Bounds = item is LayoutControlGroup ? new Rectangle(origin.X, origin.Y, item.Size.Width, 18) : new Rectangle(bounds.X, bounds.Y, captionWidth, Math.Max(bounds.Height, TextRenderer.MeasureText(item.Text, label.Font).Height));
                 }
                 else if (labels.TryGetValue(item, out var hidden))
                 {
@@ -173,6 +174,16 @@ namespace DevExpress.XtraLayout
                 if (item is LayoutControlItem withControl && withControl.Control != null)
                     withControl.Control.Bounds = new Rectangle(bounds.X + captionWidth, bounds.Y, Math.Max(0, bounds.Width - captionWidth), bounds.Height);
             }
+        }
+
+        /// <summary>
+        /// The item's caption width: in a group that aligns its captions (AlignLocal), the widest caption
+        /// of the group as the font draws it, as DevExpress measures them; else the item's TextSize.
+        /// </summary>
+        private int TextWidth(BaseLayoutItem item)
+        {
+            if (item.Parent?.OptionsItemText.TextAlignMode != TextAlignModeGroup.AlignLocal) return Math.Max(item.TextSize.Width, 0);
+            return item.Parent.Items.Where(other => other is LayoutControlItem && other.TextVisible).Max(other => Math.Max(other.TextSize.Width, TextRenderer.MeasureText(other.Text, Font).Width));
         }
 
         public void BeginInit() { SuspendLayout(); }

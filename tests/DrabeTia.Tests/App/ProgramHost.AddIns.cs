@@ -154,6 +154,12 @@ namespace DrabeTia.Tests.App
             }));
         }
 
+        /// <summary>What the import form's layout hides (Hidden, as it opens: not scrolled): its fields and captions.</summary>
+        public string[] ImportFormHidden
+        {
+            get { return OnUi(() => Hidden((System.Windows.Forms.ScrollableControl)ImportForm.Controls.Find("layoutControl1", true).Single(), false).ToArray()); }
+        }
+
         /// <summary>
         /// Waits for the lookup tables (authors, departments, job types...), which the program
         /// loads after the job list: a job's details and the importer come from them.
