@@ -52,6 +52,24 @@ namespace DrabeTia.Tests.App
         }
 
         [Fact]
+        public void TheUpdateViewShowsEachVersionBesideItsLabelAndItsWholeQuestion()
+        {
+            Directory.CreateDirectory(Path.Combine(typist.Server.Folder, "Setup", "Typist"));
+            File.WriteAllText(Path.Combine(typist.Server.Folder, "Setup", "Typist", "Version.txt"), "0.0.1.0\r\n");
+
+            var program = ProgramHost.StartAnsweringUpdate("noButton");
+            try
+            {
+                Assert.Empty(program.UpdateHidden);
+                Assert.True(program.Close(), "the program did not end when its window closed");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        [Fact]
         public void AnotherProgramReadsTheTypistsSettingsAndTakesTheTypistOfflineAndOnline()
         {
             modGeneralFunctions.WriteRegistryValue("True", "AllowedOfflineAccess", TypistFixture.UserKey);

@@ -39,6 +39,9 @@ namespace DrabeTia.Tests.App
         /// <summary>The update view's versions, update type and the message it showed (drawn), or null.</summary>
         public string UpdateOffered { get; private set; }
 
+        /// <summary>What the update view's layout hid (Hidden), its versions beside their labels.</summary>
+        public string[] UpdateHidden { get; private set; }
+
         private void AnswerUpdate(string button)
         {
             updateButton = button;
@@ -63,6 +66,7 @@ namespace DrabeTia.Tests.App
                     var model = ((UpdateAvailableView)form).Model;
                     var shown = new[] { "optionalUpdateMessage", "mandatoryUpdateMessage" }.Select(name => form.Controls.Find(name, true).Single()).Where(label => label.Visible && Drawn(label)).Select(label => label.Name);
                     UpdateOffered = string.Join(" ", new object[] { model.LocalVersion, model.ServerVersion, model.UpdateType }.Concat(shown));
+                    UpdateHidden = Hidden(form, false, "localVersionLabel", "localVersion", "serverVersionLabel", "serverVersion").ToArray();
                     click();
                 };
             });
