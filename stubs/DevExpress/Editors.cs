@@ -329,7 +329,7 @@ namespace DevExpress.XtraEditors
             var text = Text;
             Items.Clear();
             Items.AddRange(properties.Items.ToArray());
-            if (DropDownStyle == ComboBoxStyle.DropDown) Text = text;
+            Text = text;
         }
     }
 

@@ -70,6 +70,26 @@ namespace DrabeTia.Tests.App
             }
         }
 
+        /// <summary>OK without a change keeps the typist's word processor: the next job opens its document in it.</summary>
+        [Fact]
+        public void OkWithoutAChangeKeepsTheWordProcessorForTheNextJob()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                program.UseAddIns("Microsoft Word Basic", "Folder Storage", typist.WorkingFolder);
+                program.Options("btnOK");
+                Assert.Equal("Microsoft Word Basic", program.UserSetting("WordProcessor"));
+                program.OpenJob(1001);
+                program.WaitForWordDocument();
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
         /// <summary>Starts the program (with a SpeechMike attached), opens job 1001 and waits for its playbar.</summary>
         private static ProgramHost OpenJob()
         {
