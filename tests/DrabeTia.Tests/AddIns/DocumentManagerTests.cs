@@ -81,6 +81,45 @@ namespace DrabeTia.Tests.AddIns
             }
         }
 
+        /// <summary>
+        /// Word's new document takes a name no file has yet: the document an earlier session's
+        /// Word saved under its first name keeps its text when the job's document is saved.
+        /// </summary>
+        [Fact]
+        public void AJobsNewDocumentInWordLeavesAnEarlierSessionsDocumentBe()
+        {
+            var earlier = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Document1.docx");
+            var made = !File.Exists(earlier);
+            if (made)
+            {
+                File.WriteAllText(earlier, "An earlier job's text");
+            }
+            var text = File.ReadAllText(earlier);
+            var program = ProgramHost.Start();
+            string file = null;
+            try
+            {
+                program.WaitForJobs();
+                program.UseAddIns("Microsoft Word Basic", "Folder Storage", typist.WorkingFolder);
+                program.OpenJob(1001);
+                program.WaitForWordDocument();
+                file = program.TypeAndSaveInWord("Dear Dr Baker,");
+                Assert.Equal(text, File.ReadAllText(earlier));
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+                if (file != null && file != earlier)
+                {
+                    File.Delete(file);
+                }
+                if (made)
+                {
+                    File.Delete(earlier);
+                }
+            }
+        }
+
         [Fact]
         public void AJobOpenedInOpenOfficeGetsItsDocumentFromTheTemplateAndReportsItsSaveAndClose()
         {
