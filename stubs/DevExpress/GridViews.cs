@@ -339,12 +339,16 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void SetRowCellValue(int rowHandle, string fieldName, object value) { SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value); }
 
-        /// <summary>Writes the open editor's value to its cell (SetRowCellValue, CellValueChanged).</summary>
-        internal void PostEditor(int rowHandle, GridColumn column, object value)
+        /// <summary>Writes the open editor's value to its cell (SetRowCellValue, CellValueChanged); false, writing nothing, for a value its field cannot take.</summary>
+        internal bool PostEditor(int rowHandle, GridColumn column, object value)
         {
+            var property = column.UnboundType == UnboundColumnType.Bound ? Properties?.Find(column.FieldName, true) : null;
+            try { if (property != null) ConvertValue(value, property.PropertyType); }
+            catch (Exception) { return false; }
             posting = true;
             rowModified = true;
             SetRowCellValue(rowHandle, column, value);
+            return true;
         }
 
         private static object ConvertValue(object value, Type type)
@@ -1259,7 +1263,7 @@ namespace DevExpress.XtraGrid.Views.Layout
             {
                 if (Syncing) return;
                 var value = ((IEdit)editor).EditValue;
-                if (!Equals(Convert.ToString(GetFocusedRowCellValue(column)), Convert.ToString(value))) PostEditor(FocusedRowHandle, column, value);
+                if (!Equals(Convert.ToString(GetFocusedRowCellValue(column)), Convert.ToString(value)) && !PostEditor(FocusedRowHandle, column, value)) return;
                 EditorHidden();
             };
         }
@@ -1303,7 +1307,7 @@ namespace DevExpress.XtraGrid.Views.Layout
             foreach (var pair in editors.Where(p => p.Value.ContainsFocus))
             {
                 var value = ((IEdit)pair.Value).EditValue;
-                if (!Equals(Convert.ToString(GetFocusedRowCellValue(pair.Key)), Convert.ToString(value))) PostEditor(FocusedRowHandle, pair.Key, value);
+                if (!Equals(Convert.ToString(GetFocusedRowCellValue(pair.Key)), Convert.ToString(value)) && !PostEditor(FocusedRowHandle, pair.Key, value)) return;
             }
             EditorHidden();
         }

@@ -195,6 +195,15 @@ namespace DrabeTia.Tests.App
             Assert.Equal("0", ServerJob(1001, "J_PRIORITY", "0"));
         }
 
+        /// <summary>A priority that is no number is refused on the job's card (Properties): its field stays on it.</summary>
+        [Fact]
+        public void APriorityThatIsNoNumberIsRefusedOnTheJobsCard()
+        {
+            program.SelectJob(1001);
+            program.Click("barButtonProperties");
+            Assert.Equal("x", program.EditCard("J_PRIORITY", "x"));
+        }
+
         /// <summary>Retype gives a completed job back to its typist's queue (the server takes it back only as a retype).</summary>
         [Fact]
         public void RetypeGivesACompletedJobBackToItsTypist()

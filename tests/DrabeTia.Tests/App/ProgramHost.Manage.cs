@@ -37,11 +37,11 @@ namespace DrabeTia.Tests.App
 
         /// <summary>
         /// Types a value into the field of that column on the job's card (the Properties view), as
-        /// the typist enters the field, changes it and leaves it.
+        /// the typist enters the field, changes it and leaves it; returns the text the field then shows.
         /// </summary>
-        public void EditCard(string field, object value)
+        public string EditCard(string field, object value)
         {
-            OnUi(() =>
+            return OnUi(() =>
             {
                 var column = Field<LayoutView>("layoutView1").Columns[field];
                 var label = All(Field<DevExpress.XtraGrid.GridControl>("gridJobs")).OfType<Label>().Single(control => control.Tag == column);
@@ -54,6 +54,7 @@ namespace DrabeTia.Tests.App
                 Raise(editor, "OnEnter");
                 editor.GetType().GetProperty("EditValue").SetValue(editor, value);
                 Raise(editor, "OnLeave");
+                return editor.Text;
             });
         }
 
