@@ -751,7 +751,7 @@ namespace DrabeTia.Client
 			/// The typist logged on through the program's window (its start): a log on.
 			/// </summary>
 			tlGui = loggedOn,
-			CLIENT_STOPPED = 5
+			CLIENT_STOPPED = loggedOff
 		}
 
 		/// <summary>

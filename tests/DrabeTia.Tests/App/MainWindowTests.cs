@@ -63,6 +63,8 @@ namespace DrabeTia.Tests.App
                 Assert.True(program.AutoLogoffTick(), "the typist was logged off just after the logon");
 
                 Assert.True(program.Close(), "the program did not end when its window closed");
+                // The exit logs the typist off: the server's typist log ends with the logoff (O).
+                Assert.Equal("O", File.ReadLines(Path.Combine(typist.Server.Folder, "TypistLog.csv")).Last().Split(',')[2]);
             }
             finally
             {
