@@ -837,12 +837,11 @@ namespace DrabeTia.Client
         {
             try
             {
-                // Column 4 is T_LOGGEDON for typist nodes, so a value above 0 shows a logged-on
-                // typist in bold.
+                // Column 4 is T_LOGGEDON for typist nodes (a boolean, false for the others), so a
+                // logged-on typist shows in bold.
                 if (e.Column.AbsoluteIndex == 0)
                 {
-                    int user_count_id = (int)e.Node.GetValue(4);
-                    if (user_count_id > 0)
+                    if (Convert.ToBoolean(e.Node.GetValue(4)))
                     {
                         e.Appearance.Font = new Font(e.Appearance.GetFont(), System.Drawing.FontStyle.Bold);
                     }

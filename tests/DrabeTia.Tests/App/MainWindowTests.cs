@@ -222,5 +222,21 @@ namespace DrabeTia.Tests.App
                 ProgramHost.Leave(program);
             }
         }
+
+        /// <summary>Typists and Groups shows the typists logged on in bold: of Medical's, the typist (101), not 102.</summary>
+        [Fact]
+        public void TypistsAndGroupsShowsTheTypistsLoggedOnInBold()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                Assert.Equal(new[] { "Tess Typer" }, program.BoldInTypistsAndGroups("Medical"));
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
     }
 }

@@ -305,6 +305,18 @@ namespace DrabeTia.Tests.App
             return names.Select(name => modGeneralFunctions.GetRegistryValue(name, key)).ToArray();
         }
 
+        /// <summary>The names shown in bold in Typists and Groups, opened with that group open, as the typist opens them.</summary>
+        public string[] BoldInTypistsAndGroups(string group)
+        {
+            return OnUi(() =>
+            {
+                Field<DevExpress.XtraNavBar.NavBarControl>("navBarControl1").ActiveGroup = Field<DevExpress.XtraNavBar.NavBarGroup>("navBarGroupTypistsAndGroups");
+                var tree = Field<DevExpress.XtraTreeList.TreeList>("treeListGroupsAndTypists");
+                tree.Nodes.Single(node => Convert.ToString(node.GetValue(0)) == group).Expanded = true;
+                return Nodes(((TreeView)tree).Nodes).Where(node => node.NodeFont != null && node.NodeFont.Bold).Select(node => node.Text).ToArray();
+            });
+        }
+
         /// <summary>Closes the main window; true when the program then ended without failing.</summary>
         public bool Close()
         {
