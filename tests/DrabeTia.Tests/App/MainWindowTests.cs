@@ -223,6 +223,24 @@ namespace DrabeTia.Tests.App
             }
         }
 
+        /// <summary>A lockout whose minutes have passed gives the typist three tries again at auto-logoff.</summary>
+        [Fact]
+        public void ALockoutThatHasPassedGivesTheTypistThreeTriesAgain()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                // Three failures six minutes ago: the server's five minutes of lockout have passed.
+                program.WriteRegistryValue(TypistFixture.UsersKey, "FailedLoginAttempts", "3");
+                program.WriteRegistryValue(TypistFixture.UsersKey, "TimeOfLockOut", DateTime.Now.AddMinutes(-6));
+                Assert.Equal(LangStrings.UserLockedOut, program.LockOutAtAutoLogoff("1111", "2222", "3333"));
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
         /// <summary>Typists and Groups shows the typists logged on in bold: of Medical's, the typist (101), not 102.</summary>
         [Fact]
         public void TypistsAndGroupsShowsTheTypistsLoggedOnInBold()

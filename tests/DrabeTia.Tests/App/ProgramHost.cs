@@ -305,6 +305,12 @@ namespace DrabeTia.Tests.App
             return names.Select(name => modGeneralFunctions.GetRegistryValue(name, key)).ToArray();
         }
 
+        /// <summary>Writes the registry value in the program's domain, where the program reads it.</summary>
+        public void WriteRegistryValue(string key, string name, object value)
+        {
+            modGeneralFunctions.WriteRegistryValue(value, name, key, true);
+        }
+
         /// <summary>The names shown in bold in Typists and Groups, opened with that group open, as the typist opens them.</summary>
         public string[] BoldInTypistsAndGroups(string group)
         {

@@ -216,6 +216,7 @@ namespace Drabetia.Dictation.Client.Client2
 
 		private void ResetLockoutMechanism()
 		{
+			this.failedLoginAttempts = 0;
 			modGeneralFunctions.WriteRegistryValue(Convert.ToString(0), "FailedLoginAttempts", "SOFTWARE\\DrabeTia\\Users\\", true);
 			modGeneralFunctions.WriteRegistryValue(Convert.ToString(0), "TimeOfLockOut", "SOFTWARE\\DrabeTia\\Users\\", true);
 		}
