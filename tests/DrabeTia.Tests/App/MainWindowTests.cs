@@ -63,6 +63,8 @@ namespace DrabeTia.Tests.App
                 Assert.True(program.AutoLogoffTick(), "the typist was logged off just after the logon");
 
                 Assert.True(program.Close(), "the program did not end when its window closed");
+                // The exit logs the typist off: the server's typist log ends with the logoff (O).
+                Assert.Equal("O", File.ReadLines(Path.Combine(typist.Server.Folder, "TypistLog.csv")).Last().Split(',')[2]);
             }
             finally
             {
@@ -214,6 +216,40 @@ namespace DrabeTia.Tests.App
                 var lockout = program.RegistryValues(TypistFixture.UsersKey, "FailedLoginAttempts", "TimeOfLockOut");
                 Assert.Equal("3", lockout[0]);
                 Assert.InRange(DateTime.Parse(lockout[1]), DateTime.Now.AddMinutes(-5), DateTime.Now);
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        /// <summary>A lockout whose minutes have passed gives the typist three tries again at auto-logoff.</summary>
+        [Fact]
+        public void ALockoutThatHasPassedGivesTheTypistThreeTriesAgain()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                // Three failures six minutes ago: the server's five minutes of lockout have passed.
+                program.WriteRegistryValue(TypistFixture.UsersKey, "FailedLoginAttempts", "3");
+                program.WriteRegistryValue(TypistFixture.UsersKey, "TimeOfLockOut", DateTime.Now.AddMinutes(-6));
+                Assert.Equal(LangStrings.UserLockedOut, program.LockOutAtAutoLogoff("1111", "2222", "3333"));
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        /// <summary>Typists and Groups shows the typists logged on in bold: of Medical's, the typist (101), not 102.</summary>
+        [Fact]
+        public void TypistsAndGroupsShowsTheTypistsLoggedOnInBold()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                Assert.Equal(new[] { "Tess Typer" }, program.BoldInTypistsAndGroups("Medical"));
             }
             finally
             {
