@@ -71,6 +71,7 @@ namespace DrabeTia.Client
 					if (this.dsLocalLookupData == null)
 					{
 						this.dsLocalLookupData = new System.Data.DataSet();
+						this.currentJob.LookupData = this.dsLocalLookupData;
 					}
 					if (dataTable.Columns.Count == 1)
 					{

@@ -42,29 +42,6 @@ namespace DrabeTia.Tests.AddIns
                 File.WriteAllBytes(Path.Combine(recorder.FullName, "DPM0001.wav"), new byte[44]);
 
                 Assert.Equal(new[] { "DPM0001.wav" }, program.WaitForImportFiles());
-                Assert.True(program.Close(), "the program did not end when its window closed");
-            }
-            finally
-            {
-                ProgramHost.Leave(program);
-                Environment.SetEnvironmentVariable("DRABETIA_USB_MEDIA", null);
-            }
-        }
-
-        [Fact]
-        public void TheImportFormShowsEveryFieldAndCaptionWhole()
-        {
-            var media = Directory.CreateDirectory(Path.Combine(typist.Server.Folder, "media")).FullName;
-            Environment.SetEnvironmentVariable("DRABETIA_USB_MEDIA", media);
-            var program = ProgramHost.Start();
-            try
-            {
-                program.WaitForJobs();
-                program.LoadImporter();
-                var recorder = Directory.CreateDirectory(Path.Combine(media, "PHILIPS", "DICT"));
-                File.WriteAllBytes(Path.Combine(recorder.FullName, "DPM0001.wav"), new byte[44]);
-                program.WaitForImportFiles();
-
                 Assert.Empty(program.ImportFormHidden);
                 Assert.True(program.Close(), "the program did not end when its window closed");
             }

@@ -40,27 +40,10 @@ namespace DrabeTia.Tests.App
             try
             {
                 Assert.Equal("0.0.0.0 0.0.1.0 MinorUpgrade optionalUpdateMessage", program.UpdateOffered);
+                Assert.Empty(program.UpdateHidden);
                 Assert.Equal(0, program.StepsLeft);
                 Assert.True(program.OnLine);
                 Assert.Contains(1001, program.WaitForJobs());
-                Assert.True(program.Close(), "the program did not end when its window closed");
-            }
-            finally
-            {
-                ProgramHost.Leave(program);
-            }
-        }
-
-        [Fact]
-        public void TheUpdateViewShowsEachVersionBesideItsLabelAndItsWholeQuestion()
-        {
-            Directory.CreateDirectory(Path.Combine(typist.Server.Folder, "Setup", "Typist"));
-            File.WriteAllText(Path.Combine(typist.Server.Folder, "Setup", "Typist", "Version.txt"), "0.0.1.0\r\n");
-
-            var program = ProgramHost.StartAnsweringUpdate("noButton");
-            try
-            {
-                Assert.Empty(program.UpdateHidden);
                 Assert.True(program.Close(), "the program did not end when its window closed");
             }
             finally

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using DrabeTia.Tests.Settings;
 using PIA.SpMikeCtrl;
 using System.Windows.Forms;
@@ -53,11 +55,14 @@ namespace DrabeTia.Tests.App
         }
 
         [Fact]
-        public void TheGeneralPageShowsItsCaptions()
+        public void TheGeneralAndNotificationsPagesShowEachLabelBesideItsFieldAndEveryField()
         {
             var program = ProgramHost.Start();
             try
             {
+                Assert.Empty(program.HiddenOnPage("MiscSettings", "labelControl2", "spinEdit2", "labelControl1", "spinEdit1", "lblLanguage", "cboLanguage",
+                    "labelControl3", "comboBoxEdit3", "chkAutoRefresh", "spinEdit3", "labelControl4", "comboBoxEdit1", "lblImporter", "cboImporter"));
+                Assert.Empty(program.HiddenOnPage("NotificationSettings"));
                 Assert.Subset(new HashSet<string>(program.Captions()), new HashSet<string>
                 {
                     "General", "Language:", "Word processor:", "Days of job records to download:", "Minutes of inactivity before logging off:", "Template manager:"
@@ -70,27 +75,13 @@ namespace DrabeTia.Tests.App
             }
         }
 
-        [Fact]
-        public void TheGeneralAndNotificationsPagesShowEachLabelBesideItsFieldAndEveryField()
-        {
-            var program = ProgramHost.Start();
-            try
-            {
-                Assert.Empty(program.HiddenOnPage("MiscSettings", "labelControl2", "spinEdit2", "labelControl1", "spinEdit1", "lblLanguage", "cboLanguage",
-                    "labelControl3", "comboBoxEdit3", "chkAutoRefresh", "spinEdit3", "labelControl4", "comboBoxEdit1", "lblImporter", "cboImporter"));
-                Assert.Empty(program.HiddenOnPage("NotificationSettings"));
-                Assert.True(program.Close(), "the program did not end when its window closed");
-            }
-            finally
-            {
-                ProgramHost.Leave(program);
-            }
-        }
-
         /// <summary>OK without a change keeps the typist's word processor: the next job opens its document in it.</summary>
         [Fact]
         public void OkWithoutAChangeKeepsTheWordProcessorForTheNextJob()
         {
+            // Word saves the job's new document in the home folder: it goes when the test ends.
+            var home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            var documents = Directory.GetFiles(home, "Document*.docx");
             var program = ProgramHost.Start();
             try
             {
@@ -100,10 +91,15 @@ namespace DrabeTia.Tests.App
                 Assert.Equal("Microsoft Word Basic", program.UserSetting("WordProcessor"));
                 program.OpenJob(1001);
                 program.WaitForWordDocument();
+                SaveAndClose(program);
             }
             finally
             {
                 ProgramHost.Leave(program);
+                foreach (var document in Directory.GetFiles(home, "Document*.docx").Except(documents))
+                {
+                    File.Delete(document);
+                }
             }
         }
 
