@@ -26,9 +26,6 @@ namespace DrabeTia.Tests.App
             typist.Dispose();
         }
 
-        // Passes run on its own (-method); under Mono 6.8 the next program started in the same
-        // test process then dies in the runtime (an assertion in mono_class_from_mono_type_internal
-        // while compiling the typist configuration map), so it is left out of the whole run.
         [Fact]
         public void AtStartANewerVersionOnTheServerIsOfferedAndTheTypistMayGoOnWithout()
         {
