@@ -102,10 +102,10 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>A name no file has yet in the folder a new document is saved to.</summary>
         internal string NextName()
         {
-            while (System.IO.File.Exists(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Document" + ++created + ".docx")))
-            {
-            }
-            return "Document" + created;
+            string name;
+            do name = "Document" + ++created;
+            while (System.IO.File.Exists(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), name + ".docx")));
+            return name;
         }
 
         /// <summary>Raises DocumentBeforeSave; true when no handler cancelled the save.</summary>
