@@ -38,7 +38,7 @@ namespace DrabeTia.Tests.App
         /// Starts the program and logs typist 101 on with the codes in turn (a code the server
         /// refuses is answered with OK, then the logon dialog comes again); the test runner's
         /// command line reaches the invisible logon first, whose refusal is answered with OK.
-        /// Returns once the main window is loaded and shown.
+        /// Returns once the main window is loaded and shown, driven on its own thread.
         /// </summary>
         public static ProgramHost Start(params string[] codes)
         {
@@ -123,7 +123,10 @@ namespace DrabeTia.Tests.App
             thread.IsBackground = true;
             thread.Start();
             form = WaitFor(() => Field<FormMain>(typeof(FormMain).Assembly.GetType("DrabeTia.Client.Program", true), null, "mainForm"));
-            WaitUntil(() => Field<bool>("logonSucceeded") && OnUi(() => form.Visible));
+            // Until the main window's Load has ended (it waits out the splash's minimum time), Mono
+            // gives the window no creator thread: InvokeRequired is false and Invoke would run the
+            // program's code on the test's thread.
+            WaitUntil(() => form.InvokeRequired && Field<bool>("logonSucceeded") && OnUi(() => form.Visible));
         }
 
         /// <summary>Dialog steps not taken yet.</summary>
