@@ -187,6 +187,14 @@ namespace DevExpress.XtraEditors
             properties.RaiseEditValueChanged(this);
         }
 
+        // Leaving the box makes its typed text its value within Minimum and Maximum, as DevExpress
+        // validates: Mono's NumericUpDown takes a typed text for its own after it rewrote the same text.
+        protected override void OnLostFocus(EventArgs e)
+        {
+            base.OnLostFocus(e);
+            ValidateEditText();
+        }
+
         private void Apply()
         {
             // A zero range means no limit, as in the designer's default.

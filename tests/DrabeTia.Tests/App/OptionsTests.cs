@@ -46,6 +46,12 @@ namespace DrabeTia.Tests.App
                     "PlaybackSettings", "spinPauseRewind=3", "NotificationSettings", "checkNotify0=True", "MiscSettings", "spinEdit1=17", "checkEdit1=True",
                     "ServerSettings", "txtImportUrl=http://127.0.0.1/import", "HardwareOptionsControl", "SkinSettings", "cboSkin=Caramel", "HotKeySettings", "hotKeyPlay=Alt, Control+P"
                 }, kept);
+
+                // A refresh interval typed below or above its range (15 to 600) is saved within it.
+                program.Options("btnOK", "chkAutoRefresh", "True", "spinEdit3", "5");
+                Assert.Equal("15", program.UserSetting("RefreshInterval"));
+                program.Options("btnOK", "spinEdit3", "9999");
+                Assert.Equal("600", program.UserSetting("RefreshInterval"));
                 Assert.True(program.Close(), "the program did not end when its window closed");
             }
             finally

@@ -105,6 +105,13 @@ namespace DrabeTia.Tests.App
                                     var plus = value.LastIndexOf('+');
                                     hotKey.HotKey = new HotKeyBinding((Keys)Enum.Parse(typeof(Keys), value.Substring(plus + 1)), (KeyModifiers)Enum.Parse(typeof(KeyModifiers), value.Substring(0, plus)));
                                 }
+                                else if (control is UpDownBase)
+                                {
+                                    // Typed into its box, then left with Tab.
+                                    control.Focus();
+                                    control.Controls.OfType<TextBox>().Single().Text = value;
+                                    control.Parent.SelectNextControl(control, true, true, true, true);
+                                }
                                 else
                                 {
                                     control.Text = value;
