@@ -472,6 +472,7 @@ namespace DrabeTia.Client
 				
 				if (returncode == 0)
 				{
+					this.LoadLocalJobsData(true, true);
 					return ;
 				}
 				

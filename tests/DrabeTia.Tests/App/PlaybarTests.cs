@@ -199,11 +199,15 @@ namespace DrabeTia.Tests.App
             var program = OpenJob(1001);
             try
             {
+                // Auto refresh off (Options): no timed list reads the reject in for the grid.
+                program.Options("btnOK", "chkAutoRefresh", "False");
                 program.ClickPlaybar("buttonSaveReject", "Yes");
                 program.WaitForPlaybarClosed();
                 var job = ServerJob(1001);
                 Assert.Equal((int)Job_Status.Awaiting_typing, job["J_STATUS"]);
                 Assert.Equal(DBNull.Value, job["J_TRANS"]);
+                // The grid reads the queue again once the server has the reject: no typist.
+                program.WaitForJobValue(1001, "J_TRANS", string.Empty);
             }
             finally
             {
