@@ -376,12 +376,12 @@ namespace Drabetia.Dictation.Client.Client2
 			}
 			try
 			{
-				XElement root;
+				// Written under the lock too: requests end on several threads, and a second write
+				// of the file at once failed (sharing violation), leaving an older queue in it.
 				lock (requests)
 				{
-					root = new XElement("Requests", requests.Select(request => request.ToXml()));
+					new XElement("Requests", requests.Select(request => request.ToXml())).Save(file);
 				}
-				root.Save(file);
 			}
 			catch (Exception e)
 			{
