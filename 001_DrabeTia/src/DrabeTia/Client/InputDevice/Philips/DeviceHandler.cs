@@ -389,8 +389,16 @@ namespace DrabeTia.Client.InputDevice.Philips
                 // Releases:
                 // Play
                 case spmControlDeviceEvent.spmEventButtonPlayStop1:
-                    OnButtonUp(device, BUTTON_PLAY);
-                    OnButtonPressed(device, BUTTON_PLAY);
+                    if (isAuthor && isFootPedal)
+                    {
+                        OnButtonUp(device, BUTTON_B2);
+                        OnButtonPressed(device, BUTTON_B2);
+                    }
+                    else
+                    {
+                        OnButtonUp(device, BUTTON_PLAY);
+                        OnButtonPressed(device, BUTTON_PLAY);
+                    }
                     break;
 
                 // FF
@@ -879,9 +887,8 @@ namespace DrabeTia.Client.InputDevice.Philips
                         spmBarcodeMode = spmBarcodeMode.spmBarcodeModeInactive;
                     }
 
-                    // The mode is applied to the first enumerated device's instance, not to the
-                    // device that was passed in.
-                    int instanceId = speechMikeDevice.DeviceInfo[0].InstanceID;
+                    // The mode is applied to the instance of the device that was passed in.
+                    int instanceId = (int)((PhysicalDevice)device).DeviceId;
 
                     Logger.Debug("HardwareBarcodeScanning InstanceId="+instanceId + " spmBarcodeMode=" + spmBarcodeMode);
 
