@@ -214,11 +214,11 @@ namespace DrabeTia.Client.InputDevice.Grundig
 		/// <param name="device">The physical device.</param>
 		protected override void OnInitializeDevice(PhysicalDevice device)
 		{
-			// usb is used here even when only the HID device set the flag, so usb must not be null
-			// when this runs.
+			// The flag may have been set by the HID device alone, so usb can be null here; the
+			// device's model name is used then.
 			if (this.isSoundboxConnected == true)
 			{
-				RegisterDeviceButtons(device, usb.DeviceName);
+				RegisterDeviceButtons(device, usb != null ? usb.DeviceName : device.ModelName);
 			}
 		}
 
