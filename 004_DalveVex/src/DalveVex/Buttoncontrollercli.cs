@@ -408,7 +408,7 @@ namespace DalveVex
 		/// <summary>
 		/// Only the cases that return explicitly keep their meaning. Every other managed value,
 		/// including the ones that break out of the switch, reaches the final return and is sent as
-		/// NoError.
+		/// UnspecifiedError.
 		/// </summary>
 		public static Nuance.Capture.Internal.RetError GetRetError(RetError managedError)
 		{
@@ -424,10 +424,10 @@ namespace DalveVex
 				return Nuance.Capture.Internal.RetError.PUMA_RetError_InvalidArgument;
 
 			case RetError.OutOfMemory:
-				break;
+				return Nuance.Capture.Internal.RetError.PUMA_RetError_OutOfMemory;
 
 			case RetError.OutOfDiskspace:
-				break;
+				return Nuance.Capture.Internal.RetError.PUMA_RetError_OutOfDiskspace;
 
 			case RetError.DeviceNotOpen:
 				return Nuance.Capture.Internal.RetError.PUMA_RetError_DeviceNotOpen;
@@ -435,7 +435,7 @@ namespace DalveVex
 			default:
 				break;
 			}
-			return Nuance.Capture.Internal.RetError.PUMA_RetError_NoError;
+			return Nuance.Capture.Internal.RetError.PUMA_RetError_UnspecifiedError;
 		}
 
 		/// <summary>
@@ -671,7 +671,7 @@ namespace DalveVex
 
 		/// <summary>
 		/// As in the managed-to-native direction, any native code other than the explicitly
-		/// returned ones comes back as NoError.
+		/// returned ones comes back as UnspecifiedError.
 		/// </summary>
 		public static RetError GetRetError(Nuance.Capture.Internal.RetError unmanagedError)
 		{
@@ -687,10 +687,10 @@ namespace DalveVex
 				return RetError.InvalidArgument;
 
 			case Nuance.Capture.Internal.RetError.PUMA_RetError_OutOfMemory:
-				break;
+				return RetError.OutOfMemory;
 
 			case Nuance.Capture.Internal.RetError.PUMA_RetError_OutOfDiskspace:
-				break;
+				return RetError.OutOfDiskspace;
 
 			case Nuance.Capture.Internal.RetError.PUMA_RetError_DeviceNotOpen:
 				return RetError.DeviceNotOpen;
@@ -698,7 +698,7 @@ namespace DalveVex
 			default:
 				break;
 			}
-			return RetError.NoError;
+			return RetError.UnspecifiedError;
 		}
 
 		/// <summary>
