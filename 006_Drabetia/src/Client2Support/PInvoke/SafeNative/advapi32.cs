@@ -33,7 +33,7 @@ namespace Client2Support.PInvoke.SafeNative
 			{
 				IntPtr lpRawData_Ptr = gcHandlelpRawData.AddrOfPinnedObject();
 				IntPtr lpUserSid_Ptr = gcHandlelpUserSid.AddrOfPinnedObject();
-				result = UnsafeNative.advapi32.ReportEvent(hEventLog, wType, wCategory, dwEventID, lpUserSid_Ptr, wNumStrings, dwDataSize, ref plpStrings, lpRawData_Ptr);
+				result = UnsafeNative.advapi32.ReportEvent(hEventLog, wType, wCategory, dwEventID, new IntPtr(lpUserSid), wNumStrings, dwDataSize, ref plpStrings, new IntPtr(lpRawData));
 				// Read back before the handles are freed, because the addresses are not valid
 				// after Free.
 				lpRawData = Marshal.ReadInt32(lpRawData_Ptr);
