@@ -15,7 +15,7 @@ namespace Client2Support.PInvoke.SafeNative
 
         /// <summary>
         /// The source string is copied to unmanaged ANSI memory and the destination is pinned.
-        /// cbCopy bytes are copied between them.
+        /// cbCopy bytes are copied from the ANSI memory to the address held in hpvDest.
         /// </summary>
         public static void CopyMemory(int hpvDest, string hpvSource, int cbCopy)
 		{
@@ -25,7 +25,7 @@ namespace Client2Support.PInvoke.SafeNative
 			IntPtr hpvSource_Ptr = Marshal.StringToHGlobalAnsi(hpvSource);
 			try
 			{
-				IntPtr hpvDest_Ptr = gcHandlehpvDest.AddrOfPinnedObject();
+				IntPtr hpvDest_Ptr = new IntPtr(hpvDest);
 				UnsafeNative.kernel32.CopyMemory(hpvDest_Ptr, hpvSource_Ptr, cbCopy);
 				// Read back before FreeHGlobal, because the ANSI buffer is released in finally.
 				hpvSource = Marshal.PtrToStringAnsi(hpvSource_Ptr);
