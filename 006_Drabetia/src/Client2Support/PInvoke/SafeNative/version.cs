@@ -13,13 +13,14 @@ namespace Client2Support.PInvoke.SafeNative
 	{
 
 		/// <summary>
-		/// Pins lpData and passes its address as the buffer. dwLen is forwarded unchanged as the
-		/// buffer length.
+		/// Pins a buffer of dwLen bytes and passes its address; lpData gets its first byte. dwLen is
+		/// forwarded unchanged as the buffer length.
 		/// </summary>
 		public static int GetFileVersionInfo(ref string lptstrFilename, int dwHandle, int dwLen, byte lpData)
 		{
 			int result = 0;
-			GCHandle gcHandlelpData = GCHandle.Alloc(lpData, GCHandleType.Pinned);
+			byte[] lpDataBuffer = new byte[Math.Max(dwLen, 1)];
+			GCHandle gcHandlelpData = GCHandle.Alloc(lpDataBuffer, GCHandleType.Pinned);
 			try
 			{
 				IntPtr lpData_Ptr = gcHandlelpData.AddrOfPinnedObject();
