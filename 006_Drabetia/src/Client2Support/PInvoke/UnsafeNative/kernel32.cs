@@ -47,8 +47,8 @@ namespace Client2Support.PInvoke.UnsafeNative
 		[DllImport("kernel32.dll", CharSet = CharSet.Ansi, ExactSpelling = true, EntryPoint = "GetModuleFileNameA", SetLastError = true)]
 		public static extern int GetModuleFileName(int hModule, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpFileName, int nSize);
 
-		[DllImport("kernel32.dll", CharSet = CharSet.Ansi, ExactSpelling = true, EntryPoint = "GetModuleFileNameExA", SetLastError = true)]
-		public static extern int GetModuleFileNameEx(int hModule, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpFileName, int nSize);
+		[DllImport("psapi.dll", CharSet = CharSet.Ansi, ExactSpelling = true, EntryPoint = "GetModuleFileNameExA", SetLastError = true)]
+		public static extern int GetModuleFileNameEx(int hProcess, int hModule, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpFileName, int nSize);
 
 		[DllImport("kernel32.dll", CharSet = CharSet.Ansi, ExactSpelling = true, EntryPoint = "GetModuleHandleA", SetLastError = true)]
 		public static extern int GetModuleHandle([MarshalAs(UnmanagedType.VBByRefStr)] ref string lpModuleName);
