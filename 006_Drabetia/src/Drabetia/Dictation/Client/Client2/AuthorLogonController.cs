@@ -172,8 +172,6 @@ namespace Drabetia.Dictation.Client.Client2
 
 					CurrentStatus = LogonStatus.LockedOut;
 
-					ResetLockoutMechanism();
-
 					return;
 				}
 			}
@@ -223,6 +221,7 @@ namespace Drabetia.Dictation.Client.Client2
 			        else 
 			        {
                         UpdateLockoutMechanism("Drabetia Author");
+                        return;
 			        }
 		        }
                 /// 3. ******************** VALIDATE USER ********************
@@ -390,7 +389,7 @@ namespace Drabetia.Dictation.Client.Client2
 
 			string logonCmdStr = Environment.GetCommandLineArgs()
 				.Skip(1)
-				.Aggregate(string.Empty, (current, arg) => current + " " + arg);
+				.Aggregate(string.Empty, (current, arg) => current + " " + arg).Trim();
 
 			if (logonCmdStr == "Autologoff")
 			{ //If this is part of a logoff, set the username and password to empty.
