@@ -146,6 +146,7 @@ namespace Drabetia.Dictation.Client.Client2
 				else
 				{
 					this.UpdateLockoutMechanism();
+					return;
 				}
 			}
 			else if (!this.userSettings.LoadSettings(modGeneralFunctions.GetSafeInteger(Conversion.Val(logonId)), ref securityCode, true))
