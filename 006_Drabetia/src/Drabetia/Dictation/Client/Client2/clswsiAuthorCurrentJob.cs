@@ -861,9 +861,8 @@ namespace Drabetia.Dictation.Client.Client2
             clswsiJobUserField clswsiJobUserField = null;
             DrabeTia.Libraries.Diagnostics.Logger.Debug($"clswsiAuthorCurrentJob.GetAlphaNumericFieldMask Index={Index} m_lngJobMode={m_lngJobMode} m_colUserFields.Count={m_colUserFields.Count} m_lngCurrentUserField={m_lngCurrentUserField}", 
                 Array.Empty<object>());
-            // The guard checks the current field index, not Index. Index itself is not
-            // range-checked, so an out-of-range Index throws.
-            if (m_lngJobMode != 0 && m_colUserFields.Count > 0 && m_lngCurrentUserField <= m_colUserFields.Count && m_lngCurrentUserField > 0)
+            // The guard checks Index against the loaded user fields.
+            if (m_lngJobMode != 0 && m_colUserFields.Count > 0 && Index <= m_colUserFields.Count && Index > 0)
             {
                 clswsiJobUserField = (clswsiJobUserField)m_colUserFields[Index - 1];
                 result = Conversions.ToString(modGeneralFunctions.GetSafeString(clswsiJobUserField.AlphaNumericFieldMask));
@@ -875,7 +874,7 @@ namespace Drabetia.Dictation.Client.Client2
         {
             string result = string.Empty;
             clswsiJobUserField clswsiJobUserField = null;
-            if (m_lngJobMode != 0 && m_colUserFields.Count > 0 && m_lngCurrentUserField <= m_colUserFields.Count && m_lngCurrentUserField > 0)
+            if (m_lngJobMode != 0 && m_colUserFields.Count > 0 && Index <= m_colUserFields.Count && Index > 0)
             {
                 clswsiJobUserField = (clswsiJobUserField)m_colUserFields[Index - 1];
                 result = Conversions.ToString(modGeneralFunctions.GetSafeString(clswsiJobUserField.FieldPrompt));
@@ -1177,7 +1176,6 @@ namespace Drabetia.Dictation.Client.Client2
         {
             clswsiJobUserField clswsiJobUserField = null;
             m_colUserFields.Clear();
-            m_lngJobMode = enumWsiJobMode.wsiModeNewJob;
             // NextJobNumber gives the candidate number. The loop below only moves it forward when
             // a recording file with that number already exists.
             m_lngJobNumber = modGeneralFunctions.GetSafeInteger(m_objAuthorSettings.NextJobNumber);
@@ -1214,6 +1212,7 @@ namespace Drabetia.Dictation.Client.Client2
             {
                 Jobtype = m_objAuthorSettings.Jobtype;
             }
+            m_lngJobMode = enumWsiJobMode.wsiModeNewJob;
             // TypistId reads "" while the mode was none, but the mode is already new-job here, so
             // a typist left over from an earlier job is kept.
             if (Operators.CompareString(TypistId, "", TextCompare: false) == 0)
@@ -1446,9 +1445,10 @@ namespace Drabetia.Dictation.Client.Client2
         private void LoadUserFields()
         {
             clswsiJobUserField clswsiJobUserField = null;
-            // Fields are rebuilt from scratch for each job type. The review key is only reassigned
-            // when a matching field exists, so an old key can remain from an earlier job type.
+            // Fields are rebuilt from scratch for each job type. The review key is cleared and only
+            // set again when a matching field exists.
             m_colUserFields.Clear();
+            m_lngUserFieldReviewKey = 0;
             if (!FindJobTypeRecord(m_lngJobType))
             {
                 return;
