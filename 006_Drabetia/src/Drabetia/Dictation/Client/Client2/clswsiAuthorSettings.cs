@@ -2334,6 +2334,7 @@ namespace Drabetia.Dictation.Client.Client2
 						OnLoginRecordsetLoaded(result.ResultValue);
 						SaveReceivedDataToRegistry(result.ResultValue);
 					}
+					m_lngLastWsInetError = result.ErrorCode;
 
 					//check this even if authenticate fails in case it failed because of incorrect version numbers
 					string strUserId = string.Empty;
