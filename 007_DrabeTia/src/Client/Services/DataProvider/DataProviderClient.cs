@@ -1384,8 +1384,12 @@ namespace Drabetia.Client.Services.DataProvider
                         {
                             using (FileStream localSaveStream = new FileStream(tempFilename, FileMode.Create, System.IO.FileAccess.ReadWrite, FileShare.Read))
                             {
-                                await downloadStream.CopyToAsync(localSaveStream);
-                                return downloadStream;
+                                var memoryStream = new MemoryStream();
+                                await downloadStream.CopyToAsync(memoryStream);
+                                memoryStream.Position = 0;
+                                await memoryStream.CopyToAsync(localSaveStream);
+                                memoryStream.Position = 0;
+                                return memoryStream;
                             }
                         }
                     }
