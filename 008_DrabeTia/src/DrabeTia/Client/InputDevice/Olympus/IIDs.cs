@@ -194,6 +194,10 @@ namespace DrabeTia.Client.InputDevice.Olympus
 
 		protected override void OnDispose()
 		{
+			// The window belongs to the pool thread, so it is closed through its own message loop.
+			InvisibleForm f = frm;
+			if (f != null && f.IsHandleCreated)
+				f.BeginInvoke(new System.Windows.Forms.MethodInvoker(f.Close));
 		}
 
 		/// <summary>
