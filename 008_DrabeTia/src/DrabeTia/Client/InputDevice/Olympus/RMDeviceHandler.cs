@@ -49,6 +49,10 @@ namespace DrabeTia.Client.InputDevice.Olympus
         private bool               usingRMDevice;
         private List<uint>         devHandles                 = new List<uint>();
         private IDeviceButton lastButtonPressed;
+        private delegate void ButtonWork();
+        private readonly object buttonQueueLock = new object();
+        private readonly Queue<ButtonWork> buttonQueue = new Queue<ButtonWork>();
+        private bool buttonWorkerRunning;
         private OADevice device;
         private OADeviceManager deviceManager = new OADeviceManager();
 
@@ -65,7 +69,6 @@ namespace DrabeTia.Client.InputDevice.Olympus
             RegisterDeviceButtons(device);
         }
 
-        private delegate void ButtonNotifyDelegate(oaButtonID buttonID, oaFunctionID functionID, oaButtonEvent buttonEvent);
         private delegate void DeviceNotifyDelegate(oaDeviceEvent eventType, uint deviceHandle);
 
         // This is an iterator, so the device manager is queried again each time the sequence is
@@ -138,8 +141,7 @@ namespace DrabeTia.Client.InputDevice.Olympus
         private void deviceManager_OnDeviceNotify(oaDeviceEvent eventType, uint deviceHandle)
         {
             DeviceNotifyDelegate asyncCall = new DeviceNotifyDelegate(OnDeviceNotify);
-            // This follows the same pattern as button notifications: OnDeviceNotify runs on a pool
-            // thread, and DeviceNotifyCallback ends the call.
+            // OnDeviceNotify runs on a pool thread, and DeviceNotifyCallback ends the call.
             IAsyncResult result = asyncCall.BeginInvoke(eventType, deviceHandle, new AsyncCallback(DeviceNotifyCallback), asyncCall);
         }
 
@@ -149,16 +151,38 @@ namespace DrabeTia.Client.InputDevice.Olympus
             del.EndInvoke(ar);
         }
 
-        // Notifications are handed to a thread-pool delegate so the COM callback returns at once.
-        // The order in which handlers run is therefore not guaranteed to match the order of the
-        // notifications.
+        // Notifications are queued and handled one at a time on a thread-pool thread so the COM
+        // callback returns at once, while handlers still run in the order of the notifications.
         private void device_OnButtonNotify(oaButtonID buttonID, oaFunctionID functionID, oaButtonEvent buttonEvent)
         {
-            ButtonNotifyDelegate asyncCall = new ButtonNotifyDelegate(OnButtonNotify);
-            // The delegate is passed as the async state so that ButtonNotifyCallback can call
-            // EndInvoke. That call completes the asynchronous call and rethrows any exception
-            // raised in OnButtonNotify on the callback thread.
-            IAsyncResult result = asyncCall.BeginInvoke(buttonID, functionID, buttonEvent, new AsyncCallback(ButtonNotifyCallback), asyncCall);
+            lock (buttonQueueLock)
+            {
+                buttonQueue.Enqueue(delegate { OnButtonNotify(buttonID, functionID, buttonEvent); });
+                if (buttonWorkerRunning)
+                {
+                    return;
+                }
+                buttonWorkerRunning = true;
+            }
+            System.Threading.ThreadPool.QueueUserWorkItem(DrainButtonQueue);
+        }
+
+        private void DrainButtonQueue(object state)
+        {
+            while (true)
+            {
+                ButtonWork work;
+                lock (buttonQueueLock)
+                {
+                    if (buttonQueue.Count == 0)
+                    {
+                        buttonWorkerRunning = false;
+                        return;
+                    }
+                    work = buttonQueue.Dequeue();
+                }
+                work();
+            }
         }
 
         private delegate void ButtonHandler(PhysicalDevice device, IDeviceButton button);
@@ -359,12 +383,6 @@ namespace DrabeTia.Client.InputDevice.Olympus
             // Every button that reaches this point is recorded, including STOP, so a second
             // consecutive STOP finds lastButtonPressed equal to STOP and adds nothing.
             lastButtonPressed = button;
-        }
-
-        private static void ButtonNotifyCallback(IAsyncResult ar)
-        {
-            ButtonNotifyDelegate del = (ButtonNotifyDelegate)ar.AsyncState;
-            del.EndInvoke(ar);
         }
 
         // Foot pedal models are identified by their exact name strings. A new pedal model needs to
