@@ -920,9 +920,13 @@ namespace Drabetia.Hardware.Olympus.Device
             bool error = false;
 
             PlaybackSupportInfo playbackSupportInfo = null;
-            // The returned result code is not checked. Both skip branches below dereference
-            // playbackSupportInfo, so this path needs the recorder information call to fill it in.
-            this.recorderInformationClass.GetPlaybackSupportInfo(out playbackSupportInfo);
+            // Both skip branches below dereference playbackSupportInfo, so nothing is written
+            // unless the recorder information call fills it in.
+            Enums.ResultCode supportResult = this.recorderInformationClass.GetPlaybackSupportInfo(out playbackSupportInfo);
+            if (supportResult != Enums.ResultCode.Success)
+            {
+                return false;
+            }
 
             try
             {
