@@ -763,7 +763,10 @@ namespace Drabetia.Hardware.Olympus.Device
 
                 connectDeviceList = null;
 
-                this.deviceNotify.Dispose();
+                if (this.deviceNotify != null)
+                {
+                    this.deviceNotify.Dispose();
+                }
                 this.deviceNotify = null;
                 DeviceController.devControllerInstance = null;
 
