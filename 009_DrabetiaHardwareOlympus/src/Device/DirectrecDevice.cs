@@ -616,13 +616,13 @@ namespace Drabetia.Hardware.Olympus.Device
                 List<DirectrecFunctionIDExtended> functions = new List<DirectrecFunctionIDExtended>();
 
                 // Declare an array of the values of the standard enumeration
-                Array vals = Enum.GetValues(Type.GetType("DeviceManagerSDK_Sample.DirectrecFunctionID"));
+                Array vals = Enum.GetValues(typeof(DirectrecFunctionID));
 
                 // Loop the functions returned by DLL
                 for (UInt32 index = 0; index < arrayFunctionNumber; index++)
                 {
                     // Check if among current list of standard functions supported by our software
-                    if (((IList<DirectrecFunctionIDExtended>)vals).Contains((DirectrecFunctionIDExtended)functionList[index]))
+                    if (Array.IndexOf(vals, (DirectrecFunctionID)functionList[index]) >= 0)
                     {
                         // Only IDs found in the standard function enumeration are kept, so device
                         // functions this software does not know are dropped; any exception in the
