@@ -352,9 +352,9 @@ namespace Drabetia.Hardware.Olympus.Device
 			iconData.iconData				= new byte[iconData.iconDataSize];
 			
 			// GetIconData writes through a reference to the first byte, so the SDK fills the whole
-			// buffer in place; an IconDataSize of zero leaves an empty array and indexing element
-			// zero throws IndexOutOfRangeException before any icon is read.
-			this.recordIconDataInterface.GetIconData(out iconData.iconData[0]);
+			// buffer in place; an IconDataSize of zero leaves an empty array, so the copy is
+			// skipped and the icon entries are still read.
+			if(iconData.iconDataSize > 0) this.recordIconDataInterface.GetIconData(out iconData.iconData[0]);
 
 			iconData.iconEntryCount			= this.recordIconDataInterface.NumOfIconEntry;
 			List<System.Drawing.Icon> icons = new List<System.Drawing.Icon>();
