@@ -38,7 +38,7 @@ namespace Drabetia.OlympusDevices
     public OlympusDeviceException(Enum result)
       : base(string.Format("Olympus Device manager Error {0} ({1})", result.ToString("x"), result))
     {
-
+      OlympusApiErrorCode = result;
     }
 
     /// <summary>
@@ -49,13 +49,13 @@ namespace Drabetia.OlympusDevices
     public OlympusDeviceException(FileDownloadResult result)
       : base(string.Format("Olympus Device manager Error {0} ({1})", result.ToString("x"), result.ToString("g")))
     {
-
+      OlympusApiErrorCode = result;
     }
 
     public OlympusDeviceException(ResultCode result)
       : base(string.Format("Olympus Device manager Error {0} ({1})", result.ToString("x"), result.ToString("g")))
     {
-
+      OlympusApiErrorCode = result;
     }
 
     /// <summary>
