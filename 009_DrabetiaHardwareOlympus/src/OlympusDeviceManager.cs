@@ -733,9 +733,8 @@ namespace Drabetia.Hardware.Olympus
         }
 
         /// <summary>
-        /// A handle of -1 means all connected devices. After that loop the code still looks up
-        /// handle -1, which as uint is 0xFFFFFFFF, so the call ends with a lookup exception unless
-        /// a device really has that handle.
+        /// A handle of -1 means all connected devices. After that loop the call returns Success
+        /// without a further lookup.
         /// </summary>
         internal ResultCode SetDeviceMode(int uhandle, int mode)
         {
@@ -745,6 +744,7 @@ namespace Drabetia.Hardware.Olympus
                 {
                     SetDeviceMode((int)device.DeviceHardware.GetDeviceHandle(), mode);
                 }
+                return ResultCode.Success;
             }
             ConnectedDevice XDevice = GetDeviceByHandel((uint)uhandle);
             return XDevice.DeviceHardware.SetMode((SetModeKind)mode);
@@ -794,14 +794,15 @@ namespace Drabetia.Hardware.Olympus
         {
             try
             {
-                // With -1 the recursive calls run first. The lookup of handle 0xFFFFFFFF then
-                // throws and is reported as Error, even when every device was updated.
+                // With -1 the recursive calls update each device, and the call then returns
+                // Success.
                 if (uhandle == -1)
                 {
                     foreach (var device in ConnectedDevices)
                     {
                         SetDeviceBasicDisplaySetting((int)device.DeviceHardware.GetDeviceHandle(), basicDisplaySetting);
                     }
+                    return ResultCode.Success;
                 }
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
                 connectedDevice.DeviceBasicDisplaySetting = basicDisplaySetting;
@@ -851,6 +852,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetDeviceBasicRecordingSetting((int)device.DeviceHardware.GetDeviceHandle(), basicRecordingSetting);
                     }
+                    return ResultCode.Success;
                 }
                 HardwareLogger.Debug("Attempting to set settings");
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
@@ -900,6 +902,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetDeviceBasicGeneralSetting((int)device.DeviceHardware.GetDeviceHandle(), basicGeneralSetting);
                     }
+                    return ResultCode.Success;
                 }
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
                 connectedDevice.DeviceBasicGeneralSetting = basicGeneralSetting;
@@ -948,6 +951,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetAuthorProfileList((int)device.DeviceHardware.GetDeviceHandle(), authorProfileList);
                     }
+                    return ResultCode.Success;
                 }
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
                 connectedDevice.DeviceAuthorProfileList = authorProfileList;
@@ -995,6 +999,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetFunctionButtonSetting((int)device.DeviceHardware.GetDeviceHandle(), functionButtonSetting);
                     }
+                    return ResultCode.Success;
                 }
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
                 connectedDevice.DeviceFunctionButtonSetting = functionButtonSetting;
@@ -1042,6 +1047,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetAdvancedDisplaySetting((int)device.DeviceHardware.GetDeviceHandle(), advancedDisplaySetting);
                     }
+                    return ResultCode.Success;
                 }
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
                 connectedDevice.DeviceAdvancedDisplaySetting = advancedDisplaySetting;
@@ -1089,6 +1095,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetFolderPropertyList((int)device.DeviceHardware.GetDeviceHandle(), folderPropertyList);
                     }
+                    return ResultCode.Success;
                 }
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
                 connectedDevice.DeviceFolderPropertyList = folderPropertyList;
@@ -1136,6 +1143,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetGeneralAdvancedSetting((int)device.DeviceHardware.GetDeviceHandle(), advancedGeneralSetting);
                     }
+                    return ResultCode.Success;
                 }
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
                 connectedDevice.DeviceAdvancedGeneralSetting = advancedGeneralSetting;
@@ -1183,6 +1191,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetFootPedalSetting((int)device.DeviceHardware.GetDeviceHandle(), footPedalSetting);
                     }
+                    return ResultCode.Success;
                 }
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
                 connectedDevice.DeviceFootPedalSetting = footPedalSetting;
@@ -1230,6 +1239,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetSecuritySetting((int)device.DeviceHardware.GetDeviceHandle(), securitySetting);
                     }
+                    return ResultCode.Success;
                 }
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
                 connectedDevice.DeviceSecuritySetting = securitySetting;
@@ -1277,6 +1287,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetWorkTypeList((int)device.DeviceHardware.GetDeviceHandle(), workTypeList);
                     }
+                    return ResultCode.Success;
                 }
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
                 connectedDevice.DeviceWorkTypeList = workTypeList;
@@ -1326,6 +1337,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetDirectrecConfigurationSetting((int)device.DeviceHardware.GetDeviceHandle(), directrecConfigurationSetting);
                     }
+                    return ResultCode.Success;
                 }
                 HardwareLogger.Debug("Attempting to set Configuration Settings");
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
@@ -1377,6 +1389,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetHardwareAudioSetting((int)device.DeviceHardware.GetDeviceHandle(), directrecAudioSetting);
                     }
+                    return ResultCode.Success;
                 }
                 HardwareLogger.Debug("Attempting to set Audio Settings");
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
@@ -1430,6 +1443,7 @@ namespace Drabetia.Hardware.Olympus
                     {
                         SetDeviceKeyPressMode((int)device.DeviceHardware.GetDeviceHandle(), keyPressModifier);
                     }
+                    return ResultCode.Success;
                 }
                 ConnectedDevice connectedDevice = GetDeviceByHandel((uint)uhandle);
                 // This repeats the lookup above. The second search reaches the same
@@ -1560,8 +1574,9 @@ namespace Drabetia.Hardware.Olympus
         }
         #endregion
         /// <summary>
-        /// Stops connect notifications and releases the controller, but keeps the connected list
-        /// and per-device event handlers. Calling it when not initialized does nothing.
+        /// Stops connect notifications, which reports each connected device as gone and so drops
+        /// it from the connected list with its event handlers, and releases the controller.
+        /// Calling it when not initialized does nothing.
         /// </summary>
         public void DeInitialize()
         {
@@ -1946,8 +1961,7 @@ namespace Drabetia.Hardware.Olympus
         /// </summary>
         internal ConnectedDevice PrimaryHIDDevice
         {
-            // Returns the first non-OtherAudio device in AudioHID or composite mode. Devices in
-            // HID-only mode (4) are not matched.
+            // Returns the first non-OtherAudio device in AudioHID, HID or composite mode.
             get
             {
                 for (int i = 0; i < ConnectedDevices.Count; ++i)
@@ -1955,7 +1969,7 @@ namespace Drabetia.Hardware.Olympus
                     if (ConnectedDevices[i].DeviceType != DeviceTypeKind.OtherAudio)
                     {
                         var currentMode = ConnectedDevices[i].DeviceCurrentMode;
-                        if (currentMode == Mode2AudioHID || currentMode == Mode4Composite)
+                        if (currentMode == Mode2AudioHID || currentMode == Mode3HID || currentMode == Mode4Composite)
                             return ConnectedDevices[i];
                     }
                 }
