@@ -79,7 +79,7 @@ namespace DrabeTia.Client
 		/// </summary>
 		public const string barButtonReminder10mins = "barButtonReminder10mins";
 		public const string barButtonReminder15mins = "barButtonReminder15mins";
-		public const string barButtonReminder1hour = "barButtonReminder1bour";
+		public const string barButtonReminder1hour = "barButtonReminder1hour";
 		public const string barButtonReminder30mins = "barButtonReminder30mins";
 		public const string barButtonReminder5mins = "barButtonReminder5mins";
 		/// <summary>
