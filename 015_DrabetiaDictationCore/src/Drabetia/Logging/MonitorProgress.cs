@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using Drabetia.Dictation.Core.Services.Logging;
@@ -19,13 +20,19 @@ namespace Drabetia.Logging
         /// </summary>
         private static ProgressManager _threadManager;
 
+        private static readonly List<IProgressMonitor> _monitors = new List<IProgressMonitor>();
+
         /// <summary>
         /// Register targeting monitor  
         /// </summary>
         /// <param name="monitor"></param>
         public static void RegisterMonitor(IProgressMonitor monitor)
         {
-            _threadManager.RegisterMonitor(monitor);
+            _monitors.Add(monitor);
+            if (_threadManager != null)
+            {
+                _threadManager.RegisterMonitor(monitor);
+            }
         }
 
         /// <summary>
@@ -37,6 +44,10 @@ namespace Drabetia.Logging
             if (_threadManager == null)
             {
                 _threadManager = new ProgressManager("Root");
+                foreach (var registered in _monitors)
+                {
+                    _threadManager.RegisterMonitor(registered);
+                }
             }
 
             _threadManager.Begin(actionName);
