@@ -36,7 +36,7 @@ namespace Drabetia.Dictation.Core.Events
                 new T[] { }.AsQueryable(),
                 new T[] { }.AsQueryable(),
                 removeSet,
-                originalItems.Except(removeSet), compare);
+                originalItems.Except(removeSet, compare), compare);
         }
 
         public static ProjectionChangedEventArgs<T> Add(IQueryable<T> originalItems, T addedItem, IEqualityComparer<T> compare = null)
@@ -121,7 +121,7 @@ namespace Drabetia.Dictation.Core.Events
         /// </summary>
         public ProjectionChangedEventArgs<T> UpdateResultSet(IQueryable<T> superSet)
         {
-            return new ProjectionChangedEventArgs<T>(superSet.Concat(Removed).Except(Added).AsQueryable(),
+            return new ProjectionChangedEventArgs<T>(superSet.Concat(Removed).Except(Added, _equality).AsQueryable(),
                   Modified, Added, Removed, superSet.AsQueryable(), _equality);
         }
 
