@@ -34,19 +34,20 @@ namespace Drabetia.Dictation.Core.ExtensionMethods
                 if (Equals(a, null))
                     return f(default(TA));
                 WeakReference res;
+                TR result;
                 if (!closureDictionary.TryGetValue(a, out res))
                 {
                     // Entries are never removed; keys stay even after their results are collected.
-                    res = new WeakReference(f(a));
+                    result = f(a);
+                    res = new WeakReference(result);
                     closureDictionary.Add(a, res);
                 }
-                else if (!res.IsAlive)
-                    res.Target = f(a);
+                else if ((result = res.Target as TR) == null)
+                    res.Target = result = f(a);
 
-                // The result is read into a local so a strong reference exists before returning;
-                // reading Target twice could see null the second time.
-                var result = res.Target as TR;
-                GC.KeepAlive(res.Target);
+                // The result is held in a local so a strong reference exists before returning;
+                // reading Target again could see null.
+                GC.KeepAlive(result);
                 return result;
             };
         }
