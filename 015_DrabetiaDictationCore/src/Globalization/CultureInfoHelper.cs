@@ -224,6 +224,15 @@ namespace Drabetia.Dictation.Core.Globalization
 				case "it":
 					language = "Italian";
 					break;
+				case "es":
+					language = "Spanish";
+					break;
+				case "pl":
+					language = "Polish";
+					break;
+				case "pt":
+					language = "Portuguese";
+					break;
             }
             return language;
         }
