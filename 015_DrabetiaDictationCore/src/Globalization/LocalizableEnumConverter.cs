@@ -80,7 +80,7 @@ namespace Drabetia.Dictation.Core.Globalization
 			Type type = value.GetType();
 
 			// If we are English, try get the enum description attribute
-			if (culture == null || culture.TwoLetterISOLanguageName.Equals("en", StringComparison.OrdinalIgnoreCase))
+			if ((culture == null || culture.TwoLetterISOLanguageName.Equals("en", StringComparison.OrdinalIgnoreCase)) && Enum.IsDefined(type, value))
 			{
 				var field = type.GetField(Enum.GetName(type, value));
 				var enumDescriptionAttribute = ReflectionUtilities.GetAttribute<DescriptionAttribute>(field);
@@ -111,7 +111,7 @@ namespace Drabetia.Dictation.Core.Globalization
 			}
 
 			// If we couldn't find a culture-based fallback just return the name of the enum, e.g. StudyType.Dictation
-			return Enum.GetName(type, value);
+			return Enum.GetName(type, value) ?? value.ToString();
 		}
 
 		private string GetTranslationForCulture(object value, CultureInfo culture)
@@ -224,7 +224,7 @@ namespace Drabetia.Dictation.Core.Globalization
 
 		public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
 		{
-			return new StandardValuesCollection(localizedEnumFields.Keys);
+			return base.GetStandardValues(context);
 		}
 
 		public override bool GetStandardValuesSupported(
