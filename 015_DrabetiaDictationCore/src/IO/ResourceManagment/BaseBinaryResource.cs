@@ -228,7 +228,7 @@ namespace Drabetia.Dictation.Core.IO.ResourceManagment {
                             // A buffer-to-buffer source holds all its data, so any empty read is
                             // fatal; a streamed source is allowed 10 empty reads, 100 ms apart,
                             // before failing.
-                            if (underRun == 10 || behavour == BufferingBehavour.BufferToBuffer) {
+                            if (underRun == 10 || behavour != BufferingBehavour.StreamingTransfer) {
                                 string message = string.Format("Resource buffer stream under run occurred while copying resource {0} to resource {1}, buffer copy has failed", source.FullResourceName, desternation.FullResourceName);
                                 throw new EndOfStreamException(message);
                             }
