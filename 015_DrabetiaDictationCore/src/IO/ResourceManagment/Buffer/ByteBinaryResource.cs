@@ -57,12 +57,13 @@ namespace Drabetia.Dictation.Core.IO.ResourceManagment.Buffer
                 //Write bytes to file for version we just created
                 var writeBuffer = new byte[0x14000]; //80kb
                 var streamLength = resource.BytesSize;
-                // Relies on BytesSize; a source that ends early makes Read return 0 and the loop
-                // never ends.
+                // Relies on BytesSize; a source that ends early stops the copy when Read returns 0.
                 while (streamLength > 0)
                 {
                     var chunkSize = Math.Min(writeBuffer.Length, streamLength);
                     var bytesRead = v.Read(writeBuffer, 0, (int)chunkSize);
+                    if (bytesRead == 0)
+                        break;
                     streamLength -= bytesRead;
                     ms.Write(writeBuffer, 0, bytesRead);
                 }
