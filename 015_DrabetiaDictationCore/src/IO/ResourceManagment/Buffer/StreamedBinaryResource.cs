@@ -78,12 +78,14 @@ namespace Drabetia.Dictation.Core.IO.ResourceManagment.Buffer
                 //As we can't find out what type of stream this is we read it from the start, consuming the stream
                 var readBuffer = new Byte[0x14000]; //80kb
                 var streamLength = _sizeStream;
-                // Reads and throws away exactly the declared length; a stream shorter than that
-                // makes Read return 0 and the loop never ends.
+                // Reads and throws away up to the declared length; a stream shorter than that
+                // ends the loop when Read returns 0.
                 while (streamLength > 0)
                 {
                     var chunkSize = Math.Min(readBuffer.Length, streamLength);
                     var bytesRead = stream.Read(readBuffer, 0, (int)chunkSize);
+                    if (bytesRead == 0)
+                        break;
                     streamLength -= bytesRead;
                 }
             }
