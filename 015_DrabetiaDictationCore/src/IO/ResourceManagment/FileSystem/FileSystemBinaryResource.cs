@@ -251,6 +251,7 @@ namespace Drabetia.Dictation.Core.IO.ResourceManagment.FileSystem
                         "Can not parse FileSystemBinaryResource as its does not contain a file name");
 
                 Initalize(filePath);
+                reader.Skip();
             }
         }
 
