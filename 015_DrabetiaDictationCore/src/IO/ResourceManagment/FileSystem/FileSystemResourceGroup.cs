@@ -88,9 +88,11 @@ namespace Drabetia.Dictation.Core.IO.ResourceManagment.FileSystem
             if (Directory.Exists( _directoryPath ) )
             {
                 // Deletes the folder recursively with everything in it; the cached dictionary
-                // entries are kept.
+                // entries are dropped as well.
                 Directory.Delete( _directoryPath, true );
             }
+
+            _mediaDictionary.Clear();
         }
 
         public override Stream GetStream()
