@@ -53,7 +53,7 @@ namespace Drabetia.Dictation.Core.IO.ResourceManagment.FileSystem
             foreach (var f in v)
             {
                 //create resource
-                AddVersionToStack(new FileSystemBinaryResource(Path.Combine(_directoryPath,f)));
+                AddVersionToStack(new FileSystemBinaryResource(f));
             }
         }
 
@@ -130,6 +130,7 @@ namespace Drabetia.Dictation.Core.IO.ResourceManagment.FileSystem
                 if (string.IsNullOrWhiteSpace(directoryPath))
                     throw new System.Runtime.Serialization.SerializationException("Can not parse FileSystemVersionedResource as its does not contain a file path");
                 DicoverResources(directoryPath);
+                reader.Skip();
             }
         }
 
