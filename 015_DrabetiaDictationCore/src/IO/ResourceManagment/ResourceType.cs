@@ -94,8 +94,9 @@ namespace Drabetia.Dictation.Core.IO.ResourceManagment
 
         void IXmlSerializable.ReadXml(XmlReader reader)
         {
-            if (reader.MoveToContent() == XmlNodeType.Element && reader.LocalName == GetType().Name) {
+            if (reader.MoveToContent() == XmlNodeType.Element) {
                 Type = SterilizeString(reader["Type"]);
+                reader.Skip();
             }
           
         }
