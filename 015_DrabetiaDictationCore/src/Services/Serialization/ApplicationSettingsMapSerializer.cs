@@ -18,9 +18,9 @@ namespace Drabetia.Dictation.Core.Services.Serialization
                 object configValue = property.PropertyInfo.GetValue(model, null);
                 object applicationSettingsValue = settings[name];
 
-                // Both the model value and the stored setting must be non-null, because their
-                // runtime types are compared.
-                if (configValue.GetType() != applicationSettingsValue.GetType())
+                // The runtime types are compared only when both the model value and the stored
+                // setting are non-null.
+                if (configValue != null && applicationSettingsValue != null && configValue.GetType() != applicationSettingsValue.GetType())
                 {
                     // get converter
                     TypeConverter converter = SerializationHelper.GetTypeConverter(property.PropertyInfo);
