@@ -13,11 +13,17 @@ namespace Drabetia.Dictation.Core.Services.Serialization
     public static class SerializationHelper
     {
         /// <summary>
-        /// Uses only the property type's converter. A TypeConverterAttribute on the property is not
-        /// consulted here, unlike in ConvertToString.
+        /// A TypeConverterAttribute on the property takes precedence, as in ConvertToString;
+        /// otherwise the property type's converter is used.
         /// </summary>
         public static object ConvertFromString(this IPropertyAccessor propertyInfo, string value)
         {
+            var typeConverterAttribute = ReflectionUtilities.GetAttribute<TypeConverterAttribute>(propertyInfo);
+            if (typeConverterAttribute != null)
+            {
+                return typeConverterAttribute.GetTypeConverter().ConvertFromString(value);
+            }
+
             return ConvertFromString(propertyInfo.PropertyType, value);
         }
 
