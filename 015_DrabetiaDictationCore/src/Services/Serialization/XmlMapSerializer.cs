@@ -27,6 +27,11 @@ namespace Drabetia.Dictation.Core.Services.Serialization
                 var className = property.SettingClassName ?? mapModel.DefaultSettingClassName;
                 var name = property.SettingName ?? property.PropertyInfo.Name;
 
+                if (string.IsNullOrEmpty(className))
+                {
+                    throw new XmlSerializationException(NoSettingsClassNameDefined, property, mapModel, mapModel);
+                }
+
                 string path = pathBase.
                         StringFormat(GetScopeXpath(scope), className, name);
 
