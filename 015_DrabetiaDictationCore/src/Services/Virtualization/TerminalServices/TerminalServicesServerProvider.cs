@@ -113,7 +113,7 @@ namespace Drabetia.Dictation.Core.Services.Virtualization.TerminalServices
     /// <returns></returns>
     protected override bool VirtualChannelRead(IntPtr channelHandle, uint timeout, byte[] data, int length, ref int bytesRead)
     {
-      return TerminalServicesApi.WTSVirtualChannelRead(channelHandle, Timeout, data, length, ref bytesRead);
+      return TerminalServicesApi.WTSVirtualChannelRead(channelHandle, timeout, data, length, ref bytesRead);
     }
   }
 }
