@@ -54,8 +54,8 @@ namespace Drabetia.Dictation.Core.Threading
 
 		public override void SetValue(T value)
 		{
-			Interlocked.Exchange(ref _idlePendingTime, IdleThreadHold);
 			_cachedValue = value;
+			Interlocked.Exchange(ref _idlePendingTime, IdleThreadHold);
 			// Later calls only refresh the value and the timer; the running task picks up the
 			// newest _cachedValue.
 			if (Interlocked.Exchange(ref _waitingForIdle, 1) == 1)
@@ -66,6 +66,8 @@ namespace Drabetia.Dictation.Core.Threading
 			}
 			Task.Factory.StartNew(() =>
 				{
+					do
+					{
 					try
 					{
 						//this loop ensures that idlePendingTime has been allowed to complete its idle period.
@@ -88,6 +90,8 @@ namespace Drabetia.Dictation.Core.Threading
 						// task.
 						Interlocked.Exchange(ref _waitingForIdle, 0);
 					}
+					}
+					while (_idlePendingTime > 0 && Interlocked.CompareExchange(ref _waitingForIdle, 1, 0) == 0);
 				});
 		}
 	}
