@@ -44,6 +44,7 @@ namespace Drabetia.Dictation.Core.Threading
                 return;
             try
             {
+                _cachedValue = value;
                 await Task.Factory.StartNew(() => InvokeWeakSetter(value));
             }
             catch (AspectInvokeException ex)
