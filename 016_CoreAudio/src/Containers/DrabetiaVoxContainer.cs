@@ -266,6 +266,7 @@ namespace Core.Audio.Containers
 					_header.Segments[freeSegmentId] = freeSegment;
 		            _header.Segments[firstSegmentId] = firstSegment;
 		            _header.FirstSegmentId = freeSegmentId;
+		            CorrectRelativePosition(freeSegmentId);
 
 		            // Ensure we don't consider it a user-field any longer..
 		            _header.UserFields[i].StartLocation = SEG_LAST_ENTRY;
@@ -887,7 +888,7 @@ namespace Core.Audio.Containers
             // modify the voc to reflect the deleted bytes
             _header.TotalAudioByteLength -= _header.DeletedBytes;
 
-            RecalculateBookmarkOffsets(_header.BlockStartSegment, _header.BlockEndSegment, _header.BlockStartOffset, _header.BlockEndOffset);
+            RecalculateBookmarkOffsets(x, y, start, end);
             ClearBlockMarks();
             return true;
         }
@@ -1555,6 +1556,7 @@ namespace Core.Audio.Containers
 			{
 				_waitForIdleThread.Abort();
 				_waitForIdleThread = null;
+				Interlocked.Exchange(ref _waitingForIdle, 0);
 			}
 
 			Interlocked.Exchange(ref _idlePendingTime, IdleThreadHold);
@@ -1617,13 +1619,9 @@ namespace Core.Audio.Containers
 					Logger.Debug("Circular segments detected, attempting to break circular chain by removing segment number {0}, some audio maybe lost", segmentId);
 
 					// This segment forms a circle, let's break it
-					var nextSegment = _header.Segments[segmentId].NextSegment;
-					_header.Segments[previousSegmentId].NextSegment = nextSegment;
-					if(nextSegment != -1)
-						_header.Segments[nextSegment].PreviousSegment = previousSegmentId;
-
-					// And try and recover from recursion
-					segmentId = previousSegmentId;
+					_header.Segments[previousSegmentId].NextSegment = -1;
+					_header.LastSegmentId = previousSegmentId;
+					break;
 				}
 				else 
 				{
