@@ -7,6 +7,8 @@ namespace Core.Audio.Containers
 
     internal abstract class SegmentableAudioContainer : AudioContainer, IRecordModeEnabled
     {
+        private int lastOverwriteSegmentCount;
+
         protected abstract long CurrentSegmentLength { get; }
 
         protected abstract long CurrentSegmentPosition { get; }
@@ -164,17 +166,19 @@ namespace Core.Audio.Containers
                 if (!HasSegments())
                     InsertNewSegment();
 
+                var segmentCount = count;
                 if (RecordMode == InsertOverwriteMode.Overwrite)
                 {
                     OverWrite(data, offset, count);
+                    segmentCount = lastOverwriteSegmentCount;
                 }
                 else if (RecordMode == InsertOverwriteMode.Insert)
                 {
                     InsertWrite(data, offset, count);
                 }
 
-                // Applied after either mode so the segment offset reflects all bytes written.
-                UpdateCurrentSegmentOffset(count);
+                // Applied after either mode so the segment offset reflects the bytes written in the current segment.
+                UpdateCurrentSegmentOffset(segmentCount);
                 SetStreamPosition();
             }
         }
@@ -217,6 +221,7 @@ namespace Core.Audio.Containers
             lock (AudioCursorLock)
             {
                 var bytestowrite = count;
+                lastOverwriteSegmentCount = 0;
 
                 // Writes across existing segments until the data is used up; past the last segment
                 // the remainder is appended in one write.
@@ -227,12 +232,14 @@ namespace Core.Audio.Containers
                         if (!IsEndOfAudio())
                         {
                             GotoNextSegment();
+                            lastOverwriteSegmentCount = 0;
                         }
                         else
                         {
                             if (!IsCursorEndOfStream())
                             {
                                 InsertNewSegment();
+                                lastOverwriteSegmentCount = 0;
                                 if (!IsCursorEndOfStream())
                                     throw new InvalidOperationException(
                                         "Unable to append to the end of the stream, Inserting a New Segment did not result in the cursor being placed at the end of the stream");
@@ -246,6 +253,7 @@ namespace Core.Audio.Containers
                         // inside segments are not.
                         InnerWrite(data, offset, bytestowrite);
                         IncrementAudioBytes(bytestowrite);
+                        lastOverwriteSegmentCount += bytestowrite;
                         bytestowrite -= bytestowrite;
                     }
                     else
@@ -256,6 +264,7 @@ namespace Core.Audio.Containers
                         var theseBytesToWite = Math.Min(currentbytes, bytestowrite);
                         InnerWrite(data, offset, theseBytesToWite);
                         offset += theseBytesToWite;
+                        lastOverwriteSegmentCount += theseBytesToWite;
                         bytestowrite -= theseBytesToWite;
                     }
                 }
