@@ -118,11 +118,14 @@ namespace Core.Audio.Containers
 
         public override void Write(byte[] data, int offset, int count)
         {
-            var before = SubStream.Length;
-            SubStream.Write(data, offset, count);
-            // Only growth of the stream is added, so overwriting existing bytes leaves the data
-            // length unchanged.
-            _wavHeader.DataChunkLength += (int)(SubStream.Length - before);
+            lock (AudioCursorLock)
+            {
+                var before = SubStream.Length;
+                SubStream.Write(data, offset, count);
+                // Only growth of the stream is added, so overwriting existing bytes leaves the data
+                // length unchanged.
+                _wavHeader.DataChunkLength += (int)(SubStream.Length - before);
+            }
 
             FlushHeaderOnIdle();
         }
