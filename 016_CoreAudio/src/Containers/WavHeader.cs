@@ -93,7 +93,7 @@ namespace Core.Audio.Containers
 
 			// Scans no further than the declared RIFF size or the real stream end, whichever is
 			// smaller; 8 is the RIFF id and size field.
-			var endPos = System.Math.Min(fileSize + 8, stream.Length);
+			var endPos = System.Math.Min((long)fileSize + 8, stream.Length);
 		    while (stream.Position <= endPos - 8)
 			{
 				int chunkIdentifier = reader.ReadInt32();
@@ -181,9 +181,9 @@ namespace Core.Audio.Containers
             writer.BaseStream.Position = dataChunkStartPosition - 4;
             writer.Write(dataChunkLength);
             writer.BaseStream.Position = fileSizePosition;
-            // The stream length is written as the RIFF size; the position is then restored so
-            // writing continues in place.
-            writer.Write((int)_dataStream.Length);
+            // The stream length less the 8-byte RIFF id and size is written as the RIFF size; the
+            // position is then restored so writing continues in place.
+            writer.Write((int)(_dataStream.Length - 8));
             writer.BaseStream.Position = pos;
         }
 	}
