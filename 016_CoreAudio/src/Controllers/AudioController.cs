@@ -77,7 +77,9 @@ namespace Core.Audio.Controllers
         private bool _disposed;
         private readonly object _audioTrackControllerContextLock = new object();
         private readonly object _audioDiagnosticsControllerContextLock = new object();
-        private readonly object _audioDeviceControllerLock = new object();
+        private static readonly object _audioDeviceControllerLock = new object();
+        private static int _audioDeviceControllerUsers;
+        private bool _usesAudioDevice;
         private readonly object _audioTranscoderControllerLock = new object();
 
         #endregion
@@ -240,7 +242,14 @@ namespace Core.Audio.Controllers
             get
             {
                 lock (_audioDeviceControllerLock)
+                {
+                    if (!_usesAudioDevice)
+                    {
+                        _usesAudioDevice = true;
+                        _audioDeviceControllerUsers++;
+                    }
                     return _audioDeviceController ?? (_audioDeviceController = new AudioDeviceController());
+                }
             }
         }
 
@@ -301,9 +310,11 @@ namespace Core.Audio.Controllers
                         Logger.Warning(ex, "Audio container failed to disposed, resources may not have been released and data maybe lost");
                     }
                 }
-                // Clears the shared static field; the next AudioDevice access from any controller
-                // creates a new device controller.
-                if (_audioDeviceController != null)
+                // When the last controller using it is disposed, clears the shared static field; the
+                // next AudioDevice access from any controller creates a new device controller.
+                lock (_audioDeviceControllerLock)
+                {
+                if (_usesAudioDevice && --_audioDeviceControllerUsers == 0 && _audioDeviceController != null)
                 {
                     try
                     {
@@ -315,6 +326,8 @@ namespace Core.Audio.Controllers
                     {
                         Logger.Warning(ex, "Audio Device controller failed to disposed, resources may not have been released.");
                     }
+                }
+                _usesAudioDevice = false;
                 }
             }
 
