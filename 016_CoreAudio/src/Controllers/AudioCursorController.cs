@@ -74,6 +74,8 @@ namespace Core.Audio.Controllers
                     // Raised on a pool thread so the stream's activity callback is not held up by
                     // subscribers. Handler exceptions are swallowed, and queued events may arrive
                     // out of order.
+                    TimeSpan previousPosition = _previousPosition;
+                    TimeSpan previousLength = _previousLength;
                     ThreadPool.QueueUserWorkItem(o =>
                                 {
                                     try
@@ -81,8 +83,8 @@ namespace Core.Audio.Controllers
                                         if (AudioCursorChanged != null)
                                         {
                                             AudioCursorChanged(this,
-                                                               new AudioCursorChangedEventArgs(position, _previousPosition,
-                                                                                               length, _previousLength));
+                                                               new AudioCursorChangedEventArgs(position, previousPosition,
+                                                                                               length, previousLength));
                                         }
                                     }
                                     catch
