@@ -260,6 +260,9 @@ namespace Core.Audio.Controllers
 
             if (disposing)
             {
+                // Clearing the flag ends the worker's loop; the stop below uses the earlier value.
+                var wasStreaming = Interlocked.Exchange(ref _isStreaming, 0);
+
                 //Unsubscribe from Events 
 
                 if (_audioDeviceController != null)
@@ -270,6 +273,10 @@ namespace Core.Audio.Controllers
 
                 if (_streamingComplete != null)
                 {
+                    // Takes the single-worker gate once the worker has left, so none uses the event after this.
+                    while (Interlocked.CompareExchange(ref _processingBuffer, 1, 0) == 1)
+                        Thread.Sleep(1);
+
                     _streamingComplete.Dispose();
                     _streamingComplete = null;
                 }
@@ -281,7 +288,7 @@ namespace Core.Audio.Controllers
                     try
                     {
                         // The stop is skipped if an unexpected stop has already cleared the flag.
-                        if (_isStreaming == 1)
+                        if (wasStreaming == 1)
                             _producer.StopStream();
                     }
                     catch (Exception ex)
