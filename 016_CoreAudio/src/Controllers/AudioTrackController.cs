@@ -466,9 +466,9 @@ namespace Core.Audio.Controllers
                     return;
                 }
 
-                // Only a slot in PauseUserfield releases the output stream here. A slot that is
-                // still in PlayUserfield keeps streaming output while input starts.
-                if (AudioState == AudioState.PauseUserfield)
+                // A slot in PlayUserfield or PauseUserfield releases the output stream here, so
+                // the device is never playing and recording at once.
+                if (AudioState == AudioState.PlayUserfield || AudioState == AudioState.PauseUserfield)
                 {
                     _audioOutController.StopStreaming();
                     _audioOutController.Flush();
