@@ -187,11 +187,12 @@ namespace Core.Audio.Controllers
         {
             TranscodeProgressEventHandler handler = TranscodeProgress;
             // Progress is raised asynchronously with a null sender, so reports can arrive out of
-            // order and after TranscodingComplete. BeginInvoke needs a single-target delegate, so
-            // more than one subscriber makes it throw.
+            // order and after TranscodingComplete. Every subscriber is invoked on a pool task.
             if (handler != null)
-                handler.BeginInvoke(null,
-                    new TranscodeProgressEventArgs(progress, total), null, null);
+            {
+                var args = new TranscodeProgressEventArgs(progress, total);
+                Task.Factory.StartNew(() => handler(null, args));
+            }
         }
 
         /// <summary>
