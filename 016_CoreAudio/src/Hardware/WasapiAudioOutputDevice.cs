@@ -43,6 +43,12 @@ namespace Core.Audio.Hardware
 
         public void SetHardwareDevice(IHardwareAudioDevice device)
         {
+            if (_render != null)
+            {
+                _render.PlaybackStopped -= PlaybackStopped;
+                _render.Stop();
+                _render.Dispose();
+            }
             _mmDevice = device as WasapiHardwareAudioDevice;
             _render = _mmDevice.Render;
             // Binds whatever provider was stored by Initialise. Calling Initialise afterwards has
