@@ -184,7 +184,7 @@ namespace Core.Audio.Hardware
                                 RaiseStreamingStoppedEvent(StreamingStoppedReason.EndOfStream);
                             }
                         }
-                        else
+                        else if (_queuedBufferIndex == 0)
                         {
                             RaiseStreamingStoppedEvent(StreamingStoppedReason.StopRequested);
                         }
@@ -285,6 +285,11 @@ namespace Core.Audio.Hardware
             {
                 for (int n = 0; n < this.NumberOfBuffers; n++)
                 {
+                    if (_buffers[n] != null)
+                    {
+                        _buffers[n].Dispose();
+                    }
+
                     _buffers[n] = new WaveOutBuffer(_waveOutHandle, _bufferSize, _waveStream, _waveOutLock);
                 }
             }
