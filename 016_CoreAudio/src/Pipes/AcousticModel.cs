@@ -278,10 +278,9 @@ namespace Core.Audio.Pipes
 
             WindowDescription lastDescription = _audioDescription.LastOrDefault();
 
-            // The signal split point is the newest window's global signal ceiling, not a median of
-            // the signal frames. Frames below it feed the lower figure and all others feed the
-            // upper one.
-            double median = (lastDescription == null) ? 0 : lastDescription.GlobalSignalCeiling;
+            // The signal split point is the median of the signal frames. Frames below it feed the
+            // lower figure and all others feed the upper one.
+            double median = (lastDescription == null) ? 0 : CalculateMedian(SignalFrameHistory);
 
             // The infinities are placeholders that any real frame replaces. With no signal frames
             // they stay as infinities, and the quartiles fall back to them.
