@@ -97,7 +97,7 @@ namespace Core.Audio.Pipes
         /// <param name="subStream"></param>
         /// <param name="sourceformat"></param>
         /// <param name="targetformat"></param>
-        public ActiveGainNormalizationPipe(Stream subStream, WaveFormat sourceformat, WaveFormat targetformat)
+        public ActiveGainNormalizationPipe(Stream subStream, WaveFormat sourceformat, WaveFormat targetformat) : this()
         {
             PipeStreamTo(subStream, sourceformat, targetformat);
         }
@@ -152,9 +152,11 @@ namespace Core.Audio.Pipes
             // The count is passed to SubStream.Read as a byte count.
             if (!ExtensibilityEnabled) return SubStream.Read(destBuffer, offset, sampleCount);
             int i = SubStream.Read(destBuffer, offset, sampleCount);
-            // The peak factor is computed over the whole destBuffer, and the Math.Max keeps it at
+            byte[] readData = new byte[i];
+            Array.Copy(destBuffer, offset, readData, 0, i);
+            // The peak factor is computed over the bytes just read, and the Math.Max keeps it at
             // least 1.
-            double gain = Math.Max(this.MaxGainDisplacment(destBuffer), 1);
+            double gain = Math.Max(this.MaxGainDisplacment(readData), 1);
             double adjustment = 0;
             // With factor 2, adjustment = 1 + 1/(2 - 40) ≈ 0.974. With factor 4, it is 2 - 1/36 ≈
             // 1.972.
@@ -190,7 +192,7 @@ namespace Core.Audio.Pipes
                 // place.
                 for (int i = 0; i < length; i += 2)
                 {
-                    byte[] b = BitConverter.GetBytes((Int16)(BitConverter.ToInt16(data, offset + i) * gain));
+                    byte[] b = BitConverter.GetBytes((Int16)Math.Max(Int16.MinValue, Math.Min(Int16.MaxValue, BitConverter.ToInt16(data, offset + i) * gain)));
                     data[offset + i] = b[0]; data[offset + i + 1] = b[1];
                 }
             }
@@ -217,7 +219,7 @@ namespace Core.Audio.Pipes
             }
             else throw new NotSupportedException(String.Format("Unsupported bits per sample: {0}", StreamFormat.BitsPerSample));
 
-            return 1 / m;
+            return m > 0 ? 1 / m : 1;
         }
 
         #endregion
