@@ -195,7 +195,8 @@ namespace Core.Audio.Pipes
                 {
                     // Appends to any undecoded remainder from earlier reads. If the sub stream
                     // returns nothing and the cache is empty, the read ends short.
-                    ReadCacheSize += SubStream.Read(ReadCache, ReadCacheSize, actualSamplesToRead);
+                    var bytesFromSubStream = SubStream.Read(ReadCache, ReadCacheSize, actualSamplesToRead);
+                    ReadCacheSize += bytesFromSubStream;
                     if (ReadCacheSize == 0)
                         break;
 
@@ -230,6 +231,11 @@ namespace Core.Audio.Pipes
 
                     offset += thisRead;
                     numRead += thisRead;
+
+                    // Nothing new from the sub stream and nothing decoded: the remainder cannot
+                    // complete a frame, so the read ends short.
+                    if (bytesFromSubStream == 0 && bytesUsedInDecoding == 0 && bytesOutputtedInDecoding == 0)
+                        break;
                 }
             }
             return numRead;
