@@ -208,10 +208,16 @@ namespace Core.Audio.Pipes
             }
             else if (this.sampleByteSize == 2)
             {
-                // Normalises 16-bit samples to -1..1, e.g. 16384 becomes 0.5. Sizes other than 2
+                // Normalises 16-bit samples to -1..1, e.g. 16384 becomes 0.5. Sizes other than 1, 2
                 // or 4 bytes throw.
                 left = (double)BitConverter.ToInt16(buffer, start) / 32768d;
                 if (this.channels > 1) right = (double)BitConverter.ToInt16(buffer, start + this.sampleByteSize) / 32768d;
+                else right = left;
+            }
+            else if (this.sampleByteSize == 1)
+            {
+                left = (buffer[start] - 128) / 128d;
+                if (this.channels > 1) right = (buffer[start + 1] - 128) / 128d;
                 else right = left;
             }
             else throw new InvalidOperationException(String.Format("Unsupported bytes per sample: {0}", this.sampleByteSize));
@@ -228,8 +234,13 @@ namespace Core.Audio.Pipes
             {
                 // Scales back by the same 32768 used in ReadSamples, so an unchanged 0.5 returns
                 // to 16384.
-                Array.Copy(BitConverter.GetBytes((short)(left * 32768)), 0, buffer, start, this.sampleByteSize);
-                if (this.channels > 1) Array.Copy(BitConverter.GetBytes((short)(right * 32768)), 0, buffer, start + this.sampleByteSize, this.sampleByteSize);
+                Array.Copy(BitConverter.GetBytes((short)Math.Max(-32768d, Math.Min(32767d, left * 32768))), 0, buffer, start, this.sampleByteSize);
+                if (this.channels > 1) Array.Copy(BitConverter.GetBytes((short)Math.Max(-32768d, Math.Min(32767d, right * 32768))), 0, buffer, start + this.sampleByteSize, this.sampleByteSize);
+            }
+            else if (this.sampleByteSize == 1)
+            {
+                buffer[start] = (byte)(Math.Max(0d, Math.Min(255d, left * 128 + 128)));
+                if (this.channels > 1) buffer[start + 1] = (byte)(Math.Max(0d, Math.Min(255d, right * 128 + 128)));
             }
         }
         #endregion
