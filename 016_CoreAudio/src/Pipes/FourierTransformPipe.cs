@@ -149,8 +149,8 @@ namespace Core.Audio.Pipes
             FourierMatrixSize = 12;
             InnerPipeStreamTo(subStream, sourceformat, targetformat);
 
-            // Read cache holds one second of output audio; Read fills it in FourierWindowSize-byte
-            // steps.
+            // Read cache holds one second of output audio; Read fills it one window of 16-bit
+            // samples at a time.
             _dataReadCache = new byte[_streamFormat.AverageBytesPerSecond];
         }
 
@@ -161,7 +161,7 @@ namespace Core.Audio.Pipes
         protected virtual void InnerPipeStreamTo(System.IO.Stream subStream, WaveFormat sourceformat, WaveFormat targetformat)
         {
             SubStream = subStream;
-            _subStreamFormat = targetformat;
+            _subStreamFormat = sourceformat;
         }
         public override int Read(byte[] destBuffer, int offset, int numBytes)
         {
@@ -188,25 +188,33 @@ namespace Core.Audio.Pipes
                     offset += returnbytes;
                 }
 
-                // The window size is used as a byte count here, while the FFT reads the same
-                // number of 16-bit samples.
-                var bytesToRead = FourierWindowSize;
+                // The FFT reads FourierWindowSize 16-bit samples, so a window spans twice as
+                // many bytes.
+                var bytesToRead = FourierWindowSize * sizeof(short);
 
                 while (returnBuffEnd < numBytes)
                 {
                     int paddingBytes = 0;
 
-                    ReadCacheSize += SubStream.Read(
+                    int bytesRead = SubStream.Read(
                         ReadCache,
                         ReadCacheSize,
-                        bytesToRead);
+                        bytesToRead - ReadCacheSize);
+                    ReadCacheSize += bytesRead;
 
                     if (ReadCacheSize == 0)
                     {
                         break;
                     }
-                    // Processes only once a full window of bytes is buffered; otherwise
-                    // paddingBytes stays zero and nothing is copied this pass.
+                    if (ReadCacheSize < bytesToRead)
+                    {
+                        if (bytesRead == 0)
+                        {
+                            break;
+                        }
+                        continue;
+                    }
+                    // A full window of bytes is buffered here.
                     if (ReadCacheSize >= bytesToRead)
                     {
                         var waveBuffer = new WaveBuffer(ReadCache);
@@ -230,10 +238,10 @@ namespace Core.Audio.Pipes
 
                     // Shifts unprocessed bytes to the cache start so the next window begins at
                     // index zero.
-                    var remaining = ReadCacheSize - FourierWindowSize;
+                    var remaining = ReadCacheSize - bytesToRead;
                     if (remaining != 0)
                     {
-                        Array.Copy(ReadCache, FourierWindowSize, ReadCache, 0, remaining);
+                        Array.Copy(ReadCache, bytesToRead, ReadCache, 0, remaining);
                     }
                     ReadCacheSize = remaining;
 
