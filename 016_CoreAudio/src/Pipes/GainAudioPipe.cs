@@ -219,9 +219,9 @@ namespace Core.Audio.Pipes
             {
                 for (int i = 0; i < length; i++)
                 {
-                    // 8-bit samples are scaled as unsigned bytes. Results above 255 wrap around
-                    // when cast to a byte.
-                    data[offset + i] = (byte)(data[offset + i] * gain);
+                    // 8-bit samples are unsigned with a midpoint of 128. They are scaled around it
+                    // and clipped to the byte range.
+                    data[offset + i] = (byte)Math.Max(0f, Math.Min(255f, (data[offset + i] - 128) * gain + 128));
                 }
                 return;
             }
@@ -230,9 +230,8 @@ namespace Core.Audio.Pipes
                 for (int i = 0; i < length; i += 2)
                 {
                     // Each 16-bit little-endian sample is scaled and written back. A product
-                    // outside the Int16 range wraps around instead of clipping. For example, 30000
-                    // * 1.5 does not become 32767.
-                    byte[] newBytes = BitConverter.GetBytes(((Int16)(BitConverter.ToInt16(data, offset + i) * gain)));
+                    // outside the Int16 range is clipped. For example, 30000 * 1.5 becomes 32767.
+                    byte[] newBytes = BitConverter.GetBytes(((Int16)Math.Max(Int16.MinValue, Math.Min(Int16.MaxValue, BitConverter.ToInt16(data, offset + i) * gain))));
                     data[offset + i] = newBytes[0];
                     data[offset + i + 1] = newBytes[1];
                 }
