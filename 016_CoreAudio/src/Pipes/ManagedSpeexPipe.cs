@@ -115,11 +115,11 @@ namespace Core.Audio.Pipes
             int bufferIndex = 0;
 
 
-            // The float frame buffer is sized generously from the input length and only ever
-            // grows.
-            if (_decodedFrameBuffer == null || _decodedFrameBuffer.Length < length*2)
+            // The float frame buffer is sized generously from the input length, holds at least one
+            // decoder frame, and only ever grows.
+            if (_decodedFrameBuffer == null || _decodedFrameBuffer.Length < Math.Max(length*2, _decoderFrameSize))
             {
-                _decodedFrameBuffer = new float[length*2];
+                _decodedFrameBuffer = new float[Math.Max(length*2, _decoderFrameSize)];
             }
             if (_decodedOutputBuffer == null || _decodedOutputBuffer.Length() < preDecodedSize)
             {
