@@ -1047,7 +1047,7 @@ namespace Core.Audio.Pipes
                 // Each read takes at most one part of every frame; the rest of a frame longer than
                 // the remaining count is skipped, not kept for the next read.
                 var length = Math.Min(sampleCount, _audioEnumerator.Current.Length());
-                Array.Copy(_audioEnumerator.Current.ByteBuffer, 0, destBuffer, index, length);
+                Array.Copy(_audioEnumerator.Current.ByteBuffer, 0, destBuffer, offset + index, length);
                 sampleCount -= length;
                 index += length;
             }
@@ -1077,7 +1077,9 @@ namespace Core.Audio.Pipes
                     AnalysisStage = AcousticAnalysisStage.CollectingSignalAcoustics;
                 }
 
-                ProcessSamples(data, count);
+                var samples = new byte[count];
+                Array.Copy(data, offset, samples, 0, count);
+                ProcessSamples(samples, count);
 
             }
             catch (Exception ex)
@@ -1387,7 +1389,7 @@ namespace Core.Audio.Pipes
 
             if (LinearDistortion > 0.005)
             {
-                var gainReduction = Linear.ToDecibels(1 - (LinearDistortion * 20));
+                var gainReduction = Linear.ToDecibels(Math.Max(0, 1 - (LinearDistortion * 20)));
 
                 if (gainReduction < suggestedAttenuation)
                 {
