@@ -207,7 +207,7 @@ namespace Core.Audio.Pipes
 
 
             BandMode bandMode;
-            switch (_subStreamFormat.BitsPerSample)
+            switch (bitsPerSample)
             {
                 case 8:
                     bandMode = BandMode.Narrow;
@@ -244,8 +244,8 @@ namespace Core.Audio.Pipes
                 throw new ArgumentException(
                     string.Format("Unable to infer speex quality for {0} bit per second audio {1} audio ", bitRate, bandMode.ToString("g")));
             }
-            InitializeSpeexEncoder(quality, _subStreamFormat.BitsPerSample, _subStreamFormat.Channels);
-            InitializeSpeexDecoder(quality, _subStreamFormat.BitsPerSample, _subStreamFormat.Channels);
+            InitializeSpeexEncoder(quality, bitsPerSample, _subStreamFormat.Channels);
+            InitializeSpeexDecoder(quality, bitsPerSample, _subStreamFormat.Channels);
         }
 
         /// <summary>
