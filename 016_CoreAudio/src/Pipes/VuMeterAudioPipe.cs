@@ -136,8 +136,10 @@ namespace Core.Audio.Pipes
                 return base.Read(destBuffer, offset, sampleCount);
             }
             var numSamples = base.Read(destBuffer, offset, sampleCount);
-            // The RMS is taken over the whole destBuffer, not only the bytes just read at offset.
-            var amplitudeLevel = RmsAmplitude(destBuffer);
+            // The RMS is taken only over the bytes just read at offset.
+            var readBytes = new byte[Math.Max(numSamples, 0)];
+            Buffer.BlockCopy(destBuffer, offset, readBytes, 0, readBytes.Length);
+            var amplitudeLevel = RmsAmplitude(readBytes);
             // The handler runs on a thread-pool task so listeners cannot stall the audio thread.
             // Readings may therefore arrive out of order.
             Task.Factory.StartNew(() => OnReadRmsMeasurement(amplitudeLevel));
@@ -153,7 +155,9 @@ namespace Core.Audio.Pipes
                 return;
             }
             base.Write(data, offset, count);
-            var amplitudeLevel = RmsAmplitude(data);
+            var writtenBytes = new byte[count];
+            Buffer.BlockCopy(data, offset, writtenBytes, 0, count);
+            var amplitudeLevel = RmsAmplitude(writtenBytes);
             Task.Factory.StartNew(() => OnWriteRmsMeasurement(amplitudeLevel));
             VuZeroOnIdle();
         }
@@ -161,13 +165,13 @@ namespace Core.Audio.Pipes
         /// <summary>
         /// Returns the level in dB relative to full scale, using 10*log10 of the mean square. For
         /// example, a constant 16-bit sample of 16384 has a mean square of 0.25, which gives about
-        /// -6 dB. All-zero input gives negative infinity.
+        /// -6 dB. All-zero or empty input gives negative infinity.
         /// </summary>
         private float RmsAmplitude(byte[] data)
         {
             if (data.Length == 0)
             {
-                return 0;
+                return float.NegativeInfinity;
             }
             if (StreamFormat.BitsPerSample == 8)
             {
@@ -175,9 +179,9 @@ namespace Core.Audio.Pipes
                 double samp = 0;
                 for (int n = 0; n < data.Length; n++)
                 {
-                    // The 8-bit bytes are used unsigned, so silence at 128 reads near -6 dB rather
-                    // than negative infinity.
-                    samp = data[n] / (double)256;
+                    // The 8-bit bytes are unsigned and centred at 128, so the bias is removed
+                    // before scaling.
+                    samp = (data[n] - 128) / (double)128;
                     sigmaTop += samp * samp;
                 }
                 var tempResult = sigmaTop / data.Length;
