@@ -4,9 +4,7 @@ namespace Drabetia.Dictation.Data.Contracts
     using System.Runtime.Serialization;
 
     /// <summary>
-    /// Returned after a logon. Only members marked DataMember cross the wire, so
-    /// SpeechRecognitionContextList is never serialized and always arrives null on the receiving
-    /// side.
+    /// Returned after a logon. Only members marked DataMember cross the wire.
     /// </summary>
     [DataContract]
     public class LogonResultContract
@@ -48,6 +46,7 @@ namespace Drabetia.Dictation.Data.Contracts
         /// Gets or sets the speech recognition context list.
         /// </summary>
         /// <value>The speech recognition context list.</value>
+        [DataMember]
         public List<string> SpeechRecognitionContextList { get; set; }
     }
 }
