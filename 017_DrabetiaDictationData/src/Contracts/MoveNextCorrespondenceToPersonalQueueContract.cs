@@ -9,6 +9,7 @@ namespace Drabetia.Dictation.Data.Contracts
     [DataContract]
     public class MoveNextCorrespondenceToPersonalQueueContract
     {
+        [DataMember]
         public virtual IList<int> RejectedJobsList { get; set; }
     }
 }
