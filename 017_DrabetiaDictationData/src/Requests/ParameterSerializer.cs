@@ -106,8 +106,8 @@ namespace Drabetia.Dictation.Data.Requests
 				}
 				else
 				{
-					// A conversion failure is dropped silently and the property keeps its default,
-					// so bad input is not reported.
+					// A conversion failure is reported with the property name and the value that
+					// could not be converted.
 					try
 					{
 						var convertedValue = propertyConverter.ConvertFromString(parameterValue);
@@ -115,6 +115,7 @@ namespace Drabetia.Dictation.Data.Requests
 					}
 					catch
 					{
+						throw new DictationException("Couldn't convert query parameter {0}. Its value is '{1}'.", propertyInfo.Name, parameterValue);
 					}
 				}
 			}
