@@ -75,7 +75,7 @@ namespace Drabetia.Dictation.Data.Services.ADODB
             using (var stream = new MemoryStream())
             {
                 Save(recordset, stream, format);
-                return Encoding.ASCII.GetString(stream.ToArray());
+                return Encoding.UTF8.GetString(stream.ToArray());
             }
         }
     }
