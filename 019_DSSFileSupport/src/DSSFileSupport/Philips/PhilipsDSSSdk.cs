@@ -289,7 +289,7 @@ namespace DrabeTia.Client.Import.DSSFileSupport.Philips
                     return false;
 
                 if (DPMFileInfo.IsEncrypted)
-                    return !Decrypt(ref TargetPath);
+                    return Decrypt(ref TargetPath);
 
                 // Vendor code 2 sends the conversion through HandleOlympusFiles. Every other code,
                 // including 0, goes to HandlePhilipsFiles.
