@@ -176,7 +176,8 @@ namespace ImportToMobileWebServiceAddIn
                     afs.Close();
                     xml = converter.ConvertByteArrayToString(ref buffer);
                     xml = xml.Substring(0, xml.Length - "</Jobs>".Length);
-                    System.IO.File.Delete(filename);
+                    if (!xml.Contains("<FileName>" + Path.GetFileNameWithoutExtension(fileName) + "</FileName>"))
+                        System.IO.File.Delete(filename);
                     buffer = null;
                 }
 
@@ -408,6 +409,7 @@ namespace ImportToMobileWebServiceAddIn
 
                     infstream.Seek(curReadFilePos, SeekOrigin.Begin);
                     int n = infstream.Read(buffer, bufferpos, (int)lenRead);
+                    if (n <= 0) break;
                     for (int i = bufferpos; i < bufferpos + n; i++)
                     {
 
