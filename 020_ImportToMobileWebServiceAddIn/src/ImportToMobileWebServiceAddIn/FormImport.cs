@@ -313,7 +313,7 @@ namespace ImportToMobileWebServiceAddIn
                     // Exclude entries are matched as case-sensitive prefixes of the folder path
                     // without its root. For E:\SYSTEM\A\x.dss the tested text is SYSTEM\A, so an
                     // entry SYSTEM excludes the file.
-                    string[] excludePathArray = Drabetia.Dictation.ImportToMobileWebServiceAddIn.Properties.Settings.Default.ImportExcludePaths.Split('|');
+                    string[] excludePathArray = Drabetia.Dictation.ImportToMobileWebServiceAddIn.Properties.Settings.Default.ImportExcludePaths.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string file in foundFiles)
                     {
                         //excludePathArray contains the path of nondictation speacial files. We don't want to include these files in import
@@ -486,6 +486,8 @@ namespace ImportToMobileWebServiceAddIn
                     int pos = text.IndexOf('\0');
                     returnString = text.Substring(0, pos);
                 }
+                else
+                    returnString = text;
 
                 if (returnString == null)
                     returnString = string.Empty;
