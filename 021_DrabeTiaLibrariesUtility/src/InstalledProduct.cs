@@ -93,8 +93,8 @@ namespace DrabeTia.Libraries.Utility
             //an innstalled product helper class. Once we've got the latest version number, we can match it against the key and
             //return the InstalledProduct class.
             List<string> productVersions = new List<string>();
-            // Keyed by version string, so two related products with the same DisplayVersion make
-            // Add throw ArgumentException.
+            // Keyed by version string, so a later related product with the same DisplayVersion
+            // replaces the earlier entry.
             Dictionary<string, InstalledProduct> products = new Dictionary<string, InstalledProduct>();
             // Throws FormatException if upgradeCode is not a GUID; the API below needs it in
             // braced "B" form.
@@ -140,7 +140,7 @@ namespace DrabeTia.Libraries.Utility
                         o = uninstallRegKey.GetValue(DisplayNameRegistryKeyValueName);
                         if (o != null) info.ProductName = o.ToString();
 
-                        products.Add(version, info);
+                        products[version] = info;
                     }
                 }
             }
