@@ -36,7 +36,8 @@ namespace DrabeTia.Libraries.Utility
         public static void MapNetworkDrive(string driveLetter, string remotePath, string userName, string password)
         {
             //good practice to unmap the drive first of all
-            string mapArgs = string.Format("use {0}: {1} /user:{2} {3} /persistent:yes", driveLetter, QuoteArgument(remotePath), QuoteArgument(userName), QuoteArgument(password));
+            string userArg = string.IsNullOrEmpty(userName) ? string.Empty : "/user:" + QuoteArgument(userName) + " ";
+            string mapArgs = string.Format("use {0}: {1} {2}{3} /persistent:yes", driveLetter, QuoteArgument(remotePath), userArg, QuoteArgument(password));
             string unmapArgs = string.Format("use {0}: /delete /y", driveLetter);
             int exitCode;
             string output;
@@ -48,7 +49,7 @@ namespace DrabeTia.Libraries.Utility
 
         private static string QuoteArgument(string value)
         {
-            // Null or empty is passed through unquoted, so a null user name or password leaves
+            // Null or empty is passed through unquoted, so a null password leaves
             // that slot empty in the command.
             if (string.IsNullOrEmpty(value)) return value;
             // Embedded quotes are removed rather than escaped, so a value that contains quotes
