@@ -53,9 +53,12 @@ namespace DrabeTia.Libraries.Utility
 
                 if (timeOutInSeconds == int.MinValue)
                 {
-                    // Output is read only after the exit; a child that fills the pipe buffer
-                    // blocks on write and this wait never returns.
+                    // Output is read before the exit so a child that fills the pipe buffer
+                    // is drained and this wait returns.
+                    output = process.StandardOutput.ReadToEnd();
                     process.WaitForExit();
+                    exitCode = process.ExitCode;
+                    return;
                 }
                 else
                 {
