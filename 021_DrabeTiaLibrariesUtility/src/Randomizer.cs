@@ -238,9 +238,12 @@ namespace DrabeTia.Libraries.Utility
             if (minimum < maximum)
             {
                 Random rand = new Random(GetSeed());
-                // The upper bound is exclusive, so maximum itself is never returned, despite the
-                // summary. If minimum >= maximum the result is 0.
-                result = rand.Next(minimum, maximum);
+                // Random.Next excludes its upper bound, so maximum + 1 is passed; when maximum is
+                // int.MaxValue the value is scaled in long arithmetic instead. If minimum >= maximum
+                // the result is 0.
+                result = maximum < int.MaxValue
+                    ? rand.Next(minimum, maximum + 1)
+                    : (int)(minimum + (long)(rand.NextDouble() * ((long)maximum - minimum + 1)));
             }
 
             return result;
