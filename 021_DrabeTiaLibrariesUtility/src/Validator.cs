@@ -37,7 +37,7 @@ namespace DrabeTia.Libraries.Utility
             string val;
 
             // A null value becomes an empty string, which fails to parse.
-            val = (value != null) ? value.ToString() : "";
+            val = (value != null) ? ((value is IFormattable) ? ((IFormattable)value).ToString(null, Culture) : value.ToString()) : "";
 
             if(val != null && !double.IsInfinity(n1) && !double.IsInfinity(n2))
             {
