@@ -694,9 +694,9 @@ namespace MicrosoftWordBasic
             if (state != State.Open)
                 return string.Empty;
 
-            // Web folders are joined with "/"; every other path, including https, is joined as a
+            // Web folders, http or https, are joined with "/"; every other path is joined as a
             // local path with a backslash.
-            if (doc.Path.ToLower().StartsWith("http:"))
+            if (doc.Path.ToLower().StartsWith("http:") || doc.Path.ToLower().StartsWith("https:"))
                 return doc.Path + "/" + doc.Name;
 
             string path = doc.Path + @"\";
@@ -875,8 +875,7 @@ namespace MicrosoftWordBasic
         }
         /// <summary>
         /// Returns false when the last save attempt raised a COM error; a permission error hides
-        /// the window, tells the user and tries again until the save succeeds or fails in another
-        /// way.
+        /// the window, tells the user and tries again while the user chooses Retry.
         /// </summary>
         private bool CompatibilitySave() {
             bool saved = true;
@@ -902,9 +901,8 @@ namespace MicrosoftWordBasic
                             if (e.ErrorCode == ComInsufficientPermissionErrorCode)
                             {
                                 doc.ActiveWindow.Visible = false;
-                                System.Windows.Forms.MessageBox.Show("Unable to save to the given location due to insufficient write privileges.", "Drabetia", System.Windows.Forms.MessageBoxButtons.OK);
+                                retry = System.Windows.Forms.MessageBox.Show("Unable to save to the given location due to insufficient write privileges.", "Drabetia", System.Windows.Forms.MessageBoxButtons.RetryCancel) == System.Windows.Forms.DialogResult.Retry;
                                 doc.ActiveWindow.Visible = true;
-                                retry = true;
                             }
                         }
                     }
