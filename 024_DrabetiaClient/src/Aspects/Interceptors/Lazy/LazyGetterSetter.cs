@@ -56,7 +56,11 @@ namespace DrabeTia.Client.Aspects.Interceptors.Lazy
             {
                 _pendingSetValue = value;
                 _hasPendingValue = true;
-                return;
+                if ( Interlocked.CompareExchange(ref _accessLock, 1, 0) == 1 )
+                {
+                    return;
+                }
+                value = _pendingSetValue;
             }
 
             _hasPendingValue = false;
