@@ -867,11 +867,11 @@ namespace Drabetia.Client.Bookmarks.Controllers
                 BookmarkChecks(bookmarkModel);
                 if (existingEquivilant != null)
                 {
-                    // An existing bookmark is replaced in place, keeping its index. The second
-                    // IndexOf searches for the old object, which is no longer in the list after
-                    // the replacement.
-                    propertiesView.Bookmarks[propertiesView.Bookmarks.IndexOf(existingEquivilant)] = bookmarkModel;
-                    SelectBookmark(propertiesView.Bookmarks.IndexOf(existingEquivilant));
+                    // An existing bookmark is replaced in place, keeping its index. The index is
+                    // taken before the replacement, while the old object is still in the list.
+                    int existingIndex = propertiesView.Bookmarks.IndexOf(existingEquivilant);
+                    propertiesView.Bookmarks[existingIndex] = bookmarkModel;
+                    SelectBookmark(existingIndex);
                 }
                 else
                 {
@@ -973,10 +973,8 @@ namespace Drabetia.Client.Bookmarks.Controllers
 
             try
             {
-                // CurrentPlaying is compared with the bookmark's Id here, while other code stores
-                // a list index in CurrentPlaying. The stop only happens when those two values
-                // coincide.
-                if (propertiesView.Bookmarks.CurrentPlaying == bookmarkModel.Id)
+                // CurrentPlaying holds a list index, so it is compared with the bookmark's index.
+                if (propertiesView.Bookmarks.CurrentPlaying == propertiesView.Bookmarks.IndexOf(bookmarkModel))
                 {
                     PlayBookmarkStop();
                 }
@@ -1110,7 +1108,7 @@ namespace Drabetia.Client.Bookmarks.Controllers
                 }
 
                 //Selecting a bookmark while its playing means we wish to play that instead
-                if (propertiesView.Bookmarks.CurrentPlaying != NO_BOOKMARK && propertiesView.Bookmarks.CurrentPlaying != index)
+                if (propertiesView.Bookmarks.CurrentPlaying != NO_BOOKMARK && propertiesView.Bookmarks.CurrentPlaying != index && index != NO_BOOKMARK)
                 {
                     //Play the other bookmark, which then stop the previous
                     this.PlayBookmarkStart(propertiesView.Bookmarks[index]);
@@ -1419,7 +1417,7 @@ namespace Drabetia.Client.Bookmarks.Controllers
         /// </summary>
         public IJobBookmark GetClosestNextBookmark()
         {
-            IJobBookmark closestNextBookmark = new JobBookmark(NO_BOOKMARK) { PositionSecs = currentJob.JobLength };  //Start at the end of the audio
+            IJobBookmark closestNextBookmark = new JobBookmark(NO_BOOKMARK) { PositionSecs = currentJob.JobLength, PositionMilliseconds = currentJob.JobLength * 1000 };  //Start at the end of the audio
             if (propertiesView.Bookmarks.Count == 0)
             {
                 if (EnableGotoEndOnNextBookmark)
