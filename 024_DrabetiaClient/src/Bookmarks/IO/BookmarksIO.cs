@@ -221,7 +221,7 @@ namespace Drabetia.Client.Bookmarks.IO
                         // The XML only holds extra text, positions ect are handled elsewhere.
                         XDocument xmlDocument = XDocument.Load(currentJob.BookmarksFileName);
                         // Keeps the file's declared encoding so that Write saves in the same one.
-                        bookmarksCollection.XmlFileFormat = (!String.IsNullOrEmpty(xmlDocument.Declaration.Encoding)) ? xmlDocument.Declaration.Encoding : DefaultXmlFormat;                  
+                        bookmarksCollection.XmlFileFormat = (xmlDocument.Declaration != null && !String.IsNullOrEmpty(xmlDocument.Declaration.Encoding)) ? xmlDocument.Declaration.Encoding : DefaultXmlFormat;                  
                         foreach (XElement bookmarkElement in xmlDocument.Descendants("Bookmark"))
                         {
                             try
