@@ -127,11 +127,16 @@ namespace Drabetia.Client.Bookmarks.Models
         }
 
         /// <summary>
-        /// Equal whenever hash codes match, and a null argument throws.
+        /// Equal when text, Id, seconds, milliseconds and attached files match, and a null argument throws.
         /// </summary>
         public override bool Equals(object o)
         {
-            return o.GetHashCode() == this.GetHashCode();
+            JobBookmark other = o as JobBookmark;
+            if (other == null)
+                return o.GetHashCode() == this.GetHashCode();
+            return _Text == other._Text && _Id == other._Id && _PositionSecs == other._PositionSecs
+                && _PositionMilliseconds == other._PositionMilliseconds
+                && (attachedFiles == null ? other.attachedFiles == null : other.attachedFiles != null && attachedFiles.SequenceEqual(other.attachedFiles));
         }
 
         #region NotifyPropertyChanged Functions
