@@ -188,7 +188,7 @@ namespace DrabeTia.Client.Bookmarks
                 {
                     var waveHeader = new WAVEHEADER();
 
-                    using (var waveStream = new FileStream(waveFilename, FileMode.Open))
+                    using (var waveStream = new FileStream(waveFilename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         waveStream.Seek(0, SeekOrigin.Begin);
                         using (var rdr = new BinaryReader(waveStream))
@@ -206,18 +206,30 @@ namespace DrabeTia.Client.Bookmarks
                             waveHeader.BlockAlign = rdr.ReadInt16(); // NumChannels * BitsPerSample / 8
                             waveHeader.BitsPerSample = rdr.ReadInt16(); // 8 bits = 8, 16 bits = 16, etc
 
-                            // Skips the 4 extra bytes only when the fmt chunk is 20 bytes and
-                            // non-PCM. Any other extra chunk shifts the data-chunk fields read
-                            // below.
+                            // Skips the 4 extra bytes when the fmt chunk is 20 bytes and
+                            // non-PCM, then any other remaining fmt bytes and any chunks
+                            // before the data chunk.
+                            var fmtExtra = waveHeader.SubChunk1Size - 16;
                             if (waveHeader.AudioFormat != 1 && waveHeader.SubChunk1Size == 20)
                             {
                                 // Read over extra Non-PCM bytes
                                 var extraParamSize = rdr.ReadInt16();
                                 var extraParamUnknown = rdr.ReadInt16();
+                                fmtExtra -= 4;
+                            }
+                            if (fmtExtra > 0)
+                            {
+                                rdr.ReadBytes(fmtExtra + (waveHeader.SubChunk1Size & 1));
                             }
 
                             waveHeader.SubChunk2Id = rdr.ReadBytes(4);
                             waveHeader.SubChunk2Size = rdr.ReadInt32(); // NumSamples * NumChannels * BitsPerSample / 8
+                            while (System.Text.Encoding.ASCII.GetString(waveHeader.SubChunk2Id) != "data")
+                            {
+                                rdr.ReadBytes(waveHeader.SubChunk2Size + (waveHeader.SubChunk2Size & 1));
+                                waveHeader.SubChunk2Id = rdr.ReadBytes(4);
+                                waveHeader.SubChunk2Size = rdr.ReadInt32();
+                            }
 
                             if (milliseconds)
                             {
