@@ -266,11 +266,20 @@ namespace DrabeTia.Client.Chat
                 // Create a ChannelFactory with the binding we just created and the endpoint
                 // of the service on the server (which is receiving the messages).
                 var factory = new ChannelFactory<IChatContract>(binding, string.Format(ServiceEndPointFormat, sendToHost));
-                var proxy = factory.CreateChannel();
+                try
+                {
+                    var proxy = factory.CreateChannel();
 
-                // Send the message to the server.
-                proxy.Message(Message, UserName, Environment.MachineName);
-                return true;
+                    // Send the message to the server.
+                    proxy.Message(Message, UserName, Environment.MachineName);
+                    ((IClientChannel)proxy).Close();
+                    factory.Close();
+                    return true;
+                }
+                finally
+                {
+                    factory.Abort();
+                }
             }
             catch(Exception ex)
             {
