@@ -107,6 +107,10 @@ namespace DrabeTia.Windows.Forms
                 if (node.Tag == view)
                 {
                     this.treeList1.FocusedNode = node;
+                    if (this.treeList1.FocusedNode != node)
+                    {
+                        return false;
+                    }
                     node.Selected = true;
                     break;
                 }
