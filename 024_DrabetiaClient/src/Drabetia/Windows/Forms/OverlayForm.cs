@@ -77,7 +77,7 @@ namespace DrabeTia.Windows.Forms
 
         /// <summary>
         /// Handles the Disposed event of both the overlay and its parent form. It detaches from
-        /// whichever form raised it, and disposes the overlay along with the parent.
+        /// the parent form whichever raised it, and disposes the overlay along with the parent.
         /// </summary>
         private void OverlayForm_Disposed(object sender, EventArgs e)
         {
@@ -104,8 +104,8 @@ namespace DrabeTia.Windows.Forms
 
             try
             {
-                //unreg from sender
-                Form submitter = sender as Form;
+                //unreg from parent form
+                Form submitter = this.parentForm;
                 submitter.Move -= new EventHandler(owner_Move);
                 submitter.ResizeEnd -= new EventHandler(OverlayForm_ResizeEnd);
                 submitter.Load -= new EventHandler(owner_Resize);
