@@ -56,24 +56,26 @@ namespace DrabeTia.Client
 
             foreach (string Child in Directory.GetDirectories(ParentDir))
             {
-                string[] fileEntries = Directory.GetFiles(DirectoryRecursion(Child));
-                FileAudit.Log(",{0}", Child);
+                DirectoryRecursion(Child);
+            }
 
-                foreach (string f in fileEntries)
+            string[] fileEntries = Directory.GetFiles(ParentDir);
+            FileAudit.Log(",{0}", ParentDir);
+
+            foreach (string f in fileEntries)
+            {
+                FileVersionInfo fv = FileVersionInfo.GetVersionInfo(f);
+
+                // Files without a version resource have no OriginalFilename, so only their
+                // path is logged, in the second column.
+                if (fv.OriginalFilename == null)
                 {
-                    FileVersionInfo fv = FileVersionInfo.GetVersionInfo(f);
-
-                    // Files without a version resource have no OriginalFilename, so only their
-                    // path is logged, in the second column.
-                    if (fv.OriginalFilename == null)
-                    {
-                        FileAudit.Log(",{0}", fv.FileName);
-                    }
-                    else
-                    {
-                        FileAudit.Log("{0},{1}", fv.FileVersion, fv.OriginalFilename);
-                    }
-               }
+                    FileAudit.Log(",{0}", fv.FileName);
+                }
+                else
+                {
+                    FileAudit.Log("{0},{1}", fv.FileVersion, fv.OriginalFilename);
+                }
             }
             return ParentDir;
         }
