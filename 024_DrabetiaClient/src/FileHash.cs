@@ -17,7 +17,7 @@ namespace DrabeTia.Client
             string hashData = null;
             MD5CryptoServiceProvider md5Hasher = new MD5CryptoServiceProvider();
             // before calculating the hash, open file using FileStream class
-            FileStream fs = new FileStream(filePath, System.IO.FileMode.Open);
+            FileStream fs = new FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
 
             // begin at the start of the stream
             fs.Position = 0;
