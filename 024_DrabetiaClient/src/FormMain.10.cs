@@ -174,15 +174,8 @@ namespace DrabeTia.Client
                     await filestream.CopyToAsync(localstream);
                     // The response is given back, so its connection serves the next request.
                     filestream.Dispose();
-                    if (filename.ToLower().Contains("GridLayout.xml".ToLower()))
-                    {
-                        // The stream is closed before the grid reads GridLayout.xml so the file is
-                        // fully written and unlocked. The test is a case-insensitive Contains,
-                        // while the load always uses the fixed name in the user working directory.
-                        localstream.Close();
-                        // This runs on a worker thread, not the UI thread.
-                        gridJobsView1.RestoreLayoutFromXml(Path.Combine(clsTypistSettings.UserWorkingDirectory, "GridLayout.xml"));
-                    }
+                    // GridLayout.xml is read into the grid on the UI thread, by
+                    // OnLoad_Init_GridViewLayout once the downloads are done.
                 }
 
             }).Unwrap();
@@ -730,7 +723,7 @@ namespace DrabeTia.Client
         public string GetDrabeTiaUserRegistryKeyString(string keyName)
         {
             var userSubKey = "SOFTWARE\\DrabeTia\\Users\\" + clsTypistSettings.UserId.ToString().PadLeft(6, '0');
-            var value = (string)Registry.CurrentUser.OpenSubKey(userSubKey, true).GetValue(keyName);
+            var value = (string)Registry.CurrentUser.OpenSubKey(userSubKey)?.GetValue(keyName);
             return value;
         }
 
