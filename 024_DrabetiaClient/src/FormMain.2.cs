@@ -527,11 +527,14 @@ namespace DrabeTia.Client
         public void CompleteJobByRemote(Constants.playbarEventReason reason)
         {
             // The close is deferred by 100 ms onto a timer so the caller returns before the job is
-            // closed. Both remote commands share jobRemoteTimer, so a second command issued within
-            // 100 ms replaces the first timer reference.
+            // closed. Each timer is handed to its own callback, so a second command issued within
+            // 100 ms leaves the first one's timer to fire.
             jobRemoteJobNumber = (int)reason;
-            jobRemoteTimer = new System.Threading.Timer(CompleteJobByRemoteTimer, state: null,
-                dueTime: TimeSpan.FromMilliseconds(100), period: TimeSpan.FromMilliseconds(100));
+            var timerHolder = new System.Threading.Timer[1];
+            timerHolder[0] = new System.Threading.Timer(CompleteJobByRemoteTimer, state: timerHolder,
+                dueTime: Timeout.InfiniteTimeSpan, period: Timeout.InfiniteTimeSpan);
+            jobRemoteTimer = timerHolder[0];
+            timerHolder[0].Change(dueTime: TimeSpan.FromMilliseconds(100), period: TimeSpan.FromMilliseconds(100));
         }
 
         /// <summary>
@@ -540,8 +543,10 @@ namespace DrabeTia.Client
         /// </summary>
         private void CompleteJobByRemoteTimer(object state)
         {
-            jobRemoteTimer.Change(dueTime: -1, period: -1);
-            jobRemoteTimer = null;
+            var timer = ((System.Threading.Timer[])state)[0];
+            timer.Change(dueTime: -1, period: -1);
+            Interlocked.CompareExchange(ref jobRemoteTimer, null, timer);
+            timer.Dispose();
 
             // The reason travels in jobRemoteJobNumber because the timer callback gets no
             // arguments. It is cleared for the duration of CloseJob and then restored, so code
@@ -559,18 +564,23 @@ namespace DrabeTia.Client
 
         public void GoOnLineByRemote()
         {
-            jobRemoteTimer = new System.Threading.Timer(GoOnLineByRemoteTimer, state: null,
-                dueTime: TimeSpan.FromMilliseconds(100), period: TimeSpan.FromMilliseconds(100));
+            var timerHolder = new System.Threading.Timer[1];
+            timerHolder[0] = new System.Threading.Timer(GoOnLineByRemoteTimer, state: timerHolder,
+                dueTime: Timeout.InfiniteTimeSpan, period: Timeout.InfiniteTimeSpan);
+            jobRemoteTimer = timerHolder[0];
+            timerHolder[0].Change(dueTime: TimeSpan.FromMilliseconds(100), period: TimeSpan.FromMilliseconds(100));
         }
 
         private void GoOnLineByRemoteTimer(object state)
         {
             // Stopped before GoOnline runs so the periodic timer fires only once. GoOnline then
-            // runs on a thread-pool thread.
-            jobRemoteTimer.Change(dueTime: -1, period: -1);
-            jobRemoteTimer = null;
+            // runs on the UI thread.
+            var timer = ((System.Threading.Timer[])state)[0];
+            timer.Change(dueTime: -1, period: -1);
+            Interlocked.CompareExchange(ref jobRemoteTimer, null, timer);
+            timer.Dispose();
 
-            GoOnline();
+            this.BeginInvoke(new Action(GoOnline));
         }
 
         public void GoOnline()
