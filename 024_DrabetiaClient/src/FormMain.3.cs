@@ -146,7 +146,17 @@ namespace DrabeTia.Client
 			// work starts.
 			this.jobRemoteTimer.Change(-1, -1);
 			this.jobRemoteTimer = null;
-			this.GoOffLine();
+			this.BeginInvoke(new MethodInvoker(delegate
+			{
+				try
+				{
+					this.GoOffLine();
+				}
+				catch (Drabetia.Dictation.Core.Errors.DictationException ex)
+				{
+					Logger.Error(ex);
+				}
+			}));
 		}
 
 
