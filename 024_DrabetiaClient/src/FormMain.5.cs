@@ -196,8 +196,9 @@ namespace DrabeTia.Client
                     return;
                 }
 
-                // This branch does not check dsLocalJobData or the Job table for null, so it
-                // throws if it runs before job data has loaded.
+                // Nothing is applied until job data and the Job table have loaded.
+                if (dsLocalJobData == null || dsLocalJobData.Tables["Job"] == null)
+                    return;
                 if (dsLocalJobData.Tables["Job"].DefaultView.RowFilter != ((string) thisNodePa.Tag) )
                 {
                     gridJobs.BeginUpdate();
@@ -294,14 +295,16 @@ namespace DrabeTia.Client
             // Add Search Folders
             tree_CreateNode(treeListMyJobs, LangStrings.FolderSearchFolders, "SearchFoldersMyJobs", false, 0, 12, 12, -1);
 
+            int searchFoldersId = (clsTypistSettings.AllowedToSelectJobs && clsTypistSettings.AllowedToAllocateToThemselves) ? 6 : 5;
+
             // Add "My WIP"
-            tree_CreateNode(treeListMyJobs, LangStrings.FolderMyWorkInProgress, "MyWIP", false, 6, 12, 12, -1);
+            tree_CreateNode(treeListMyJobs, LangStrings.FolderMyWorkInProgress, "MyWIP", false, searchFoldersId, 12, 12, -1);
 
 			// Add My Priority Jobs
-			tree_CreateNode(treeListMyJobs, LangStrings.FolderPriorityJobs, "MyPriorityJobs", false, 6, 12, 12, -1);
+			tree_CreateNode(treeListMyJobs, LangStrings.FolderPriorityJobs, "MyPriorityJobs", false, searchFoldersId, 12, 12, -1);
 
             // Add My Overdue Jobs
-            tree_CreateNode(treeListMyJobs, LangStrings.FolderOverdueJobs, "MyOverdueJobs", false, 6, 12, 12, -1);
+            tree_CreateNode(treeListMyJobs, LangStrings.FolderOverdueJobs, "MyOverdueJobs", false, searchFoldersId, 12, 12, -1);
 			treeListMyJobs.EndUnboundLoad();
 
 			// Add managed jobs root
