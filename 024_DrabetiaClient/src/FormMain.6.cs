@@ -553,9 +553,6 @@ namespace DrabeTia.Client
 				Logger.Debug("DownloadJobFiles trying to download job " + jobNumberToDownload.ToString() + " while previewing job " + deleteJobAfterPreview.ToString());
 				return;
 			}
-			// Existing local files are deleted before the download so a partial download cannot be
-			// mistaken for a complete one.
-			DeleteLocalJobFiles(jobNumberToDownload, true);
 			var progressProcessor = new Progress<JobDownloadProgress>(DownloadJobProgress);
 			// Only IO errors are retried, up to 8 attempts with a 10 ms pause; any other error
 			// ends the method.
@@ -572,6 +569,9 @@ namespace DrabeTia.Client
 						Logger.Debug("Skip downloading job " + jobNumberToDownload.ToString() + " as it is already requested to be downloaded");
 						return;
 					}
+					// Existing local files are deleted before the download so a partial download cannot be
+					// mistaken for a complete one.
+					DeleteLocalJobFiles(jobNumberToDownload, true);
 					while (!WaitForDownloadJobs.SemaphoreWait(jobNumberToDownload))
 					{
 						Thread.Sleep(1);
@@ -593,6 +593,11 @@ namespace DrabeTia.Client
 						break;
 					}
 					Thread.Sleep(10);
+				}
+				catch (Exception error)
+				{
+					Logger.Error("DownloadJobFiles job " + jobNumberToDownload.ToString() + " error=" + error?.ToString());
+					break;
 				}
 				finally
 				{
