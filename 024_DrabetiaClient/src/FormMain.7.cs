@@ -202,7 +202,7 @@ namespace DrabeTia.Client
 		private int CountMgrMyOverdueJobs(string globalJobsFilter)
 		{
 			DataView dv = this.dsLocalJobData.DefaultViewManager.CreateDataView(this.dsLocalJobData.Tables["Job"]);
-			string sFilter = CountFilterGenerator(globalJobsFilter, false, true, true);
+			string sFilter = CountFilterGenerator(globalJobsFilter, true, true, true);
 			if (string.IsNullOrEmpty(sFilter))
 			{
 				return 0;
@@ -266,16 +266,21 @@ namespace DrabeTia.Client
 			}
 			
 			// additionalFilter is appended after a single " and " joiner. A value from
-			// buildJobFilterString already starts with "AND (", which gives "... and AND (...".
+			// buildJobFilterString already starts with "AND (", so that leading AND is dropped first.
 			// Any change to either method has to keep the joined text valid for
 			// DataView.RowFilter.
 			if (!string.IsNullOrWhiteSpace(additionalFilter))
 			{
+				string extraFilter = additionalFilter.TrimStart();
+				if (extraFilter.StartsWith("AND ", StringComparison.OrdinalIgnoreCase) || extraFilter.StartsWith("AND(", StringComparison.OrdinalIgnoreCase))
+				{
+					extraFilter = extraFilter.Substring(3);
+				}
 				if (firstEntry)
 				{
 					sFilter += " and ";
 				}
-				sFilter += additionalFilter;
+				sFilter += extraFilter;
 			}
 			sFilter += ")";
 			return sFilter;
