@@ -56,7 +56,7 @@ namespace DrabeTia.Client.Modules.SpeechRecognition.Models
 
         private void Current_InputLanguageChanged(object sender, InputLanguageEventArgs e)
         {
-            document.Normalize();
+            document?.Normalize();
         }
 
         private void OnApplicationCultureChanged(CultureInfo culture)
