@@ -92,8 +92,9 @@ namespace DrabeTia.Client.Modules.SpeechRecognition.SpellChecker.DevExpress
         private void LoadCultureSpecificDictionaries(string cultureName)
         {
             // Cleared before the lookup, so an unknown culture leaves the list empty.
-            // _currentCulture is not updated in that case, so the next request tries again.
+            // _currentCulture is reset to null in that case, so the next request tries again.
             _cultureSpecificDictionaries.Clear();
+            _currentCulture = null;
 
             if (!_dictionaryFilePaths.ContainsKey(cultureName))
                 return;
@@ -117,7 +118,7 @@ namespace DrabeTia.Client.Modules.SpeechRecognition.SpellChecker.DevExpress
                 }
             }
 
-            // Set only after every dictionary loaded. If a Load throws, this stays unchanged and
+            // Set only after every dictionary loaded. If a Load throws, this stays null and
             // the culture is retried on the next request.
             _currentCulture = cultureName;
         }
