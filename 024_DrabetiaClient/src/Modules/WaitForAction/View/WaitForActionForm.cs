@@ -192,7 +192,10 @@ namespace DrabeTia.Client.Modules.WaitForAction.View
 		internal virtual void btnCancel_Click(object sender, EventArgs e)
 		{
 			Logger.Debug("BackgroundWorkerError = Cancelled", new object[0]);
-			this.SetWaitForActionDialogResult(WaitForActionDialogResult.Cancelled);
+			if (this._WaitForActionDialogResult != WaitForActionDialogResult.Failed)
+			{
+				this.SetWaitForActionDialogResult(WaitForActionDialogResult.Cancelled);
+			}
 			// CancelAsync only raises CancellationPending, which the work loop sees at its next
 			// poll. The button's DialogResult of OK also closes the form.
 			this.backgroundWorker.CancelAsync();
