@@ -47,6 +47,7 @@ namespace DrabeTia.Client.Modules.WaitForAction.WaitForPreliminaryJobChecks
         {
             Logger.Info ("Performing Preliminarily job checks on job " + jobNumber);
             currentState = JobCheckState.RequestPending;
+            try {
             // The result is disposed when this block ends, so resultHandler must not keep it for
             // later use.
             using (IDataProviderResult<SafeRecordset> result = await serverRequests.GetPreTypeCheckAsync (jobNumber)) {
@@ -66,6 +67,10 @@ namespace DrabeTia.Client.Modules.WaitForAction.WaitForPreliminaryJobChecks
                 // Set last, after the handler has run; polling reports completion only from this
                 // point.
                 currentState = JobCheckState.RequestRecived;
+            }
+            } catch (Exception ex) {
+                Logger.Error ("Preliminary job check request failed", ex);
+                currentState = JobCheckState.RequestFailed;
             }
         }
 
