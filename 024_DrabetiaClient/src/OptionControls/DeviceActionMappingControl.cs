@@ -282,8 +282,14 @@ namespace DrabeTia.Client.OptionControls
 			try
 			{
 				FileStream fileStream = new FileStream(text2, FileMode.Create, FileAccess.Write);
-				soapFormatter.Serialize(fileStream, this.Mappings);
-				fileStream.Close();
+				try
+				{
+					soapFormatter.Serialize(fileStream, this.Mappings);
+				}
+				finally
+				{
+					fileStream.Close();
+				}
 				// File.Move on .NET Framework fails if the target exists, so the old xml is
 				// deleted first.
 				if (File.Exists(Path.ChangeExtension(text2, ".xml")))
@@ -483,7 +489,7 @@ namespace DrabeTia.Client.OptionControls
 				{
 					complimentary = action.ComplimentaryAction;
 				}
-				e.NewObject = new DeviceActionMappingPair(action, complimentary, text, ButtonBehavior.Momentary);
+				e.NewObject = new DeviceActionMappingPair(action, complimentary, text, buttonBehavior);
 				return;
 			}
 			e.NewObject = new DeviceActionMapping(action, text, ButtonBehavior.Trigger);
