@@ -40,6 +40,7 @@ namespace DrabeTia.Client
     private Dictionary<int, string> depts;
     private Dictionary<int, string> authors;
     private bool formLoaded;
+    private bool loadFailed;
     private readonly DefaultLookAndFeel defaultLookAndFeel;
     private DrabeTia.Client.TypistCurrentJob currentJob;
     private DrabeTia.Client.HardwareEvents hardwareEvents1;
@@ -80,7 +81,7 @@ namespace DrabeTia.Client
           "Drabetia",
           MessageBoxButtons.OK, 
           MessageBoxIcon.Exclamation);
-        Close();
+        loadFailed = true;
       }
     }
 
@@ -164,7 +165,7 @@ namespace DrabeTia.Client
       }
       // hardwareEvents1 takes the edited mappings only after every page, including the hardware
       // check, has saved.
-      hardwareEvents1.ActionMappingSet = hardwareOptionsControl1.deviceActionMappingControl1.Mappings;
+      hardwareEvents1.ActionMappingSet = new DeviceActionMappingSet(hardwareOptionsControl1.deviceActionMappingControl1.Mappings);
       return true;
     }
 
@@ -226,6 +227,7 @@ namespace DrabeTia.Client
     {
       // The integration event pairs with OptionWindowClosed in OptionsDialog_FormClosed.
       this.currentJob.MainForm.FireIntegrationEvent(eTypistEvents.OptionWindowOpened, "");
+      if (loadFailed) Close();
     }
 
     private void OptionsDialog_FormClosed(object sender, FormClosedEventArgs e)
