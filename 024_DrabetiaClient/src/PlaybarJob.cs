@@ -1305,22 +1305,36 @@ namespace DrabeTia.Client
                     return;
                 }
 
-                if (this.buttonRewind.Checked)
+                syncContext.Post((a) =>
                 {
-                    this.buttonRewind.Tag = true;
-                    this.buttonRewind.Checked = false;
-                }
-                if (this.buttonForward.Checked)
-                {
-                    this.buttonForward.Tag = true;
-                    this.buttonForward.Checked = false;
-                }
+                    try
+                    {
+                        if (this.buttonRewind.Checked)
+                        {
+                            this.buttonRewind.Tag = true;
+                            this.buttonRewind.Checked = false;
+                        }
+                        if (this.buttonForward.Checked)
+                        {
+                            this.buttonForward.Tag = true;
+                            this.buttonForward.Checked = false;
+                        }
+                    }
+                    catch (Exception f)
+                    {
+                        Logger.Error("Error in currentJob.currentJob_AudioWindStopped", f);
+                    }
+                    finally
+                    {
+                        this.buttonForward.Tag = false;
+                        this.buttonRewind.Tag = false;
+                    }
+                }, null);
             }
 
-            finally
+            catch (Exception f)
             {
-                this.buttonForward.Tag = false;
-                this.buttonRewind.Tag = false;
+                Logger.Error("Error in currentJob.currentJob_AudioWindStopped", f);
             }
         }
         private void currentJob_AudioWindStarted(object sender, EventArgs e)
