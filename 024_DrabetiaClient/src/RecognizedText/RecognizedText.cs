@@ -227,6 +227,7 @@ namespace DrabeTia.Client.RecognizedText
         /// </summary>
         public bool LoadXML()
         {
+            XmlTextReader xmlReader = null;
             try
             {
                 if (File.Exists(xmlFilename) == false)
@@ -234,7 +235,7 @@ namespace DrabeTia.Client.RecognizedText
 
                 // DTDs are ignored and no resolver is set, so no external entities are fetched
                 // while reading.
-                XmlTextReader xmlReader = new XmlTextReader(xmlFilename);
+                xmlReader = new XmlTextReader(xmlFilename);
                 xmlReader.DtdProcessing = DtdProcessing.Ignore;
                 xmlReader.XmlResolver = null;
 
@@ -303,6 +304,10 @@ namespace DrabeTia.Client.RecognizedText
             {
                 Logger.Error("Error in ", ex);
                 return false;
+            }
+            finally
+            {
+                xmlReader?.Close();
             }
         }
 
