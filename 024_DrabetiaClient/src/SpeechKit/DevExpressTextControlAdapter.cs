@@ -375,6 +375,9 @@ namespace DrabeTia.Client.SpeechKit
         {
 
           _richEdit.GotFocus -= OnGotFocus;
+          _richEdit.LostFocus -= OnLostFocus;
+          _richEdit.SelectionChanged -= OnSelectionChanged;
+          _richEdit.TextChanged -= OnTextChanged;
         }
         _disposed = true;
       }
