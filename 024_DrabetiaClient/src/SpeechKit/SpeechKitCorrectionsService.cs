@@ -43,7 +43,7 @@ namespace DrabeTia.Client.SpeechKit
         private readonly string[,]  _speechKitLanguages = { { "Catalan CA", "ca-es"}, { "Danish DA", "da-dk"}, { "Dutch NL", "nl-nl"}, { "English AU", "en-au"}, { "English CA", "en-ca"}, { "English UK", "en-gb"}
                                                           , { "English US", "en-us"}, { "Finnish FI", "fi-fi"}, { "French CA", "fr-ca"}, { "French FR", "fr-fr"}, { "French CH", "fr-ch"}, { "German DE", "de-de"}
                                                           , { "German CH", "de-ch"}, { "Hungarian HU", "hu-hu"}, { "Italian IT", "it-it"}, { "Norwegian NO", "nb-no"}, { "Portuguese PT", "pt-pt"}, { "Slovenian SL", "sl-si"}
-                                                          , { "Spanish ES", "es-es"}, { "Swedish SE", "se-se"} };
+                                                          , { "Spanish ES", "es-es"}, { "Swedish SE", "sv-se"} };
 
         private RichEditControl             _control;
         private TypistCurrentJob            _currentJob;
