@@ -141,6 +141,7 @@ namespace DrabeTia.Client
 		private int userFieldListJobtypeId;
 		private audioFunction windDirection;
 		private bool zipFolderUpdated;
+		private bool zipTempFilesKept;
 		private bool currentJobIsOpen;
 		private Attach Attachment;
 		private int currentMilliPosition;
@@ -1441,7 +1442,7 @@ namespace DrabeTia.Client
                 int jTrantime = (int)this["J_TRANTIME"];
 
                 clsTypistCurrentJob.SetJobproperty(propTypingtime, jobTime + jTrantime);
-                clsTypistCurrentJob.SetJobproperty(propLength, JobLength / 1000);
+                clsTypistCurrentJob.SetJobproperty(propLength, JobLength);
                 clsTypistCurrentJob.SetJobproperty(propJobnumber, jobNumber);
 
                 MainForm.clsScripts.ScriptTypistInfo = MainForm.clsTypistSettings;
@@ -1682,9 +1683,12 @@ namespace DrabeTia.Client
 
                 // Tidy things up and go home.
                 SetFolderContentsAttrib(zipPath, FileAttributes.Normal);
-                // The extracted attachment folder is emptied on every exit path, so the only copy
-                // of any attachment change is the zip uploaded above.
-                DeleteDirectoryContents(zipPath);
+                // The extracted attachment folder is emptied unless updateZipFile kept the temp
+                // files because the zip could not be rebuilt.
+                if (!zipTempFilesKept)
+                {
+                    DeleteDirectoryContents(zipPath);
+                }
                 if (isCompleted)
                 {
                     // Local files are deleted only for completed jobs; a job saved for later keeps
@@ -2259,6 +2263,7 @@ namespace DrabeTia.Client
 				tempFilesRemoved = false;
 				return false;
 			} finally {
+				zipTempFilesKept = !tempFilesRemoved;
 				try {
 					if (tempFilesRemoved == true) {
 						string[] files = Directory.GetFiles(zipPath, "*.*", SearchOption.TopDirectoryOnly);
