@@ -386,6 +386,8 @@ namespace DrabeTia.Client.WordExpander
                 return;
 
             // The file is read again into the current table.
+            if (wxDictionary != null)
+                wxDictionary.Clear();
             DictionaryLoad();
         }
 
