@@ -98,12 +98,67 @@ namespace DrabeTia.Tests.Hardware
         }
 
         /// <summary>
-        /// A DS-5000 attached, its files in the storage folder given, and the device library
-        /// started: it has found the recorder (handle).
+        /// A handle of -1 stands for every recorder attached (two here, of their own, as the
+        /// stand-in recorders keep their settings and mode from test to test).
         /// </summary>
-        private OlympusDeviceManagerProxy Connect(string storage)
+        [Fact]
+        public void EveryRecorderTakesASettingAndAModeAtOnce()
         {
-            Attach(OlympusStandIn.DevicesVariable, "DS-5000");
+            string storage = Path.Combine(Path.GetTempPath(), "olympus-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(storage);
+
+            var proxy = Connect(storage, "DS-5000,DS-9000");
+            try
+            {
+                BasicGeneralSetting setting;
+                proxy.GetDeviceBasicGeneralSetting(handle, out setting);
+                setting.beepEnableSetting = OnOffSetting.On;
+                Assert.Equal(ResultCode.Success, proxy.SetDeviceBasicGeneralSetting(-1, setting));
+
+                Assert.Equal(ResultCode.Success, proxy.SetDeviceMode(-1, (int)SetModeKind.Storage));
+                int[] handles;
+                proxy.GetDeviceHandelList(out handles);
+                Assert.Equal(2, handles.Length);
+                foreach (int each in handles)
+                {
+                    int mode;
+                    proxy.GetDeviceMode(each, out mode);
+                    Assert.Equal(1, mode);
+                }
+            }
+            finally
+            {
+                proxy.Dispose();
+                Directory.Delete(storage, true);
+            }
+        }
+
+        /// <summary>
+        /// A recorder of its own, attached in HID mode (4).
+        /// </summary>
+        [Fact]
+        public void RecorderInHidModeIsThePrimaryHidDevice()
+        {
+            var proxy = Connect(Path.GetTempPath(), "DS-9000");
+            try
+            {
+                int hidHandle;
+                Assert.Equal(ResultCode.Success, proxy.GetPrimaryHIDDeviceHandle(out hidHandle));
+                Assert.Equal(handle, hidHandle);
+            }
+            finally
+            {
+                proxy.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A DS-5000 (or the recorders given) attached, its files in the storage folder given, and
+        /// the device library started: it has found the recorder (handle, the last one).
+        /// </summary>
+        private OlympusDeviceManagerProxy Connect(string storage, string recorders = "DS-5000")
+        {
+            Attach(OlympusStandIn.DevicesVariable, recorders);
             Attach(OlympusStandIn.StorageVariable, storage);
             var proxy = new OlympusDeviceManagerProxy();
             proxy.OnDeviceConnected += connected => handle = connected;

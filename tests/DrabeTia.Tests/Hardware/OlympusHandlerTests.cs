@@ -51,5 +51,21 @@ namespace DrabeTia.Tests.Hardware
             Assert.True(recorder.ButtonClickSuppression);
             Assert.Equal(oaMicrophoneSensitivity.OA_MICSENSE_CONFERENCE, recorder.MicrophoneSensitivity);
         }
+
+        [Fact]
+        public void RmQuickPressesReachDeviceManagerInOrder()
+        {
+            Attach(OlympusRmStandIn.DevicesVariable, "RS31");
+            StartDeviceManager();
+
+            for (int i = 0; i < 10; i++)
+            {
+                OlympusRmStandIn.Press("RS31", oaButtonID.OA_BUTTONID_FS_LISTEN, oaButtonEvent.OA_EVENT_BUTTON_PUSH);
+                OlympusRmStandIn.Press("RS31", oaButtonID.OA_BUTTONID_FS_LISTEN, oaButtonEvent.OA_EVENT_BUTTON_RELEASE);
+            }
+
+            var press = new[] { "ButtonDown Play", "ButtonUp Play", "ButtonPressed Play" };
+            Assert.Equal(Enumerable.Repeat(press, 10).SelectMany(p => p), WaitForEvents(30).Where(e => !e.StartsWith("ButtonHeld")));
+        }
     }
 }
