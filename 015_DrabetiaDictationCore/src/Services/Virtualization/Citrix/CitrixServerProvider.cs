@@ -121,7 +121,7 @@ namespace Drabetia.Dictation.Core.Services.Virtualization.Citrix
     /// <returns>The <see cref="bool"/>.</returns>
     protected override bool VirtualChannelRead(IntPtr channelHandle, uint timeout, byte[] data, int length, ref int bytesRead)
     {
-      return CitrixApi.WFVirtualChannelRead(channelHandle, Timeout, data, length, ref bytesRead);
+      return CitrixApi.WFVirtualChannelRead(channelHandle, timeout, data, length, ref bytesRead);
     }
   }
 }
