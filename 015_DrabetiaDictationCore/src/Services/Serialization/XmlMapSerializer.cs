@@ -40,8 +40,8 @@ namespace Drabetia.Dictation.Core.Services.Serialization
                 if (result != null)
                 {
                     // Written with plain ToString, not a TypeConverter. A null property value
-                    // throws here.
-                    result.Value = property.PropertyInfo.GetValue(model, null).ToString();
+                    // is written as empty text.
+                    result.Value = Convert.ToString(property.PropertyInfo.GetValue(model, null));
                 }
             }
 
