@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Drabetia.Dictation.Core.Services.Logging;
+using Drabetia.Dictation.Core.Statistics;
+using Drabetia.Logging;
 using NLog.Config;
 using NLog.Targets;
 using Xunit;
@@ -40,6 +43,29 @@ namespace DrabeTia.Tests.Core
 
             var log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DrabeTia", "logs", "Client.log");
             Assert.Contains(line, File.ReadAllText(log));
+        }
+
+        [Fact]
+        public void MonitorRegisteredBeforeTheFirstStepIsToldOfEveryStep()
+        {
+            var monitor = new StepMonitor();
+            MonitorProgress.RegisterMonitor(monitor);
+
+            MonitorProgress.Begin("Log on", () => { });
+            MonitorProgress.Begin("Open job", () => { });
+
+            Assert.Contains("Log on", monitor.Steps);
+            Assert.Contains("Open job", monitor.Steps);
+        }
+
+        private class StepMonitor : IProgressMonitor
+        {
+            public readonly List<string> Steps = new List<string>();
+
+            public void ProcessingItemChanged(IProgressItem item)
+            {
+                if (item != null) Steps.Add(item.Name);
+            }
         }
     }
 }

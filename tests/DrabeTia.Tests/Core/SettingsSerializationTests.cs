@@ -1,7 +1,11 @@
 using System;
+using System.ComponentModel;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using Drabetia.Dictation.Core.Services.Mapping;
 using Drabetia.Dictation.Core.Services.Serialization;
+using Drabetia.Dictation.Data.Enums;
 using Microsoft.Win32;
 using Xunit;
 
@@ -90,6 +94,25 @@ namespace DrabeTia.Tests.Core
                 Registry.CurrentUser.DeleteSubKeyTree(keyPath, false);
                 File.Delete(configFile);
             }
+        }
+
+        [Fact]
+        public void EnumSettingWithoutANameIsWrittenInEnglishAsItsNumberAndReadBack()
+        {
+            var converter = TypeDescriptor.GetConverter(typeof(Languages));
+
+            var text = converter.ConvertToString(null, CultureInfo.GetCultureInfo("en"), (Languages)12);
+
+            Assert.Equal("12", text);
+            Assert.Equal((Languages)12, converter.ConvertFromString(text));
+        }
+
+        [Fact]
+        public void EnumSettingOffersItsValuesToChooseFrom()
+        {
+            var converter = TypeDescriptor.GetConverter(typeof(Languages));
+
+            Assert.Contains(Languages.Fr, converter.GetStandardValues().Cast<Languages>());
         }
     }
 }

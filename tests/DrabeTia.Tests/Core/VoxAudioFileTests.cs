@@ -1,5 +1,9 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using Drabetia.Dictation.Core.IO.ResourceManagment;
+using Drabetia.Dictation.Core.IO.ResourceManagment.Buffer;
 using Drabetia.Dictation.Core.Services.Media.Vox;
 using Drabetia.Dictation.Core.Services.Serialization;
 using Xunit;
@@ -65,6 +69,23 @@ namespace DrabeTia.Tests.Core
             {
                 File.Delete(source);
             }
+        }
+
+        /// <summary>
+        /// A stored vox resource whose last 600 of 1000 bytes never arrived is loaded into memory
+        /// with what there is.
+        /// </summary>
+        [Fact]
+        public void VoxResourceCutShortIsLoadedIntoMemory()
+        {
+            var whole = new MemoryStream();
+            using (var stored = new ByteBinaryResource(new byte[1000], "dictation", ResourceType.Vox, DateTime.UtcNow).SerializeResource())
+            {
+                stored.CopyTo(whole);
+            }
+            var received = BaseBinaryResource.DeserializeResource(new MemoryStream(whole.ToArray(), 0, (int)whole.Length - 600));
+
+            Assert.True(Task.Run(() => new ByteBinaryResource(received)).Wait(TimeSpan.FromSeconds(10)));
         }
 
         private static string WriteVox(AudioFileHeader header, byte[] voice)
