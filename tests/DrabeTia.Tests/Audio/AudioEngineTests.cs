@@ -125,6 +125,59 @@ namespace DrabeTia.Tests.Audio
             Assert.True(error < 0.05, "RMS difference " + error);
         }
 
+        [Fact]
+        public void ExportReportsProgressToEverySubscriber()
+        {
+            var seen = new int[2];
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 8000, 1)))
+            {
+                audio.Transcoder.TranscodeProgress += (sender, e) => Interlocked.Increment(ref seen[0]);
+                audio.Transcoder.TranscodeProgress += (sender, e) => Interlocked.Increment(ref seen[1]);
+                audio.Transcoder.Export(Path.Combine(_folder, "job.vox"), new DrabetiaAdpcmVoxFormat());
+            }
+            Assert.True(WaitFor(() => seen[0] > 0 && seen[1] > 0, 2000));
+        }
+
+        /// <summary>
+        /// A wav whose RIFF size is the placeholder 0xFFFFFFFF, as a streamed recording leaves it, opens.
+        /// </summary>
+        [Fact]
+        public void WavWithPlaceholderRiffSizeOpens()
+        {
+            var path = MakeWav("tone.wav", 8000, 1);
+            var bytes = File.ReadAllBytes(path);
+            BitConverter.GetBytes(uint.MaxValue).CopyTo(bytes, 4);
+            File.WriteAllBytes(path, bytes);
+
+            using (var audio = AudioController.Open(path))
+                Assert.Equal(TimeSpan.FromSeconds(1), audio.AudioTrack.Length);
+        }
+
+        /// <summary>
+        /// A vox whose segment chain loops back to its first segment opens (the chain is cut)
+        /// with its whole length.
+        /// </summary>
+        [Fact]
+        public void VoxWithLoopingSegmentChainOpens()
+        {
+            var vox = Path.Combine(_folder, "job.vox");
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 8000, 1)))
+                audio.Transcoder.Export(vox, new DrabetiaAdpcmVoxFormat());
+            // The header's FirstSegmentId is at 28; segment i's NextSegment at 68 + 20 i + 12.
+            var bytes = File.ReadAllBytes(vox);
+            var first = BitConverter.ToInt32(bytes, 28);
+            BitConverter.GetBytes(first).CopyTo(bytes, 68 + 20 * first + 12);
+            File.WriteAllBytes(vox, bytes);
+
+            var open = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var audio = AudioController.Open(vox))
+                    return audio.AudioTrack.Length;
+            });
+            Assert.True(open.Wait(5000));
+            Assert.Equal(TimeSpan.FromSeconds(1), open.Result);
+        }
+
         private static float[] ReadSamples(string path)
         {
             using (var reader = new WaveFileReader(path))
