@@ -183,8 +183,9 @@ namespace Core.Audio.Pipes
             if (data.Length == 0) return;
             if (StreamFormat.BitsPerSample == 8)
             {
-                // 8-bit samples are scaled as unsigned byte values.
-                for (int i = 0; i < length; i++) data[offset + i] = (byte)(data[offset + i] * gain);
+                // 8-bit samples are unsigned with a midpoint of 128. They are scaled around it
+                // and clipped to the byte range.
+                for (int i = 0; i < length; i++) data[offset + i] = (byte)Math.Max(0, Math.Min(255, 128 + (data[offset + i] - 128) * gain));
             }
             else if (StreamFormat.BitsPerSample == 16)
             {
@@ -210,8 +211,8 @@ namespace Core.Audio.Pipes
             double m = 0;
             if (StreamFormat.BitsPerSample == 8)
             {
-                // 8-bit values are divided by 256, e.g. 200 becomes 0.78125.
-                for (int i = 0; i < data.Length; i++) m = Math.Max(m, data[i] / 256d);
+                // 8-bit values are centred at 128 and divided by 128, e.g. 200 becomes 0.5625.
+                for (int i = 0; i < data.Length; i++) m = Math.Max(m, (data[i] - 128) / 128d);
             }
             else if (StreamFormat.BitsPerSample == 16)
             {
