@@ -279,6 +279,29 @@ namespace DrabeTia.Tests.Audio
         }
 
         /// <summary>
+        /// A gain that takes the tone past full scale clips it (a sine of twice full scale, clipped,
+        /// is about -1 dB) rather than wrapping its peaks round to the other sign.
+        /// </summary>
+        [Fact]
+        public void PlaybackGainClipsLoudAudio()
+        {
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 16000, 0.5)))
+            {
+                var track = audio.AudioTrack;
+                Assert.True(track.SignalProcessing.SupportsGainChange);
+                track.SignalProcessing.SetPlaybackGain(4f);
+                var levels = new System.Collections.Concurrent.ConcurrentQueue<double>();
+                track.SignalProcessing.PlaybackRmsMeasurement += (sender, e) => levels.Enqueue(e.Rms);
+
+                track.Play();
+                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 3000));
+                var toneLevels = levels.Where(level => !double.IsNegativeInfinity(level)).ToList();
+                Assert.NotEmpty(toneLevels);
+                Assert.All(toneLevels, level => Assert.InRange(level, -1.5, -0.5));
+            }
+        }
+
+        /// <summary>
         /// An ADPCM vox played to its end and then again from its start plays the same tone: the
         /// decoder starts afresh at the new position, not from the state where the first play ended.
         /// </summary>
@@ -302,6 +325,27 @@ namespace DrabeTia.Tests.Audio
                 var toneLevels = levels.Where(level => !double.IsNegativeInfinity(level)).ToList();
                 Assert.NotEmpty(toneLevels);
                 Assert.All(toneLevels, level => Assert.InRange(level, -9.5, -8.5));
+            }
+        }
+
+        /// <summary>
+        /// Speex read back in pieces of one frame's length (20 ms): each piece decodes to audio,
+        /// not to nothing.
+        /// </summary>
+        [Fact]
+        public void SpeexReadInSmallPiecesDecodes()
+        {
+            using (var pipe = new ManagedSpeexPipe(new MemoryStream(), new SpeexFormat(8, BandMode.Wide), null))
+            {
+                var pcm = new byte[32000];
+                for (var i = 0; i < pcm.Length / 2; i++)
+                    BitConverter.GetBytes((short)(16000 * Math.Sin(2 * Math.PI * 440 * i / 16000))).CopyTo(pcm, 2 * i);
+                pipe.Write(pcm, 0, pcm.Length);
+
+                pipe.Position = 0;
+                var piece = new byte[640];
+                Assert.Equal(piece.Length, pipe.Read(piece, 0, piece.Length));
+                Assert.Contains(piece, b => b != 0);
             }
         }
 
