@@ -75,8 +75,7 @@ namespace Core.Audio.Pipes
             if ((sourceformat.Encoding != WaveFormatEncoding.Pcm) || (targetformat.Encoding != WaveFormatEncoding.Pcm))
                 return false;
 
-            if (((sourceformat.BitsPerSample != 16) && (sourceformat.BitsPerSample != 8)) ||
-                ((targetformat.BitsPerSample != 16) && (targetformat.BitsPerSample != 8)))
+            if ((sourceformat.BitsPerSample != 16) || (targetformat.BitsPerSample != 16))
                 return false;
 
             //this pipe only supports the same input/output bitdepth
