@@ -279,6 +279,33 @@ namespace DrabeTia.Tests.Audio
         }
 
         /// <summary>
+        /// 8-bit audio is unsigned, centred at 128: it plays, and the meter reads its tone at the
+        /// same level as the 16-bit one.
+        /// </summary>
+        [Fact]
+        public void EightBitPlaybackIsMetered()
+        {
+            var path = Path.Combine(_folder, "tone8.wav");
+            using (var writer = new WaveFileWriter(path, new NAudio.Wave.WaveFormat(8000, 8, 1)))
+            {
+                for (var i = 0; i < 4000; i++)
+                    writer.WriteByte((byte)Math.Round(128 + 64 * Math.Sin(2 * Math.PI * 440 * i / 8000)));
+            }
+            using (var audio = AudioController.Open(path))
+            {
+                var track = audio.AudioTrack;
+                var levels = new System.Collections.Concurrent.ConcurrentQueue<double>();
+                track.SignalProcessing.PlaybackRmsMeasurement += (sender, e) => levels.Enqueue(e.Rms);
+
+                track.Play();
+                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 3000));
+                var toneLevels = levels.Where(level => !double.IsNegativeInfinity(level)).ToList();
+                Assert.NotEmpty(toneLevels);
+                Assert.All(toneLevels, level => Assert.InRange(level, -9.5, -8.5));
+            }
+        }
+
+        /// <summary>
         /// A gain that takes the tone past full scale clips it (a sine of twice full scale, clipped,
         /// is about -1 dB) rather than wrapping its peaks round to the other sign.
         /// </summary>
