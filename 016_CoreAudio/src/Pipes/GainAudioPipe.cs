@@ -65,11 +65,7 @@ namespace Core.Audio.Pipes
             ReadGain = 1.0f;
         }
 
-        /// <summary>
-        /// This constructor skips the default constructor, so ExtensibilityEnabled stays false and
-        /// both gains stay 0. Set them before use.
-        /// </summary>
-        public GainPipe(Stream subStream, WaveFormat sourceformat, WaveFormat targetformat)
+        public GainPipe(Stream subStream, WaveFormat sourceformat, WaveFormat targetformat) : this()
         {
 
             PipeStreamTo(subStream, sourceformat, targetformat);
