@@ -85,6 +85,15 @@ namespace DrabeTia.Tests.Data
         }
 
         [Fact]
+        public void RecordsetSavedAsXmlKeepsTextOutsideAscii()
+        {
+            using (var received = Open(JobTypesXml.Replace("Report", "Überweisung an Dr. Müller")))
+            {
+                Assert.Contains("Überweisung an Dr. Müller", received.ToString(PersistFormatEnum.adPersistXML));
+            }
+        }
+
+        [Fact]
         public void GetFieldReadsTypedValuesNullsAsDefaultAndRefusesUnknownFields()
         {
             using (var recordset = Open(JobsXml))
