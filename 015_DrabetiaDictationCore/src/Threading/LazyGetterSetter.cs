@@ -53,7 +53,11 @@ namespace Drabetia.Dictation.Core.Threading
 				// Only the latest pending value survives; earlier values set during the same
 				// locked period are dropped.
 				_hasPendingValue = true;
-				return;
+				if (Interlocked.CompareExchange(ref _accessLock, 1, 0) == 1)
+				{
+					return;
+				}
+				value = _pendingSetValue;
 			}
 			// A pending value is no longer needed.
 			_hasPendingValue = false;
