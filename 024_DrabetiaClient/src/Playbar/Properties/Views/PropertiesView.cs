@@ -220,7 +220,7 @@ namespace DrabeTia.Client.Playbar.Properties.Views
 
         private void PropertiesView_Disposed(object sender, EventArgs e)
         {
-            Logger.Debug("PropertiesView" + this.Handle + " has been disposed");
+            Logger.Debug("PropertiesView" + this.GetHashCode() + " has been disposed");
         }
 
         public void ShowProperties(TypistCurrentJob typistCurrentJob, PlaybarJob playbar)
