@@ -298,6 +298,54 @@ namespace DrabeTia.Tests.App
         }
 
         [Fact]
+        public void AnEditedBookmarkStaysSelected()
+        {
+            var program = OpenJob(1001);
+            try
+            {
+                program.SetPositionSlider(2500);
+                program.WaitForPosition(position => position == 1000);
+                program.ClickPlaybarBookmark("buttonAddBookmark", "Check the dose");
+                program.WaitForBookmarkDialogClosed();
+                Assert.Equal("1000 Check the dose", program.SelectedBookmark());
+                program.ClickPlaybarBookmark("EditBookmark", "Check the dose twice");
+                program.WaitForBookmarkDialogClosed();
+                Assert.Equal("1000 Check the dose twice", program.SelectedBookmark());
+                Save(program);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
+        [Fact]
+        public void AVoiceNoteWhoseFormatChunkIs18BytesLongReadsItsLength()
+        {
+            // Three seconds of 8 kHz 16-bit mono; the fmt chunk ends with its (empty) extra size.
+            var path = Path.Combine(typist.WorkingFolder, "DrabetiaBookmarks1.vnf");
+            using (var writer = new BinaryWriter(File.Create(path)))
+            {
+                writer.Write(System.Text.Encoding.ASCII.GetBytes("RIFF"));
+                writer.Write(4 + 26 + 8 + 48000);
+                writer.Write(System.Text.Encoding.ASCII.GetBytes("WAVEfmt "));
+                writer.Write(18);
+                writer.Write((short)1);
+                writer.Write((short)1);
+                writer.Write(8000);
+                writer.Write(16000);
+                writer.Write((short)2);
+                writer.Write((short)16);
+                writer.Write((short)0);
+                writer.Write(System.Text.Encoding.ASCII.GetBytes("data"));
+                writer.Write(48000);
+                writer.Write(new byte[48000]);
+            }
+            var voiceNotes = typeof(FormMain).Assembly.GetType("DrabeTia.Client.Bookmarks.VoiceNotes", true);
+            Assert.Equal("0:00:03", voiceNotes.GetMethod("WaveFileSecs").Invoke(Activator.CreateInstance(voiceNotes, path), null));
+        }
+
+        [Fact]
         public void AHiddenButtonIsShownThroughTheBarsCustomizationAndTheChoiceIsKept()
         {
             var program = OpenJob(1001);

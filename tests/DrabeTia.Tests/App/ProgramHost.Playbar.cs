@@ -243,6 +243,18 @@ namespace DrabeTia.Tests.App
             });
         }
 
+        /// <summary>The bookmark selected in the properties view ("position text"), or null.</summary>
+        public string SelectedBookmark()
+        {
+            return OnUi(() =>
+            {
+                var view = Field<Control>(typeof(TypistCurrentJob), CurrentJob, "propertiesView");
+                var bookmarks = (Drabetia.Client.Bookmarks.Models.IBookmarksCollection)view.GetType().GetProperty("Bookmarks").GetValue(view);
+                var selected = bookmarks == null || bookmarks.CurrentSelected < 0 ? null : bookmarks[bookmarks.CurrentSelected];
+                return selected == null ? null : selected.PositionMilliseconds + " " + selected.Text;
+            });
+        }
+
         /// <summary>Waits till the bookmark dialog is answered and has given the main window and the playbar back.</summary>
         public void WaitForBookmarkDialogClosed()
         {
