@@ -25,9 +25,6 @@ namespace DrabeTia.Server
                 return;
             }
             var typistId = parameters.UserId;
-            var job = data.Job(parameters.UpdateType == UpdateType.wsUpdateSRStatus
-                ? ParameterSerializer.Deserialize<SpeechRecStatusParameters>(query).JobNumber
-                : ParameterSerializer.Deserialize<UpdateDataJobParameters>(query).JobNumber);
             int errorCode;
             switch (parameters.UpdateType)
             {
@@ -90,6 +87,9 @@ namespace DrabeTia.Server
                     return;
 
                 default:
+                    var job = data.Job(parameters.UpdateType == UpdateType.wsUpdateSRStatus
+                        ? ParameterSerializer.Deserialize<SpeechRecStatusParameters>(query).JobNumber
+                        : ParameterSerializer.Deserialize<UpdateDataJobParameters>(query).JobNumber);
                     if (job == null)
                     {
                         Reply(context, ServiceResultCode.Error, InvalidJobNumber);
