@@ -86,6 +86,35 @@ namespace DrabeTia.Tests.Settings
         }
 
         [Fact]
+        public void AWrongCodeOfflineWithSavePasswordTickedStoresNoLogon()
+        {
+            modGeneralFunctions.WriteRegistryValue(true.ToString(), "AllowedOfflineAccess", TypistFixture.UserKey);
+            typist.LogOn(typist.Settings);
+            var controller = new LogonController(new LogonModel { WorkOffline = true, SavePassword = true }, typist.NewSettings(), typist.Owner, false);
+            driver.Add(LogonDialog("101", "9999"), driver.Answer("OK"), driver.Answer("No"));
+            controller.Run();
+
+            Assert.Equal(0, driver.Remaining);
+            Assert.Equal(LogonStatus.Cancel, controller.CurrentStatus);
+            Assert.Equal(string.Empty, modGeneralFunctions.GetRegistryValue("LastTypistCode", TypistFixture.GeneralKey));
+            Assert.Equal(string.Empty, modGeneralFunctions.GetRegistryValue("TypistSavePassword", TypistFixture.GeneralKey));
+        }
+
+        [Fact]
+        public void AnAuthorLockedOutStaysLockedOutUntilTheLockoutTimeHasPassed()
+        {
+            modGeneralFunctions.WriteRegistryValue("3", "FailedLoginAttempts", TypistFixture.UsersKey, true);
+            modGeneralFunctions.WriteRegistryValue(DateTime.Now, "TimeOfLockOut", TypistFixture.UsersKey, true);
+            var controller = new AuthorLogonController(new LogonModel(), typist.Settings, typist.Owner, true);
+            driver.Add(DialogDriver.Fill<AuthorLogon>("OK", "username", "101", "password", "4321"), driver.Answer("OK"));
+            controller.Run();
+
+            Assert.Equal(0, driver.Remaining);
+            Assert.Equal(LogonStatus.LockedOut, controller.CurrentStatus);
+            Assert.Equal("3", modGeneralFunctions.GetRegistryValue("FailedLoginAttempts", TypistFixture.UsersKey));
+        }
+
+        [Fact]
         public void AfterAutoLogoffTheTypistLogsOnAgainWithTheSameCodeAndTheSessionIsRenewed()
         {
             var settings = typist.Settings;
