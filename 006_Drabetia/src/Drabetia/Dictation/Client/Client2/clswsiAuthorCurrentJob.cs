@@ -1212,13 +1212,12 @@ namespace Drabetia.Dictation.Client.Client2
             {
                 Jobtype = m_objAuthorSettings.Jobtype;
             }
-            m_lngJobMode = enumWsiJobMode.wsiModeNewJob;
-            // TypistId reads "" while the mode was none, but the mode is already new-job here, so
-            // a typist left over from an earlier job is kept.
+            // TypistId reads "" while no job is open, so the default typist applies as well.
             if (Operators.CompareString(TypistId, "", TextCompare: false) == 0)
             {
                 TypistId = m_objAuthorSettings.TypistId;
             }
+            m_lngJobMode = enumWsiJobMode.wsiModeNewJob;
             SRStatus = 0;
             SRContext = "";
             SRUserId = "";
