@@ -629,28 +629,37 @@ namespace DrabeTia.Client
 
                 // The start is deferred by about 100 ms onto a thread-pool timer, so the
                 // remote-API caller returns first. The period is stopped on the first tick.
-                jobRemoteTimer = new System.Threading.Timer(startSelectedJobByTimer, null, TimeSpan.FromMilliseconds(100), TimeSpan.FromMilliseconds(100));
+                var timerHolder = new System.Threading.Timer[1];
+                timerHolder[0] = new System.Threading.Timer(startSelectedJobByTimer, timerHolder, Timeout.InfiniteTimeSpan, Timeout.InfiniteTimeSpan);
+                jobRemoteTimer = timerHolder[0];
+                timerHolder[0].Change(TimeSpan.FromMilliseconds(100), TimeSpan.FromMilliseconds(100));
             }
         }
 
         private void startSelectedJobByTimer(object state)
         {
-            // Stops the periodic timer before the job starts, so StartJob runs only once. The
-            // timer is not disposed.
-            jobRemoteTimer.Change(-1, -1);
-            jobRemoteTimer = null;
+            // Stops the periodic timer before the job starts, so StartJob runs only once.
+            var timer = ((System.Threading.Timer[])state)[0];
+            timer.Change(-1, -1);
+            Interlocked.CompareExchange(ref jobRemoteTimer, null, timer);
+            timer.Dispose();
             StartJob(jobRemoteJobNumber, (System.Data.DataRow)jobRemoteDataRows[0]);
         }
 
         public void StartNextJobByRemote()
         {
-            jobRemoteTimer = new System.Threading.Timer(startNextJobByTimer, null, TimeSpan.FromMilliseconds(100), TimeSpan.FromMilliseconds(100));
+            var timerHolder = new System.Threading.Timer[1];
+            timerHolder[0] = new System.Threading.Timer(startNextJobByTimer, timerHolder, Timeout.InfiniteTimeSpan, Timeout.InfiniteTimeSpan);
+            jobRemoteTimer = timerHolder[0];
+            timerHolder[0].Change(TimeSpan.FromMilliseconds(100), TimeSpan.FromMilliseconds(100));
         }
 
         private void startNextJobByTimer(object state)
         {
-            jobRemoteTimer.Change(-1, -1);
-            jobRemoteTimer = null;
+            var timer = ((System.Threading.Timer[])state)[0];
+            timer.Change(-1, -1);
+            Interlocked.CompareExchange(ref jobRemoteTimer, null, timer);
+            timer.Dispose();
             StartNextJob();
         }
 

@@ -136,7 +136,10 @@ namespace DrabeTia.Client
 		{
 			// This timer fires every 100 ms, but its first callback stops it, so GoOffLine runs
 			// once.
-			this.jobRemoteTimer = new System.Threading.Timer(new TimerCallback(this.GoOffLineByRemoteTimer), null, TimeSpan.FromMilliseconds(100.0), TimeSpan.FromMilliseconds(100.0));
+			var timerHolder = new System.Threading.Timer[1];
+			timerHolder[0] = new System.Threading.Timer(new TimerCallback(this.GoOffLineByRemoteTimer), timerHolder, Timeout.InfiniteTimeSpan, Timeout.InfiniteTimeSpan);
+			this.jobRemoteTimer = timerHolder[0];
+			timerHolder[0].Change(TimeSpan.FromMilliseconds(100.0), TimeSpan.FromMilliseconds(100.0));
 		}
 
 
@@ -144,8 +147,10 @@ namespace DrabeTia.Client
 		{
 			// Passing -1 (Timeout.Infinite) for both values stops any further callbacks before the
 			// work starts.
-			this.jobRemoteTimer.Change(-1, -1);
-			this.jobRemoteTimer = null;
+			var timer = ((System.Threading.Timer[])state)[0];
+			timer.Change(-1, -1);
+			Interlocked.CompareExchange(ref this.jobRemoteTimer, null, timer);
+			timer.Dispose();
 			this.BeginInvoke(new MethodInvoker(delegate
 			{
 				try
