@@ -73,6 +73,27 @@ namespace DrabeTia.Tests.App
         }
 
         [Fact]
+        public void TwoRemoteCommandsWithin100MillisecondsBothTakeEffect()
+        {
+            modGeneralFunctions.WriteRegistryValue("True", "AllowedOfflineAccess", TypistFixture.UserKey);
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                // Offline, then online 30 ms later: each command is carried out 100 ms after it came.
+                program.Remote(4, 5, 30);
+                System.Threading.Thread.Sleep(1000);
+                program.WaitForRemote(120, "True");
+                Assert.Contains(1001, program.WaitForJobs());
+                Assert.True(program.Close(), "the program did not end when its window closed");
+            }
+            finally
+            {
+                ProgramHost.Leave(program);
+            }
+        }
+
+        [Fact]
         public void AnUnhandledErrorIsShownInTheErrorDialogAndTheProgramGoesOn()
         {
             var program = ProgramHost.Start();

@@ -86,6 +86,19 @@ namespace DrabeTia.Tests.App
             });
         }
 
+        /// <summary>Two requests another program sends that many milliseconds apart, each as Remote sends it.</summary>
+        public void Remote(int first, int second, int millisecondsApart)
+        {
+            OnUi(() =>
+            {
+                var info = new clsObject { strInfo = "" };
+                clsEvents.Running.GetData(first, ref info);
+                System.Threading.Thread.Sleep(millisecondsApart);
+                info = new clsObject { strInfo = "" };
+                clsEvents.Running.GetData(second, ref info);
+            });
+        }
+
         /// <summary>Waits till the program answers the request so (or, unless same, otherwise).</summary>
         public void WaitForRemote(int command, string answer, bool same = true)
         {
