@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 using Drabetia.Dictation.Data.Entities;
 using DrabeTia.Client;
 using DrabeTia.Client.Resources;
@@ -69,6 +70,38 @@ namespace DrabeTia.Tests.App
                 Assert.Equal((int)Job_Status.Being_typed, ServerJob(1001)["J_STATUS"]);
                 Assert.Equal(new[] { "Job No. 1001 - Author: Dr Ann Baker", "0", "0:00:00 / 0:00:04" }, program.PlaybarState());
                 Save(program);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
+        /// <summary>
+        /// The typist's script of a job saved for later (event 2 of the Scripts.xml in the typist's
+        /// folder) gets the job's length in seconds: job 1001's 4.
+        /// </summary>
+        [Fact]
+        public void AJobSavedForLaterHandsItsLengthInSecondsToTheTypistsScript()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(typist.WorkingFolder, "000101", "Demo")).FullName;
+            new XElement("Scripts", new XElement("Script", new XAttribute("Event", 2), new XAttribute("Language", "C#"),
+                new XAttribute("Timeout", 60), new XAttribute("Run", true), new XCData(@"using System.IO;
+using Drabetia.Dictation.Client.Client2;
+using Drabetia.Dictation.Client.Scripts;
+
+public static class Script
+{
+    public static void Main(clsWsiTypist typist, clswsiTypistCurrentJob job)
+    {
+        File.WriteAllText(Path.Combine(typist.UserWorkingDirectory, ""length.txt""), job.GetJobproperty(""J_LENGTH"").ToString());
+    }
+}"))).Save(Path.Combine(folder, "Scripts.xml"));
+            var program = OpenJob(1001);
+            try
+            {
+                Save(program);
+                Assert.Equal("4", File.ReadAllText(Path.Combine(folder, "length.txt")));
             }
             finally
             {
