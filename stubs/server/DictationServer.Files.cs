@@ -34,16 +34,17 @@ namespace DrabeTia.Server
 
         private void GetJob(HttpListenerContext context, NameValueCollection query)
         {
-            var parameters = ParameterSerializer.Deserialize<GetJobParameters>(query);
-            if (LogOn(parameters.UserId, parameters.Password) == null)
+            // A file request's fifth value is a file name, not a job number.
+            var request = ParameterSerializer.Deserialize<GetFileParameters>(query);
+            if (LogOn(request.UserId, request.Password) == null)
             {
                 Reply(context, ServiceResultCode.Error, FailedLogin);
                 return;
             }
-            if (parameters.DownloadReason == JobDownloadReason.wsJobDownloadAnyFile || parameters.DownloadReason == JobDownloadReason.wsJobDownloadUpgrade)
+            if (request.JobDownloadReason == JobDownloadReason.wsJobDownloadAnyFile || request.JobDownloadReason == JobDownloadReason.wsJobDownloadUpgrade)
             {
                 // A file by name; the client sends spaces as character 31.
-                var name = Path.GetFileName((ParameterSerializer.Deserialize<GetFileParameters>(query).SourceFileName ?? string.Empty).Replace((char)31, ' '));
+                var name = Path.GetFileName((request.SourceFileName ?? string.Empty).Replace((char)31, ' '));
                 var file = Path.Combine(data.Folder, "Files", name);
                 if (name.Length == 0 || !File.Exists(file))
                 {
@@ -53,6 +54,7 @@ namespace DrabeTia.Server
                 Reply(context, ServiceResultCode.Success, NoError, "application/octet-stream", File.ReadAllBytes(file));
                 return;
             }
+            var parameters = ParameterSerializer.Deserialize<GetJobParameters>(query);
             if (data.Job(parameters.JobNumber) == null)
             {
                 Reply(context, ServiceResultCode.Failed, InvalidJobNumber);
