@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 using Drabetia.Dictation.Data.Entities;
 using DrabeTia.Client;
 using DrabeTia.Client.Resources;
@@ -69,6 +70,38 @@ namespace DrabeTia.Tests.App
                 Assert.Equal((int)Job_Status.Being_typed, ServerJob(1001)["J_STATUS"]);
                 Assert.Equal(new[] { "Job No. 1001 - Author: Dr Ann Baker", "0", "0:00:00 / 0:00:04" }, program.PlaybarState());
                 Save(program);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
+        /// <summary>
+        /// The typist's script of a job saved for later (event 2 of the Scripts.xml in the typist's
+        /// folder) gets the job's length in seconds: job 1001's 4.
+        /// </summary>
+        [Fact]
+        public void AJobSavedForLaterHandsItsLengthInSecondsToTheTypistsScript()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(typist.WorkingFolder, "000101", "Demo")).FullName;
+            new XElement("Scripts", new XElement("Script", new XAttribute("Event", 2), new XAttribute("Language", "C#"),
+                new XAttribute("Timeout", 60), new XAttribute("Run", true), new XCData(@"using System.IO;
+using Drabetia.Dictation.Client.Client2;
+using Drabetia.Dictation.Client.Scripts;
+
+public static class Script
+{
+    public static void Main(clsWsiTypist typist, clswsiTypistCurrentJob job)
+    {
+        File.WriteAllText(Path.Combine(typist.UserWorkingDirectory, ""length.txt""), job.GetJobproperty(""J_LENGTH"").ToString());
+    }
+}"))).Save(Path.Combine(folder, "Scripts.xml"));
+            var program = OpenJob(1001);
+            try
+            {
+                Save(program);
+                Assert.Equal("4", File.ReadAllText(Path.Combine(folder, "length.txt")));
             }
             finally
             {
@@ -295,6 +328,54 @@ namespace DrabeTia.Tests.App
             {
                 ProgramHost.End(program);
             }
+        }
+
+        [Fact]
+        public void AnEditedBookmarkStaysSelected()
+        {
+            var program = OpenJob(1001);
+            try
+            {
+                program.SetPositionSlider(2500);
+                program.WaitForPosition(position => position == 1000);
+                program.ClickPlaybarBookmark("buttonAddBookmark", "Check the dose");
+                program.WaitForBookmarkDialogClosed();
+                Assert.Equal("1000 Check the dose", program.SelectedBookmark());
+                program.ClickPlaybarBookmark("EditBookmark", "Check the dose twice");
+                program.WaitForBookmarkDialogClosed();
+                Assert.Equal("1000 Check the dose twice", program.SelectedBookmark());
+                Save(program);
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
+        [Fact]
+        public void AVoiceNoteWhoseFormatChunkIs18BytesLongReadsItsLength()
+        {
+            // Three seconds of 8 kHz 16-bit mono; the fmt chunk ends with its (empty) extra size.
+            var path = Path.Combine(typist.WorkingFolder, "DrabetiaBookmarks1.vnf");
+            using (var writer = new BinaryWriter(File.Create(path)))
+            {
+                writer.Write(System.Text.Encoding.ASCII.GetBytes("RIFF"));
+                writer.Write(4 + 26 + 8 + 48000);
+                writer.Write(System.Text.Encoding.ASCII.GetBytes("WAVEfmt "));
+                writer.Write(18);
+                writer.Write((short)1);
+                writer.Write((short)1);
+                writer.Write(8000);
+                writer.Write(16000);
+                writer.Write((short)2);
+                writer.Write((short)16);
+                writer.Write((short)0);
+                writer.Write(System.Text.Encoding.ASCII.GetBytes("data"));
+                writer.Write(48000);
+                writer.Write(new byte[48000]);
+            }
+            var voiceNotes = typeof(FormMain).Assembly.GetType("DrabeTia.Client.Bookmarks.VoiceNotes", true);
+            Assert.Equal("0:00:03", voiceNotes.GetMethod("WaveFileSecs").Invoke(Activator.CreateInstance(voiceNotes, path), null));
         }
 
         [Fact]

@@ -125,6 +125,59 @@ namespace DrabeTia.Tests.Audio
             Assert.True(error < 0.05, "RMS difference " + error);
         }
 
+        [Fact]
+        public void ExportReportsProgressToEverySubscriber()
+        {
+            var seen = new int[2];
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 8000, 1)))
+            {
+                audio.Transcoder.TranscodeProgress += (sender, e) => Interlocked.Increment(ref seen[0]);
+                audio.Transcoder.TranscodeProgress += (sender, e) => Interlocked.Increment(ref seen[1]);
+                audio.Transcoder.Export(Path.Combine(_folder, "job.vox"), new DrabetiaAdpcmVoxFormat());
+            }
+            Assert.True(WaitFor(() => seen[0] > 0 && seen[1] > 0, 2000));
+        }
+
+        /// <summary>
+        /// A wav whose RIFF size is the placeholder 0xFFFFFFFF, as a streamed recording leaves it, opens.
+        /// </summary>
+        [Fact]
+        public void WavWithPlaceholderRiffSizeOpens()
+        {
+            var path = MakeWav("tone.wav", 8000, 1);
+            var bytes = File.ReadAllBytes(path);
+            BitConverter.GetBytes(uint.MaxValue).CopyTo(bytes, 4);
+            File.WriteAllBytes(path, bytes);
+
+            using (var audio = AudioController.Open(path))
+                Assert.Equal(TimeSpan.FromSeconds(1), audio.AudioTrack.Length);
+        }
+
+        /// <summary>
+        /// A vox whose segment chain loops back to its first segment opens (the chain is cut)
+        /// with its whole length.
+        /// </summary>
+        [Fact]
+        public void VoxWithLoopingSegmentChainOpens()
+        {
+            var vox = Path.Combine(_folder, "job.vox");
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 8000, 1)))
+                audio.Transcoder.Export(vox, new DrabetiaAdpcmVoxFormat());
+            // The header's FirstSegmentId is at 28; segment i's NextSegment at 68 + 20 i + 12.
+            var bytes = File.ReadAllBytes(vox);
+            var first = BitConverter.ToInt32(bytes, 28);
+            BitConverter.GetBytes(first).CopyTo(bytes, 68 + 20 * first + 12);
+            File.WriteAllBytes(vox, bytes);
+
+            var open = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var audio = AudioController.Open(vox))
+                    return audio.AudioTrack.Length;
+            });
+            Assert.True(open.Wait(5000));
+            Assert.Equal(TimeSpan.FromSeconds(1), open.Result);
+        }
+
         private static float[] ReadSamples(string path)
         {
             using (var reader = new WaveFileReader(path))
@@ -226,6 +279,56 @@ namespace DrabeTia.Tests.Audio
         }
 
         /// <summary>
+        /// 8-bit audio is unsigned, centred at 128: it plays, and the meter reads its tone at the
+        /// same level as the 16-bit one.
+        /// </summary>
+        [Fact]
+        public void EightBitPlaybackIsMetered()
+        {
+            var path = Path.Combine(_folder, "tone8.wav");
+            using (var writer = new WaveFileWriter(path, new NAudio.Wave.WaveFormat(8000, 8, 1)))
+            {
+                for (var i = 0; i < 4000; i++)
+                    writer.WriteByte((byte)Math.Round(128 + 64 * Math.Sin(2 * Math.PI * 440 * i / 8000)));
+            }
+            using (var audio = AudioController.Open(path))
+            {
+                var track = audio.AudioTrack;
+                var levels = new System.Collections.Concurrent.ConcurrentQueue<double>();
+                track.SignalProcessing.PlaybackRmsMeasurement += (sender, e) => levels.Enqueue(e.Rms);
+
+                track.Play();
+                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 3000));
+                var toneLevels = levels.Where(level => !double.IsNegativeInfinity(level)).ToList();
+                Assert.NotEmpty(toneLevels);
+                Assert.All(toneLevels, level => Assert.InRange(level, -9.5, -8.5));
+            }
+        }
+
+        /// <summary>
+        /// A gain that takes the tone past full scale clips it (a sine of twice full scale, clipped,
+        /// is about -1 dB) rather than wrapping its peaks round to the other sign.
+        /// </summary>
+        [Fact]
+        public void PlaybackGainClipsLoudAudio()
+        {
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 16000, 0.5)))
+            {
+                var track = audio.AudioTrack;
+                Assert.True(track.SignalProcessing.SupportsGainChange);
+                track.SignalProcessing.SetPlaybackGain(4f);
+                var levels = new System.Collections.Concurrent.ConcurrentQueue<double>();
+                track.SignalProcessing.PlaybackRmsMeasurement += (sender, e) => levels.Enqueue(e.Rms);
+
+                track.Play();
+                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 3000));
+                var toneLevels = levels.Where(level => !double.IsNegativeInfinity(level)).ToList();
+                Assert.NotEmpty(toneLevels);
+                Assert.All(toneLevels, level => Assert.InRange(level, -1.5, -0.5));
+            }
+        }
+
+        /// <summary>
         /// An ADPCM vox played to its end and then again from its start plays the same tone: the
         /// decoder starts afresh at the new position, not from the state where the first play ended.
         /// </summary>
@@ -249,6 +352,27 @@ namespace DrabeTia.Tests.Audio
                 var toneLevels = levels.Where(level => !double.IsNegativeInfinity(level)).ToList();
                 Assert.NotEmpty(toneLevels);
                 Assert.All(toneLevels, level => Assert.InRange(level, -9.5, -8.5));
+            }
+        }
+
+        /// <summary>
+        /// Speex read back in pieces of one frame's length (20 ms): each piece decodes to audio,
+        /// not to nothing.
+        /// </summary>
+        [Fact]
+        public void SpeexReadInSmallPiecesDecodes()
+        {
+            using (var pipe = new ManagedSpeexPipe(new MemoryStream(), new SpeexFormat(8, BandMode.Wide), null))
+            {
+                var pcm = new byte[32000];
+                for (var i = 0; i < pcm.Length / 2; i++)
+                    BitConverter.GetBytes((short)(16000 * Math.Sin(2 * Math.PI * 440 * i / 16000))).CopyTo(pcm, 2 * i);
+                pipe.Write(pcm, 0, pcm.Length);
+
+                pipe.Position = 0;
+                var piece = new byte[640];
+                Assert.Equal(piece.Length, pipe.Read(piece, 0, piece.Length));
+                Assert.Contains(piece, b => b != 0);
             }
         }
 

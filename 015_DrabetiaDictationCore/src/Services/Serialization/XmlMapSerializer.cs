@@ -27,6 +27,11 @@ namespace Drabetia.Dictation.Core.Services.Serialization
                 var className = property.SettingClassName ?? mapModel.DefaultSettingClassName;
                 var name = property.SettingName ?? property.PropertyInfo.Name;
 
+                if (string.IsNullOrEmpty(className))
+                {
+                    throw new XmlSerializationException(NoSettingsClassNameDefined, property, mapModel, mapModel);
+                }
+
                 string path = pathBase.
                         StringFormat(GetScopeXpath(scope), className, name);
 
@@ -35,8 +40,8 @@ namespace Drabetia.Dictation.Core.Services.Serialization
                 if (result != null)
                 {
                     // Written with plain ToString, not a TypeConverter. A null property value
-                    // throws here.
-                    result.Value = property.PropertyInfo.GetValue(model, null).ToString();
+                    // is written as empty text.
+                    result.Value = Convert.ToString(property.PropertyInfo.GetValue(model, null));
                 }
             }
 
