@@ -107,7 +107,7 @@ namespace DrabeTia.Client
 		#endregion
 		private PlaybarJob playbarJob;
 		private PropertiesView propertiesView;
-		private BookmarkEditDiagueBoxView bookmarkEditView;
+		private BookmarkEditDialogBoxView bookmarkEditView;
 		private Playbar.Properties.PropertiesController propertiesController;
 		private System.Timers.Timer audioRefreshTimer;
 		private clsWsiServerRequests clsServerRequests;
@@ -2352,7 +2352,7 @@ namespace DrabeTia.Client
                 }
                 try
                 {
-                    bookmarkEditView =  new BookmarkEditDiagueBoxView(eventAggregator);
+                    bookmarkEditView =  new BookmarkEditDialogBoxView(eventAggregator);
                 }
                 catch (Exception ex)
                 {

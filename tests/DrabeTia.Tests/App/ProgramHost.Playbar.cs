@@ -274,7 +274,7 @@ namespace DrabeTia.Tests.App
         {
             OnUi(() => driver.Add(dialog =>
             {
-                if (!(dialog is Drabetia.Client.Bookmarks.Views.BookmarkEditDiagueBoxView))
+                if (!(dialog is Drabetia.Client.Bookmarks.Views.BookmarkEditDialogBoxView))
                 {
                     return null;
                 }

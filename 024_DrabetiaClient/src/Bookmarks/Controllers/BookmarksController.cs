@@ -20,7 +20,7 @@ namespace Drabetia.Client.Bookmarks.Controllers
     public class BookmarksController : IBookmarksController
     {
         private IPropertiesView propertiesView;
-        private IBookmarkEditDiagueBoxView editAddView;
+        private IBookmarkEditDialogBoxView editAddView;
         private IEventAggregator eventAggregator;
         private TypistCurrentJob currentJob;
 
@@ -60,7 +60,7 @@ namespace Drabetia.Client.Bookmarks.Controllers
             }
         }
 
-        public BookmarksController(TypistCurrentJob currentJob, IPropertiesView propertiesView, IBookmarkEditDiagueBoxView editAddView, IEventAggregator eventAggregator = null)
+        public BookmarksController(TypistCurrentJob currentJob, IPropertiesView propertiesView, IBookmarkEditDialogBoxView editAddView, IEventAggregator eventAggregator = null)
         {
             // A null aggregator is left unset here. InitializeEvents creates one later.
             if (eventAggregator != null)
@@ -76,7 +76,7 @@ namespace Drabetia.Client.Bookmarks.Controllers
             }
             if (editAddView == null)
             {
-                editAddView = new BookmarkEditDiagueBoxView(eventAggregator);
+                editAddView = new BookmarkEditDialogBoxView(eventAggregator);
             }
 
             this.propertiesView = propertiesView;

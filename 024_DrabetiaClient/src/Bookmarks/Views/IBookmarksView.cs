@@ -12,7 +12,7 @@ namespace Drabetia.Client.Bookmarks.views
     /// <summary>
     /// The dialog that adds or edits one bookmark.
     /// </summary>
-    public interface IBookmarkEditDiagueBoxView
+    public interface IBookmarkEditDialogBoxView
     {
         IBookmarksCollection Bookmarks { get; set; }
         void Initialize(IJobBookmark bookmark);

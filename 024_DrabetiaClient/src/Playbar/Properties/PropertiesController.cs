@@ -14,10 +14,10 @@ namespace DrabeTia.Client.Playbar.Properties
         private readonly IEventAggregator eventAggregator;
         private readonly TypistCurrentJob currentJob;
         private readonly IPropertiesView propertiesView;
-        private readonly IBookmarkEditDiagueBoxView bookmarkEditView;
+        private readonly IBookmarkEditDialogBoxView bookmarkEditView;
         private BookmarksController bookmarksController;
 
-        public PropertiesController(IEventAggregator eventAggregator, TypistCurrentJob currentJob, IPropertiesView propertiesView, IBookmarkEditDiagueBoxView bookmarkEditView)
+        public PropertiesController(IEventAggregator eventAggregator, TypistCurrentJob currentJob, IPropertiesView propertiesView, IBookmarkEditDialogBoxView bookmarkEditView)
         {
             this.eventAggregator = eventAggregator;
             this.currentJob = currentJob;

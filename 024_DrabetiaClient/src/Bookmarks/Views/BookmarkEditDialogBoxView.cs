@@ -14,7 +14,7 @@ namespace Drabetia.Client.Bookmarks.Views
     /// Edit dialog for one bookmark's note. It edits a copy, and a save reaches the rest of the
     /// program only through BookmarkUpdateEvent.
     /// </summary>
-    public class BookmarkEditDiagueBoxView : XtraForm, IBookmarkEditDiagueBoxView, IBookmarksView
+    public class BookmarkEditDialogBoxView : XtraForm, IBookmarkEditDialogBoxView, IBookmarksView
     {
         private readonly IEventAggregator eventAggregator;
         private IBookmarksCollection Model;
@@ -37,15 +37,15 @@ namespace Drabetia.Client.Bookmarks.Views
         /// </summary>
         private IJobBookmark Bookmark { get => bookmarkBindingSource.DataSource as IJobBookmark; set => bookmarkBindingSource.DataSource = value; }
 
-        public BookmarkEditDiagueBoxView(IEventAggregator eventAggregator)
+        public BookmarkEditDialogBoxView(IEventAggregator eventAggregator)
         {
             InitializeComponent();
-            this.Disposed += BookmarkEditDiagueBoxView_Disposed;
+            this.Disposed += BookmarkEditDialogBoxView_Disposed;
             // Store a local reference to the aggregator
             this.eventAggregator = eventAggregator;
         }
 
-        private void BookmarkEditDiagueBoxView_Disposed(object sender, EventArgs e)
+        private void BookmarkEditDialogBoxView_Disposed(object sender, EventArgs e)
         {
             Logger.Debug("BookmarkEditDiagueBoxView" + this.GetHashCode().ToString() + " has been disposed");
         }
@@ -57,7 +57,7 @@ namespace Drabetia.Client.Bookmarks.Views
         /// <param name="bookmark"></param>
         public void Initialize(IJobBookmark bookmark)
         {
-            var resources = new ComponentResourceManager(typeof(BookmarkEditDiagueBoxView));
+            var resources = new ComponentResourceManager(typeof(BookmarkEditDialogBoxView));
             // Clone the bookmark given as the parameters.
             this.Bookmark = (JobBookmark)bookmark.Clone();
             // Putting the new bookmark into our local binding source controls it's updates.
@@ -141,7 +141,7 @@ namespace Drabetia.Client.Bookmarks.Views
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BookmarkEditDiagueBoxView));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BookmarkEditDialogBoxView));
             this.cancelButton1 = new DevExpress.XtraEditors.SimpleButton();
             this.saveButton = new DevExpress.XtraEditors.SimpleButton();
             this.bookmarkLabel = new DevExpress.XtraEditors.LabelControl();
@@ -175,7 +175,7 @@ namespace Drabetia.Client.Bookmarks.Views
             this.notesMemo.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bookmarkBindingSource, "Text", true));
             this.notesMemo.Name = "notesMemo";
             // 
-            // BookmarkEditDiagueBoxView
+            // BookmarkEditDialogBoxView
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -183,7 +183,7 @@ namespace Drabetia.Client.Bookmarks.Views
             this.Controls.Add(this.bookmarkLabel);
             this.Controls.Add(this.saveButton);
             this.Controls.Add(this.cancelButton1);
-            this.Name = "BookmarkEditDiagueBoxView";
+            this.Name = "BookmarkEditDialogBoxView";
             this.TopMost = true;
             ((System.ComponentModel.ISupportInitialize)(this.notesMemo.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bookmarkBindingSource)).EndInit();
