@@ -812,7 +812,7 @@ namespace Drabetia.Hardware.Olympus.Device
             string retStr = "";
 
             // check OK.State is published 
-            if ((this.keepData.deviceMode & Device.AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return retStr;
             }
@@ -861,7 +861,7 @@ namespace Drabetia.Hardware.Olympus.Device
             string getAID = "";
             ResultCode retVal = ResultCode.Error;
             // State check published
-            if ((this.keepData.deviceMode & Device.AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return retStr;
             }
@@ -912,7 +912,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 return ResultCode.ErrorInvalidArgument;
             }
             // State check published
-            if ((this.keepData.deviceMode & Device.AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return ResultCode.Error;
             }
@@ -1044,7 +1044,7 @@ namespace Drabetia.Hardware.Olympus.Device
             // The bit 16 test here, when matched, removes the ModeChanging flag from the mask.
             this.keepData.buttonNotify = sendEvent;
             this.keepData.buttonNotifyMode = sendMode;
-            if ((this.keepData.buttonNotifyMode & AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.buttonNotifyMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 this.keepData.buttonNotifyMode &= ~((uint)DeviceModeKind.ModeChanging);
             }
@@ -1104,7 +1104,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 return ResultCode.ErrorNoSupport;
             }
             // State check published
-            if ((this.keepData.deviceMode & Device.AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return ResultCode.ErrorModeChanging;
             }
@@ -1218,7 +1218,7 @@ namespace Drabetia.Hardware.Olympus.Device
         public ResultCode SetAuthorID(string authorIDString)
         {
             // State check published
-            if ((this.keepData.deviceMode & Device.AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return ResultCode.ErrorModeChanging;
             }
@@ -1244,7 +1244,7 @@ namespace Drabetia.Hardware.Olympus.Device
         {
             type = ButtonType.UnKnown;
 
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return ResultCode.ErrorModeChanging;
             }
@@ -1326,7 +1326,7 @@ namespace Drabetia.Hardware.Olympus.Device
         {
             devInfo = null;
             // If it is during the mode change, then return Error
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return ResultCode.ErrorModeChanging;
             }
