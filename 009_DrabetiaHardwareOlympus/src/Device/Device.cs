@@ -801,7 +801,6 @@ namespace Drabetia.Hardware.Olympus.Device
         /*****************************************************************************
         * Function    : GetModelName(void)
         * Description : モデル名称(例:DVRbhjrme)をデバイスから取得する
-                :(22原因調査対応) 返却パラメータ(Name)は利用されていなかったため削除
         * Arguments   : void
         * Return      : モデル名称
         * Common resources : none
