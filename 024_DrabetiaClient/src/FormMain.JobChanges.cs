@@ -677,7 +677,7 @@ namespace DrabeTia.Client
 					if (!isAdd)
 					{
 						// Removal from group -3 is silently ignored.
-						if (groupId == -3)
+						if (groupId == TREE_ALLOCATETOANYONE)
 						{
 							return;
 						}

@@ -833,7 +833,7 @@ namespace DrabeTia.Client
 					{
 						if (this.clsTypistSettings.AllowedToManage != UserSettings.ALLOWANCE_MANAGER_FOR_ALL_GROUPS_NO || this.clsTypistSettings.AllowedAdvancedAllocation)
 						{
-							TreeListNode f1 = this.treeListGroupsAndTypists.AppendNode(new object[]{LangStrings.AllTypistGroup, -3, true, false, false}, -1, 11, 11, -1);
+							TreeListNode f1 = this.treeListGroupsAndTypists.AppendNode(new object[]{LangStrings.AllTypistGroup, TREE_ALLOCATETOANYONE, true, false, false}, -1, 11, 11, -1);
 
 							f1.HasChildren = true;
 							if (takeFilterConstantsIntoAccount)

@@ -216,7 +216,7 @@ namespace DrabeTia.Client
 
                                 // A target group of -3 is handled as if the group were unchanged,
                                 // so only the typist is reassigned.
-                                if ((jobData.TypistGroup == moveJobHandler.TargetGroupId) || (moveJobHandler.TargetGroupId == -3))
+                                if ((jobData.TypistGroup == moveJobHandler.TargetGroupId) || (moveJobHandler.TargetGroupId == TREE_ALLOCATETOANYONE))
                                 {
                                     returnCode = dataProviderClient.AllocateToATypistCheck(jobNumber, targetTypistId);
 
