@@ -292,8 +292,7 @@ namespace DalveVex
 		{
 			// The same exception instance comes back for every call with a given code. Throwing it
 			// again replaces its stack trace each time.
-			ButtonControllerCLIException result = exceptionMap[errorCode];
-			return result;
+			return exceptionMap[errorCode];
 		}
 
 		/// <summary>
@@ -894,8 +893,7 @@ namespace DalveVex
 		{
 			get
 			{
-				Button result = this.button;
-				return result;
+				return this.button;
 			}
 		}
 
@@ -903,8 +901,7 @@ namespace DalveVex
 		{
 			get
 			{
-				ControlDeviceType result = this.source;
-				return result;
+				return this.source;
 			}
 		}
 	}
@@ -928,8 +925,7 @@ namespace DalveVex
 		{
 			get
 			{
-				Button result = this.button;
-				return result;
+				return this.button;
 			}
 		}
 
@@ -937,8 +933,7 @@ namespace DalveVex
 		{
 			get
 			{
-				ControlDeviceType result = this.source;
-				return result;
+				return this.source;
 			}
 		}
 	}
@@ -962,8 +957,7 @@ namespace DalveVex
 		{
 			get
 			{
-				string result = this.barCode;
-				return result;
+				return this.barCode;
 			}
 		}
 	}
@@ -985,8 +979,7 @@ namespace DalveVex
 		{
 			get
 			{
-				long result = this.error;
-				return result;
+				return this.error;
 			}
 		}
 	}
