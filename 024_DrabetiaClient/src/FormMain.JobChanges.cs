@@ -524,7 +524,7 @@ namespace DrabeTia.Client
 						// rows are skipped.
 						if (typistChanges == Constants.TypistChanges.NoChange && typistGroupChanges == Constants.TypistGroupChanges.NoGroupChange && originalTargetGroupId == -1 && originalTargetTypistId == -1)
 						{
-							if (((int)dataRowView["J_STATUS"] != 11 && (int)dataRowView["J_STATUS"] != 9) || dataRowView["J_TRANS"] == null || dataRowView["J_TRANS"] is DBNull)
+							if (((int)dataRowView["J_STATUS"] != (int)Constants.JobStatus.wsStatusCompleted && (int)dataRowView["J_STATUS"] != (int)Constants.JobStatus.wsStatusWaitPostTypeReview) || dataRowView["J_TRANS"] == null || dataRowView["J_TRANS"] is DBNull)
 							{
 								continue;
 							}
@@ -540,11 +540,11 @@ namespace DrabeTia.Client
 						}
 						// A status 7 job held by another typist and sent to a group with no
 						// explicit target is rejected rather than moved.
-						if ((int)dataRowView["J_STATUS"] == 7 && !dataRowView.Row.IsNull("J_TRANS") && (int)dataRowView["J_TRANS"] != this.clsTypistSettings.UserId && typistChanges == Constants.TypistChanges.SelectedGroupID && typistGroupChanges == Constants.TypistGroupChanges.NoGroupChange && originalTargetGroupId == -1 && originalTargetTypistId == -1)
+						if ((int)dataRowView["J_STATUS"] == (int)Constants.JobStatus.wsStatusInTypistQueue && !dataRowView.Row.IsNull("J_TRANS") && (int)dataRowView["J_TRANS"] != this.clsTypistSettings.UserId && typistChanges == Constants.TypistChanges.SelectedGroupID && typistGroupChanges == Constants.TypistGroupChanges.NoGroupChange && originalTargetGroupId == -1 && originalTargetTypistId == -1)
 						{
 							jobChangeReturnCode = this.RejectJob((int)dataRowView["J_JNUMBER"], ref errorMessage);
 						}
-						else if ((int)dataRowView["J_STATUS"] == 7 && !dataRowView.Row.IsNull("J_TRANS") && (int)dataRowView["J_TRANS"] == this.clsTypistSettings.UserId)
+						else if ((int)dataRowView["J_STATUS"] == (int)Constants.JobStatus.wsStatusInTypistQueue && !dataRowView.Row.IsNull("J_TRANS") && (int)dataRowView["J_TRANS"] == this.clsTypistSettings.UserId)
 						{
 							// The user's own status 7 job is rejected when sent to a group without
 							// a group change and moved otherwise.

@@ -116,7 +116,7 @@ namespace DrabeTia.Client.Modules.AllocateToTypist.Controllers
         /// </summary>
         private bool JobIsCompletedOrPostType(int jobNumber)
         {
-            return (int)GetJobRow(jobNumber)["J_STATUS"] == 11 || (int)GetJobRow(jobNumber)["J_STATUS"] == 9;
+            return (int)GetJobRow(jobNumber)["J_STATUS"] == (int)Constants.JobStatus.wsStatusCompleted || (int)GetJobRow(jobNumber)["J_STATUS"] == (int)Constants.JobStatus.wsStatusWaitPostTypeReview;
         }
 
         /// <summary>
