@@ -1677,11 +1677,11 @@ namespace Drabetia.Hardware.Olympus
                         ResultCode mode = e.targetDevice.GetMode(out deviceMode);
                         if (e.targetDevice.GetMode(out deviceMode) != ResultCode.Success)
                         {
-                            deviceMode = (uint)1;
+                            deviceMode = 1;
                         }
                         if (e.targetDevice.GetSupportMode(out devSupportMode) != ResultCode.Success)
                         {
-                            devSupportMode = (uint)8;
+                            devSupportMode = 8;
                         }
                         if (e.targetDevice.GetType(out devType) != ResultCode.Success)
                         {

@@ -508,7 +508,7 @@ namespace Drabetia.Hardware.Olympus.Device
             {
                 // An unknown mode caches 0. With 0, the notify-mode test in OnButtonEventNotify
                 // never passes, so no button events are forwarded.
-                this.keepData.deviceMode = (uint)(0);
+                this.keepData.deviceMode = 0;
             }
 
         }

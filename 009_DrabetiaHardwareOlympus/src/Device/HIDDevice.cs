@@ -151,7 +151,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 {
                     // Registers for physical button events by default; a failure is swallowed so
                     // construction still succeeds without button notifications.
-                    hidInterface.Advise(buttonNotify, out cookieAdvise, (uint)(int)HIDDevice.AdviseKind.PhysicalEvent);
+                    hidInterface.Advise(buttonNotify, out cookieAdvise, (uint)HIDDevice.AdviseKind.PhysicalEvent);
                 }
             }
             catch (Exception)
@@ -249,11 +249,11 @@ namespace Drabetia.Hardware.Olympus.Device
 
                 if (customizeButton == true)
                 {
-                    hidInterface.Advise(buttonNotify, out cookieAdvise, (uint)(int)HIDDevice.AdviseKind.CustomizeEvent);
+                    hidInterface.Advise(buttonNotify, out cookieAdvise, (uint)HIDDevice.AdviseKind.CustomizeEvent);
                 }
                 else
                 {
-                    hidInterface.Advise(buttonNotify, out cookieAdvise, (uint)(int)HIDDevice.AdviseKind.PhysicalEvent);
+                    hidInterface.Advise(buttonNotify, out cookieAdvise, (uint)HIDDevice.AdviseKind.PhysicalEvent);
                 }
             }
             catch (Exception)
