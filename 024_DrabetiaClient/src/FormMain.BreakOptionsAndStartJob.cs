@@ -336,7 +336,7 @@ namespace DrabeTia.Client
             }
 
             // A minimised window saves nothing, because its bounds are off-screen placeholders.
-            if ((int)WindowState == (int)System.Windows.Forms.FormWindowState.Normal)
+            if (WindowState == System.Windows.Forms.FormWindowState.Normal)
             {
                 clsTypistSettings.MainFormLeft = Left;
                 clsTypistSettings.MainformTop = Top;
@@ -643,7 +643,7 @@ namespace DrabeTia.Client
             timer.Change(-1, -1);
             Interlocked.CompareExchange(ref jobRemoteTimer, null, timer);
             timer.Dispose();
-            StartJob(jobRemoteJobNumber, (System.Data.DataRow)jobRemoteDataRows[0]);
+            StartJob(jobRemoteJobNumber, jobRemoteDataRows[0]);
         }
 
         public void StartNextJobByRemote()

@@ -584,7 +584,7 @@ namespace DrabeTia.Client
             }
 
             var dataTable = ds1.Tables[0];            
-            var chartingForm = new ChartingForm((DataTable)dataTable, ds, this, tableName);
+            var chartingForm = new ChartingForm(dataTable, ds, this, tableName);
             chartingForm.Show();
             this.SetMostRecent();
         }

@@ -123,7 +123,7 @@ namespace DrabeTia.Client
             this.configurationController.Deserialize();
 
             // If BypassProxy is checked, bypass the default proxy
-            var userSettingsConfiguration = (Drabetia.Dictation.Data.Configuration.UserConfiguration)this.configurationController.Settings;
+            var userSettingsConfiguration = this.configurationController.Settings;
 
             // Settings are reloaded before the proxy decision so later reads of application
             // settings see current stored values rather than those cached at startup.

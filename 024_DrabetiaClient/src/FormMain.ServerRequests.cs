@@ -953,7 +953,7 @@ namespace DrabeTia.Client
 						}
 					}
 					
-					if (((DevExpress.XtraNavBar.ComponentCollectionItem)navBarControl1.ActiveGroup).Name != "navBarGroupTypistsAndGroups")
+					if (navBarControl1.ActiveGroup.Name != "navBarGroupTypistsAndGroups")
 					{
 						if ((System.DateTime.Now - FormMain.staticClassMembers.lastLookupDataRefresh).TotalSeconds > 3600d)
 						{

@@ -3724,8 +3724,8 @@ namespace DrabeTia.Client
 						if (e.Reason == Constants.playbarEventReason.CompleteTypingNext) {
 							MainForm.StartNextJob();
 						}
-						if (((Form)MainForm).WindowState != FormWindowState.Minimized)
-							((Control)MainForm).BringToFront();
+						if (MainForm.WindowState != FormWindowState.Minimized)
+							MainForm.BringToFront();
 						break;
 				}
 			} catch (Exception ex) {

@@ -217,7 +217,7 @@ namespace DrabeTia.Client.Modules.SpeechRecognition.Views
                     currentJob.audioMethodHandler.Reposition(args.AudioStartPosition * 1000);
                 };
 
-                var correctionControl = new SpeechRecognitionCorrection((SpeechCorrectionModel) viewModel);
+                var correctionControl = new SpeechRecognitionCorrection(viewModel);
                 viewModel.CommandTarget = correctionControl.textBox;
                 viewModel.PropertyChanged += ViewModelOnPropertyChanged;
 
