@@ -85,7 +85,7 @@ namespace Drabetia.Dictation.Client.Client2
             if (!view.Visible) view.Show(owner);
 
 			// Wait for the user to click something.
-            while ((int) view.ButtonClicked == 0) { 
+            while (view.ButtonClicked == 0) { 
                 System.Windows.Forms.Application.DoEvents();
 				System.Threading.Thread.Sleep(10);
             }
@@ -101,8 +101,7 @@ namespace Drabetia.Dictation.Client.Client2
 					dialogResult = DialogResult.Cancel;
 					break;
 			}
-			model.DialogResult = (Drabetia.Dictation.Core.Views.DialogResult) 
-				new DrabeTia.Client.Modules.Helpers.DialogResultAdapter().Convert(dialogResult);
+			model.DialogResult = new DrabeTia.Client.Modules.Helpers.DialogResultAdapter().Convert(dialogResult);
 
 			// Make the Logon call.
 			if (model.DialogResult == Drabetia.Dictation.Core.Views.DialogResult.OK)
