@@ -64,7 +64,7 @@ namespace DrabeTia.Client.Virtualization.Hardware.Server
                 if (physicalDevice == null)
                 {
                     AssertDeviceHandlerIsInitialized();
-                    physicalDevice = DeviceHandler.Devices[0] as PhysicalDevice;
+                    physicalDevice = DeviceHandler.Devices[0];
                     if (physicalDevice == null)
                     {
                         throw new Exception();

@@ -240,7 +240,7 @@ namespace DrabeTia.Client.InputDevice.Philips
             // The SDK can report a disconnect with instance id 0. In that case the first
             // registered device is assumed to be the one that left.
             if (deviceId == 0) // sometimes, device 0 detects the disconnect
-                device = Devices[0] as PhysicalDevice;
+                device = Devices[0];
 
             if (device == null)
                 throw new InvalidOperationException("An event was fired by a device not registered in the DeviceHandler.");

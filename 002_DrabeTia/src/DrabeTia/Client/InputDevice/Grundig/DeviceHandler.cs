@@ -269,7 +269,7 @@ namespace DrabeTia.Client.InputDevice.Grundig
 
 			// Only the first device receives button events, even when HID and USB are both
 			// connected.
-			PhysicalDevice device = (PhysicalDevice)this.Devices[0];
+			PhysicalDevice device = this.Devices[0];
 
 			switch (buttonOption)
 			{
@@ -437,7 +437,7 @@ namespace DrabeTia.Client.InputDevice.Grundig
 					return;
 			}
 
-			PhysicalDevice device = (PhysicalDevice)this.Devices[0];
+			PhysicalDevice device = this.Devices[0];
 
 			switch (buttonOption)
 			{

@@ -120,7 +120,7 @@ namespace DrabeTia.Client.InputDevice.Olympus
             // The handle may not match a known device; the press is then credited to the first
             // device in the list. The Count check above keeps this index in range.
             if (device == null)
-                device = Devices[0] as PhysicalDevice;
+                device = Devices[0];
 
             // Several raw codes from different device families map to one logical button. Any code
             // not listed returns here, so unmapped buttons are ignored and never reach the

@@ -202,7 +202,7 @@ namespace DrabeTia.Client.InputDevice.Olympus
             PhysicalDevice device = FindDeviceById(devHandles[0]) as PhysicalDevice;
             if (device == null)
             {
-                device = Devices[0] as PhysicalDevice;
+                device = Devices[0];
             }
 
             Logger.Debug("RMDevices OnButtonNotify buttonID=" + buttonID + " buttonEvent=" + buttonEvent);
