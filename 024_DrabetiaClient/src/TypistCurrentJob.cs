@@ -3278,7 +3278,6 @@ namespace DrabeTia.Client
 				// The field list is rebuilt only when the job type changes; the last type used is
 				// remembered in userFieldListJobtypeId.
 				if (JobtypeId != userFieldListJobtypeId) {
-					// SUIVB-43
 					// It can happen that the JobTypeID does not match the one we stored in userFieldListJobtypeId
 					// as above in jobUserUpdateFromUserObject
 					// we call loadJobTypeFields with JobType = 0.
