@@ -818,8 +818,7 @@ namespace DrabeTia.Client
 
 		private Constants.JobChangeReturnCode OnHoldSucceeded(JobData jobData, ref string errorMessage)
 		{
-			Constants.JobChangeReturnCode result = this.ChangeOnHold(jobData.JobNumber, ref errorMessage);
-			return result;
+			return this.ChangeOnHold(jobData.JobNumber, ref errorMessage);
 		}
 
 

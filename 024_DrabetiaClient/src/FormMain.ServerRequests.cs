@@ -669,8 +669,7 @@ namespace DrabeTia.Client
 		private System.Windows.Forms.DialogResult RequestConfirmation(int JobNumber, ref int TypistId)
 		{
 			string message = DrabeTia.Client.Resources.LangStrings.ConfirmMoveJobThatIsCurrentlyBeingTypedFormat(JobNumber) + Environment.NewLine + Environment.NewLine + DrabeTia.Client.Resources.LangStrings.TypistWillBeNotifiedOfMovedJobStatusChangeNote;
-			System.Windows.Forms.DialogResult dialogResult = this.ShowMessageBox(message, System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Asterisk);
-			return dialogResult;
+			return this.ShowMessageBox(message, System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Asterisk);
 		}
 		
 		

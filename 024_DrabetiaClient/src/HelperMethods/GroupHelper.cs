@@ -31,8 +31,7 @@ namespace DrabeTia.Client.HelperMethods
 
         public IEnumerable<GroupData> GetTypistGroups(int typistId)
         {
-            var typistGroups = this.groups.Where(data => data.TypistId.Equals(typistId));
-            return typistGroups;
+            return this.groups.Where(data => data.TypistId.Equals(typistId));
         }
 
         public IDictionary<int, bool> GetTypistGroupsAsDictionary(int typistId)
@@ -65,8 +64,7 @@ namespace DrabeTia.Client.HelperMethods
 
         public bool IsInGroup(int typistId, int groupId)
         {
-            var inGroup = this.GetTypistGroups(typistId).Any(group => group.GroupId == groupId);
-            return inGroup;
+            return this.GetTypistGroups(typistId).Any(group => group.GroupId == groupId);
         }
 
         public override string ToString()

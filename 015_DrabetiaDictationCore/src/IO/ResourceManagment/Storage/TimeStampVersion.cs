@@ -15,8 +15,7 @@ namespace Drabetia.Dictation.Core.IO.ResourceManagment.Storage
         {
             // Ticks are 100-nanosecond units, so calls within the same tick return the same
             // version.
-            var v = DateTime.UtcNow.Ticks;
-            return v;
+            return DateTime.UtcNow.Ticks;
         }
     }
 }
