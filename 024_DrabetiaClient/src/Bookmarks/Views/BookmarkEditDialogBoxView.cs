@@ -47,7 +47,7 @@ namespace Drabetia.Client.Bookmarks.Views
 
         private void BookmarkEditDialogBoxView_Disposed(object sender, EventArgs e)
         {
-            Logger.Debug("BookmarkEditDiagueBoxView" + this.GetHashCode().ToString() + " has been disposed");
+            Logger.Debug("BookmarkEditDialogBoxView" + this.GetHashCode().ToString() + " has been disposed");
         }
 
         /// <summary>
