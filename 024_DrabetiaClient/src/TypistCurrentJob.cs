@@ -107,7 +107,7 @@ namespace DrabeTia.Client
 		#endregion
 		private PlaybarJob playbarJob;
 		private PropertiesView propertiesView;
-		private BookmarkEditDiagueBoxView bookmarkEditView;
+		private BookmarkEditDialogBoxView bookmarkEditView;
 		private Playbar.Properties.PropertiesController propertiesController;
 		private System.Timers.Timer audioRefreshTimer;
 		private clsWsiServerRequests clsServerRequests;
@@ -2352,7 +2352,7 @@ namespace DrabeTia.Client
                 }
                 try
                 {
-                    bookmarkEditView =  new BookmarkEditDiagueBoxView(eventAggregator);
+                    bookmarkEditView =  new BookmarkEditDialogBoxView(eventAggregator);
                 }
                 catch (Exception ex)
                 {
@@ -3278,7 +3278,6 @@ namespace DrabeTia.Client
 				// The field list is rebuilt only when the job type changes; the last type used is
 				// remembered in userFieldListJobtypeId.
 				if (JobtypeId != userFieldListJobtypeId) {
-					// SUIVB-43
 					// It can happen that the JobTypeID does not match the one we stored in userFieldListJobtypeId
 					// as above in jobUserUpdateFromUserObject
 					// we call loadJobTypeFields with JobType = 0.
@@ -3724,8 +3723,8 @@ namespace DrabeTia.Client
 						if (e.Reason == Constants.playbarEventReason.CompleteTypingNext) {
 							MainForm.StartNextJob();
 						}
-						if (((Form)MainForm).WindowState != FormWindowState.Minimized)
-							((Control)MainForm).BringToFront();
+						if (MainForm.WindowState != FormWindowState.Minimized)
+							MainForm.BringToFront();
 						break;
 				}
 			} catch (Exception ex) {

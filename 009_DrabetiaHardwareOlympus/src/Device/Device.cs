@@ -508,7 +508,7 @@ namespace Drabetia.Hardware.Olympus.Device
             {
                 // An unknown mode caches 0. With 0, the notify-mode test in OnButtonEventNotify
                 // never passes, so no button events are forwarded.
-                this.keepData.deviceMode = (uint)(0);
+                this.keepData.deviceMode = 0;
             }
 
         }
@@ -801,7 +801,6 @@ namespace Drabetia.Hardware.Olympus.Device
         /*****************************************************************************
         * Function    : GetModelName(void)
         * Description : モデル名称(例:DVRbhjrme)をデバイスから取得する
-                :(22原因調査対応) 返却パラメータ(Name)は利用されていなかったため削除
         * Arguments   : void
         * Return      : モデル名称
         * Common resources : none
@@ -812,7 +811,7 @@ namespace Drabetia.Hardware.Olympus.Device
             string retStr = "";
 
             // check OK.State is published 
-            if ((this.keepData.deviceMode & Device.AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return retStr;
             }
@@ -861,7 +860,7 @@ namespace Drabetia.Hardware.Olympus.Device
             string getAID = "";
             ResultCode retVal = ResultCode.Error;
             // State check published
-            if ((this.keepData.deviceMode & Device.AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return retStr;
             }
@@ -912,7 +911,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 return ResultCode.ErrorInvalidArgument;
             }
             // State check published
-            if ((this.keepData.deviceMode & Device.AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return ResultCode.Error;
             }
@@ -1044,7 +1043,7 @@ namespace Drabetia.Hardware.Olympus.Device
             // The bit 16 test here, when matched, removes the ModeChanging flag from the mask.
             this.keepData.buttonNotify = sendEvent;
             this.keepData.buttonNotifyMode = sendMode;
-            if ((this.keepData.buttonNotifyMode & AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.buttonNotifyMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 this.keepData.buttonNotifyMode &= ~((uint)DeviceModeKind.ModeChanging);
             }
@@ -1104,7 +1103,7 @@ namespace Drabetia.Hardware.Olympus.Device
                 return ResultCode.ErrorNoSupport;
             }
             // State check published
-            if ((this.keepData.deviceMode & Device.AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return ResultCode.ErrorModeChanging;
             }
@@ -1218,7 +1217,7 @@ namespace Drabetia.Hardware.Olympus.Device
         public ResultCode SetAuthorID(string authorIDString)
         {
             // State check published
-            if ((this.keepData.deviceMode & Device.AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return ResultCode.ErrorModeChanging;
             }
@@ -1244,7 +1243,7 @@ namespace Drabetia.Hardware.Olympus.Device
         {
             type = ButtonType.UnKnown;
 
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return ResultCode.ErrorModeChanging;
             }
@@ -1326,7 +1325,7 @@ namespace Drabetia.Hardware.Olympus.Device
         {
             devInfo = null;
             // If it is during the mode change, then return Error
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.deviceMode & (uint)DeviceModeKind.ModeChanging) > 0)
             {
                 return ResultCode.ErrorModeChanging;
             }

@@ -669,8 +669,7 @@ namespace DrabeTia.Client
 		private System.Windows.Forms.DialogResult RequestConfirmation(int JobNumber, ref int TypistId)
 		{
 			string message = DrabeTia.Client.Resources.LangStrings.ConfirmMoveJobThatIsCurrentlyBeingTypedFormat(JobNumber) + Environment.NewLine + Environment.NewLine + DrabeTia.Client.Resources.LangStrings.TypistWillBeNotifiedOfMovedJobStatusChangeNote;
-			System.Windows.Forms.DialogResult dialogResult = this.ShowMessageBox(message, System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Asterisk);
-			return dialogResult;
+			return this.ShowMessageBox(message, System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Asterisk);
 		}
 		
 		
@@ -953,7 +952,7 @@ namespace DrabeTia.Client
 						}
 					}
 					
-					if (((DevExpress.XtraNavBar.ComponentCollectionItem)navBarControl1.ActiveGroup).Name != "navBarGroupTypistsAndGroups")
+					if (navBarControl1.ActiveGroup.Name != "navBarGroupTypistsAndGroups")
 					{
 						if ((System.DateTime.Now - FormMain.staticClassMembers.lastLookupDataRefresh).TotalSeconds > 3600d)
 						{
