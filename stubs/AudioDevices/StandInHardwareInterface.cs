@@ -1,6 +1,6 @@
-// Stand-in for a sound card (016's WinMM/WASAPI hardware interfaces) on a host without one: one
+// Stand-in for a sound card (Core.Audio's WinMM/WASAPI hardware interfaces) on a host without one: one
 // output device that plays nothing but pulls the audio at the pace a card would, and one input
-// device that records a generated tone. 016 takes it when the environment variable
+// device that records a generated tone. Core.Audio takes it when the environment variable
 // CORE_AUDIO_HARDWARE_INTERFACE is "AudioDevices.StandInHardwareInterface, AudioDevices".
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for NSpeex, the managed Speex codec: the members 016's ManagedSpeexPipe calls. It is
+// Stand-in for NSpeex, the managed Speex codec: the members Core.Audio's ManagedSpeexPipe calls. It is
 // not Speex: a real codec would outgrow its callers, so this one keeps the data flowing with
 // Speex's sizes. Each frame (160/320/640 samples for narrow/wide/ultra-wide band) takes exactly
 // the bits Speex spends on it at the encoder's quality (e.g. 412 bits for wide band quality 6,

@@ -1,5 +1,5 @@
 // Stand-in for SoundTouch.Net (the managed port of the SoundTouch audio processing library):
-// the members 016's SoundTouchPipe calls, written from its calls. Samples put in come out
+// the members Core.Audio's SoundTouchPipe calls, written from its calls. Samples put in come out
 // time-stretched by overlap-add of short sequences, each placed where it best matches the
 // previous one within a seek window (tempo without pitch change), then resampled by linear
 // interpolation (rate: tempo and pitch together). Counts of samples are per channel.

@@ -8,7 +8,7 @@ namespace Drabetia.Dictation.Client.Attach
     using System.Windows.Forms;
 
     /// <summary>
-    /// Stands in for the wsiAttach.Attachments COM class, late-bound by 024's Attach: it lets the
+    /// Stands in for the wsiAttach.Attachments COM class, late-bound by wsClient's Attach: it lets the
     /// typist choose the files to attach to a job and opens an attachment in the program the
     /// desktop has for it. The client itself keeps the job's attachments (its zip, uploaded to the
     /// server with the job).

@@ -7,7 +7,7 @@ using Xunit;
 namespace DrabeTia.Tests.Data
 {
     /// <summary>
-    /// Recordsets as the server sends them (ADO XML persistence), read through part 018.
+    /// Recordsets as the server sends them (ADO XML persistence), read through Drabetia.Dictation.Data.Services.ADODB.
     /// </summary>
     public class RecordsetTests
     {

@@ -63,7 +63,7 @@ namespace DrabeTia.Tests.Hardware
 
         /// <summary>
         /// A recorder attached in HID mode is switched to storage mode: it connects again in that
-        /// mode, and 019's Olympus DSS support then converts a recording through it.
+        /// mode, and DSSFileSupport's Olympus DSS support then converts a recording through it.
         /// </summary>
         [Fact]
         public void RecorderSwitchedToStorageModeConvertsAnOlympusRecording()
