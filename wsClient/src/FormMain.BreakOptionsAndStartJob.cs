@@ -629,37 +629,25 @@ namespace DrabeTia.Client
 
                 // The start is deferred by about 100 ms onto a thread-pool timer, so the
                 // remote-API caller returns first. The period is stopped on the first tick.
-                var timerHolder = new System.Threading.Timer[1];
-                timerHolder[0] = new System.Threading.Timer(startSelectedJobByTimer, timerHolder, Timeout.InfiniteTimeSpan, Timeout.InfiniteTimeSpan);
-                jobRemoteTimer = timerHolder[0];
-                timerHolder[0].Change(TimeSpan.FromMilliseconds(100), TimeSpan.FromMilliseconds(100));
+                StartRemoteTimer(startSelectedJobByTimer);
             }
         }
 
         private void startSelectedJobByTimer(object state)
         {
             // Stops the periodic timer before the job starts, so StartJob runs only once.
-            var timer = ((System.Threading.Timer[])state)[0];
-            timer.Change(-1, -1);
-            Interlocked.CompareExchange(ref jobRemoteTimer, null, timer);
-            timer.Dispose();
+            StopRemoteTimer(state);
             StartJob(jobRemoteJobNumber, jobRemoteDataRows[0]);
         }
 
         public void StartNextJobByRemote()
         {
-            var timerHolder = new System.Threading.Timer[1];
-            timerHolder[0] = new System.Threading.Timer(startNextJobByTimer, timerHolder, Timeout.InfiniteTimeSpan, Timeout.InfiniteTimeSpan);
-            jobRemoteTimer = timerHolder[0];
-            timerHolder[0].Change(TimeSpan.FromMilliseconds(100), TimeSpan.FromMilliseconds(100));
+            StartRemoteTimer(startNextJobByTimer);
         }
 
         private void startNextJobByTimer(object state)
         {
-            var timer = ((System.Threading.Timer[])state)[0];
-            timer.Change(-1, -1);
-            Interlocked.CompareExchange(ref jobRemoteTimer, null, timer);
-            timer.Dispose();
+            StopRemoteTimer(state);
             StartNextJob();
         }
 

@@ -136,10 +136,7 @@ namespace DrabeTia.Client
 		{
 			// This timer fires every 100 ms, but its first callback stops it, so GoOffLine runs
 			// once.
-			var timerHolder = new System.Threading.Timer[1];
-			timerHolder[0] = new System.Threading.Timer(new TimerCallback(this.GoOffLineByRemoteTimer), timerHolder, Timeout.InfiniteTimeSpan, Timeout.InfiniteTimeSpan);
-			this.jobRemoteTimer = timerHolder[0];
-			timerHolder[0].Change(TimeSpan.FromMilliseconds(100.0), TimeSpan.FromMilliseconds(100.0));
+			StartRemoteTimer(GoOffLineByRemoteTimer);
 		}
 
 
@@ -147,10 +144,7 @@ namespace DrabeTia.Client
 		{
 			// Passing -1 (Timeout.Infinite) for both values stops any further callbacks before the
 			// work starts.
-			var timer = ((System.Threading.Timer[])state)[0];
-			timer.Change(-1, -1);
-			Interlocked.CompareExchange(ref this.jobRemoteTimer, null, timer);
-			timer.Dispose();
+			StopRemoteTimer(state);
 			this.BeginInvoke(new MethodInvoker(delegate
 			{
 				try

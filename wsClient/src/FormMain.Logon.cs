@@ -514,6 +514,29 @@ namespace DrabeTia.Client
         }
 
         /// <summary>
+        /// Starts a remote command's 100 ms timer and hands the timer to its own callback, so a
+        /// second command issued within 100 ms leaves the first one's timer to fire.
+        /// </summary>
+        private void StartRemoteTimer(TimerCallback callback)
+        {
+            var timerHolder = new System.Threading.Timer[1];
+            timerHolder[0] = new System.Threading.Timer(callback, timerHolder, Timeout.InfiniteTimeSpan, Timeout.InfiniteTimeSpan);
+            jobRemoteTimer = timerHolder[0];
+            timerHolder[0].Change(TimeSpan.FromMilliseconds(100), TimeSpan.FromMilliseconds(100));
+        }
+
+        /// <summary>
+        /// Stops and releases the timer StartRemoteTimer handed to a callback, on its first tick.
+        /// </summary>
+        private void StopRemoteTimer(object state)
+        {
+            var timer = ((System.Threading.Timer[])state)[0];
+            timer.Change(-1, -1);
+            Interlocked.CompareExchange(ref jobRemoteTimer, null, timer);
+            timer.Dispose();
+        }
+
+        /// <summary>
         /// Useful for testing purposes.  We can tell DrabeTia to
         /// issue a remote command to close the current job.  This is
         /// to avoid having to:
@@ -530,11 +553,7 @@ namespace DrabeTia.Client
             // closed. Each timer is handed to its own callback, so a second command issued within
             // 100 ms leaves the first one's timer to fire.
             jobRemoteJobNumber = (int)reason;
-            var timerHolder = new System.Threading.Timer[1];
-            timerHolder[0] = new System.Threading.Timer(CompleteJobByRemoteTimer, state: timerHolder,
-                dueTime: Timeout.InfiniteTimeSpan, period: Timeout.InfiniteTimeSpan);
-            jobRemoteTimer = timerHolder[0];
-            timerHolder[0].Change(dueTime: TimeSpan.FromMilliseconds(100), period: TimeSpan.FromMilliseconds(100));
+            StartRemoteTimer(CompleteJobByRemoteTimer);
         }
 
         /// <summary>
@@ -543,10 +562,7 @@ namespace DrabeTia.Client
         /// </summary>
         private void CompleteJobByRemoteTimer(object state)
         {
-            var timer = ((System.Threading.Timer[])state)[0];
-            timer.Change(dueTime: -1, period: -1);
-            Interlocked.CompareExchange(ref jobRemoteTimer, null, timer);
-            timer.Dispose();
+            StopRemoteTimer(state);
 
             // The reason travels in jobRemoteJobNumber because the timer callback gets no
             // arguments. It is cleared for the duration of CloseJob and then restored, so code
@@ -564,21 +580,14 @@ namespace DrabeTia.Client
 
         public void GoOnLineByRemote()
         {
-            var timerHolder = new System.Threading.Timer[1];
-            timerHolder[0] = new System.Threading.Timer(GoOnLineByRemoteTimer, state: timerHolder,
-                dueTime: Timeout.InfiniteTimeSpan, period: Timeout.InfiniteTimeSpan);
-            jobRemoteTimer = timerHolder[0];
-            timerHolder[0].Change(dueTime: TimeSpan.FromMilliseconds(100), period: TimeSpan.FromMilliseconds(100));
+            StartRemoteTimer(GoOnLineByRemoteTimer);
         }
 
         private void GoOnLineByRemoteTimer(object state)
         {
             // Stopped before GoOnline runs so the periodic timer fires only once. GoOnline then
             // runs on the UI thread.
-            var timer = ((System.Threading.Timer[])state)[0];
-            timer.Change(dueTime: -1, period: -1);
-            Interlocked.CompareExchange(ref jobRemoteTimer, null, timer);
-            timer.Dispose();
+            StopRemoteTimer(state);
 
             this.BeginInvoke(new Action(GoOnline));
         }
