@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -259,6 +260,20 @@ namespace DrabeTia.Tests.Audio
             }
         }
 
+        /// <summary>
+        /// Plays the track to its end and gives the meter's readings of it: a buffer read after the
+        /// tone ended is silence (-Infinity dB), and whether one is read depends on timing.
+        /// </summary>
+        private static List<double> PlayMetered(IAudioTrackController track)
+        {
+            var levels = new System.Collections.Concurrent.ConcurrentQueue<double>();
+            track.SignalProcessing.PlaybackRmsMeasurement += (sender, e) => levels.Enqueue(e.Rms);
+
+            track.Play();
+            Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 3000));
+            return levels.Where(level => !double.IsNegativeInfinity(level)).ToList();
+        }
+
         [Fact]
         public void PlaybackIsMetered()
         {
@@ -266,13 +281,7 @@ namespace DrabeTia.Tests.Audio
             {
                 var track = audio.AudioTrack;
                 Assert.True(track.SignalProcessing.SupportsRmsMeasurements);
-                var levels = new System.Collections.Concurrent.ConcurrentQueue<double>();
-                track.SignalProcessing.PlaybackRmsMeasurement += (sender, e) => levels.Enqueue(e.Rms);
-
-                track.Play();
-                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 3000));
-                // A buffer read after the tone ended is silence (-Infinity dB), whether one is read depends on timing.
-                var toneLevels = levels.Where(level => !double.IsNegativeInfinity(level)).ToList();
+                var toneLevels = PlayMetered(track);
                 Assert.NotEmpty(toneLevels);
                 Assert.All(toneLevels, level => Assert.InRange(level, -9.5, -8.5));
             }
@@ -294,12 +303,7 @@ namespace DrabeTia.Tests.Audio
             using (var audio = AudioController.Open(path))
             {
                 var track = audio.AudioTrack;
-                var levels = new System.Collections.Concurrent.ConcurrentQueue<double>();
-                track.SignalProcessing.PlaybackRmsMeasurement += (sender, e) => levels.Enqueue(e.Rms);
-
-                track.Play();
-                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 3000));
-                var toneLevels = levels.Where(level => !double.IsNegativeInfinity(level)).ToList();
+                var toneLevels = PlayMetered(track);
                 Assert.NotEmpty(toneLevels);
                 Assert.All(toneLevels, level => Assert.InRange(level, -9.5, -8.5));
             }
@@ -317,12 +321,7 @@ namespace DrabeTia.Tests.Audio
                 var track = audio.AudioTrack;
                 Assert.True(track.SignalProcessing.SupportsGainChange);
                 track.SignalProcessing.SetPlaybackGain(4f);
-                var levels = new System.Collections.Concurrent.ConcurrentQueue<double>();
-                track.SignalProcessing.PlaybackRmsMeasurement += (sender, e) => levels.Enqueue(e.Rms);
-
-                track.Play();
-                Assert.True(WaitFor(() => track.AudioState == AudioState.Pause, 3000));
-                var toneLevels = levels.Where(level => !double.IsNegativeInfinity(level)).ToList();
+                var toneLevels = PlayMetered(track);
                 Assert.NotEmpty(toneLevels);
                 Assert.All(toneLevels, level => Assert.InRange(level, -1.5, -0.5));
             }
