@@ -71,5 +71,20 @@ namespace DrabeTia.Tests.Settings
             Assert.StartsWith(new wsclsResource().GetResourceString(message), driver.Messages[0]);
             Assert.Equal(string.Empty, settings.NewSecurityCode);
         }
+
+        [Fact]
+        public void ANewInternetLoginWhosePasswordIsNotConfirmedIsRefused()
+        {
+            var settings = typist.Settings;
+            typist.LogOn(settings);
+            settings.InternetUserName = "typist";
+            settings.InternetPassword = "secret";
+            driver.Add(DialogDriver.Fill<SecurityDialog>("Ok", "internetUsername", "typist2", "internetPassword", "secret2"), driver.Answer("OK"), DialogDriver.Fill<SecurityDialog>("Cancel"));
+            settings.SecuritySettings();
+
+            Assert.Equal(0, driver.Remaining);
+            Assert.StartsWith(new wsclsResource().GetResourceString(1910), driver.Messages[0]);
+            Assert.Equal("typist", settings.InternetUserName);
+        }
     }
 }

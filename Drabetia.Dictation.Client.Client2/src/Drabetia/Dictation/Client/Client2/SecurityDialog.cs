@@ -282,7 +282,7 @@ namespace Drabetia.Dictation.Client.Client2
             }
 
             // Internet
-            if (internetUsername.Text != "" && UserSettings.InternetUserName == internetUsername.Text || (internetPassword.Text != "" && UserSettings.InternetPassword == internetPassword.Text || internetConfirmPassword.Text != ""))
+            if (internetUsername.Text != "" || UserSettings.InternetUserName != internetUsername.Text || (internetPassword.Text != "" && UserSettings.InternetPassword == internetPassword.Text || internetConfirmPassword.Text != ""))
             {
                 // A mismatch is reported only when the password differs from the stored one, so an
                 // unchanged password needs no confirmation.
