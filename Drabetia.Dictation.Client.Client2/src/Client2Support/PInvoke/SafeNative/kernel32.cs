@@ -97,12 +97,15 @@ namespace Client2Support.PInvoke.SafeNative
 		}
 
 		/// <summary>
-		/// Pins both values and copies Length bytes from the Source address to the Destination
-		/// address.
+		/// Pins Source and a buffer of Length bytes that starts with Destination, copies Length
+		/// bytes from the Source address into the buffer and hands its first byte back in
+		/// Destination.
 		/// </summary>
-		public static void CopyMemory(byte Destination, int Source, int Length)
+		public static void CopyMemory(ref byte Destination, int Source, int Length)
 		{
-			GCHandle gcHandleDestination = GCHandle.Alloc(Destination, GCHandleType.Pinned);
+			byte[] DestinationBuffer = new byte[Math.Max(Length, 1)];
+			DestinationBuffer[0] = Destination;
+			GCHandle gcHandleDestination = GCHandle.Alloc(DestinationBuffer, GCHandleType.Pinned);
 			GCHandle gcHandleSource = GCHandle.Alloc(Source, GCHandleType.Pinned);
 			try
 			{
