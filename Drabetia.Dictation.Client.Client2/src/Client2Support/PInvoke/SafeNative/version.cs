@@ -13,10 +13,10 @@ namespace Client2Support.PInvoke.SafeNative
 	{
 
 		/// <summary>
-		/// Pins a buffer of dwLen bytes and passes its address; lpData gets its first byte. dwLen is
-		/// forwarded unchanged as the buffer length.
+		/// Pins a buffer of dwLen bytes and passes its address; lpData gets the filled buffer. dwLen
+		/// is forwarded unchanged as the buffer length.
 		/// </summary>
-		public static int GetFileVersionInfo(ref string lptstrFilename, int dwHandle, int dwLen, byte lpData)
+		public static int GetFileVersionInfo(ref string lptstrFilename, int dwHandle, int dwLen, ref byte[] lpData)
 		{
 			int result = 0;
 			byte[] lpDataBuffer = new byte[Math.Max(dwLen, 1)];
@@ -25,8 +25,8 @@ namespace Client2Support.PInvoke.SafeNative
 			{
 				IntPtr lpData_Ptr = gcHandlelpData.AddrOfPinnedObject();
 				result = UnsafeNative.version.GetFileVersionInfo(ref lptstrFilename, dwHandle, dwLen, lpData_Ptr);
-				// Reads the first byte back before the pin is freed in finally.
-				lpData = Marshal.ReadByte(lpData_Ptr);
+				// Hands the filled buffer back to the caller.
+				lpData = lpDataBuffer;
 			}
 			finally
 			{
