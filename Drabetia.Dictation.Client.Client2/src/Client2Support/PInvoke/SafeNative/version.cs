@@ -42,9 +42,10 @@ namespace Client2Support.PInvoke.SafeNative
 
 		/// <summary>
 		/// Pins the block and the out-pointer slot so VerQueryValue can write through
-		/// lplpBuffer_Ptr.
+		/// lplpBuffer_Ptr. lplpBuffer gets an address inside pBlock, valid while the caller keeps
+		/// pBlock pinned.
 		/// </summary>
-		public static int VerQueryValue(byte pBlock, ref string lpSubBlock, int lplpBuffer, ref int nVerSize)
+		public static int VerQueryValue(byte[] pBlock, ref string lpSubBlock, ref int lplpBuffer, ref int nVerSize)
 		{
 			int result = 0;
 			GCHandle gcHandlepBlock = GCHandle.Alloc(pBlock, GCHandleType.Pinned);
@@ -56,7 +57,7 @@ namespace Client2Support.PInvoke.SafeNative
 				result = UnsafeNative.version.VerQueryValue(pBlock_Ptr, ref lpSubBlock, lplpBuffer_Ptr, ref nVerSize);
 				// Reads the written 32-bit pointer value before the handles are released.
 				lplpBuffer = Marshal.ReadInt32(lplpBuffer_Ptr);
-				pBlock = Marshal.ReadByte(pBlock_Ptr);
+				pBlock[0] = Marshal.ReadByte(pBlock_Ptr);
 			}
 			finally
 			{
