@@ -40,15 +40,15 @@ namespace Drabetia.Dictation.Core.Services.Logging {
 				}
 			}
 
-			// Creating a source needs rights the process may lack, and in that case the entry is
-			// dropped.
-			if (!EventLog.SourceExists(eventSource)) {
-				try {
+			// Looking a source up (it reads every log, the Security log too) and creating it need
+			// rights the process may lack, and in that case the entry is dropped.
+			try {
+				if (!EventLog.SourceExists(eventSource)) {
 					EventLog.CreateEventSource(eventSource, applicationEventLog);
 				}
-				catch (SecurityException) {
-					return;
-				}
+			}
+			catch (SecurityException) {
+				return;
 			}
 
 			EventLog.WriteEntry(eventSource, logMessage, EventLogEntryType.Error);
