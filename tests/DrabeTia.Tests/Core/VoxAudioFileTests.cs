@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Drabetia.Dictation.Core.IO.ResourceManagment;
 using Drabetia.Dictation.Core.IO.ResourceManagment.Buffer;
+using Drabetia.Dictation.Core.IO.ResourceManagment.FileSystem;
 using Drabetia.Dictation.Core.Services.Media.Vox;
 using Drabetia.Dictation.Core.Services.Serialization;
 using Xunit;
@@ -86,6 +87,17 @@ namespace DrabeTia.Tests.Core
             var received = BaseBinaryResource.DeserializeResource(new MemoryStream(whole.ToArray(), 0, (int)whole.Length - 600));
 
             Assert.True(Task.Run(() => new ByteBinaryResource(received)).Wait(TimeSpan.FromSeconds(10)));
+        }
+
+        [Fact]
+        public void ResourceCopiedIntoAFileHoldsTheSameBytes()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "dictation.vox");
+            var stored = new ByteBinaryResource(new byte[] { 1, 2, 3, 4, 5 }, "dictation", ResourceType.Vox, DateTime.UtcNow);
+
+            new FileSystemBinaryResource(stored, path);
+
+            Assert.Equal(stored.GetBytes(), File.ReadAllBytes(path));
         }
 
         private static string WriteVox(AudioFileHeader header, byte[] voice)

@@ -114,11 +114,12 @@ namespace Drabetia.Dictation.Core.IO.ResourceManagment.FileSystem
 
 
         /// <summary>
-        /// Copies another resource into the file; the target path must be set before GetStream is
-        /// called, since GetStream builds the stream from _filePath.
+        /// Copies another resource into the file at filePath; the path is set first, since
+        /// GetStream builds the stream from _filePath.
         /// </summary>
-        public FileSystemBinaryResource(IBinaryResource resource)
+        public FileSystemBinaryResource(IBinaryResource resource, string filePath)
         {
+            _filePath = filePath;
             BinaryType = resource.BinaryType;
             Name = resource.Name;
             CreatedDateUtc = resource.CreatedDateUtc;
