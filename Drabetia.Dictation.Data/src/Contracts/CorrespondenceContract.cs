@@ -37,8 +37,8 @@ namespace Drabetia.Dictation.Data.Contracts
 
             // Every non-null assignment raises the event, even when the same instance is assigned
             // again.
-            OnPropertyChanged("Job");
             _dictation = value;
+            OnPropertyChanged("Job");
          }
       }
 
@@ -56,8 +56,8 @@ namespace Drabetia.Dictation.Data.Contracts
                return;
             }
 
-            OnPropertyChanged("Document");
             _document = value;
+            OnPropertyChanged("Document");
          }
       }
 
@@ -75,8 +75,8 @@ namespace Drabetia.Dictation.Data.Contracts
                return;
             }
 
-            OnPropertyChanged("MedicalDemographics");
             _medicalDemographics = value;
+            OnPropertyChanged("MedicalDemographics");
          }
       }
 
