@@ -50,8 +50,8 @@ namespace Drabetia.Hardware.Olympus.Device
             get
             {
                 if (this._DeviceSetToRecord == true || this._DeviceSetToPlayBack == true)
-                    return true;
-                return false;
+                    return false;
+                return true;
             }
             set
             {
