@@ -633,7 +633,7 @@ namespace OpenOfficeBasic
                 Logger.Debug("Removing event listeners");
 
                 xComponent.removeEventListener(documentEvents);
-                MyDocumentListener.onNotify -= MyDocumentListener_onNotify;
+                documentEvents.onNotify -= MyDocumentListener_onNotify;
             }
 
             xComponent = null;
@@ -664,7 +664,7 @@ namespace OpenOfficeBasic
                 Logger.Debug("Adding event listeners");
 
                 documentEvents = new MyDocumentListener();
-                MyDocumentListener.onNotify += MyDocumentListener_onNotify;
+                documentEvents.onNotify += MyDocumentListener_onNotify;
                 xComponent.addEventListener(documentEvents);
             }
         }
@@ -736,14 +736,13 @@ namespace OpenOfficeBasic
         #endregion Private classes
 
         /// <summary>
-        /// The onNotify and onDisposed events are static, so they are shared by every listener
-        /// instance and every add-in instance in the process. WireEvents adds one handler and
-        /// CleanUpOpenOffice removes it, and the two calls have to stay paired or a single document
-        /// event is delivered more than once.
+        /// Each document's listener has its own onNotify, so a document's events reach only the
+        /// add-in that opened it. The onDisposed event is static, shared by every listener in the
+        /// process. WireEvents adds the handler and CleanUpOpenOffice removes it.
         /// </summary>
         public class MyDocumentListener : unoidl.com.sun.star.document.XEventListener
         {
-            public delegate void Notify(string eventName); public static event Notify onNotify;
+            public delegate void Notify(string eventName); public event Notify onNotify;
             public delegate void Disposed(); public static event Disposed onDisposed;
 
             public void notifyEvent(unoidl.com.sun.star.document.EventObject docEvent)

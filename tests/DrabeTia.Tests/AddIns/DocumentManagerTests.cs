@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Drabetia.Client.Services.JobImport;
+using DrabeTia.Client.Models;
 using DrabeTia.Client.Services.DocumentManagement;
 using DrabeTia.Client.Shared.AddIns;
 using DrabeTia.Client.TemplateManager;
@@ -35,6 +37,45 @@ namespace DrabeTia.Tests.AddIns
             Assert.Equal(new[] { "Microsoft Word Basic", "OpenOffice Basic" }, manager.FindAddIns<IDocumentManager>().Select(addIn => addIn.Metadata.Name).OrderBy(name => name));
             Assert.Equal("Folder Storage", manager.FindAddIns<ITemplateManager>().Single().Metadata.Name);
             Assert.Equal("Import to Mobile Web Service", manager.FindAddIns<IImporter>().Single().Metadata.Name);
+        }
+
+        /// <summary>
+        /// Two OpenOffice add-ins (of two add-in managers) each hold a document: the document the
+        /// typist closes in Writer is reported closed by the add-in that opened it, and the other
+        /// add-in keeps its own document open.
+        /// </summary>
+        [Fact]
+        public void ADocumentClosedInWriterIsReportedOnlyByTheAddInThatOpenedIt()
+        {
+            var closed = new List<string>();
+            Func<string, IDocumentManager> open = name =>
+            {
+                var manager = new AddInsManager(AppDomain.CurrentDomain.BaseDirectory);
+                manager.Initialize();
+                var openOffice = manager.FindAddIns<IDocumentManager>().Single(addIn => addIn.Metadata.Name == "OpenOffice Basic").Value;
+                openOffice.DocumentOpened += (sender, e) => { };
+                openOffice.DocumentSaved += (sender, e) => { };
+                openOffice.DocumentClosed += (sender, e) => closed.Add(name);
+                Assert.True(openOffice.Open(new JobInfo { jobNumber = 1001 }, string.Empty));
+                return openOffice;
+            };
+            var earlier = uno.util.TextDocument.Loaded;
+            var first = open("first");
+            var firstDocument = uno.util.TextDocument.Loaded.Except(earlier).Single();
+            var second = open("second");
+            try
+            {
+                firstDocument.close(true);
+
+                Assert.Equal(new[] { "first" }, closed);
+                Assert.True(second.Close(CloseAction.Discard, string.Empty));
+                Assert.Equal(new[] { "first", "second" }, closed);
+            }
+            finally
+            {
+                first.Dispose();
+                second.Dispose();
+            }
         }
 
         [Fact]
