@@ -158,9 +158,9 @@ namespace Core.Audio.Pipes
             // least 1.
             double gain = Math.Max(this.MaxGainDisplacment(readData), 1);
             double adjustment = 0;
-            // With factor 2, adjustment = 1 + 1/(2 - 40) ≈ 0.974. With factor 4, it is 2 - 1/36 ≈
-            // 1.972.
-            adjustment = gain / 2 + (1 / (gain - 40));
+            // Half the factor brings the peak to half scale: factor 2 leaves the audio as it is,
+            // factor 4 doubles it.
+            adjustment = gain / 2;
             AdjustGain(destBuffer, offset, i, adjustment);
             return i;
         }

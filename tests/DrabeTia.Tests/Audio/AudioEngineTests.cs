@@ -328,6 +328,27 @@ namespace DrabeTia.Tests.Audio
         }
 
         /// <summary>
+        /// Gain normalisation brings a quiet tone (its peak 820 of 32767) up to half scale: each
+        /// sample is scaled by the same positive factor, so the tone keeps its shape.
+        /// </summary>
+        [Fact]
+        public void GainNormalisationRaisesAQuietToneToHalfScale()
+        {
+            var normalisation = AudioPipelinePluginManager.Instance.Pipes.Single(pipe => pipe.Description.Contains("normalization"));
+            var pcm = new byte[1600];
+            for (var i = 0; i < pcm.Length / 2; i++)
+                BitConverter.GetBytes((short)Math.Round(820 * Math.Sin(2 * Math.PI * 440 * i / 8000))).CopyTo(pcm, 2 * i);
+            using (var pipe = normalisation.PlumbAudioPipeInstance(new MemoryStream(pcm), new global::Core.Audio.Formats.WaveFormat(8000, 16, 1), null))
+            {
+                var read = new byte[pcm.Length];
+                Assert.Equal(read.Length, pipe.Read(read, 0, read.Length));
+                var samples = Enumerable.Range(0, read.Length / 2).Select(i => BitConverter.ToInt16(read, 2 * i)).ToList();
+                Assert.InRange(samples.Max(), 16300, 16384);
+                Assert.InRange(samples.Min(), -16384, -16300);
+            }
+        }
+
+        /// <summary>
         /// An ADPCM vox played to its end and then again from its start plays the same tone: the
         /// decoder starts afresh at the new position, not from the state where the first play ended.
         /// </summary>
