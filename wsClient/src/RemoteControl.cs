@@ -220,13 +220,12 @@ namespace DrabeTia.Client
                         }
                     case 15: // FASTFORWARDAUDIO
                         {
-                            // This is tested twice in sequence, so a state that changes to winding
-                            // after the first call is stopped at once by the second test.
+                            // Playing audio starts winding forward; audio already winding stops.
                             if (this.currentJob.AudioState == DrabeTia.Client.SRSynching.AudioStates.playing)
                             {
                                 info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.Forward));
                             }
-                            if (this.currentJob.AudioState == DrabeTia.Client.SRSynching.AudioStates.winding)
+                            else if (this.currentJob.AudioState == DrabeTia.Client.SRSynching.AudioStates.winding)
                             {
                                 info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.WindStop));
                             }

@@ -94,6 +94,30 @@ namespace DrabeTia.Tests.App
         }
 
         [Fact]
+        public void FastForwardSentWhileTheJobPlaysWindsItToItsEnd()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                program.DoubleClickJob(1001);
+                Assert.Equal(1001, program.WaitForPlaybar());
+                program.ClickPlaybar("buttonPlay");
+                program.WaitForPosition(position => position >= 500);
+                // 15 fast-forwards the playing job: it winds on (job 1001 is 4 s) and stops near the end.
+                program.Remote(15);
+                program.WaitForPosition(position => position >= 3000);
+                program.WaitForAudioState("stopped");
+                program.ClickPlaybar("buttonIncomplete", "Yes");
+                program.WaitForPlaybarClosed();
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
+        [Fact]
         public void AnUnhandledErrorIsShownInTheErrorDialogAndTheProgramGoesOn()
         {
             var program = ProgramHost.Start();
