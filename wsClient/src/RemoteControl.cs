@@ -306,10 +306,9 @@ namespace DrabeTia.Client
                         {
                             if (this.currentJob.AudioState == DrabeTia.Client.SRSynching.AudioStates.playing)
                             {
-                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.Forward));
+                                info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.Rewind));
                             }
-
-                            if (this.currentJob.AudioState == DrabeTia.Client.SRSynching.AudioStates.winding)
+                            else if (this.currentJob.AudioState == DrabeTia.Client.SRSynching.AudioStates.winding)
                             {
                                 info.strInfo = Convert.ToString(this.currentJob.AudioMethods(audioFunction.WindStop));
                             }

@@ -118,6 +118,30 @@ namespace DrabeTia.Tests.App
         }
 
         [Fact]
+        public void ToggleRewindSentWhileTheJobPlaysWindsItBackToItsStart()
+        {
+            var program = ProgramHost.Start();
+            try
+            {
+                program.WaitForJobs();
+                program.DoubleClickJob(1001);
+                Assert.Equal(1001, program.WaitForPlaybar());
+                program.ClickPlaybar("buttonPlay");
+                program.WaitForPosition(position => position >= 1500);
+                // 29 rewinds the playing job: it winds back and stops near the start.
+                program.Remote(29);
+                program.WaitForPosition(position => position < 500);
+                program.WaitForAudioState("stopped");
+                program.ClickPlaybar("buttonIncomplete", "Yes");
+                program.WaitForPlaybarClosed();
+            }
+            finally
+            {
+                ProgramHost.End(program);
+            }
+        }
+
+        [Fact]
         public void AnUnhandledErrorIsShownInTheErrorDialogAndTheProgramGoesOn()
         {
             var program = ProgramHost.Start();
