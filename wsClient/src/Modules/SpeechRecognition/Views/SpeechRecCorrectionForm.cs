@@ -334,13 +334,13 @@ namespace DrabeTia.Client.Modules.SpeechRecognition.Views
                     }
                 }
 
+                elementHost.Child = correctionControl;
+                Controls.Add(elementHost);
+
                 // if no xml or xaml, degrade to RTF
                 usingRTF = false;
                 if (viewModel.Document == null)
                 {
-                    elementHost.Child = correctionControl;
-                    Controls.Add(elementHost);
-
                     Logger.Warning("Correction data couldn't be loaded, so disabling syncing and loading RTF");
                     viewModel.Document = new FlowDocument();
                     using (FileStream fileRTF = File.OpenRead(currentJob.FilenameRTF))
