@@ -346,6 +346,23 @@ namespace TemplateFolderAddIn
                 }
             }
 
+            if (Author.Length > 0)
+            {
+                if (BuildTemplateFilename(Facility, Author, string.Empty, string.Empty, ref targetPath, 
+                    ref targetFileName))
+                {
+                    // Check for existing templates at the target location.
+                    templateList = Directory.GetFiles(targetPath, targetFileName + FileFilterAll, 
+                        SearchOption.TopDirectoryOnly);
+                    if (templateList.GetLength(0) > 0)
+                    {
+                        targetFileName = Path.GetFileName(templateList[0]);
+                        return true;
+                    }
+                }
+
+            }
+
             if (Jobtype.Length > 0)
             {
 
@@ -379,23 +396,6 @@ namespace TemplateFolderAddIn
                         return true;
                     }
                 }
-            }
-
-            if (Author.Length > 0)
-            {
-                if (BuildTemplateFilename(Facility, Author, string.Empty, string.Empty, ref targetPath, 
-                    ref targetFileName))
-                {
-                    // Check for existing templates at the target location.
-                    templateList = Directory.GetFiles(targetPath, targetFileName + FileFilterAll, 
-                        SearchOption.TopDirectoryOnly);
-                    if (templateList.GetLength(0) > 0)
-                    {
-                        targetFileName = Path.GetFileName(templateList[0]);
-                        return true;
-                    }
-                }
-
             }
 
             return false;

@@ -38,12 +38,13 @@ namespace DrabeTia.Tests.AddIns
             };
 
             Assert.Equal(string.Empty, template());
-            var author = place("Authors/Dr Ann Baker/Template___Dr Ann Baker.dot");
-            Assert.Equal(author, template());
+            // The author's own template comes before the job type's, and that before the department's.
             var department = place("Departments/Cardiology/Template_Cardiology__.dot");
             Assert.Equal(department, template());
             var jobType = place("Jobtypes/Letter/Template__Letter_.dot");
             Assert.Equal(jobType, template());
+            var author = place("Authors/Dr Ann Baker/Template___Dr Ann Baker.dot");
+            Assert.Equal(author, template());
             // Another facility's templates are not the job's.
             Assert.Equal(string.Empty, templates.GetTemplate("Other", "Dr Ann Baker", "Cardiology", "Letter"));
 
@@ -55,7 +56,7 @@ namespace DrabeTia.Tests.AddIns
             Assert.False(templates.AddTemplate(letter, "Demo", "Dr Ann Baker", "Cardiology", "Letter"));
             Assert.Equal(Path.Combine(folder, "Demo", "Authors", "Dr Ann Baker", "Template_Cardiology_Letter_Dr Ann Baker.dot"), template());
             Assert.True(templates.RemoveTemplate("Demo", "Dr Ann Baker", "Cardiology", "Letter"));
-            Assert.Equal(jobType, template());
+            Assert.Equal(author, template());
         }
     }
 }
