@@ -140,8 +140,11 @@ namespace DrabeTia.Server
 
                 case UpdateType.wsiUpdateJobDetailsByTypist:
                     var details = ParameterSerializer.Deserialize<UpdateJobDetailsByTypistParameters>(query);
+                    // A new due date comes as its minutes after the job's ready date (0: unchanged).
+                    var due = details.TargetDateMinsAfterReadyDate == 0 ? DictationData.Date(job, "J_STDATE")
+                        : DictationData.Date(job, "J_REDATE").Value.AddMinutes(details.TargetDateMinsAfterReadyDate);
                     return UpdateDetails(job, details.JobType, details.Department, details.Notes, details.UserField1, details.UserField2,
-                        details.UserField3, details.UserField4, details.UserField5, "J_PRIORITY", details.Priority);
+                        details.UserField3, details.UserField4, details.UserField5, "J_PRIORITY", details.Priority, "J_STDATE", due);
 
                 case UpdateType.wsUpdateJobFields:
                     var fields = ParameterSerializer.Deserialize<UpdateJobFieldsParameters>(query);
