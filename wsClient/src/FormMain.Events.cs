@@ -775,7 +775,7 @@ private void StartJob(int jobNumber, DataRow jobRow)
                 {
                     if (e.Column.FieldName == "J_STDATE_LOCAL") 
                     {
-                        if (UpdateDueDate(oldValue, e.Column, e.RowHandle) == false)
+                        if (UpdateDueDate(newValue, e.Column, e.RowHandle) == false)
                             return;
                     }
                     else // must be a User Field

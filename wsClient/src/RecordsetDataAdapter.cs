@@ -6,7 +6,8 @@ namespace DrabeTia.Client
     /// <summary>
     /// Fills a DataTable from a server recordset (ADODB.Recordset), in place of
     /// OleDbDataAdapter.Fill(DataTable, recordset), which needs OLE DB: columns the table lacks
-    /// are added with the fields' types, then the rows from the cursor to the end are added.
+    /// are added with the fields' types, then the rows from the cursor to the end are added,
+    /// unchanged as that Fill leaves them (so an edit later has its original version).
     /// </summary>
     internal sealed class RecordsetDataAdapter : IDisposable
     {
@@ -30,6 +31,7 @@ namespace DrabeTia.Client
                     row[columns[i]] = fields[i].Value ?? DBNull.Value;
                 }
                 dataTable.Rows.Add(row);
+                row.AcceptChanges();
                 added++;
             }
             dataTable.EndLoadData();

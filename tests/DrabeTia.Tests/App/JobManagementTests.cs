@@ -180,6 +180,18 @@ namespace DrabeTia.Tests.App
             Assert.Equal("J. Smith", ServerJob(1001, "J_USER1", "J. Smith"));
         }
 
+        /// <summary>A due date changed on the job's card (Properties) is kept by the server.</summary>
+        [Fact]
+        public void DueDateChangedOnTheJobsCardIsKeptByTheServer()
+        {
+            var due = DateTime.Today.AddDays(3).AddHours(14);
+            program.SelectJob(1001);
+            program.Click("barButtonProperties");
+            program.EditCard("J_STDATE_LOCAL", due);
+            program.LeaveCard();
+            Assert.Equal(due.ToString(), ServerJob(1001, "J_STDATE", due.ToString()));
+        }
+
         /// <summary>
         /// After a sort in the grid (here by length), the job's card (Properties) opens with its
         /// navigator; a priority changed there reaches the server once the typist moves on.
