@@ -183,9 +183,9 @@ namespace DrabeTia.Client
 
                                 if (!jobData.TypistId.HasValue)
                                 {
-                                    // The group id goes to the typist-check call here, and only
+                                    // With no typist the job goes to the new group alone, so only
                                     // the group column of the row is updated.
-                                    returnCode = dataProviderClient.AllocateToATypistCheck(jobNumber, targetGroupId);
+                                    returnCode = dataProviderClient.AllocateToAGroupCheck(jobNumber, targetGroupId);
 
                                     ChangeDataSetTypistGroup(row, targetGroupId);
                                 }
