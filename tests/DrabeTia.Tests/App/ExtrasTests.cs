@@ -94,31 +94,7 @@ namespace DrabeTia.Tests.App
         }
 
         [Fact]
-        public void FastForwardSentWhileTheJobPlaysWindsItToItsEnd()
-        {
-            var program = ProgramHost.Start();
-            try
-            {
-                program.WaitForJobs();
-                program.DoubleClickJob(1001);
-                Assert.Equal(1001, program.WaitForPlaybar());
-                program.ClickPlaybar("buttonPlay");
-                program.WaitForPosition(position => position >= 500);
-                // 15 fast-forwards the playing job: it winds on (job 1001 is 4 s) and stops near the end.
-                program.Remote(15);
-                program.WaitForPosition(position => position >= 3000);
-                program.WaitForAudioState("stopped");
-                program.ClickPlaybar("buttonIncomplete", "Yes");
-                program.WaitForPlaybarClosed();
-            }
-            finally
-            {
-                ProgramHost.End(program);
-            }
-        }
-
-        [Fact]
-        public void ToggleRewindSentWhileTheJobPlaysWindsItBackToItsStart()
+        public void RewindAndFastForwardSentWhileTheJobPlaysWindItTheirWay()
         {
             var program = ProgramHost.Start();
             try
@@ -131,6 +107,12 @@ namespace DrabeTia.Tests.App
                 // 29 rewinds the playing job: it winds back and stops near the start.
                 program.Remote(29);
                 program.WaitForPosition(position => position < 500);
+                program.WaitForAudioState("stopped");
+                program.ClickPlaybar("buttonPlay");
+                program.WaitForPosition(position => position >= 500);
+                // 15 fast-forwards the playing job: it winds on (job 1001 is 4 s) and stops near the end.
+                program.Remote(15);
+                program.WaitForPosition(position => position >= 3000);
                 program.WaitForAudioState("stopped");
                 program.ClickPlaybar("buttonIncomplete", "Yes");
                 program.WaitForPlaybarClosed();
