@@ -57,7 +57,6 @@ namespace Client2Support.PInvoke.SafeNative
 				result = UnsafeNative.version.VerQueryValue(pBlock_Ptr, ref lpSubBlock, lplpBuffer_Ptr, ref nVerSize);
 				// Reads the written 32-bit pointer value before the handles are released.
 				lplpBuffer = Marshal.ReadInt32(lplpBuffer_Ptr);
-				pBlock[0] = Marshal.ReadByte(pBlock_Ptr);
 			}
 			finally
 			{
