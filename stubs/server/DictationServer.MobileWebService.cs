@@ -140,7 +140,7 @@ namespace DrabeTia.Server
             File.Move(upload, vox);
             var length = DictationData.ReadVoice(vox).Length;
             DateTime dictated;
-            if (!DateTime.TryParseExact(created, "yyyyMMddhhmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out dictated))
+            if (!DateTime.TryParseExact(created, "yyyyMMddHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out dictated))
             {
                 dictated = DictationData.Now();
             }

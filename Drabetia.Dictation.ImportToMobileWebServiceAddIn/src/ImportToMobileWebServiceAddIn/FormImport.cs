@@ -1805,7 +1805,7 @@ namespace ImportToMobileWebServiceAddIn
                 if (audioFile.JobtypeId >= 0)
                     jobType = audioFile.JobtypeId.ToString();
 
-                string returnJobNumber = mobileRequestSoapClient.CreateJobInDatabase(audioFile.AuthorId, string.Empty, string.Empty, jobType, string.Empty, audioFile.ModifiedDate.ToString("yyyyMMddhhmmss"), Path.GetFileName(audioFile.FilePathAndNameToExport),
+                string returnJobNumber = mobileRequestSoapClient.CreateJobInDatabase(audioFile.AuthorId, string.Empty, string.Empty, jobType, string.Empty, audioFile.ModifiedDate.ToString("yyyyMMddHHmmss"), Path.GetFileName(audioFile.FilePathAndNameToExport),
                     audioFile.Priority, audioFile.TypistId, audioFile.Notes, audioFile.Attachments, audioFile.Confidential, audioFile.DepartmentId,
                     audioFile.User1, audioFile.User2, audioFile.User3, audioFile.User4, audioFile.User5, string.Empty,userid,password);
 
