@@ -63,7 +63,7 @@ namespace DrabeTia.Client.Events.HotKeys
 
             //Dont show them the key up until they have something pressed down as the control key etc.
             var validity = this.Validate(candidate);
-            // Combinations the validator rates None are not shown, so the box keeps its previous
+            // Combinations the validator rates Invalid are not shown, so the box keeps its previous
             // key.
             if (validity == HotKeyValidity.Invalid)
                 return;
