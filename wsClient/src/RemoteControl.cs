@@ -994,9 +994,8 @@ namespace DrabeTia.Client
                         break;
                     
                     case 231:  //getTypistJobProperties::Typing Time in Seconds    
-                        // This returns only the seconds part of the TimeSpan (0-59), not the
-                        // total. For 2 minutes 5 seconds it gives "5".
-                        info.strInfo = this.currentJob.TotalTypingTime.Seconds.ToString();
+                        // The whole seconds typed in total: for 2 minutes 5 seconds it gives "125".
+                        info.strInfo = ((int)this.currentJob.TotalTypingTime.TotalSeconds).ToString();
                         break;
                     
                     case 232:  //getTypistJobProperties::job User1-4 
