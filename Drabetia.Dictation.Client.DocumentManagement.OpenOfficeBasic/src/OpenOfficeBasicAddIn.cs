@@ -350,10 +350,6 @@ namespace OpenOfficeBasic
 
                 Logger.Debug("Events wired up");
 
-                // DocumentOpened is raised before xTextDocument and state are set, so DocumentURI
-                // is still empty at this point and the event carries an empty path.
-                DocumentOpened(this, new documentEventArgs(DocumentURI, docInfo.JobNumber));
-
                 xTextDocument = xComponent as XTextDocument;
 
                 if (xTextDocument == null)
@@ -365,6 +361,10 @@ namespace OpenOfficeBasic
                 }
 
                 state = State.Open;
+
+                // DocumentOpened is raised once xTextDocument and state are set, so the event
+                // carries the document's path (empty for a new document, which has none yet).
+                DocumentOpened(this, new documentEventArgs(DocumentURI, docInfo.JobNumber));
 
                 return true;
             }
@@ -405,8 +405,6 @@ namespace OpenOfficeBasic
 
                 WireEvents();
 
-                DocumentOpened(this, new documentEventArgs(DocumentURI, docInfo.JobNumber));
-
                 xTextDocument = xComponent as XTextDocument;
 
                 if (xTextDocument == null)
@@ -418,6 +416,8 @@ namespace OpenOfficeBasic
                 }
 
                 state = State.Open;
+
+                DocumentOpened(this, new documentEventArgs(DocumentURI, docInfo.JobNumber));
 
                 return true;
             }

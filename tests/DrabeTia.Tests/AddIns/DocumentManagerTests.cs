@@ -79,6 +79,27 @@ namespace DrabeTia.Tests.AddIns
         }
 
         [Fact]
+        public void AFileOpenedInOpenOfficeIsReportedOpenedWithItsPath()
+        {
+            var file = Path.Combine(typist.WorkingFolder, "00001001.odt");
+            File.WriteAllText(file, "Letter\n");
+            var openOffice = new OpenOfficeBasic.OpenOfficeBasicAddIn();
+            string opened = null;
+            openOffice.DocumentOpened += (sender, e) => opened = e.DocumentURI;
+            openOffice.DocumentClosed += (sender, e) => { };
+            try
+            {
+                Assert.True(openOffice.Open(file, new JobInfo { jobNumber = 1001 }));
+                Assert.Equal(file, opened);
+            }
+            finally
+            {
+                openOffice.Close(CloseAction.Discard, string.Empty);
+                openOffice.Dispose();
+            }
+        }
+
+        [Fact]
         public void AJobOpenedInWordGetsItsDocumentFromTheTemplateAndReportsItsSaveAndClose()
         {
             var program = ProgramHost.Start();
