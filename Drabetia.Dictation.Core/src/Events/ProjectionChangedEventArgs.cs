@@ -197,12 +197,12 @@ namespace Drabetia.Dictation.Core.Events
             }
             if (Modified.Any())
             {
-                // The Replace notice pairs Modified as new items with the whole Orignal set as old
-                // items, so the two lists can differ in length.
+                // The Replace notice pairs Modified as new items with, in the same order, the
+                // Orignal item each one matches (by the comparer) as old items.
                 yield return new NotifyCollectionChangedEventArgs(
                     NotifyCollectionChangedAction.Replace,
                                                                   (Modified).ToList(),
-                                                                  (Orignal).ToList());
+                                                                  (Modified.Update(Orignal, _equality)).ToList());
             }
 
 

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
+using Drabetia.Dictation.Core.Events;
 using Drabetia.Dictation.Core.Services.Logging;
 using Drabetia.Dictation.Core.Statistics;
 using Drabetia.Logging;
@@ -56,6 +59,18 @@ namespace DrabeTia.Tests.Core
 
             Assert.Contains("Log on", monitor.Steps);
             Assert.Contains("Open job", monitor.Steps);
+        }
+
+        [Fact]
+        public void ReplaceNoticeOfAChangeNamesOnlyTheModifiedItemsOriginals()
+        {
+            var change = ProjectionChangedEventArgs<string>.MergeUpdate(new[] { "inbox", "outbox", "completed" }.AsQueryable(),
+                new[] { "OUTBOX" }.AsQueryable(), StringComparer.OrdinalIgnoreCase);
+
+            var replace = change.AsNotifyCollectionChangedEventArgs().Single(n => n.Action == NotifyCollectionChangedAction.Replace);
+
+            Assert.Equal(new[] { "OUTBOX" }, replace.NewItems.Cast<string>());
+            Assert.Equal(new[] { "outbox" }, replace.OldItems.Cast<string>());
         }
 
         private class StepMonitor : IProgressMonitor
