@@ -378,6 +378,27 @@ public static class Script
             Assert.Equal("0:00:03", voiceNotes.GetMethod("WaveFileSecs").Invoke(Activator.CreateInstance(voiceNotes, path), null));
         }
 
+        /// <summary>The playbar's views outlive its bookmarks controllers, which the collector finalises later.</summary>
+        [Fact]
+        public void AFinalisedBookmarksControllerLeavesTheViewsBookmarksBe()
+        {
+            var view = new DrabeTia.Client.Playbar.Properties.Views.PropertiesView(new Microsoft.Practices.Prism.Events.EventAggregator());
+            var edit = new Drabetia.Client.Bookmarks.Views.BookmarkEditDialogBoxView(null);
+            DropControllers(view, edit);
+            var bookmarks = new Drabetia.Client.Bookmarks.Models.BookmarksCollection(1001, 1000, typist.WorkingFolder, "1001.vox", "1001.xml");
+            view.Bookmarks = edit.Bookmarks = bookmarks;
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.Same(bookmarks, view.Bookmarks);
+            Assert.Same(bookmarks, edit.Bookmarks);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void DropControllers(DrabeTia.Client.Playbar.Properties.Views.PropertiesView view, Drabetia.Client.Bookmarks.Views.BookmarkEditDialogBoxView edit)
+        {
+            for (var i = 0; i < 20; i++) new Drabetia.Client.Bookmarks.Controllers.BookmarksController(null, view, edit);
+        }
+
         [Fact]
         public void AHiddenButtonIsShownThroughTheBarsCustomizationAndTheChoiceIsKept()
         {

@@ -88,9 +88,8 @@ namespace Drabetia.Client.Bookmarks.Controllers
         /// </summary>
         ~BookmarksController()
         {
-            // Unlike Uninitialize, the finaliser also detaches the bookmarks from the edit dialog.
-            propertiesView.Bookmarks = null;
-            editAddView.Bookmarks = null;
+            // The views are left alone: they are forms of the UI thread that the controllers after
+            // this one share, and Uninitialize has already detached the bookmarks from them.
             propertiesView = null;
             editAddView = null;
             currentJob = null;
@@ -102,10 +101,11 @@ namespace Drabetia.Client.Bookmarks.Controllers
         {
             try
             {
-                // Unsubscribes with the same delegates used to subscribe, then drops the model so
-                // any late events hit the null checks in the handlers.
+                // Unsubscribes with the same delegates used to subscribe, then drops the model from
+                // both views so any late events hit the null checks in the handlers.
                 InitializeEvents(false);
                 propertiesView.Bookmarks = null;
+                editAddView.Bookmarks = null;
             }
             catch (Exception ex)
             {
