@@ -237,7 +237,7 @@ namespace Core.Audio.Pipes
                         NotSupportedException("Only 16 bit playback is supported");
             }
 
-            _sampleByteSize = (_streamFormat.BitsPerSample / 8);
+            _sampleByteSize = (_streamFormat.BitsPerSample / 8) * _streamFormat.Channels;
         }
         
         /// <inheritdoc />
@@ -315,7 +315,7 @@ namespace Core.Audio.Pipes
         }
 
         /// <summary>
-        /// Processes the specified number of 16bit data samples from within a buffer using SoundTouch
+        /// Processes the specified number of 16bit data frames (a sample per channel) from within a buffer using SoundTouch
         /// </summary>
         public byte[] SoundTouchProcessing(short[] data, int length)
         {

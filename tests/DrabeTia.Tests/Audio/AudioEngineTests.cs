@@ -349,6 +349,30 @@ namespace DrabeTia.Tests.Audio
         }
 
         /// <summary>
+        /// The speed pipe at double speed turns a second of 16-bit stereo (a tone left, silence
+        /// right) into about half a second of it, each frame's two samples kept together.
+        /// </summary>
+        [Fact]
+        public void DoubleSpeedHalvesAStereoStream()
+        {
+            var speed = AudioPipelinePluginManager.Instance.Pipes.Single(pipe => pipe.Description.Contains("SoundTouch"));
+            var pcm = new byte[32000];
+            for (var i = 0; i < pcm.Length / 4; i++)
+                BitConverter.GetBytes((short)Math.Round(16000 * Math.Sin(2 * Math.PI * 440 * i / 8000))).CopyTo(pcm, 4 * i);
+            using (var pipe = speed.PlumbAudioPipeInstance(new MemoryStream(pcm), new global::Core.Audio.Formats.WaveFormat(8000, 16, 2), null))
+            {
+                ((IPlaybackSpeedAdjustable)pipe).PlaybackSpeed = 2f;
+                var output = new MemoryStream();
+                var read = new byte[4000];
+                for (int count; (count = pipe.Read(read, 0, read.Length)) > 0; )
+                    output.Write(read, 0, count);
+                Assert.InRange(output.Length, 13000, 16000);
+                var samples = output.ToArray();
+                Assert.True(Enumerable.Range(0, samples.Length / 4).All(i => BitConverter.ToInt16(samples, 4 * i + 2) == 0));
+            }
+        }
+
+        /// <summary>
         /// An ADPCM vox played to its end and then again from its start plays the same tone: the
         /// decoder starts afresh at the new position, not from the state where the first play ended.
         /// </summary>
