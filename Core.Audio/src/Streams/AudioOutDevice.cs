@@ -192,9 +192,9 @@ namespace Core.Audio.Streams
             // Always signalled, which releases a waiting StopStream.
             _streamingComplete.Set();
 
-            // Only a reason other than Completed clears the flag and raises
+            // Only a reason other than StopRequested clears the flag and raises
             // StreamStoppedUnexpectedly.
-            if (e.Reason != StreamingStoppedReason.Completed)
+            if (e.Reason != StreamingStoppedReason.StopRequested)
             {
                 Interlocked.Exchange(ref _isStreaming, 0);
 

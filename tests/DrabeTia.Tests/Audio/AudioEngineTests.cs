@@ -261,6 +261,27 @@ namespace DrabeTia.Tests.Audio
         }
 
         /// <summary>
+        /// Going from Play to Record stops the playback on request: that is no unexpected stop, so
+        /// the track goes straight to Record and stays there, with no Pause on the way or after.
+        /// </summary>
+        [Fact]
+        public void RecordingFromPlayGoesThroughNoPause()
+        {
+            using (var audio = AudioController.Open(MakeWav("tone.wav", 16000, 2)))
+            {
+                var track = audio.AudioTrack;
+                track.Play();
+                Thread.Sleep(100);
+                var states = new System.Collections.Concurrent.ConcurrentQueue<AudioState>();
+                track.AudioStateChanged += (sender, e) => states.Enqueue(e.State);
+                track.Record();
+                Thread.Sleep(300);
+                Assert.Equal(new[] { AudioState.Record }, states.ToArray());
+                track.Pause();
+            }
+        }
+
+        /// <summary>
         /// Plays the track to its end and gives the meter's readings of it: a buffer read after the
         /// tone ended is silence (-Infinity dB), and whether one is read depends on timing.
         /// </summary>
