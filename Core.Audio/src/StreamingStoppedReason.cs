@@ -5,7 +5,6 @@ namespace Core.Audio
         StopRequested,
         EndOfStream,
         UnknownError,
-        DeviceRemoved,
-        Completed
+        DeviceRemoved
     }
 }
